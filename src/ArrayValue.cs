@@ -1,0 +1,89 @@
+using System;
+using System.Runtime.CompilerServices;
+
+/// <summary>
+/// Refers to one element of an array by its index vector.
+/// </summary>
+internal sealed class ArrayValue : ch
+{
+    private Array data;
+    private int[] indices;
+
+    public Array Data()
+    {
+        return this.data;
+    }
+
+    public void Data(Array value)
+    {
+        this.data = value;
+    }
+
+    public int[] Indices()
+    {
+        return this.indices;
+    }
+
+    public void Indices(int[] value)
+    {
+        this.indices = value;
+    }
+
+    [SpecialName]
+    public override object Element()
+    {
+        // Reads through the shared array, so changes made by any holder of it show here.
+        return Data().GetValue(Indices());
+    }
+
+    [SpecialName]
+    public override void Element(object value)
+    {
+        Data().SetValue(value, Indices());
+    }
+
+    public override ValueHolder2 Clone()
+    {
+        ArrayValue copy = new ArrayValue();
+        copy.Data(Data());
+        copy.Indices(Indices());
+        // Shallow copy: the array and index array are shared with the original.
+        copy.aks(aks());
+        copy.kr(kr());
+        return copy;
+    }
+
+    [SpecialName]
+    public override gk GetKind()
+    {
+        return gk.ArrayElement;
+    }
+
+    public override ValueHolder2 CopyFrom(ValueHolder2 source)
+    {
+        kr(source.kr());
+        gk kind = source.GetKind();
+        checked
+        {
+            if (kind != gk.ArrayElement)
+            {
+                // Only array-element values can be copied in; kr is set before this check.
+                throw new ArgumentOutOfRangeException();
+            }
+
+            ArrayValue other = (ArrayValue)source;
+            Data(other.Data());
+            Indices(other.Indices());
+            aks(other.aks());
+            return this;
+        }
+    }
+
+    public override bool ValueEquals(ch value)
+    {
+        ArrayValue other = (ArrayValue)value;
+        // Equal only when both refer to the very same array instance and k.ll holds for their
+        // indices; a value of another type throws on the cast.
+        return (object)Data() == (object)other.Data() && k.ll(Indices(), other.Indices());
+    }
+}

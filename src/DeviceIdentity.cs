@@ -1,0 +1,104 @@
+using System;
+
+/// <summary>
+/// Holds a device's backend descriptor, name, version, title, description and two Dimensions
+/// values; the backend can only be set at construction.
+/// </summary>
+public sealed class DeviceIdentity
+{
+	private ModelDescriptor backend;
+	private Dimensions policy;
+	private Dimensions fallbackPolicy;
+	private string name;
+	private Version version;
+	private string title;
+	private string description;
+
+	/// <summary>
+	/// Name starts empty and version at 0.0.0 (three parts, so Revision is -1); title, description
+	/// and both Dimensions stay at defaults until set.
+	/// </summary>
+	public DeviceIdentity(ModelDescriptor backend)
+	{
+		this.SetBackend(backend);
+		this.SetName(string.Empty);
+		this.SetVersion(new Version(0, 0, 0));
+	}
+
+	public ModelDescriptor GetBackend()
+	{
+		DeviceIdentity self = this;
+		return self.backend;
+	}
+
+	private void SetBackend(ModelDescriptor backend)
+	{
+		this.backend = backend;
+	}
+
+	public Dimensions GetPolicy()
+	{
+		DeviceIdentity self = this;
+		return self.policy;
+	}
+
+	public void SetPolicy(Dimensions value)
+	{
+		this.policy = value;
+	}
+
+	public Dimensions GetFallbackPolicy()
+	{
+		DeviceIdentity self = this;
+		return self.fallbackPolicy;
+	}
+
+	public void SetFallbackPolicy(Dimensions value)
+	{
+		this.fallbackPolicy = value;
+	}
+
+	public string GetName()
+	{
+		DeviceIdentity self = this;
+		return self.name;
+	}
+
+	public void SetName(string value)
+	{
+		this.name = value;
+	}
+
+	public Version GetVersion()
+	{
+		DeviceIdentity self = this;
+		return self.version;
+	}
+
+	public void SetVersion(Version value)
+	{
+		this.version = value;
+	}
+
+	public string GetTitle()
+	{
+		DeviceIdentity self = this;
+		return self.title;
+	}
+
+	public void SetTitle(string value)
+	{
+		this.title = value;
+	}
+
+	public string GetDescription()
+	{
+		DeviceIdentity self = this;
+		return self.description;
+	}
+
+	public void SetDescription(string value)
+	{
+		this.description = value;
+	}
+}

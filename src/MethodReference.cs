@@ -1,0 +1,73 @@
+using System;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+/// <summary>
+/// Holds a method reference as a value; the kind it reports is always gk.Method.
+/// </summary>
+internal sealed class MethodReference : ValueHolder2
+{
+    private MethodBase method;
+
+    public MethodBase Method()
+    {
+        return method;
+    }
+
+    public void Method(MethodBase value)
+    {
+        method = value;
+    }
+
+    public IntPtr FunctionPointer()
+    {
+        // Resolves the native entry point through the method handle, so a null method throws here.
+        return Method().MethodHandle.GetFunctionPointer();
+    }
+
+    [SpecialName]
+    public override object GetValue()
+    {
+        return Method();
+    }
+
+    [SpecialName]
+    public override void SetValue(object value)
+    {
+        Method((MethodBase)value);
+    }
+
+    [SpecialName]
+    public override gk GetKind()
+    {
+        return gk.Method;
+    }
+
+    public override ValueHolder2 Merge(ValueHolder2 source)
+    {
+        // The kr value is taken from the source before the kind check, so it is overwritten even
+        // when the merge then throws.
+        kr(source.kr());
+        gk kind = source.GetKind();
+        checked
+        {
+            if (kind != gk.Method)
+            {
+                // Only another method reference can be merged in; any other kind is rejected.
+                throw new ArgumentOutOfRangeException();
+            }
+
+            Method(((MethodReference)source).Method());
+            return this;
+        }
+    }
+
+    public override ValueHolder2 Clone()
+    {
+        // Shallow copy: both copies share the same MethodBase instance.
+        MethodReference copy = new MethodReference();
+        copy.Method(method);
+        copy.kr(kr());
+        return copy;
+    }
+}

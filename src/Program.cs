@@ -1,0 +1,593 @@
+using System;
+using System.Xml;
+
+internal sealed partial class ProjectFile
+{
+    /// <summary>
+    /// Writes one channel-settings element for a port. The port attribute is always written, and
+    /// each other attribute only when its capability flag is set, so a reader must treat every
+    /// attribute except the port as optional. Several attribute names take their value from the
+    /// same settings member; for example, Value01 is written under three names and Value12 under
+    /// three. On any exception the element may be left open with part of its attributes written.
+    /// The method then returns false, and the caller has to discard or abandon the writer, because
+    /// the XML stream is no longer well formed at that point.
+    /// </summary>
+    private static bool WriteElement(XmlWriter XmlFileName, ChannelSettingsWriter settings, ChannelCapabilities capabilities, byte port)
+    {
+        string variable;
+        try
+        {
+            XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833889972));
+            WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833888328), port.ToString());
+            if (capabilities.Includes01())
+            {
+                variable = ResourceStringLoader.LookupString(-833889966);
+                WriteAttribute(XmlFileName, variable, settings.Value01().ToString());
+            }
+            if (capabilities.Includes02())
+            {
+                variable = ResourceStringLoader.LookupString(-833889881);
+                WriteAttribute(XmlFileName, variable, settings.Value02().ToString());
+            }
+            if (capabilities.Includes03())
+            {
+                variable = ResourceStringLoader.LookupString(-833889912);
+                WriteAttribute(XmlFileName, variable, settings.Value03().ToString());
+            }
+            if (capabilities.Includes04())
+            {
+                variable = ResourceStringLoader.LookupString(-833885970);
+                WriteAttribute(XmlFileName, variable, settings.Value03().ToString());
+            }
+            if (capabilities.Includes05())
+            {
+                variable = ResourceStringLoader.LookupString(-833889895);
+                WriteAttribute(XmlFileName, variable, settings.Value04().ToString());
+            }
+            if (capabilities.Includes06())
+            {
+                variable = ResourceStringLoader.LookupString(-833889816);
+                WriteAttribute(XmlFileName, variable, settings.Value05().ToString());
+            }
+            WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833889793), settings.Value06().ToString());
+            if (capabilities.Includes07())
+            {
+                variable = ResourceStringLoader.LookupString(-833889856);
+                WriteAttribute(XmlFileName, variable, settings.Value07().ToString());
+            }
+            if (capabilities.Includes08())
+            {
+                variable = ResourceStringLoader.LookupString(-833896044);
+                WriteAttribute(XmlFileName, variable, settings.Value08().ToString());
+            }
+            if (capabilities.Includes09())
+            {
+                variable = ResourceStringLoader.LookupString(-833889838);
+                WriteAttribute(XmlFileName, variable, settings.Value09().ToString());
+            }
+            if (capabilities.Includes10())
+            {
+                variable = ResourceStringLoader.LookupString(-833890246);
+                WriteAttribute(XmlFileName, variable, settings.Value04().ToString());
+            }
+            if (capabilities.Includes11())
+            {
+                variable = ResourceStringLoader.LookupString(-833890289);
+                WriteAttribute(XmlFileName, variable, settings.Value10().ToString());
+            }
+            if (capabilities.Includes12())
+            {
+                variable = ResourceStringLoader.LookupString(-833890278);
+                WriteAttribute(XmlFileName, variable, settings.Value11().ToString());
+            }
+            if (capabilities.Includes13())
+            {
+                variable = ResourceStringLoader.LookupString(-833890206);
+                WriteAttribute(XmlFileName, variable, settings.Value12().ToString());
+            }
+            if (capabilities.Includes14())
+            {
+                variable = ResourceStringLoader.LookupString(-833890192);
+                WriteAttribute(XmlFileName, variable, settings.Value11().ToString());
+            }
+            if (capabilities.Includes15())
+            {
+                variable = ResourceStringLoader.LookupString(-833890238);
+                WriteAttribute(XmlFileName, variable, settings.Value01().ToString());
+            }
+            if (capabilities.Includes16())
+            {
+                variable = ResourceStringLoader.LookupString(-833890221);
+                // Every occurrence of the looked-up substring is removed before writing, so the
+                // stored text never contains it. When the substring does not appear, the text is
+                // written unchanged.
+                string text = settings.Value12().Replace(ResourceStringLoader.LookupString(-833901453), string.Empty);
+                WriteAttribute(XmlFileName, variable, text);
+            }
+            if (capabilities.Includes17())
+            {
+                variable = ResourceStringLoader.LookupString(-833890142);
+                WriteAttribute(XmlFileName, variable, settings.Value13().ToString());
+            }
+            if (capabilities.Includes18())
+            {
+                variable = ResourceStringLoader.LookupString(-833890164);
+                WriteAttribute(XmlFileName, variable, settings.Value12().ToString());
+            }
+            if (capabilities.Includes19())
+            {
+                variable = ResourceStringLoader.LookupString(-833890156);
+                WriteAttribute(XmlFileName, variable, settings.Value08().ToString());
+            }
+            if (capabilities.Includes20())
+            {
+                variable = ResourceStringLoader.LookupString(-833890073);
+                WriteAttribute(XmlFileName, variable, settings.Value06().ToString());
+            }
+            if (capabilities.Includes21())
+            {
+                variable = ResourceStringLoader.LookupString(-833890101);
+                string text = settings.Value05().Replace(ResourceStringLoader.LookupString(-833901453), string.Empty);
+                WriteAttribute(XmlFileName, variable, text);
+            }
+            if (capabilities.Includes22())
+            {
+                variable = ResourceStringLoader.LookupString(-833890094);
+                WriteAttribute(XmlFileName, variable, settings.Value01().ToString());
+            }
+            if (capabilities.Includes23())
+            {
+                variable = ResourceStringLoader.LookupString(-833889476);
+                WriteAttribute(XmlFileName, variable, settings.Value14().ToString());
+            }
+            if (capabilities.Includes24())
+            {
+                variable = ResourceStringLoader.LookupString(-833889523);
+                WriteAttribute(XmlFileName, variable, settings.Value15().ToString());
+            }
+            // Flags 25 to 31 count only when the extended-options switch is on. A set individual
+            // flag is ignored while the switch is off.
+            if (capabilities.HasExtendedOptions())
+            {
+                if (capabilities.Includes25())
+                {
+                    variable = ResourceStringLoader.LookupString(-833889512);
+                    WriteAttribute(XmlFileName, variable, settings.Value15().ToString());
+                }
+                if (capabilities.Includes26())
+                {
+                    variable = ResourceStringLoader.LookupString(-833889436);
+                    WriteAttribute(XmlFileName, variable, settings.Value02().ToString());
+                }
+                if (capabilities.Includes27())
+                {
+                    variable = ResourceStringLoader.LookupString(-833889462);
+                    WriteAttribute(XmlFileName, variable, settings.Value07().ToString());
+                }
+                if (capabilities.Includes28())
+                {
+                    variable = ResourceStringLoader.LookupString(-833889445);
+                    WriteAttribute(XmlFileName, variable, settings.Value16().ToString());
+                }
+                if (capabilities.Includes29())
+                {
+                    variable = ResourceStringLoader.LookupString(-833889372);
+                    WriteAttribute(XmlFileName, variable, settings.Value17().ToString());
+                }
+                if (capabilities.Includes30())
+                {
+                    variable = ResourceStringLoader.LookupString(-833889407);
+                    WriteAttribute(XmlFileName, variable, settings.Value14().ToString());
+                }
+                if (capabilities.Includes31())
+                {
+                    variable = ResourceStringLoader.LookupString(-833889385);
+                    WriteAttribute(XmlFileName, variable, settings.Value18().ToString());
+                }
+            }
+            // Closes the element opened at the top. It is reached only when no attribute write
+            // threw, which is the one path that returns true.
+            XmlFileName.WriteEndElement();
+            return true;
+        }
+        catch (Exception exc)
+        {
+            // This is the only writer here that logs the exception before reporting failure. The
+            // other writers return false silently.
+            string error = exc.ToString();
+            ConsoleLog.Write(error, ConsoleColor.White);
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// Writes one device element: the optional number attribute, the main level, a container of
+    /// level entries, the optional auxiliary block, and the optional full level list. Start and end
+    /// calls must stay paired in this order. Any added branch that opens an element has to close it
+    /// inside the same branch, or every later element nests under the wrong parent.
+    /// </summary>
+    private static bool WriteElement(XmlWriter XmlFileName, DeviceSettings device, ProfileOptions options, FieldSchema schema, byte port)
+    {
+        // The value and step attribute names are looked up once and shared by every level element,
+        // so all level elements use the same two attribute names.
+        string valueName = ResourceStringLoader.LookupString(-833889736);
+        string stepName = ResourceStringLoader.LookupString(-833889781);
+        try
+        {
+            XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833889288));
+            WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833888328), port.ToString());
+            if (options.IncludesNumber())
+            {
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833889329), device.Number().ToString());
+            }
+            if (schema.MainLevelField().IncludesPrimary())
+            {
+                XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833889321));
+                WriteAttribute(XmlFileName, valueName, device.MainLevel().Primary().ToString());
+                // A secondary (step) value is checked only inside the primary branch. When the
+                // primary is excluded, the whole element is skipped, even if the secondary flag is
+                // set.
+                if (schema.MainLevelField().IncludesSecondary())
+                {
+                    WriteAttribute(XmlFileName, stepName, device.MainLevel().Secondary().ToString());
+                }
+                XmlFileName.WriteEndElement();
+            }
+
+            // This container is always written, even when no level field is included, so a reader
+            // will find it possibly empty.
+            XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833889765));
+            if (schema.LevelField0().IncludesPrimary())
+            {
+                XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833889687));
+                // Fixed indexes 0 to 4 require Levels() to hold at least five entries whenever the
+                // matching field is included. A shorter list throws here, leaves elements open,
+                // and makes the method return false.
+                WriteAttribute(XmlFileName, valueName, device.Levels()[0].Primary().ToString());
+                if (schema.LevelField0().IncludesSecondary())
+                {
+                    WriteAttribute(XmlFileName, stepName, device.Levels()[0].Secondary().ToString());
+                }
+                XmlFileName.WriteEndElement();
+            }
+            if (schema.LevelField1().IncludesPrimary())
+            {
+                XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833889689));
+                WriteAttribute(XmlFileName, valueName, device.Levels()[1].Primary().ToString());
+                if (schema.LevelField1().IncludesSecondary())
+                {
+                    WriteAttribute(XmlFileName, stepName, device.Levels()[1].Secondary().ToString());
+                }
+                XmlFileName.WriteEndElement();
+            }
+            if (schema.LevelField2().IncludesPrimary())
+            {
+                XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833889675));
+                WriteAttribute(XmlFileName, valueName, device.Levels()[2].Primary().ToString());
+                if (schema.LevelField2().IncludesSecondary())
+                {
+                    WriteAttribute(XmlFileName, stepName, device.Levels()[2].Secondary().ToString());
+                }
+                XmlFileName.WriteEndElement();
+            }
+            if (schema.LevelField3().IncludesPrimary())
+            {
+                XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833889725));
+                WriteAttribute(XmlFileName, valueName, device.Levels()[3].Primary().ToString());
+                if (schema.LevelField3().IncludesSecondary())
+                {
+                    WriteAttribute(XmlFileName, stepName, device.Levels()[3].Secondary().ToString());
+                }
+                XmlFileName.WriteEndElement();
+            }
+            if (schema.LevelField4().IncludesPrimary())
+            {
+                XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833889711));
+                WriteAttribute(XmlFileName, valueName, device.Levels()[4].Primary().ToString());
+                if (schema.LevelField4().IncludesSecondary())
+                {
+                    WriteAttribute(XmlFileName, stepName, device.Levels()[4].Secondary().ToString());
+                }
+                XmlFileName.WriteEndElement();
+            }
+            // Closes the level container opened before the five indexed entries.
+            XmlFileName.WriteEndElement();
+
+            // The auxiliary block is written only when the options allow it. Inside it, the main
+            // auxiliary level is optional, but its container is always written.
+            if (options.HasAuxLevels())
+            {
+                if (schema.AuxLevelField().IncludesPrimary())
+                {
+                    XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833889617));
+                    WriteAttribute(XmlFileName, valueName, device.AuxLevel().Primary().ToString());
+                    if (schema.AuxLevelField().IncludesSecondary())
+                    {
+                        WriteAttribute(XmlFileName, stepName, device.AuxLevel().Secondary().ToString());
+                    }
+                    XmlFileName.WriteEndElement();
+                }
+                XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833889614));
+                if (schema.AuxLevelField0().IncludesPrimary())
+                {
+                    // The child element names repeat those used under the main level container at
+                    // indexes 0 to 2. Only the parent element tells the two sets apart.
+                    XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833889687));
+                    // Needs at least three auxiliary entries for the indexes that are included.
+                    WriteAttribute(XmlFileName, valueName, device.AuxLevels()[0].Primary().ToString());
+                    if (schema.AuxLevelField0().IncludesSecondary())
+                    {
+                        WriteAttribute(XmlFileName, stepName, device.AuxLevels()[0].Secondary().ToString());
+                    }
+                    XmlFileName.WriteEndElement();
+                }
+                if (schema.AuxLevelField1().IncludesPrimary())
+                {
+                    XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833889689));
+                    WriteAttribute(XmlFileName, valueName, device.AuxLevels()[1].Primary().ToString());
+                    if (schema.AuxLevelField1().IncludesSecondary())
+                    {
+                        WriteAttribute(XmlFileName, stepName, device.AuxLevels()[1].Secondary().ToString());
+                    }
+                    XmlFileName.WriteEndElement();
+                }
+                if (schema.AuxLevelField2().IncludesPrimary())
+                {
+                    XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833889675));
+                    WriteAttribute(XmlFileName, valueName, device.AuxLevels()[2].Primary().ToString());
+                    if (schema.AuxLevelField2().IncludesSecondary())
+                    {
+                        WriteAttribute(XmlFileName, stepName, device.AuxLevels()[2].Secondary().ToString());
+                    }
+                    XmlFileName.WriteEndElement();
+                }
+                XmlFileName.WriteEndElement();
+            }
+
+            // The full list writes every entry of Levels() with no schema checks, unlike the
+            // indexed entries above. An empty collection produces an empty list element.
+            if (options.IncludesLevelList())
+            {
+                XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833889662));
+                foreach (LevelEntry level in device.Levels())
+                {
+                    XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833889567));
+                    WriteAttributes(XmlFileName, level);
+                    XmlFileName.WriteEndElement();
+                }
+                XmlFileName.WriteEndElement();
+            }
+            // Closes the device element. Skipping it on the exception path is why failure leaves
+            // the writer unusable.
+            XmlFileName.WriteEndElement();
+            return true;
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// Writes one text-message element for a port, holding one child per catalog entry. An empty
+    /// catalog still produces the element with only its port attribute.
+    /// </summary>
+    private static bool WriteElement(XmlWriter XmlFileName, TextCatalog catalog, byte port)
+    {
+        try
+        {
+            XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833903298));
+            WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833888328), port.ToString());
+            foreach (ShortMessageEntry entry in catalog.Entries())
+            {
+                XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833903331));
+                // The attributes of each entry are written by the shared overload, so all entries
+                // share one attribute layout.
+                WriteAttributes(XmlFileName, entry);
+                XmlFileName.WriteEndElement();
+            }
+            XmlFileName.WriteEndElement();
+            return true;
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// Writes the toggle options for a port. Toggles 3 to 26 sit in four groups, and a toggle is
+    /// written only when both its group switch and its own flag are set. Toggles 1 and 2 have no
+    /// group switch.
+    /// </summary>
+    private static bool WriteElement(XmlWriter XmlFileName, ToggleSettings settings, ToggleFeatures features, byte port)
+    {
+        try
+        {
+            XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833903250));
+            WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833888328), port.ToString());
+            if (features.Toggle01())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903245), settings.Option01().ToString());
+            if (features.Toggle02())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903331), settings.Option02().ToString());
+            // When the group switch is off, the individual flags in the group are never queried.
+            if (features.GroupOneEnabled())
+            {
+                if (features.Toggle03())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903292), settings.Option03().ToString());
+                if (features.Toggle04())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903276), settings.Option04().ToString());
+                if (features.Toggle05())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903194), settings.Option05().ToString());
+                if (features.Toggle06())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903222), settings.Option06().ToString());
+                if (features.Toggle07())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903201), settings.Option07().ToString());
+                if (features.Toggle08())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903128), settings.Option08().ToString());
+                if (features.Toggle09())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903109), settings.Option09().ToString());
+            }
+            if (features.GroupTwoEnabled())
+            {
+                if (features.Toggle10())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903153), settings.Option10().ToString());
+                if (features.Toggle11())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903140), settings.Option11().ToString());
+            }
+            if (features.GroupThreeEnabled())
+            {
+                if (features.Toggle12())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903572), settings.Option12().ToString());
+                if (features.Toggle13())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903555), settings.Option13().ToString());
+                if (features.Toggle14())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903608), settings.Option14().ToString());
+            }
+            if (features.GroupFourEnabled())
+            {
+                if (features.Toggle15())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903591), settings.Option15().ToString());
+                if (features.Toggle16())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833896044), settings.Option16().ToString());
+                if (features.Toggle17())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903511), settings.Option17().ToString());
+                if (features.Toggle18())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903493), settings.Option18().ToString());
+                if (features.Toggle19())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903542), settings.Option19().ToString());
+                if (features.Toggle20())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833890289), settings.Option20().ToString());
+                if (features.Toggle21())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903521), settings.Option21().ToString());
+                if (features.Toggle22())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833890221), settings.Option22().ToString());
+                if (features.Toggle23())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903445), settings.Option23().ToString());
+                if (features.Toggle24())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903431), settings.Option24().ToString());
+                if (features.Toggle25())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903480), settings.Option25().ToString());
+                if (features.Toggle26())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833889523), settings.Option26().ToString());
+            }
+            XmlFileName.WriteEndElement();
+            return true;
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// The speed element has no option checks, so all six attributes are always written along with
+    /// the port. The levels parameter is not read here.
+    /// </summary>
+    private static bool WriteElement(XmlWriter XmlFileName, SpeedSettings speed, LevelSettings levels, byte port)
+    {
+        try
+        {
+            XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833903461));
+            WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833888328), port.ToString());
+            WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903379), speed.Value1().ToString());
+            WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903386), speed.Value2().ToString());
+            // The text value has every occurrence of the looked-up substring stripped before
+            // writing, the same way the channel writer treats its text values.
+            string text = speed.Text().Replace(ResourceStringLoader.LookupString(-833901453), string.Empty);
+            WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903369), text);
+            WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903419), speed.Value3().ToString());
+            WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903402), speed.Value4().ToString());
+            WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902809), speed.Value5().ToString());
+            XmlFileName.WriteEndElement();
+            return true;
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// This writer opens no element of its own, so every attribute lands on the element the caller
+    /// has already started. The caller must call it after WriteStartElement and before any child
+    /// element or text of that element, because XmlWriter rejects attributes once content has
+    /// begun. That exception is caught here and turns into false.
+    /// </summary>
+    private static bool WriteElement(XmlWriter XmlFileName, ItemCatalog catalog, BoolOptions options, byte port)
+    {
+        try
+        {
+            // The port attribute comes first here too, so the caller's open element carries it
+            // even when none of the four option flags apply.
+            WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833888328), port.ToString());
+            if (options.IsReadOnly())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902833), catalog.Flag1().ToString());
+            if (options.IsDisposed())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902818), catalog.Flag2().ToString());
+            if (options.IsSealed())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902745), catalog.Flag3().ToString());
+            // Both this flag and the one before it take their value from Flag3, so the file
+            // records the same value under two attribute names.
+            if (options.IsTemporary())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902783), catalog.Flag3().ToString());
+            return true;
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// Writes one catalog item. The ID and Name attributes are unconditional, and the rest follow
+    /// the feature flags. This writer takes no port, so the item element carries no port attribute.
+    /// </summary>
+    private static bool WriteElement(XmlWriter XmlFileName, CatalogItem item, FeatureFlags flags)
+    {
+        try
+        {
+            XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833894361));
+            WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833885957), item.ID.ToString());
+            // When Name is null, calling ToString throws. The method then returns false with the
+            // item element still open.
+            WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833885970), item.Name.ToString());
+            if (flags.IsFeature13())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902671), item.Feature13().ToString());
+            if (flags.IsFeatureExtra1())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902719), item.FeatureExtra1().ToString());
+            if (flags.IsFeature10())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902698), item.Feature10().ToString());
+            if (flags.IsFeature09())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902595), item.Feature09().ToString());
+            if (flags.IsFeature12())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902655), item.Feature12().ToString());
+            if (flags.IsFeatureExtra2())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903064), item.FeatureExtra2().ToString());
+            if (flags.IsFeatureExtra3())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903066), item.FeatureExtra3().ToString());
+            if (flags.IsFeature04())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903092), item.Feature04().ToString());
+            if (flags.IsFeature14())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903379), item.Feature14().ToString());
+            if (flags.IsFeature17())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903077), item.Feature17().ToString());
+            if (flags.IsFeature08())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902993), item.Feature08().ToString());
+            if (flags.IsFeature05())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902979), item.Feature05().ToString());
+            if (flags.IsFeature06())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903027), item.Feature06().ToString());
+            if (flags.IsFeature15())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903009), item.Feature15().ToString());
+            // Closes the item element. A caller writing many items must stop at the first false,
+            // because the open element would otherwise swallow the items that follow.
+            XmlFileName.WriteEndElement();
+            return true;
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+    }
+}

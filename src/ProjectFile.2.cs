@@ -1,0 +1,616 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+using BFDX.DP104.BaseClass.Datas;
+
+internal sealed partial class ProjectFile
+{
+	public static bool ImportProjectFile(Form activeWindow, out string pass)
+	{
+		// pass is not a password on return. It carries a message for the caller: message 5680 by
+		// default, or 5681 when a section's version does not match the chosen model.
+		pass = DeviceFinder.GetMessage(5680);
+		if (activeWindow != null && activeWindow.IsMdiContainer)
+		{
+			OpenFileDialog dlg = new OpenFileDialog();
+			dlg.InitialDirectory = FileDialogSettings.GetInitialDirectory();
+			dlg.Filter = FileDialogSettings.GetFilter();
+			dlg.ValidateNames = true;
+			dlg.CheckFileExists = true;
+			dlg.CheckPathExists = true;
+			if (dlg.ShowDialog() == DialogResult.OK)
+			{
+				string fileName = dlg.FileName;
+				// Stays empty unless the active child window already has this same file open. In
+				// that case its stored password is tried first, so the user is not asked again.
+				string oldPass = string.Empty;
+				if (activeWindow.ActiveMdiChild != null)
+				{
+					if (activeWindow.ActiveMdiChild is ChildDocument)
+					{
+						ChildDocument unit = activeWindow.ActiveMdiChild as ChildDocument;
+						if (unit.GetPath() == fileName)
+						{
+							oldPass = unit.ProductConfig.DeviceConfig.InfoConfig.ProductPassword;
+						}
+					}
+				}
+				byte[] binData = null;
+				// oldPass is passed by ref: after this call it holds the password that decrypted
+				// the file. That value is written into ProductPassword further down.
+				if (!DecryptProjectFile(activeWindow, ref oldPass, fileName, ref binData))
+				{
+					return false;
+				}
+				// The XML is parsed fully from memory before the stream is released. Nothing below
+				// reads from the stream.
+				MemoryStream stream = new MemoryStream(binData);
+				XmlDocument doc = new XmlDocument();
+				doc.Load(stream);
+				stream.Dispose();
+				ModelDescriptor model = null;
+				Dimensions dimensions = null;
+				try
+				{
+					ConsoleLog.ShowMsgOnConsole(ResourceStringLoader.LookupString(-833889087), ConsoleColor.White);
+					// Model code and dimensions come from the file, but they only preselect the
+					// dialog. The project is built from what the user confirms there, and each
+					// section below is read only if that model's SelfCheckConfig enables it.
+					if (ReadProjectInfo(ref doc, ref model, ref dimensions))
+					{
+						ModelSelectionForm xmlConfig = new ModelSelectionForm(model, dimensions);
+						if (xmlConfig.ShowDialog(activeWindow) == DialogResult.OK)
+						{
+							ConfigDocument newUnit = ConfigDocument.Create(xmlConfig.GetModel(), xmlConfig.GetRange(), true);
+							if (newUnit.DeviceConfig.SelfCheckConfig.PassWordEnable)
+							{
+								// Set before the channel settings are read, so a ProductPassword
+								// element in the file, when the model supports it, overwrites the
+								// decryption password.
+								newUnit.DeviceConfig.InfoConfig.ProductPassword = oldPass;
+								if (!ReadChannelSettings(ref doc, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.PasswordVersion))
+								{
+									ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833889068));
+									return false;
+								}
+							}
+							if (newUnit.DeviceConfig.SelfCheckConfig.LoadIpConfigEnable && !LoadDeviceSettings(ref doc, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.IpAddressVersion))
+							{
+								ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888449));
+								return false;
+							}
+							if (newUnit.DeviceConfig.SelfCheckConfig.LoadIpMaskEnable && !LoadLevelValues(ref doc, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.IpMaskVersion))
+							{
+								ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888505));
+								return false;
+							}
+							if (newUnit.DeviceConfig.SelfCheckConfig.LoadIpGatewayEnable && !ReadItems(ref doc, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.IpGatewayVersion))
+							{
+								ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888404));
+								return false;
+							}
+							if (newUnit.DeviceConfig.SelfCheckConfig.LoadDnsEnable && !ApplyNodeTexts(ref doc, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.DnsVersion))
+							{
+								ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888398));
+								return false;
+							}
+							if (newUnit.DeviceConfig.SelfCheckConfig.LoadCommunicationEnable)
+							{
+								XmlNode parent = doc.SelectSingleNode(ResourceStringLoader.LookupString(-833888423));
+								XmlNode mgConfigNode = parent.SelectSingleNode(ResourceStringLoader.LookupString(-833888430));
+								if (mgConfigNode != null)
+								{
+									XmlElement verElement = mgConfigNode[ResourceStringLoader.LookupString(-833888328)];
+									string verValue = verElement.InnerText;
+									// The version element in the file must equal the model's
+									// expected version as text (for example "3" against 3). Any
+									// mismatch aborts the whole import rather than skipping the
+									// section.
+									if (newUnit.DeviceConfig.CommunicationItemVersionOut.ToString() != verValue)
+									{
+										pass = DeviceFinder.GetMessage(5681);
+										return false;
+									}
+									LoadBoolOptions(mgConfigNode, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig);
+									if (newUnit.DeviceConfig.SelfCheckConfig.LanEnable && !LoadItemEntries(mgConfigNode, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.LanguageVersion))
+									{
+										ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888334));
+										return false;
+									}
+									if (newUnit.DeviceConfig.SelfCheckConfig.PulseRateLimitEnable && !LoadItemCatalog(mgConfigNode, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.PulseVersion))
+									{
+										ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888380));
+										return false;
+									}
+								}
+							}
+							if (newUnit.DeviceConfig.SelfCheckConfig.LoadSignalEnable)
+							{
+								XmlNode signalRoot = doc.SelectSingleNode(ResourceStringLoader.LookupString(-833888423));
+								XmlNode signalNode = signalRoot.SelectSingleNode(ResourceStringLoader.LookupString(-833888274));
+								if (signalNode != null)
+								{
+									if (newUnit.DeviceConfig.SelfCheckConfig.LoadAnalogSignalEnable)
+									{
+										XmlNode analogNode = signalNode.SelectSingleNode(ResourceStringLoader.LookupString(-833888266));
+										if (!ReadSignals(analogNode, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.AnalogSignalVersion, false))
+										{
+											ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888294));
+											return false;
+										}
+									}
+									if (newUnit.DeviceConfig.SelfCheckConfig.LoadPulseSignalEnable)
+									{
+										XmlNode pulseNode = signalNode.SelectSingleNode(ResourceStringLoader.LookupString(-833888730));
+										if (!ReadSignals(pulseNode, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.PulseSignalVersion, true))
+										{
+											ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888755));
+											return false;
+										}
+									}
+								}
+							}
+							if (newUnit.DeviceConfig.SelfCheckConfig.LoadSoftTime && !ReadModules(ref doc, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SoftTimeVersion))
+							{
+								ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888664));
+								return false;
+							}
+							// Channels are read before the flow section. The flow loop looks
+							// entries up by channel number and silently skips numbers with no
+							// entry.
+							if (newUnit.DeviceConfig.SelfCheckConfig.LoadFlowEnable)
+							{
+								int channelCount = newUnit.DeviceConfig.ChannelCount;
+								XmlNode channelRoot = doc.SelectSingleNode(ResourceStringLoader.LookupString(-833888423));
+								XmlNode channelsNode = channelRoot.SelectSingleNode(ResourceStringLoader.LookupString(-833888646));
+								if (channelsNode != null && !ReadChannels(channelsNode, channelCount, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig))
+								{
+									ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888703));
+									return false;
+								}
+							}
+							if (newUnit.DeviceConfig.SelfCheckConfig.LoadFlowEnable)
+							{
+								XmlNode flowRoot = doc.SelectSingleNode(ResourceStringLoader.LookupString(-833888423));
+								XmlNode flowNode = flowRoot.SelectSingleNode(ResourceStringLoader.LookupString(-833888600));
+								if (flowNode != null)
+								{
+									XmlNodeList nlChannels = flowNode.SelectNodes(ResourceStringLoader.LookupString(-833888592));
+									foreach (XmlNode chNode in nlChannels)
+									{
+										int channelNumber = Convert.ToInt32(GetChildText(chNode, ResourceStringLoader.LookupString(-833885957)));
+										ChannelEntry signalConfig = newUnit.DeviceConfig.InfoConfig.GetSignalConfig(channelNumber);
+										if (signalConfig != null)
+										{
+											signalConfig.Tag = GetChildText(chNode, ResourceStringLoader.LookupString(-833885970));
+											// Enum.Parse throws if the type element is missing or
+											// unknown. The outer catch then turns that into a
+											// failed import.
+											signalConfig.Type = (SignalTypes)Enum.Parse(typeof(SignalTypes), GetChildText(chNode, ResourceStringLoader.LookupString(-833888626)));
+											if (signalConfig.Type == default(SignalTypes))
+											{
+												if (newUnit.DeviceConfig.SelfCheckConfig.FlowRateLimitEnable)
+												{
+													ReadSettingsBase(chNode, signalConfig, newUnit.DeviceConfig.SelfCheckConfig);
+												}
+												else
+												{
+													signalConfig.ChangeToDefualt();
+												}
+											}
+											else if (signalConfig.Type == SignalTypes.Analog)
+											{
+												if (newUnit.DeviceConfig.SelfCheckConfig.FlowRateLimitEnable)
+												{
+													ReadSettingsVariant(chNode, signalConfig, newUnit.DeviceConfig.SelfCheckConfig);
+												}
+												else
+												{
+													signalConfig.ChangeToDefualt();
+												}
+											}
+											else if (newUnit.DeviceConfig.SelfCheckConfig.FlowRateLimitEnable)
+											{
+												ReadExtendedSettings(chNode, signalConfig, newUnit.DeviceConfig.SelfCheckConfig);
+											}
+											else
+											{
+												signalConfig.ChangeToDefualt();
+											}
+										}
+									}
+								}
+							}
+							if (newUnit.DeviceConfig.SelfCheckConfig.LoadLimitEnable && !LoadToggleFlags(ref doc, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.DnsVersion))
+							{
+								ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888623));
+								return false;
+							}
+							if (newUnit.DeviceConfig.SelfCheckConfig.LoadDeviceNetAddress)
+							{
+								XmlNode rootDeviceNode = doc.SelectSingleNode(ResourceStringLoader.LookupString(-833888423));
+								XmlNode nhDeviceNetAddress = rootDeviceNode.SelectSingleNode(ResourceStringLoader.LookupString(-833888537));
+								if (nhDeviceNetAddress != null)
+								{
+									XmlElement verElement = nhDeviceNetAddress[ResourceStringLoader.LookupString(-833888328)];
+									string verValue = verElement.InnerText;
+									// Same all-or-nothing version rule as for the communication
+									// section, here checked against ItemVersionOut.
+									if (newUnit.DeviceConfig.ItemVersionOut.ToString() != verValue)
+									{
+										pass = DeviceFinder.GetMessage(5681);
+										return false;
+									}
+									string inner = null;
+									XmlNodeList nlNetAddressConfig = nhDeviceNetAddress.SelectNodes(ResourceStringLoader.LookupString(-833888566));
+									foreach (XmlNode childNode in nlNetAddressConfig)
+									{
+										inner = GetChildText(childNode, ResourceStringLoader.LookupString(-833885957));
+										// Net address entries not already in the configuration are
+										// created and added, so the file can extend the list
+										// rather than only update it.
+										DeviceProfile netAddress = newUnit.DeviceConfig.InfoConfig.GetNetAddress(Convert.ToInt32(inner));
+										if (netAddress == null)
+										{
+											netAddress = new DeviceProfile();
+											newUnit.DeviceConfig.InfoConfig.AddNetAddress(netAddress);
+										}
+										if (!ReadDevice(childNode, netAddress, newUnit.DeviceConfig.SelfCheckConfig))
+										{
+											ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888569));
+											return false;
+										}
+									}
+								}
+							}
+							// The window name is derived from the chosen model's product name and
+							// made unique among the open windows.
+							string activeMdi = GenerateUniqueFileName(activeWindow, xmlConfig.GetModel().ProductName);
+							// The project window opens only when this check passes. Otherwise the
+							// import returns false after all sections have been read.
+							if (newUnit.DeviceConfig.CompareMemoryAndLocal(null))
+							{
+								OpenProjectWindow(activeWindow, newUnit, activeMdi);
+								return true;
+							}
+							return false;
+						}
+					}
+				}
+				catch (Exception e)
+				{
+					e.ToString();
+				}
+			}
+		}
+		return false;
+	}
+	/// <summary>
+	/// Reads the whole file, checks the fixed 16-byte header and hands the rest to CodeplugProtocol
+	/// to decrypt. Returns true only with binData set to the decrypted bytes. On success, pass
+	/// holds the password that worked, so the caller can store it in the new project. Any I/O or
+	/// decryption exception is reported as false.
+	/// </summary>
+	private static bool DecryptProjectFile(Form activeWindow, ref string pass, string fileName, ref byte[] binData)
+	{
+		try
+		{
+			FileStream strmRpd = new FileStream(fileName, FileMode.Open);
+			byte[] bytes = new byte[strmRpd.Length];
+			byte[] buffXml = null;
+			strmRpd.Read(bytes, 0, (int)strmRpd.Length);
+			strmRpd.Close();
+			// The header check only runs for files longer than 48 bytes. For such a file, the
+			// first 16 bytes must match Header exactly, or the import stops without asking for a
+			// password.
+			if (bytes != null && bytes.Length > 48)
+			{
+				byte[] csnbuff = new byte[16];
+				Array.Copy(bytes, csnbuff, 16);
+				if (!ArraysEqual(csnbuff, Header))
+				{
+					return false;
+				}
+				buffXml = new byte[bytes.Length - 16];
+				Buffer.BlockCopy(bytes, 16, buffXml, 0, bytes.Length - 16);
+			}
+			PasswordDialog dlgSnInput = new PasswordDialog();
+			bool inputCompleted = false;
+			// Password order: first the caller's password, then the empty password, then whatever
+			// the user types. Once the empty password has been tried, inputCompleted stays true,
+			// so every later failure shows the dialog again. Only Cancel on that dialog ends the
+			// loop.
+			while (true)
+			{
+				CodeplugProtocol.SetEncryptionKey(pass);
+				binData = CodeplugProtocol.DecryptPayload(buffXml);
+				if (string.IsNullOrEmpty(pass))
+				{
+					inputCompleted = true;
+				}
+				if (binData != null)
+				{
+					return true;
+				}
+				// A non-empty password that failed is cleared, so the next pass of the loop tries
+				// the empty password before asking the user.
+				if (!inputCompleted)
+				{
+					pass = string.Empty;
+				}
+				else
+				{
+					System.Console.Beep();
+					if (dlgSnInput.ShowDialog(activeWindow) != DialogResult.OK)
+					{
+						break;
+					}
+					pass = dlgSnInput.GetPassword();
+				}
+			}
+			return false;
+		}
+		catch
+		{
+			return false;
+		}
+	}
+	private static string GetElementText(XmlElement element)
+	{
+		try
+		{
+			string inner = element.InnerText;
+			return inner;
+		}
+		catch
+		{
+		}
+		return null;
+	}
+	private static string GetNodeText(XmlNode node)
+	{
+		try
+		{
+			string inner = node.InnerText;
+			return inner;
+		}
+		catch
+		{
+		}
+		return null;
+	}
+	/// <summary>
+	/// Returns null when the child element is missing. Convert.ToBoolean(null) gives false and
+	/// Convert.ToInt32(null) gives 0, so absent optional values become defaults instead of errors.
+	/// </summary>
+	private static string GetChildText(XmlNode node, string name)
+	{
+		try
+		{
+			XmlElement child = node[name];
+			string inner = GetElementText(child);
+			return inner;
+		}
+		catch
+		{
+		}
+		return null;
+	}
+	/// <summary>
+	/// Every lookup here is mandatory. A missing node or a non-numeric category throws, and the
+	/// method returns false, so the model dialog is never shown.
+	/// </summary>
+	private static bool ReadProjectInfo(ref XmlDocument doc, ref ModelDescriptor model, ref Dimensions dimensions)
+	{
+		try
+		{
+			XmlNode root = doc.SelectSingleNode(ResourceStringLoader.LookupString(-833888423));
+			XmlNode productNode = root.SelectSingleNode(ResourceStringLoader.LookupString(-833890002));
+			XmlElement versionElement = productNode[ResourceStringLoader.LookupString(-833888328)];
+			string verValue = versionElement.InnerText;
+			XmlNode cpuModuleInfo = productNode.SelectSingleNode(ResourceStringLoader.LookupString(-833889999));
+			versionElement = cpuModuleInfo[ResourceStringLoader.LookupString(-833890035)];
+			string modelCode = versionElement.InnerText;
+			// May yield null for an unknown code. It is passed on to the selection form as is.
+			model = ModelCatalog.FindByCode(modelCode);
+			cpuModuleInfo = productNode.SelectSingleNode(ResourceStringLoader.LookupString(-833890019));
+			versionElement = cpuModuleInfo[ResourceStringLoader.LookupString(-833889952)];
+			int moduleCateType = int.Parse(versionElement.InnerText);
+			versionElement = cpuModuleInfo[ResourceStringLoader.LookupString(-833889922)];
+			int moduleRequestCategory = int.Parse(versionElement.InnerText);
+			dimensions = new Dimensions(moduleCateType, moduleRequestCategory);
+			return true;
+		}
+		catch (Exception e)
+		{
+			e.ToString();
+		}
+		return false;
+	}
+	/// <summary>
+	/// Copies only the values the model supports, so a value in the file for an unsupported option
+	/// is ignored. A missing section counts as success. A present value that cannot be converted,
+	/// such as "abc" for an integer, makes the method return false.
+	/// </summary>
+	private static bool ReadChannelSettings(ref XmlDocument doc, ChannelSettingsWriter settings, ChannelCapabilities capabilities, byte version)
+	{
+		try
+		{
+			XmlNode root = doc.SelectSingleNode(ResourceStringLoader.LookupString(-833888423));
+			XmlNode node = root.SelectSingleNode(ResourceStringLoader.LookupString(-833889972));
+			if (node == null)
+			{
+				return true;
+			}
+			XmlElement versionElement = node[ResourceStringLoader.LookupString(-833888328)];
+			string verValue = versionElement.InnerText;
+			string value = null;
+			if (capabilities.ConfigPassSupported)
+			{
+				value = GetChildText(node, ResourceStringLoader.LookupString(-833889966));
+				settings.ConfigPassEnable = Convert.ToBoolean(value);
+			}
+			if (capabilities.InitSignalTypeSupported)
+			{
+				value = GetChildText(node, ResourceStringLoader.LookupString(-833889881));
+				settings.InitSignalType = Convert.ToInt32(value);
+			}
+			if (capabilities.DhcpSupported)
+			{
+				value = GetChildText(node, ResourceStringLoader.LookupString(-833889912));
+				settings.DhcpMode = Convert.ToInt32(value);
+			}
+			if (capabilities.DeviceNameSupported)
+			{
+				settings.DeviceName = GetChildText(node, ResourceStringLoader.LookupString(-833885970));
+			}
+			if (capabilities.DnsSupported)
+			{
+				value = GetChildText(node, ResourceStringLoader.LookupString(-833889895));
+				settings.DnsEnable = Convert.ToBoolean(value);
+			}
+			if (capabilities.DnsAddressEnableSupported)
+			{
+				value = GetChildText(node, ResourceStringLoader.LookupString(-833889816));
+				settings.DnsAddressEnable = Convert.ToBoolean(value);
+			}
+			// Read for every model, with no capability check. If the element is absent, SyncEnable
+			// becomes false.
+			value = GetChildText(node, ResourceStringLoader.LookupString(-833889793));
+			settings.SyncEnable = Convert.ToBoolean(value);
+			if (capabilities.AllEnableSupported)
+			{
+				value = GetChildText(node, ResourceStringLoader.LookupString(-833889856));
+			}
+			if (capabilities.LimitFlowSupported)
+			{
+				value = GetChildText(node, ResourceStringLoader.LookupString(-833896044));
+				settings.LimitFlowEnable = Convert.ToBoolean(value);
+			}
+			if (capabilities.LimitFlowCountSupported)
+			{
+				value = GetChildText(node, ResourceStringLoader.LookupString(-833889838));
+				settings.LimitFlowCount = Convert.ToInt32(value);
+			}
+			if (capabilities.DnsModeSupported)
+			{
+				value = GetChildText(node, ResourceStringLoader.LookupString(-833890246));
+				settings.DnsMode = Convert.ToInt32(value);
+			}
+			if (capabilities.LimitFlowLoseTimeSupported)
+			{
+				value = GetChildText(node, ResourceStringLoader.LookupString(-833890289));
+				settings.LimitFlowLoseTime = Convert.ToInt32(value);
+			}
+			if (capabilities.NetTimeoutSupported)
+			{
+				value = GetChildText(node, ResourceStringLoader.LookupString(-833890278));
+				settings.NetTimeoutEnable = Convert.ToBoolean(value);
+			}
+			if (capabilities.ServerPortSupported)
+			{
+				value = GetChildText(node, ResourceStringLoader.LookupString(-833890206));
+				settings.ServerPort = Convert.ToInt32(value);
+			}
+			if (capabilities.NetWorkTimeOutSupported)
+			{
+				value = GetChildText(node, ResourceStringLoader.LookupString(-833890192));
+				settings.NetWorkTimeOut = Convert.ToInt32(value);
+			}
+			if (capabilities.ProductPasswordSupported)
+			{
+				settings.ProductPassword = GetChildText(node, ResourceStringLoader.LookupString(-833890238));
+			}
+			if (capabilities.ServerAddressSupported)
+			{
+				settings.ServerAddress = GetChildText(node, ResourceStringLoader.LookupString(-833890221));
+			}
+			if (capabilities.SendInfoTimeSupported)
+			{
+				value = GetChildText(node, ResourceStringLoader.LookupString(-833890142));
+				settings.SendInfoTime = Convert.ToInt32(value);
+			}
+			if (capabilities.ServerEnableSupported)
+			{
+				value = GetChildText(node, ResourceStringLoader.LookupString(-833890164));
+				settings.ServerEnable = Convert.ToBoolean(value);
+			}
+			if (capabilities.LimitFlowRunTimeSupported)
+			{
+				value = GetChildText(node, ResourceStringLoader.LookupString(-833890156));
+				settings.LimitFlowRunTime = Convert.ToInt32(value);
+			}
+			if (capabilities.SyncIntervalSupported)
+			{
+				value = GetChildText(node, ResourceStringLoader.LookupString(-833890073));
+				settings.SyncInterval = Convert.ToInt32(value);
+			}
+			if (capabilities.DnsAddressSupported)
+			{
+				settings.DnsAddress = GetChildText(node, ResourceStringLoader.LookupString(-833890101));
+			}
+			if (capabilities.ConfigPassLevelSupported)
+			{
+				value = GetChildText(node, ResourceStringLoader.LookupString(-833890094));
+				settings.ConfigPassLevel = Convert.ToInt32(value);
+			}
+			if (capabilities.AutoAcquireDnsSupported)
+			{
+				value = GetChildText(node, ResourceStringLoader.LookupString(-833889476));
+				settings.AutoAcquireDns = Convert.ToInt32(value);
+			}
+			if (capabilities.ComTimeOutSupported)
+			{
+				value = GetChildText(node, ResourceStringLoader.LookupString(-833889523));
+				settings.ComTimeOut = Convert.ToInt32(value);
+			}
+			// These options are read only when the extended set is supported, and then each one is
+			// still checked against its own flag.
+			if (capabilities.ExtendedSupported)
+			{
+				if (capabilities.ComTimeoutEnableSupported)
+				{
+					value = GetChildText(node, ResourceStringLoader.LookupString(-833889512));
+					settings.ComTimeoutEnable = Convert.ToBoolean(value);
+				}
+				if (capabilities.InitSignalTypeEnableSupported)
+				{
+					value = GetChildText(node, ResourceStringLoader.LookupString(-833889436));
+					settings.InitSignalTypeEnable = Convert.ToBoolean(value);
+				}
+				if (capabilities.TouchScreenSupported)
+				{
+					value = GetChildText(node, ResourceStringLoader.LookupString(-833889462));
+					settings.TouchScreenEnable = Convert.ToBoolean(value);
+				}
+				if (capabilities.TouchScreenModeSupported)
+				{
+					value = GetChildText(node, ResourceStringLoader.LookupString(-833889445));
+					settings.TouchScreenMode = Convert.ToInt32(value);
+				}
+				if (capabilities.TouchScreenTimeoutSupported)
+				{
+					value = GetChildText(node, ResourceStringLoader.LookupString(-833889372));
+					settings.TouchScreenTimeout = Convert.ToInt32(value);
+				}
+				if (capabilities.AutoAcquireDnsEnableSupported)
+				{
+					value = GetChildText(node, ResourceStringLoader.LookupString(-833889407));
+					settings.AutoAcquireDnsEnable = Convert.ToBoolean(value);
+				}
+				if (capabilities.SendDataTimeSupported)
+				{
+					value = GetChildText(node, ResourceStringLoader.LookupString(-833889385));
+					settings.SendDataTime = Convert.ToInt32(value);
+				}
+			}
+			return true;
+		}
+		catch (Exception e)
+		{
+			e.ToString();
+		}
+		return false;
+	}
+}

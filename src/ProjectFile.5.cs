@@ -1,0 +1,30 @@
+using System;
+using System.Xml;
+
+internal sealed partial class ProjectFile
+{
+	/// <summary>
+	/// Writes the entry's ID, then its text, each as its own child element holding the value as
+	/// text.
+	/// </summary>
+	private static bool WriteEntry(XmlWriter writer, ShortMessageEntry entry)
+	{
+		try
+		{
+			WriteNamedValue(writer, ResourceStringLoader.LookupString(-833885957), entry.ID.ToString());
+			WriteNamedValue(writer, ResourceStringLoader.LookupString(-833885310), entry.Text);
+		}
+		catch (Exception ex)
+		{
+			ex.ToString();
+		}
+		return false;
+	}
+
+	private static void WriteNamedValue(XmlWriter writer, string name, string value)
+	{
+		writer.WriteStartElement(name);
+		writer.WriteValue(value);
+		writer.WriteEndElement();
+	}
+}

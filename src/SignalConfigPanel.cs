@@ -1,0 +1,3465 @@
+using JALBETIX.DP104.BaseClass.Datas;
+using JALBETIX.DP104.Properties;
+using JALBETIX.Windows.Forms;
+
+using System;
+using System.ComponentModel;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Globalization;
+
+#pragma warning disable
+
+public sealed class SignalConfigPanel : UserControl
+{
+    private EventHandler<SettingsChangedArgs> settingsChanged;
+    private bool isSRCDevice;
+    private ConfigDocument configDocument;
+    private FieldRules activeRules;
+    private DefaultFeatures digitalRules;
+    private FeatureFlagsBase analogRules;
+    private MixedRules mixedRules;
+    private ChannelEntry settings;
+    private DeviceProfile noneProfile;
+    private CurveItem noneCurve;
+    private AnalogAddressEntry noneAnalogAddress;
+    private CatalogItem noneCatalogItem;
+    private NamedEntry noneNamedEntry;
+    private List<DeviceProfile> profiles;
+    private List<CurveItem> curves;
+    private List<AnalogAddressEntry> analogAddresses;
+    private List<CatalogItem> catalogItems;
+    private List<CatalogItem> secondCatalogItems;
+    private List<NamedEntry> namedEntries;
+    private List<OptionItem> options;
+    private decimal firstFrequency;
+    private decimal secondFrequency;
+    private List<KeyValueEntry> codeEntries;
+    private bool secondTypeEnabled;
+    private IContainer components;
+    private TableLayoutPanel tableLayoutPanel1;
+    private Label titleLabel;
+    private Label label1;
+    private Label label2;
+    private Label label3;
+    private Label label4;
+    private Label label5;
+    private Button button1;
+    private Label label6;
+    private Label label7;
+    private Label label8;
+    private Label label9;
+    private Label label10;
+    private Label label11;
+    private Label label12;
+    private Label label13;
+    private Label label14;
+    private Label label15;
+    private Label label16;
+    private ComboBox comboBox1;
+    private ComboBox comboBox2;
+    private CheckBox checkBox1;
+    private CheckBox checkBox2;
+    private CheckBox checkBox3;
+    private ComboBox comboBox3;
+    private ComboBox comboBox4;
+    private ComboBox comboBox5;
+    private ComboBox comboBox6;
+    private ComboBox comboBox7;
+    private ComboBox comboBox8;
+    private ComboBox comboBox9;
+    private CheckBox checkBox4;
+    private CheckBox checkBox5;
+    private CheckBox checkBox6;
+    private Label label17;
+    private TextBox textBox1;
+    private TextBox textBox2;
+    private ExNumericUpDown numericUpDown1;
+    private ExNumericUpDown numericUpDown2;
+    private ExNumericUpDown numericUpDown3;
+    private Label label18;
+    private ComboBox comboBox10;
+    private TextBox textBox3;
+    private CheckBox checkBox7;
+    private CheckBox checkBox8;
+    private Label label19;
+    private Label label20;
+    private ComboBox comboBox11;
+    private ComboBox comboBox12;
+    private Label label21;
+    private ComboBox comboBox13;
+    private Label label22;
+    private ComboBox comboBox14;
+    private Label label23;
+    private ComboBox comboBox15;
+    private Label label24;
+    private ComboBox comboBox16;
+    private Label label25;
+    private ComboBox comboBox17;
+    private CheckBox checkBox9;
+    private Label label26;
+    private CheckBox checkBox10;
+    private ComboBox comboBox18;
+    private CheckBox checkBox11;
+    private CheckBox checkBox12;
+    private ExNumericUpDown numericUpDown4;
+    private CheckBox checkBox13;
+    private CheckBox checkBox14;
+    private Label label27;
+    private ComboBox comboBox19;
+    private Label label28;
+    private ComboBox comboBox20;
+    private Label label29;
+    private ComboBox comboBox21;
+    private Label label30;
+    private Label label31;
+    private ComboBox comboBox22;
+    private ComboBox comboBox23;
+    private CheckBox checkBox15;
+    private CheckBox checkBox16;
+    private Label label32;
+    private Label label33;
+    private Label label34;
+    private ComboBox comboBox24;
+    private ComboBox comboBox25;
+    private ComboBox comboBox26;
+    private Label label35;
+    private ComboBox comboBox27;
+    private CheckBox checkBox17;
+    private SignalTypes signalType;
+
+    // Methods
+    internal SignalConfigPanel(SignalTypes kind, ref ConfigDocument document)
+    {
+        profiles = new List<DeviceProfile>();
+        curves = new List<CurveItem>();
+        analogAddresses = new List<AnalogAddressEntry>();
+        catalogItems = new List<CatalogItem>();
+        secondCatalogItems = new List<CatalogItem>();
+        namedEntries = new List<NamedEntry>();
+        options = new List<OptionItem>();
+        codeEntries = new List<KeyValueEntry>();
+        configDocument = document;
+        // The mode must be set before the rules are chosen, because the branch below reads it.
+        setSignalType(kind);
+
+        // All three rule fields come from the same document call. Which fields are shown later
+        // depends on the field the mode selects.
+        mixedRules = document.__nd9ea7ee1a27c130ec8f901d2().__n7848880c6e300ed82110bfae();
+        digitalRules = document.__nd9ea7ee1a27c130ec8f901d2().__n7848880c6e300ed82110bfae();
+        analogRules = document.__nd9ea7ee1a27c130ec8f901d2().__n7848880c6e300ed82110bfae();
+        if (getSignalType() == SignalTypes.Digital)
+        {
+            activeRules = digitalRules;
+        }
+        else if (getSignalType() == SignalTypes.Analog)
+        {
+            activeRules = analogRules;
+        }
+        else
+        {
+            activeRules = mixedRules;
+        }
+        // SRC devices are detected by comparing product names with the third model group. The flag
+        // trims several options and fields later on.
+        isSRCDevice = document.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().bzm().ProductName == ModelCatalog.GetThirdGroup().ProductName;
+        // InitializeComponent runs last. Localisation and value display happen later in Load and
+        // SetSettings, once the handle exists.
+        InitializeComponent();
+    }
+
+    public void AddSettingsChanged(EventHandler<SettingsChangedArgs> value)
+    {
+        // The handler is added with a lock-free compare-and-swap loop. If another thread changed
+        // the delegate between the read and the swap, the loop retries with the newer value.
+        EventHandler<SettingsChangedArgs> eventHandler = settingsChanged;
+        EventHandler<SettingsChangedArgs> handler;
+        do
+        {
+            handler = eventHandler;
+            EventHandler<SettingsChangedArgs> handler2 = (EventHandler<SettingsChangedArgs>)Delegate.Combine(handler, value);
+            eventHandler = System.Threading.Interlocked.CompareExchange(ref settingsChanged, handler2, handler);
+        } while (eventHandler != handler);
+    }
+
+    public void RemoveSettingsChanged(EventHandler<SettingsChangedArgs> value)
+    {
+        // This mirrors AddSettingsChanged. Delegate.Remove with a handler that is not present
+        // leaves the list unchanged.
+        EventHandler<SettingsChangedArgs> eventHandler = settingsChanged;
+        EventHandler<SettingsChangedArgs> handler;
+        do
+        {
+            handler = eventHandler;
+            EventHandler<SettingsChangedArgs> handler2 = (EventHandler<SettingsChangedArgs>)Delegate.Remove(handler, value);
+            eventHandler = System.Threading.Interlocked.CompareExchange(ref settingsChanged, handler2, handler);
+        } while (eventHandler != handler);
+    }
+
+    private Dimensions getDimensions()
+    {
+        // With any part of the document chain missing, a default range from Dimensions.ug is used,
+        // so the clamping code never dereferences null.
+        if (configDocument == null || configDocument.__nd9ea7ee1a27c130ec8f901d2() == null || configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e() == null)
+        {
+            return Dimensions.ug();
+        }
+        return configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().bzn();
+    }
+
+    internal ChannelEntry GetSettings()
+    {
+        return settings;
+    }
+
+    internal void SetSettings(ChannelEntry value)
+    {
+        settings = value;
+        // displaySettings does nothing until the handle exists. Values set before the control is
+        // shown are displayed only on a later call.
+        displaySettings();
+    }
+
+    private SignalTypes getSignalType()
+    {
+        return signalType;
+    }
+
+    private void setSignalType(SignalTypes value)
+    {
+        signalType = value;
+    }
+
+    private void SignalConfigPanel_Load(object sender, EventArgs e)
+    {
+        localize();
+        updateDisplay();
+    }
+
+    private void SignalConfigPanel_Validated(object sender, EventArgs e)
+    {
+        // Edits are copied back into the channel when the whole panel loses validation focus, not
+        // on each field change.
+        saveSettings();
+    }
+
+    private void localize()
+    {
+        object[] items;
+        string noneName;
+        string displayMember;
+        string valueMember;
+
+        // The method re-enters itself on the UI thread, because it touches controls.
+        if (base.InvokeRequired)
+        {
+            base.Invoke(new MethodInvoker(localize));
+            return;
+        }
+        // Before the handle exists nothing is localised. The Load event handler calls this again
+        // once it does.
+        if (IsHandleCreated)
+        {
+            tableLayoutPanel1.SuspendLayout();
+            SuspendLayout();
+            label17.Text = DeviceFinder.cdy(3598);
+            button1.Text = DeviceFinder.cdy(3599);
+            label29.Text = DeviceFinder.cdy(3663);
+            label18.Text = DeviceFinder.cdy(3618);
+            label1.Text = DeviceFinder.cdy(3584);
+            checkBox6.Text = DeviceFinder.cdy(3585);
+            label2.Text = DeviceFinder.cdy(3587);
+            label3.Text = DeviceFinder.cdy(3588);
+            label20.Text = DeviceFinder.cdy(3635);
+            label19.Text = DeviceFinder.cdy(3638);
+            checkBox8.Text = DeviceFinder.cdy(3632);
+            checkBox7.Text = DeviceFinder.cdy(3633);
+            checkBox4.Text = DeviceFinder.cdy(3589);
+            checkBox5.Text = DeviceFinder.cdy(3590);
+            checkBox10.Text = DeviceFinder.cdy(3651);
+            checkBox12.Text = DeviceFinder.cdy(3642);
+            checkBox11.Text = DeviceFinder.cdy(3643);
+            checkBox14.Text = DeviceFinder.cdy(3625);
+            label27.Text = DeviceFinder.cdy(3626);
+            // Items are appended, not replaced. Running localize twice on one instance would
+            // duplicate the entries.
+            comboBox19.Items.Add(DeviceFinder.cdy(3627));
+            comboBox19.Items.Add(DeviceFinder.cdy(3628));
+            checkBox17.Text = DeviceFinder.cdy(3657);
+            label28.Text = DeviceFinder.cdy(3660);
+            comboBox20.Items.Add(DeviceFinder.cdy(3659));
+            comboBox20.Items.Add(DeviceFinder.cdy(3661));
+            comboBox20.Items.Add(DeviceFinder.cdy(3656));
+            checkBox15.Text = DeviceFinder.cdy(3670);
+            checkBox16.Text = DeviceFinder.cdy(3671);
+            label32.Text = DeviceFinder.cdy(3672);
+            label33.Text = DeviceFinder.cdy(3673);
+            label34.Text = DeviceFinder.cdy(3674);
+            comboBox24.Items.AddRange(new object[]
+                {
+                ResourceStringLoader.LookupString(-833882127),
+                ResourceStringLoader.LookupString(-833882167)
+                });
+            comboBox25.Items.AddRange(new object[]
+                {
+                DeviceFinder.cdy(3629),
+                ResourceStringLoader.LookupString(-833882127),
+                ResourceStringLoader.LookupString(-833882167)
+                });
+            comboBox26.Items.AddRange(new object[]
+                {
+                ResourceStringLoader.LookupString(-833885035),
+                ResourceStringLoader.LookupString(-833882127),
+                ResourceStringLoader.LookupString(-833882167),
+                ResourceStringLoader.LookupString(-833882175)
+                });
+            label35.Text = DeviceFinder.cdy(3676);
+            comboBox27.Items.AddRange(new object[]
+                {
+                DeviceFinder.cdy(3677),
+                DeviceFinder.cdy(3678),
+                DeviceFinder.cdy(3679)
+                });
+            label4.Text = DeviceFinder.cdy(3591);
+            label6.Text = DeviceFinder.cdy(3592);
+            label21.Text = DeviceFinder.cdy(3640);
+            label22.Text = DeviceFinder.cdy(3645);
+            label8.Text = DeviceFinder.cdy(3593);
+            label9.Text = DeviceFinder.cdy(3594);
+            label25.Text = DeviceFinder.cdy(3646);
+            checkBox1.Text = DeviceFinder.cdy(3595);
+            checkBox2.Text = DeviceFinder.cdy(3596);
+            checkBox3.Text = DeviceFinder.cdy(3597);
+            checkBox9.Text = DeviceFinder.cdy(3650);
+            label5.Text = DeviceFinder.cdy(3600);
+            label7.Text = DeviceFinder.cdy(3601);
+            label23.Text = DeviceFinder.cdy(3641);
+            label24.Text = DeviceFinder.cdy(3645);
+            label10.Text = DeviceFinder.cdy(3602);
+            label11.Text = DeviceFinder.cdy(3603);
+            label12.Text = DeviceFinder.cdy(3604);
+            label13.Text = DeviceFinder.cdy(3605);
+            label14.Text = DeviceFinder.cdy(3606);
+            label15.Text = DeviceFinder.cdy(3607);
+            label16.Text = DeviceFinder.cdy(3608);
+            label26.Text = DeviceFinder.cdy(3634);
+            checkBox13.Text = DeviceFinder.cdy(3652);
+            noneName = DeviceFinder.cdy(3609);
+            displayMember = ResourceStringLoader.LookupString(-833885970);
+            valueMember = ResourceStringLoader.LookupString(-833885957);
+            // SRC devices get only the first two signal modes. The index-to-enum cast in
+            // comboBox21_SelectedIndexChanged therefore never reaches the mixed kinds on them.
+            if (isSRCDevice)
+            {
+                items = new object[]
+                {
+                DeviceFinder.cdy(1322),
+                DeviceFinder.cdy(1323)
+                };
+            }
+            else
+            {
+                items = new object[]
+                {
+                DeviceFinder.cdy(1322),
+                DeviceFinder.cdy(1323),
+                DeviceFinder.cdy(1324),
+                DeviceFinder.cdy(1325)
+                };
+            }
+            comboBox21.Items.AddRange(items);
+            items = new object[]
+            {
+            DeviceFinder.cdy(3619),
+            DeviceFinder.cdy(3620)
+            };
+            comboBox10.Items.AddRange(items);
+            // Placeholder none entries carry a sentinel ID taken from each type. They are added at
+            // the top of each bound list, and the save methods write the same sentinel when
+            // nothing valid is selected.
+            noneProfile = new DeviceProfile();
+            noneProfile.ID = DeviceProfile.DefaultMaxCode();
+            noneProfile.Name = noneName;
+            comboBox8.DisplayMember = displayMember;
+            comboBox8.ValueMember = valueMember;
+            // comboBox12 gets digits 0 to 9 when the second feature is on, and otherwise two text
+            // entries. Its index is stored as the value in either case.
+            if (analogRules.__n0776d2ad9d16bd79f0bbb75c() || analogRules.__n391dbf44a8c62c62666d545d())
+            {
+                if (analogRules.__n391dbf44a8c62c62666d545d())
+                {
+                    items = new object[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
+                }
+                else
+                {
+                    items = new object[]
+                    {
+                    DeviceFinder.cdy(3636),
+                    DeviceFinder.cdy(3637)
+                    };
+                }
+                comboBox12.Items.AddRange(items);
+            }
+            items = new object[]
+            {
+            DeviceFinder.cdy(3609),
+            DeviceFinder.cdy(3639)
+            };
+            comboBox11.Items.AddRange(items);
+            noneCatalogItem = new CatalogItem();
+            noneCatalogItem.ID = CatalogItem.bpl();
+            noneCatalogItem.Name = noneName;
+            comboBox14.DisplayMember = displayMember;
+            comboBox14.ValueMember = valueMember;
+            comboBox16.DisplayMember = displayMember;
+            comboBox16.ValueMember = valueMember;
+            items = new object[]
+            {
+            DeviceFinder.cdy(3610),
+            DeviceFinder.cdy(3611),
+            DeviceFinder.cdy(3612)
+            };
+            comboBox1.Items.AddRange(items);
+            comboBox3.Items.AddRange(items);
+            noneCurve = new CurveItem();
+            noneCurve.ID = CurveItem.cdv();
+            noneCurve.Name = noneName;
+            comboBox2.DisplayMember = displayMember;
+            comboBox2.ValueMember = valueMember;
+            items = new object[]
+            {
+            DeviceFinder.cdy(3647),
+            DeviceFinder.cdy(3648),
+            DeviceFinder.cdy(3649)
+            };
+            comboBox17.Items.AddRange(items);
+            // The none analog entry is built through the document factory, unlike the other
+            // placeholders, and then has its ID and name overwritten.
+            noneAnalogAddress = configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().__n0bf001634b03faf94694ec82(SignalTypes.Digital, CallTypes.None);
+            noneAnalogAddress.ID = AnalogAddressEntry.tc();
+            noneAnalogAddress.Name = noneName;
+            comboBox4.DisplayMember = displayMember;
+            comboBox4.ValueMember = valueMember;
+            noneNamedEntry = new NamedEntry();
+            noneNamedEntry.ID = NamedEntry.GetMaxValue();
+            noneNamedEntry.Name = noneName;
+            comboBox5.DisplayMember = displayMember;
+            comboBox5.ValueMember = valueMember;
+            // comboBox6 has three entries or two depending on the flag. The stored value is the
+            // index, so the same index means different items in the two layouts.
+            if (activeRules.__na3254bf56f855ef06613cbf4())
+            {
+                items = new object[]
+                {
+                DeviceFinder.cdy(3613),
+                DeviceFinder.cdy(3644),
+                DeviceFinder.cdy(3614)
+                };
+            }
+            else
+            {
+                items = new object[]
+                {
+                DeviceFinder.cdy(3613),
+                DeviceFinder.cdy(3614)
+                };
+            }
+            comboBox6.Items.AddRange(items);
+            comboBox18.DisplayMember = displayMember;
+            comboBox18.ValueMember = valueMember;
+            label30.Text = DeviceFinder.cdy(3664);
+            items = new object[]
+            {
+            DeviceFinder.cdy(3666),
+            DeviceFinder.cdy(3668),
+            DeviceFinder.cdy(3669)
+            };
+            comboBox22.Items.AddRange(items);
+            label31.Text = DeviceFinder.cdy(3665);
+            items = new object[]
+            {
+            DeviceFinder.cdy(3667),
+            DeviceFinder.cdy(3668),
+            DeviceFinder.cdy(3669)
+            };
+            comboBox23.Items.AddRange(items);
+            tableLayoutPanel1.ResumeLayout(false);
+            tableLayoutPanel1.PerformLayout();
+            ResumeLayout(false);
+            PerformLayout();
+        }
+    }
+
+    private void updateDisplay()
+    {
+        // Layout is suspended while many Visible flags change, so the table reflows once instead
+        // of once per control.
+        tableLayoutPanel1.SuspendLayout();
+        SuspendLayout();
+        updateCommonVisibility();
+
+        // Analog and Digital both run both passes. Each pass ANDs with its own mode check, so the
+        // other mode's controls end up hidden.
+        if (getSignalType() == SignalTypes.Analog || getSignalType() == SignalTypes.Digital)
+        {
+            updateAnalogVisibility();
+            updateDigitalVisibility();
+        }
+        else
+        {
+            updateMixedVisibility();
+        }
+        tableLayoutPanel1.ResumeLayout(false);
+        tableLayoutPanel1.PerformLayout();
+        ResumeLayout(false);
+        PerformLayout();
+    }
+
+    private void updateCommonVisibility()
+    {
+        label29.Visible = comboBox21.Visible = activeRules.__nd6aee206a06e9664b44292fa();
+        label1.Visible = comboBox8.Visible = activeRules.__n4b76ec15c44481c13424d158();
+        checkBox6.Visible = activeRules.__n45fe78d4a7396ee433e4cca1();
+        checkBox7.Visible = activeRules.__nb3c32c1f61fba29c99ed44b8();
+        checkBox5.Visible = activeRules.__nd3a4b1373d0397a7ad17ad7b();
+        if (isSRCDevice)
+        {
+            // SRC devices never show comboBox12. Saving writes 0 for them.
+            label20.Visible = comboBox12.Visible = false;
+        }
+        else
+        {
+            label20.Visible = activeRules.__n391dbf44a8c62c62666d545d();
+            comboBox12.Visible = activeRules.__n391dbf44a8c62c62666d545d();
+        }
+
+        checkBox4.Visible = digitalRules.__n221f13ae1bf848aaac9efa7b();
+        label6.Visible = textBox1.Visible = activeRules.__n9096f1cf09046ce518fe2525();
+        label8.Visible = comboBox1.Visible = activeRules.__n37592a7f3cd8cad0d8f9a681();
+        label7.Visible = textBox2.Visible = activeRules.__n33e3fe46d31e16ef11be2777();
+        label10.Visible = comboBox3.Visible = activeRules.__naced42c1323370cc26bd96cc();
+        label14.Visible = numericUpDown2.Visible = activeRules.__nd7d4e310d49103f7568d9205();
+        label15.Visible = numericUpDown3.Visible = activeRules.__n6c51524eebb2fdf0cc74b612();
+        if (getSignalType() == SignalTypes.Digital)
+        {
+            numericUpDown2.MaximumText = string.Empty;
+            // Digital mode caps numericUpDown2 at 495 with no custom text. Non-SRC analog allows
+            // 510 and labels the top value, the value that numericUpDown2_ValueChanged treats as
+            // the maximum.
+            numericUpDown2.Maximum = 495M;
+            numericUpDown3.Minimum = 0M;
+        }
+        else if (isSRCDevice)
+        {
+            // SRC analog fixes numericUpDown2 at 15 and hides it, and raises numericUpDown3's
+            // floor to 30.
+            numericUpDown2.Value = 15M;
+            label14.Visible = numericUpDown2.Visible = false;
+            numericUpDown3.Minimum = 30M;
+        }
+        else
+        {
+            numericUpDown2.MaximumText = DeviceFinder.cdy(3655);
+            numericUpDown2.Maximum = 510M;
+            numericUpDown3.Minimum = 0M;
+        }
+        comboBox7.DisplayMember = ResourceStringLoader.LookupString(-833882151);
+        comboBox7.ValueMember = ResourceStringLoader.LookupString(-833882155);
+        label13.Visible = comboBox6.Visible = activeRules.__ne7824179b14939196c124cfb();
+    }
+
+    private void updateDigitalVisibility()
+    {
+        bool isDigital = getSignalType() == SignalTypes.Digital;
+        // Passing false only sets the cap, because settings may still be null when the view is
+        // first updated.
+        updateNumericUpDown1Maximum(false);
+        label2.Visible = numericUpDown1.Visible = digitalRules.__ncced557b51192c1c91857fb9() & isDigital;
+        label3.Visible = comboBox9.Visible = digitalRules.IsFeature02Enabled() & isDigital;
+        checkBox8.Visible = digitalRules.__nfde702878a1dcc8c32211fbf() & isDigital;
+        checkBox14.Visible = digitalRules.__n694e6c0ccae81a70246ece0b() & isDigital;
+        label27.Visible = comboBox19.Visible = digitalRules.IsFeature05Enabled() & isDigital;
+        checkBox15.Visible = digitalRules.IsFeature06Enabled() & isDigital;
+        checkBox16.Visible = digitalRules.IsFeature07Enabled() & isDigital;
+        label32.Visible = comboBox24.Visible = digitalRules.IsFeature08Enabled() & isDigital;
+        label33.Visible = comboBox25.Visible = digitalRules.IsFeature09Enabled() & isDigital;
+        label34.Visible = comboBox26.Visible = digitalRules.IsFeature10Enabled() & isDigital;
+        label35.Visible = comboBox27.Visible = digitalRules.IsFeature11Enabled() & isDigital;
+        label9.Visible = comboBox2.Visible = digitalRules.IsFeature12Enabled() & isDigital;
+        checkBox1.Visible = digitalRules.IsFeature13Enabled() & isDigital;
+        checkBox2.Visible = digitalRules.IsFeature14Enabled() & isDigital;
+        checkBox3.Visible = digitalRules.__n098e46eb4c63b5dabb0aaf20() & isDigital;
+        label11.Visible = comboBox4.Visible = digitalRules.__n9fefd639bc7c733e0c49a456() & isDigital;
+        label12.Visible = comboBox5.Visible = digitalRules.IsFeature17Enabled() & isDigital;
+        label26.Visible = comboBox18.Visible = digitalRules.IsFeature18Enabled() & isDigital;
+        checkBox13.Visible = digitalRules.__n23fd8ccad8007a563f50bce9() & isDigital;
+        label16.Visible = comboBox7.Visible = digitalRules.IsFeature20Enabled() & isDigital;
+    }
+
+    private void updateAnalogVisibility()
+    {
+        bool isAnalog = getSignalType() == SignalTypes.Analog;
+        label18.Visible = comboBox10.Visible = analogRules.__n4db8d60cda5d395e8c9ca143() & isAnalog;
+        label19.Visible = comboBox11.Visible = analogRules.__n57bc1938abf15d1e326ddb56() & isAnalog;
+        checkBox12.Visible = numericUpDown4.Visible = analogRules.__n6576021d2b93c2d5f868176c() & isAnalog;
+        checkBox11.Visible = analogRules.__n6c000e32633b94945f5940e5() & isAnalog;
+        checkBox17.Visible = analogRules.__n5a314cd7369e6c866eaff94a() & isAnalog;
+        label28.Visible = comboBox20.Visible = analogRules.__ne9419825fe6ac68a50ad1b77() & isAnalog;
+        label21.Visible = comboBox13.Visible = analogRules.__n62f932923a5e16c49f340081() & isAnalog;
+        label22.Visible = comboBox14.Visible = analogRules.__n91a64c79af0900a18dfd7284() & isAnalog;
+        label25.Visible = comboBox17.Visible = analogRules.__n5ccd0bfafd89aecea4c07e06() & isAnalog;
+        checkBox9.Visible = analogRules.__nfa8842d87b2233096cd48166() & isAnalog;
+        label30.Visible = comboBox22.Visible = analogRules.__n62f932923a5e16c49f340081() & isAnalog;
+        label23.Visible = comboBox15.Visible = analogRules.__n62f932923a5e16c49f340081() & isAnalog;
+        label24.Visible = comboBox16.Visible = analogRules.__n56f6744fa41eeca95759cf1d() & isAnalog;
+        checkBox10.Visible = analogRules.__nf360efffc57781722a305e9e() & isAnalog;
+        label31.Visible = comboBox23.Visible = analogRules.__n62f932923a5e16c49f340081() & isAnalog;
+        // Both tone combos are refilled from the rules' item list on every update. Customizable
+        // rules allow free text by using DropDown instead of DropDownList.
+        if (analogRules.__n62f932923a5e16c49f340081())
+        {
+            comboBox13.Items.Clear();
+            comboBox13.Items.AddRange(analogRules.__n4db8d60cda5d395e8c9ca143().rr());
+            comboBox15.Items.Clear();
+            comboBox15.Items.AddRange(analogRules.__n4db8d60cda5d395e8c9ca143().rr());
+            if (analogRules.__n4db8d60cda5d395e8c9ca143().CustomizeEnable)
+            {
+                comboBox13.DropDownStyle = ComboBoxStyle.DropDown;
+                comboBox15.DropDownStyle = ComboBoxStyle.DropDown;
+            }
+            else
+            {
+                comboBox13.DropDownStyle = ComboBoxStyle.DropDownList;
+                comboBox15.DropDownStyle = ComboBoxStyle.DropDownList;
+            }
+        }
+    }
+
+    private void updateMixedVisibility()
+    {
+        updateNumericUpDown1Maximum(false);
+        label2.Visible = numericUpDown1.Visible = mixedRules.__n36a0de0a94a854165e58aea8();
+        label3.Visible = comboBox9.Visible = mixedRules.__n93ccdebcab3578f7796c1231();
+        checkBox8.Visible = mixedRules.__nfe562f8e5d67f920b6cdf081();
+        checkBox14.Visible = mixedRules.__n3ade7c8932162f16f061a94f();
+        label27.Visible = comboBox19.Visible = mixedRules.__nf331fefec9ebb5cbfbf39b86();
+        checkBox15.Visible = mixedRules.__nd0337ec7fcee34fa4c812b4f();
+        checkBox16.Visible = mixedRules.__n1c8d9c174e9d1dbc1c0634df();
+        label32.Visible = comboBox24.Visible = mixedRules.__nea45d47a3b146e1ddc3c51c6();
+        label33.Visible = comboBox25.Visible = mixedRules.__nc03a02aa228b8118bea4ccc7();
+        label34.Visible = comboBox26.Visible = mixedRules.__nd531c25f2e5e576d49d36ec5();
+        label35.Visible = comboBox27.Visible = mixedRules.__nacc3a84d2f295ebbac808216();
+        label9.Visible = comboBox2.Visible = mixedRules.__nab8925d37371cd617de6f298();
+        checkBox1.Visible = mixedRules.__naac7ad46af787daa06032d61();
+        checkBox2.Visible = mixedRules.__nad62cc58751db1bf3a8f49f7();
+        checkBox3.Visible = mixedRules.__nec9abb86575af9fb41569c45();
+        label11.Visible = comboBox4.Visible = mixedRules.__n4dc9b69c26976e9bc80304b6();
+        label12.Visible = comboBox5.Visible = mixedRules.__n5be0d3a2dc29cb251bea8fa1();
+        label26.Visible = comboBox18.Visible = mixedRules.__n7d490061d587f25460d5ba50();
+        checkBox13.Visible = mixedRules.__nd1bf43011f4b54f3afa84d5b();
+        label16.Visible = comboBox7.Visible = mixedRules.__nd350942135b21d579f579236();
+        label18.Visible = comboBox10.Visible = mixedRules.__na5f6df326ad062e5b1894d5d();
+        label19.Visible = comboBox11.Visible = mixedRules.__n2d8b99d4bcab429eeabeff47();
+        checkBox12.Visible = numericUpDown4.Visible = mixedRules.__nd3930a56f824bd59fe4c363f();
+        checkBox11.Visible = mixedRules.__ndaf42ee6eb21637e1eaffe37();
+        checkBox17.Visible = mixedRules.__ne917a6269819213879baaa33();
+        label28.Visible = comboBox20.Visible = mixedRules.__n229573225629e1ed9d104a56();
+        label21.Visible = comboBox13.Visible = mixedRules.__n85f1daf23f0aa59174738a13();
+        label22.Visible = comboBox14.Visible = mixedRules.__ne4d652ebf4e418c06201836f();
+        label25.Visible = comboBox17.Visible = mixedRules.__n1ebef03fb72f381cceb2cd67();
+        checkBox9.Visible = mixedRules.__n952617645d2a0c8a69aa5bd2();
+        label30.Visible = comboBox22.Visible = mixedRules.__n85f1daf23f0aa59174738a13();
+        label23.Visible = comboBox15.Visible = mixedRules.__n85f1daf23f0aa59174738a13();
+        label24.Visible = comboBox16.Visible = mixedRules.__na997f7e66e840c1b2defce4b();
+        checkBox10.Visible = mixedRules.__n29eb9b7c409d9235b3b6a782();
+        label31.Visible = comboBox23.Visible = mixedRules.__n85f1daf23f0aa59174738a13();
+        if (mixedRules.__n85f1daf23f0aa59174738a13())
+        {
+            comboBox13.Items.Clear();
+            comboBox13.Items.AddRange(mixedRules.__na5f6df326ad062e5b1894d5d().rr());
+            comboBox15.Items.Clear();
+            comboBox15.Items.AddRange(mixedRules.__na5f6df326ad062e5b1894d5d().rr());
+            if (mixedRules.__na5f6df326ad062e5b1894d5d().CustomizeEnable)
+            {
+                comboBox13.DropDownStyle = ComboBoxStyle.DropDown;
+                comboBox15.DropDownStyle = ComboBoxStyle.DropDown;
+            }
+            else
+            {
+                comboBox13.DropDownStyle = ComboBoxStyle.DropDownList;
+                comboBox15.DropDownStyle = ComboBoxStyle.DropDownList;
+            }
+        }
+    }
+
+    private void fillCodeEntries(int selectedValue)
+    {
+        codeEntries.Clear();
+        if (getSignalType() == SignalTypes.Analog)
+        {
+            if (analogRules.__n62f932923a5e16c49f340081())
+            {
+                // In analog mode, key 0 exists only when the tone feature is on. Without it the
+                // list starts at key 1.
+                codeEntries.Add(new KeyValueEntry(0, DeviceFinder.cdy(3656)));
+            }
+            codeEntries.Add(new KeyValueEntry(1, DeviceFinder.cdy(3616)));
+            codeEntries.Add(new KeyValueEntry(2, DeviceFinder.cdy(3617)));
+        }
+        else
+        {
+            codeEntries.Add(new KeyValueEntry(0, DeviceFinder.cdy(3615)));
+            // Entry 1 is offered only when checkBox14 is unchecked or its feature is off. Keys 0
+            // and 2 stay, so a saved 1 falls back to the first item.
+            if (!digitalRules.__n694e6c0ccae81a70246ece0b() || !checkBox14.Checked)
+            {
+                codeEntries.Add(new KeyValueEntry(1, DeviceFinder.cdy(3616)));
+            }
+            codeEntries.Add(new KeyValueEntry(2, DeviceFinder.cdy(3617)));
+        }
+        // The same list instance is reused as the data source. The CurrencyManager refresh forces
+        // the bound combo to pick up the cleared and refilled items.
+        comboBox7.DataSource = codeEntries;
+        ((CurrencyManager)comboBox7.BindingContext[comboBox7.DataSource]).Refresh();
+        comboBox7.SelectedValue = selectedValue;
+        // A saved key that is no longer in the list leaves SelectedValue null. The first entry is
+        // then chosen so the combo never stays blank.
+        if (comboBox7.SelectedValue == null && comboBox7.Items.Count > 0)
+        {
+            comboBox7.SelectedIndex = 0;
+        }
+    }
+
+    private void displaySettings()
+    {
+        if (base.InvokeRequired)
+        {
+            base.Invoke(new MethodInvoker(displaySettings));
+            return;
+        }
+        if (IsHandleCreated)
+        {
+            displayCommonSettings();
+            if (getSignalType() == SignalTypes.Digital)
+            {
+                displayDigitalSettings();
+                return;
+            }
+            if (getSignalType() == SignalTypes.Analog)
+            {
+                displayAnalogSettings();
+                return;
+            }
+            displayMixedSettings();
+        }
+    }
+
+    private void displayCommonSettings()
+    {
+        titleLabel.Text = settings.__ncf8ba0f905f380c1f05cce96();
+        if (activeRules.__n4b76ec15c44481c13424d158())
+        {
+            profiles.Clear();
+            profiles.Add(noneProfile);
+            profiles.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dby());
+            comboBox8.DataSource = profiles;
+            ((CurrencyManager)comboBox8.BindingContext[comboBox8.DataSource]).Refresh();
+            comboBox8.SelectedValue = settings.__nf7bb376c1f56bbc9cab13ab5();
+            if (comboBox8.SelectedValue == null && comboBox8.Items.Count > 0)
+            {
+                comboBox8.SelectedIndex = 0;
+            }
+            updateProfileCheck();
+        }
+        if (activeRules.__nd6aee206a06e9664b44292fa())
+        {
+            // The mode is loaded into comboBox21 by index. Setting it raises SelectedIndexChanged,
+            // which refreshes the view and notifies listeners.
+            comboBox21.SelectedIndex = Convert.ToInt32(settings.__ncf8ba0f905f380c1f05cce96());
+        }
+        if (activeRules.__n45fe78d4a7396ee433e4cca1())
+        {
+            checkBox6.Checked = settings.__ncf8ba0f905f380c1f05cce96();
+        }
+        if (activeRules.__nb3c32c1f61fba29c99ed44b8())
+        {
+            checkBox7.Checked = settings.__ncc9c835c2f18e2300642f1de();
+        }
+        if (activeRules.__nd3a4b1373d0397a7ad17ad7b())
+        {
+            checkBox5.Checked = settings.__nee26a4e00bbfe4d36c62f937();
+            applyCheckBox5();
+        }
+        if (activeRules.__n391dbf44a8c62c62666d545d())
+        {
+            comboBox12.SelectedIndex = settings.__nee26a4e00bbfe4d36c62f937();
+        }
+        if (activeRules.__n221f13ae1bf848aaac9efa7b())
+        {
+            checkBox4.Checked = settings.__nf7bb376c1f56bbc9cab13ab5();
+        }
+        if (activeRules.__n9096f1cf09046ce518fe2525())
+        {
+            firstFrequency = settings.__ncf8ba0f905f380c1f05cce96();
+            textBox1.Text = firstFrequency.ToString(ResourceStringLoader.LookupString(-833882577));
+        }
+        if (activeRules.__n37592a7f3cd8cad0d8f9a681())
+        {
+            comboBox1.SelectedIndex = settings.__n876565178e247e74fd94bf4c();
+        }
+        if (activeRules.__n33e3fe46d31e16ef11be2777())
+        {
+            secondFrequency = settings.__ncc9c835c2f18e2300642f1de();
+            textBox2.Text = secondFrequency.ToString(ResourceStringLoader.LookupString(-833882577));
+        }
+        if (activeRules.__naced42c1323370cc26bd96cc())
+        {
+            comboBox3.SelectedIndex = settings.__n40df575b743217a72041a8f3();
+        }
+        if (activeRules.__ne7824179b14939196c124cfb())
+        {
+            comboBox6.SelectedIndex = settings.__nc83e70c97851bf0a50b4fb42();
+        }
+        else
+        {
+            // When the device does not support this field, the channel value is forced to 0 rather
+            // than left as stored.
+            settings.__nc83e70c97851bf0a50b4fb42(0);
+        }
+        if (activeRules.__nd7d4e310d49103f7568d9205())
+        {
+            numericUpDown2.Value = (decimal)settings.__n959f4eb1f606ab0875aa6b22();
+            // SRC analog channels always show 15 here, matching the fixed value set in
+            // updateCommonVisibility.
+            if (isSRCDevice && settings.__ncf8ba0f905f380c1f05cce96() == SignalTypes.Analog)
+            {
+                numericUpDown2.Value = 15M;
+            }
+        }
+        if (activeRules.__n6c51524eebb2fdf0cc74b612())
+        {
+            numericUpDown3.Value = (decimal)settings.__n295965ee6e69fabee7d6fc08();
+        }
+        if (activeRules.__nc0e8405ec075a097d000721e())
+        {
+            textBox3.Text = Settings.Default.FrequencyOffset.ToString(ResourceStringLoader.LookupString(-833882577));
+        }
+        // This is the same rule as in the frequency handlers: checkBox4 is usable only when the
+        // two frequencies differ.
+        if (secondFrequency == firstFrequency)
+        {
+            checkBox4.Enabled = false;
+            return;
+        }
+        checkBox4.Enabled = true;
+    }
+
+    private void displayDigitalSettings()
+    {
+        if (digitalRules.IsFeature12Enabled())
+        {
+            curves.Clear();
+            curves.Add(noneCurve);
+            curves.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().cxv());
+            comboBox2.DataSource = curves;
+            ((CurrencyManager)comboBox2.BindingContext[comboBox2.DataSource]).Refresh();
+            comboBox2.SelectedValue = settings.__n75b7a938a914b5501f02b1a9();
+            if (comboBox2.SelectedValue == null && comboBox2.Items.Count > 0)
+            {
+                comboBox2.SelectedIndex = 0;
+            }
+        }
+        if (digitalRules.__n9fefd639bc7c733e0c49a456())
+        {
+            analogAddresses.Clear();
+            analogAddresses.Add(noneAnalogAddress);
+            analogAddresses.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dbp());
+            comboBox4.DataSource = analogAddresses;
+            ((CurrencyManager)comboBox4.BindingContext[comboBox4.DataSource]).Refresh();
+            comboBox4.SelectedValue = settings.__n8d5a0d91b885640b03c6b4ce();
+            if (comboBox4.SelectedValue == null && comboBox4.Items.Count > 0)
+            {
+                comboBox4.SelectedIndex = 0;
+            }
+        }
+        if (digitalRules.IsFeature17Enabled())
+        {
+            namedEntries.Clear();
+            namedEntries.Add(noneNamedEntry);
+            namedEntries.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dgk());
+            comboBox5.DataSource = namedEntries;
+            ((CurrencyManager)comboBox5.BindingContext[comboBox5.DataSource]).Refresh();
+            comboBox5.SelectedValue = settings.__n80e91c056b9071ca81b45e38();
+            if (comboBox5.SelectedValue == null && comboBox5.Items.Count > 0)
+            {
+                comboBox5.SelectedIndex = 0;
+            }
+        }
+        if (digitalRules.IsFeature18Enabled())
+        {
+            options.Clear();
+            options.Add(OptionItem.aph());
+            options.Add(OptionItem.api());
+            options.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dat());
+            comboBox18.DataSource = options;
+            ((CurrencyManager)comboBox18.BindingContext[comboBox18.DataSource]).Refresh();
+            comboBox18.SelectedValue = settings.__n6334d2596e3ad8b621b6a0b8();
+            if (comboBox18.SelectedValue == null && comboBox18.Items.Count > 0)
+            {
+                comboBox18.SelectedIndex = 0;
+            }
+        }
+        // When checkBox16 is supported, updateCheckBox16 sets both the checkbox and
+        // numericUpDown1's range. It reloads the value only if the other flag is on.
+        if (digitalRules.IsFeature07Enabled())
+        {
+            updateCheckBox16(digitalRules.__ncced557b51192c1c91857fb9());
+        }
+        else if (digitalRules.__ncced557b51192c1c91857fb9())
+        {
+            numericUpDown1.Value = (decimal)settings.__n7e0242418c46b2d90be6af1c();
+        }
+        if (digitalRules.IsFeature02Enabled())
+        {
+            comboBox9.SelectedIndex = settings.__n71e8e80565991958b2866ab7();
+        }
+        if (digitalRules.__nfde702878a1dcc8c32211fbf())
+        {
+            checkBox8.Checked = settings.__n44f4e0ae8e069dce8a78a187();
+            // The handler is called directly so that comboBox18's enabled state follows the loaded
+            // value even if Checked did not change.
+            checkBox8_CheckedChanged(checkBox8, null);
+        }
+        if (digitalRules.__n694e6c0ccae81a70246ece0b())
+        {
+            checkBox14.Checked = settings.__n959f4eb1f606ab0875aa6b22();
+            applyCheckBox14();
+        }
+        if (digitalRules.__n221f13ae1bf848aaac9efa7b())
+        {
+            checkBox4.Checked = settings.__nf7bb376c1f56bbc9cab13ab5();
+        }
+        if (digitalRules.IsFeature05Enabled())
+        {
+            comboBox19.SelectedIndex = settings.__n75145ac6a8a64cdfd65464bb();
+        }
+        if (digitalRules.IsFeature06Enabled())
+        {
+            checkBox15.Checked = settings.__n295965ee6e69fabee7d6fc08();
+        }
+        if (digitalRules.IsFeature08Enabled())
+        {
+            comboBox24.SelectedIndex = settings.__n78dd0c01771369e7cd9a3d24();
+        }
+        if (digitalRules.IsFeature09Enabled())
+        {
+            // comboBox25 has meaning only when comboBox24 is on index 2. Otherwise it is locked at
+            // 0, and saving stores 0 as well.
+            if (comboBox24.SelectedIndex == 2)
+            {
+                comboBox25.Enabled = true;
+                comboBox25.SelectedIndex = settings.__nd8285bd560dc6250523daf80();
+            }
+            else
+            {
+                comboBox25.Enabled = false;
+                comboBox25.SelectedIndex = 0;
+            }
+        }
+        if (digitalRules.IsFeature10Enabled())
+        {
+            comboBox26.SelectedIndex = settings.__nd577a70d137ff9c4bfb5d955();
+        }
+        if (digitalRules.IsFeature11Enabled())
+        {
+            // comboBox27 follows checkBox16, which must already have been loaded above. The order
+            // of these blocks matters.
+            if (checkBox16.Checked)
+            {
+                comboBox27.Enabled = true;
+                comboBox27.SelectedIndex = settings.__neabbe5fdc0c52d267c787e35();
+            }
+            else
+            {
+                comboBox27.Enabled = false;
+                comboBox27.SelectedIndex = 0;
+            }
+        }
+        if (digitalRules.IsFeature13Enabled())
+        {
+            checkBox1.Checked = settings.__n876565178e247e74fd94bf4c();
+            // checkBox2 depends on checkBox1. The CheckedChanged handler only runs on a change, so
+            // the disabled state is set explicitly here.
+            if (!settings.__n876565178e247e74fd94bf4c())
+            {
+                checkBox2.Enabled = false;
+            }
+        }
+        if (digitalRules.IsFeature14Enabled())
+        {
+            checkBox2.Checked = settings.__n40df575b743217a72041a8f3();
+        }
+        if (digitalRules.__n098e46eb4c63b5dabb0aaf20())
+        {
+            checkBox3.Checked = settings.__nc83e70c97851bf0a50b4fb42();
+        }
+        if (digitalRules.__n23fd8ccad8007a563f50bce9())
+        {
+            checkBox13.Checked = settings.__n71e8e80565991958b2866ab7();
+        }
+        if (digitalRules.IsFeature20Enabled())
+        {
+            fillCodeEntries(settings.__n44f4e0ae8e069dce8a78a187());
+        }
+    }
+
+    private void displayAnalogSettings()
+    {
+        if (analogRules.__n91a64c79af0900a18dfd7284())
+        {
+            catalogItems.Clear();
+            catalogItems.Add(noneCatalogItem);
+            catalogItems.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dgi());
+            comboBox14.DataSource = catalogItems;
+            ((CurrencyManager)comboBox14.BindingContext[comboBox14.DataSource]).Refresh();
+            comboBox14.SelectedValue = settings.__n3243bf22ad980937e2ba83a6();
+            if (comboBox14.SelectedValue == null && comboBox14.Items.Count > 0)
+            {
+                comboBox14.SelectedIndex = 0;
+            }
+            // The handler is called directly so that checkBox9's enabled state reflects the loaded
+            // catalog item.
+            comboBox14_SelectedValueChanged(comboBox14, null);
+        }
+        if (analogRules.__n56f6744fa41eeca95759cf1d())
+        {
+            secondCatalogItems.Clear();
+            secondCatalogItems.Add(noneCatalogItem);
+            secondCatalogItems.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dgi());
+            comboBox16.DataSource = secondCatalogItems;
+            ((CurrencyManager)comboBox16.BindingContext[comboBox16.DataSource]).Refresh();
+            comboBox16.SelectedValue = settings.__ne9106b8badfd955f03a3a6e3();
+            if (comboBox16.SelectedValue == null && comboBox16.Items.Count > 0)
+            {
+                comboBox16.SelectedIndex = 0;
+            }
+        }
+        if (analogRules.__n4db8d60cda5d395e8c9ca143())
+        {
+            comboBox10.SelectedIndex = settings.__nc59c51dbeb8b5be8fb88fb9c();
+        }
+        if (analogRules.__n0776d2ad9d16bd79f0bbb75c())
+        {
+            comboBox12.SelectedIndex = settings.__nee26a4e00bbfe4d36c62f937();
+        }
+        if (analogRules.__n57bc1938abf15d1e326ddb56())
+        {
+            comboBox11.SelectedIndex = settings.__n37e128280f666bfb59bef52b();
+        }
+        if (analogRules.__n6576021d2b93c2d5f868176c())
+        {
+            checkBox12.Checked = settings.__n78dd0c01771369e7cd9a3d24();
+            numericUpDown4.Value = (decimal)settings.__n45ef375b5f65a7e1bc18766d();
+            applyCheckBox12();
+        }
+        if (analogRules.__n6c000e32633b94945f5940e5())
+        {
+            checkBox11.Checked = settings.__nd8285bd560dc6250523daf80();
+        }
+        if (analogRules.__n5a314cd7369e6c866eaff94a())
+        {
+            checkBox17.Checked = settings.__nd577a70d137ff9c4bfb5d955();
+        }
+        if (analogRules.__ne9419825fe6ac68a50ad1b77())
+        {
+            comboBox20.SelectedIndex = settings.__neef40646b886aef66c7b5743();
+        }
+        if (analogRules.__n62f932923a5e16c49f340081())
+        {
+            if (analogRules.__n4db8d60cda5d395e8c9ca143().CustomizeEnable)
+            {
+                comboBox13.Text = analogRules.__n4db8d60cda5d395e8c9ca143().rr(settings.__ncc9c835c2f18e2300642f1de());
+            }
+            else if (string.IsNullOrWhiteSpace(settings.__ncc9c835c2f18e2300642f1de()) || !comboBox13.Items.Contains(settings.__ncc9c835c2f18e2300642f1de()))
+            {
+                comboBox13.Text = TextHelper.rq;
+            }
+            else
+            {
+                comboBox13.Text = settings.__ncc9c835c2f18e2300642f1de();
+            }
+            comboBox22.SelectedIndex = settings.__n2a680809140c3cdcb5a365b8();
+            updateComboBox17Enabled();
+        }
+        if (analogRules.__n5ccd0bfafd89aecea4c07e06())
+        {
+            comboBox17.SelectedIndex = settings.__n115888384d3b4288b9fbbaee();
+        }
+        if (analogRules.__nfa8842d87b2233096cd48166())
+        {
+            checkBox9.Checked = settings.__neabbe5fdc0c52d267c787e35();
+        }
+        if (analogRules.__n62f932923a5e16c49f340081())
+        {
+            if (analogRules.__n4db8d60cda5d395e8c9ca143().CustomizeEnable)
+            {
+                comboBox15.Text = analogRules.__n4db8d60cda5d395e8c9ca143().rr(settings.__nf7bb376c1f56bbc9cab13ab5());
+            }
+            else if (string.IsNullOrWhiteSpace(settings.__nf7bb376c1f56bbc9cab13ab5()) || !comboBox15.Items.Contains(settings.__nf7bb376c1f56bbc9cab13ab5()))
+            {
+                comboBox15.Text = TextHelper.rq;
+            }
+            else
+            {
+                comboBox15.Text = settings.__nf7bb376c1f56bbc9cab13ab5();
+            }
+            comboBox23.SelectedIndex = settings.__n69d7f5c518c0bab398babc65();
+        }
+        if (analogRules.__nf360efffc57781722a305e9e())
+        {
+            checkBox10.Checked = settings.__n75b7a938a914b5501f02b1a9();
+        }
+        // SRC devices hide both tone rows and reset them to the placeholder and index 0, whatever
+        // the channel stored.
+        if (isSRCDevice)
+        {
+            label21.Visible = comboBox13.Visible = label23.Visible = comboBox15.Visible = false;
+            label30.Visible = comboBox22.Visible = label31.Visible = comboBox23.Visible = false;
+            comboBox13.Text = TextHelper.rq;
+            comboBox15.Text = TextHelper.rq;
+            comboBox22.SelectedIndex = 0;
+            comboBox23.SelectedIndex = 0;
+        }
+    }
+
+    private void displayMixedSettings()
+    {
+        if (mixedRules.__nab8925d37371cd617de6f298())
+        {
+            curves.Clear();
+            curves.Add(noneCurve);
+            curves.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().cxv());
+            comboBox2.DataSource = curves;
+            ((CurrencyManager)comboBox2.BindingContext[comboBox2.DataSource]).Refresh();
+            comboBox2.SelectedValue = settings.__n75b7a938a914b5501f02b1a9();
+            if (comboBox2.SelectedValue == null && comboBox2.Items.Count > 0)
+            {
+                comboBox2.SelectedIndex = 0;
+            }
+        }
+        if (mixedRules.__n4dc9b69c26976e9bc80304b6())
+        {
+            analogAddresses.Clear();
+            analogAddresses.Add(noneAnalogAddress);
+            analogAddresses.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dbp());
+            comboBox4.DataSource = analogAddresses;
+            ((CurrencyManager)comboBox4.BindingContext[comboBox4.DataSource]).Refresh();
+            comboBox4.SelectedValue = settings.__n8d5a0d91b885640b03c6b4ce();
+            if (comboBox4.SelectedValue == null && comboBox4.Items.Count > 0)
+            {
+                comboBox4.SelectedIndex = 0;
+            }
+        }
+        if (mixedRules.__n5be0d3a2dc29cb251bea8fa1())
+        {
+            namedEntries.Clear();
+            namedEntries.Add(noneNamedEntry);
+            namedEntries.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dgk());
+            comboBox5.DataSource = namedEntries;
+            ((CurrencyManager)comboBox5.BindingContext[comboBox5.DataSource]).Refresh();
+            comboBox5.SelectedValue = settings.__n80e91c056b9071ca81b45e38();
+            if (comboBox5.SelectedValue == null && comboBox5.Items.Count > 0)
+            {
+                comboBox5.SelectedIndex = 0;
+            }
+        }
+        if (mixedRules.__n7d490061d587f25460d5ba50())
+        {
+            options.Clear();
+            options.Add(OptionItem.aph());
+            options.Add(OptionItem.api());
+            options.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dat());
+            comboBox18.DataSource = options;
+            ((CurrencyManager)comboBox18.BindingContext[comboBox18.DataSource]).Refresh();
+            comboBox18.SelectedValue = settings.__n6334d2596e3ad8b621b6a0b8();
+            if (comboBox18.SelectedValue == null && comboBox18.Items.Count > 0)
+            {
+                comboBox18.SelectedIndex = 0;
+            }
+        }
+        if (mixedRules.__n1c8d9c174e9d1dbc1c0634df())
+        {
+            updateCheckBox16(mixedRules.__n36a0de0a94a854165e58aea8());
+        }
+        else if (mixedRules.__n36a0de0a94a854165e58aea8())
+        {
+            numericUpDown1.Value = (decimal)settings.__n7e0242418c46b2d90be6af1c();
+        }
+        if (mixedRules.__n93ccdebcab3578f7796c1231())
+        {
+            comboBox9.SelectedIndex = settings.__n71e8e80565991958b2866ab7();
+        }
+        if (mixedRules.__nfe562f8e5d67f920b6cdf081())
+        {
+            checkBox8.Checked = settings.__n44f4e0ae8e069dce8a78a187();
+            checkBox8_CheckedChanged(checkBox8, null);
+        }
+        if (mixedRules.__n3ade7c8932162f16f061a94f())
+        {
+            checkBox14.Checked = settings.__n959f4eb1f606ab0875aa6b22();
+            applyCheckBox14();
+        }
+        if (mixedRules.__n221f13ae1bf848aaac9efa7b())
+        {
+            checkBox4.Checked = settings.__nf7bb376c1f56bbc9cab13ab5();
+        }
+        if (mixedRules.__nf331fefec9ebb5cbfbf39b86())
+        {
+            comboBox19.SelectedIndex = settings.__n75145ac6a8a64cdfd65464bb();
+        }
+        if (mixedRules.__nd0337ec7fcee34fa4c812b4f())
+        {
+            checkBox15.Checked = settings.__n295965ee6e69fabee7d6fc08();
+        }
+        if (mixedRules.__nea45d47a3b146e1ddc3c51c6())
+        {
+            comboBox24.SelectedIndex = settings.__n78dd0c01771369e7cd9a3d24();
+        }
+        if (mixedRules.__nc03a02aa228b8118bea4ccc7())
+        {
+            if (comboBox24.SelectedIndex == 2)
+            {
+                comboBox25.Enabled = true;
+                comboBox25.SelectedIndex = settings.__nd8285bd560dc6250523daf80();
+            }
+            else
+            {
+                comboBox25.Enabled = false;
+                comboBox25.SelectedIndex = 0;
+            }
+        }
+        if (mixedRules.__nd531c25f2e5e576d49d36ec5())
+        {
+            comboBox26.SelectedIndex = settings.__nd577a70d137ff9c4bfb5d955();
+        }
+        if (mixedRules.__nacc3a84d2f295ebbac808216())
+        {
+            if (checkBox16.Checked)
+            {
+                comboBox27.Enabled = true;
+                comboBox27.SelectedIndex = settings.__neabbe5fdc0c52d267c787e35();
+            }
+            else
+            {
+                comboBox27.Enabled = false;
+                comboBox27.SelectedIndex = 0;
+            }
+        }
+        if (mixedRules.__naac7ad46af787daa06032d61())
+        {
+            checkBox1.Checked = settings.__n876565178e247e74fd94bf4c();
+            if (!settings.__n876565178e247e74fd94bf4c())
+            {
+                checkBox2.Enabled = false;
+            }
+        }
+        if (mixedRules.__nad62cc58751db1bf3a8f49f7())
+        {
+            checkBox2.Checked = settings.__n40df575b743217a72041a8f3();
+        }
+        if (mixedRules.__nec9abb86575af9fb41569c45())
+        {
+            checkBox3.Checked = settings.__nc83e70c97851bf0a50b4fb42();
+        }
+        if (mixedRules.__nd1bf43011f4b54f3afa84d5b())
+        {
+            checkBox13.Checked = settings.__n71e8e80565991958b2866ab7();
+        }
+        if (mixedRules.__nd350942135b21d579f579236())
+        {
+            fillCodeEntries(settings.__n44f4e0ae8e069dce8a78a187());
+        }
+        if (mixedRules.__ne4d652ebf4e418c06201836f())
+        {
+            catalogItems.Clear();
+            catalogItems.Add(noneCatalogItem);
+            catalogItems.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dgi());
+            comboBox14.DataSource = catalogItems;
+            ((CurrencyManager)comboBox14.BindingContext[comboBox14.DataSource]).Refresh();
+            comboBox14.SelectedValue = settings.__n3243bf22ad980937e2ba83a6();
+            if (comboBox14.SelectedValue == null && comboBox14.Items.Count > 0)
+            {
+                comboBox14.SelectedIndex = 0;
+            }
+            comboBox14_SelectedValueChanged(comboBox14, null);
+        }
+        if (mixedRules.__na997f7e66e840c1b2defce4b())
+        {
+            secondCatalogItems.Clear();
+            secondCatalogItems.Add(noneCatalogItem);
+            secondCatalogItems.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dgi());
+            comboBox16.DataSource = secondCatalogItems;
+            ((CurrencyManager)comboBox16.BindingContext[comboBox16.DataSource]).Refresh();
+            comboBox16.SelectedValue = settings.__ne9106b8badfd955f03a3a6e3();
+            if (comboBox16.SelectedValue == null && comboBox16.Items.Count > 0)
+            {
+                comboBox16.SelectedIndex = 0;
+            }
+        }
+        if (mixedRules.__na5f6df326ad062e5b1894d5d())
+        {
+            comboBox10.SelectedIndex = settings.__nc59c51dbeb8b5be8fb88fb9c();
+        }
+        if (mixedRules.__n3d98223863d4870b9adac71d())
+        {
+            comboBox12.SelectedIndex = settings.__nee26a4e00bbfe4d36c62f937();
+        }
+        if (mixedRules.__n2d8b99d4bcab429eeabeff47())
+        {
+            comboBox11.SelectedIndex = settings.__n37e128280f666bfb59bef52b();
+        }
+        if (mixedRules.__nd3930a56f824bd59fe4c363f())
+        {
+            checkBox12.Checked = settings.__n78dd0c01771369e7cd9a3d24();
+            numericUpDown4.Value = (decimal)settings.__n45ef375b5f65a7e1bc18766d();
+            applyCheckBox12();
+        }
+        if (mixedRules.__ndaf42ee6eb21637e1eaffe37())
+        {
+            checkBox11.Checked = settings.__nd8285bd560dc6250523daf80();
+        }
+        if (mixedRules.__ne917a6269819213879baaa33())
+        {
+            checkBox17.Checked = settings.__nd577a70d137ff9c4bfb5d955();
+        }
+        if (mixedRules.__n229573225629e1ed9d104a56())
+        {
+            comboBox20.SelectedIndex = settings.__neef40646b886aef66c7b5743();
+        }
+        if (mixedRules.__n85f1daf23f0aa59174738a13())
+        {
+            if (mixedRules.__na5f6df326ad062e5b1894d5d().CustomizeEnable)
+            {
+                // In mixed mode, a blank first tone, or a second tone equal to the placeholder, is
+                // replaced in the channel with a default string before it is shown. Display
+                // therefore modifies the settings.
+                if (string.IsNullOrWhiteSpace(settings.__ncc9c835c2f18e2300642f1de()) || settings.__nf7bb376c1f56bbc9cab13ab5() == TextHelper.rq)
+                {
+                    settings.__ncc9c835c2f18e2300642f1de(ResourceStringLoader.LookupString(-833882564));
+                }
+                comboBox13.Text = mixedRules.__na5f6df326ad062e5b1894d5d().rr(settings.__ncc9c835c2f18e2300642f1de());
+            }
+            else
+            {
+                if (string.IsNullOrWhiteSpace(settings.__ncc9c835c2f18e2300642f1de()) || !comboBox13.Items.Contains(settings.__ncc9c835c2f18e2300642f1de()) || settings.__nf7bb376c1f56bbc9cab13ab5() == TextHelper.rq)
+                {
+                    settings.__ncc9c835c2f18e2300642f1de(ResourceStringLoader.LookupString(-833882564));
+                }
+                comboBox13.Text = settings.__ncc9c835c2f18e2300642f1de();
+            }
+            comboBox22.SelectedIndex = settings.__n2a680809140c3cdcb5a365b8();
+            updateComboBox17Enabled();
+        }
+        if (mixedRules.__n1ebef03fb72f381cceb2cd67())
+        {
+            comboBox17.SelectedIndex = settings.__n115888384d3b4288b9fbbaee();
+        }
+        if (mixedRules.__n952617645d2a0c8a69aa5bd2())
+        {
+            checkBox9.Checked = settings.__neabbe5fdc0c52d267c787e35();
+        }
+        if (mixedRules.__n85f1daf23f0aa59174738a13())
+        {
+            if (mixedRules.__na5f6df326ad062e5b1894d5d().CustomizeEnable)
+            {
+                if (string.IsNullOrWhiteSpace(settings.__nf7bb376c1f56bbc9cab13ab5()) || settings.__nf7bb376c1f56bbc9cab13ab5() == TextHelper.rq)
+                {
+                    settings.__nf7bb376c1f56bbc9cab13ab5(ResourceStringLoader.LookupString(-833882564));
+                }
+                comboBox15.Text = mixedRules.__na5f6df326ad062e5b1894d5d().rr(settings.__nf7bb376c1f56bbc9cab13ab5());
+            }
+            else
+            {
+                if (string.IsNullOrWhiteSpace(settings.__nf7bb376c1f56bbc9cab13ab5()) || !comboBox15.Items.Contains(settings.__nf7bb376c1f56bbc9cab13ab5()) || settings.__nf7bb376c1f56bbc9cab13ab5() == TextHelper.rq)
+                {
+                    settings.__nf7bb376c1f56bbc9cab13ab5(ResourceStringLoader.LookupString(-833882564));
+                }
+                comboBox15.Text = settings.__nf7bb376c1f56bbc9cab13ab5();
+            }
+            comboBox23.SelectedIndex = settings.__n69d7f5c518c0bab398babc65();
+        }
+        if (mixedRules.__n29eb9b7c409d9235b3b6a782())
+        {
+            checkBox10.Checked = settings.__n75b7a938a914b5501f02b1a9();
+        }
+    }
+
+    private void saveSettings()
+    {
+        // Without a channel nothing is saved. This protects the Validated event that fires before
+        // SetSettings has been called.
+        if (settings != null)
+        {
+            saveCommonSettings();
+            if (getSignalType() == SignalTypes.Digital)
+            {
+                saveDigitalSettings();
+                return;
+            }
+            if (getSignalType() == SignalTypes.Analog)
+            {
+                saveAnalogSettings();
+                return;
+            }
+            saveMixedSettings();
+        }
+    }
+
+    private void saveCommonSettings()
+    {
+        if (activeRules.__n4b76ec15c44481c13424d158())
+        {
+            // SelectedValue is not an int when nothing is bound or selected. The none sentinel is
+            // stored in that case.
+            if (comboBox8.SelectedValue is int)
+            {
+                settings.__nf7bb376c1f56bbc9cab13ab5((int)comboBox8.SelectedValue);
+            }
+            else
+            {
+                settings.__nf7bb376c1f56bbc9cab13ab5(DeviceProfile.DefaultMaxCode());
+            }
+        }
+        if (activeRules.__nd6aee206a06e9664b44292fa())
+        {
+            settings.__ncf8ba0f905f380c1f05cce96((SignalTypes)comboBox21.SelectedIndex);
+        }
+        if (activeRules.__n45fe78d4a7396ee433e4cca1())
+        {
+            settings.__ncf8ba0f905f380c1f05cce96(checkBox6.Checked);
+        }
+        if (activeRules.__nb3c32c1f61fba29c99ed44b8())
+        {
+            settings.__ncc9c835c2f18e2300642f1de(checkBox7.Checked);
+        }
+        if (activeRules.__nd3a4b1373d0397a7ad17ad7b())
+        {
+            settings.__nee26a4e00bbfe4d36c62f937(checkBox5.Checked);
+        }
+        if (activeRules.__n391dbf44a8c62c62666d545d())
+        {
+            // SRC devices always store 0 here, matching the hidden comboBox12.
+            if (isSRCDevice)
+            {
+                settings.__nee26a4e00bbfe4d36c62f937(0);
+            }
+            else
+            {
+                settings.__nee26a4e00bbfe4d36c62f937(comboBox12.SelectedIndex);
+            }
+        }
+        if (activeRules.__n221f13ae1bf848aaac9efa7b())
+        {
+            settings.__nf7bb376c1f56bbc9cab13ab5(checkBox4.Checked);
+        }
+        if (activeRules.__n9096f1cf09046ce518fe2525())
+        {
+            settings.__ncf8ba0f905f380c1f05cce96(firstFrequency);
+        }
+        if (activeRules.__n37592a7f3cd8cad0d8f9a681())
+        {
+            settings.__n876565178e247e74fd94bf4c(comboBox1.SelectedIndex);
+        }
+        if (activeRules.__n33e3fe46d31e16ef11be2777())
+        {
+            settings.__ncc9c835c2f18e2300642f1de(secondFrequency);
+        }
+        if (activeRules.__naced42c1323370cc26bd96cc())
+        {
+            settings.__n40df575b743217a72041a8f3(comboBox3.SelectedIndex);
+        }
+        if (activeRules.__ne7824179b14939196c124cfb())
+        {
+            settings.__nc83e70c97851bf0a50b4fb42(comboBox6.SelectedIndex);
+        }
+        if (activeRules.__nd7d4e310d49103f7568d9205())
+        {
+            // The decimal value is truncated to int. The control's increment keeps it whole in
+            // practice.
+            int value = (int)numericUpDown2.Value;
+            settings.__n959f4eb1f606ab0875aa6b22(value);
+        }
+        if (activeRules.__n6c51524eebb2fdf0cc74b612())
+        {
+            settings.__n295965ee6e69fabee7d6fc08((int)numericUpDown3.Value);
+        }
+        if (activeRules.__nc0e8405ec075a097d000721e())
+        {
+            decimal offset = 0M;
+            // The offset is a user-wide preference stored in application settings, not in the
+            // channel. Text that fails to parse leaves the saved offset unchanged.
+            if (decimal.TryParse(textBox3.Text, out offset))
+            {
+                Settings.Default.FrequencyOffset = offset;
+                Settings.Default.Save();
+            }
+        }
+    }
+
+    private void saveDigitalSettings()
+    {
+        if (digitalRules.IsFeature12Enabled())
+        {
+            if (comboBox2.SelectedValue is int)
+            {
+                settings.__n75b7a938a914b5501f02b1a9((int)comboBox2.SelectedValue);
+            }
+            else
+            {
+                settings.__n75b7a938a914b5501f02b1a9(CurveItem.cdv());
+            }
+        }
+        if (digitalRules.__n9fefd639bc7c733e0c49a456())
+        {
+            if (comboBox4.SelectedValue is int)
+            {
+                settings.__n8d5a0d91b885640b03c6b4ce((int)comboBox4.SelectedValue);
+            }
+            else
+            {
+                settings.__n8d5a0d91b885640b03c6b4ce(AnalogAddressEntry.tc());
+            }
+        }
+        if (digitalRules.IsFeature17Enabled())
+        {
+            if (comboBox5.SelectedValue is int)
+            {
+                settings.__n80e91c056b9071ca81b45e38((int)comboBox5.SelectedValue);
+            }
+            else
+            {
+                settings.__n80e91c056b9071ca81b45e38(NamedEntry.GetMaxValue());
+            }
+        }
+        if (digitalRules.IsFeature18Enabled())
+        {
+            if (comboBox18.SelectedValue is int)
+            {
+                settings.__n6334d2596e3ad8b621b6a0b8((int)comboBox18.SelectedValue);
+            }
+            else
+            {
+                settings.__n6334d2596e3ad8b621b6a0b8(OptionItem.aph().ID);
+            }
+        }
+        if (digitalRules.__ncced557b51192c1c91857fb9())
+        {
+            settings.__n7e0242418c46b2d90be6af1c((int)numericUpDown1.Value);
+        }
+        if (digitalRules.IsFeature02Enabled())
+        {
+            settings.__n71e8e80565991958b2866ab7(comboBox9.SelectedIndex);
+        }
+        if (digitalRules.__nfde702878a1dcc8c32211fbf())
+        {
+            settings.__n44f4e0ae8e069dce8a78a187(checkBox8.Checked);
+        }
+        if (digitalRules.__n694e6c0ccae81a70246ece0b())
+        {
+            settings.__n959f4eb1f606ab0875aa6b22(checkBox14.Checked);
+        }
+        if (digitalRules.IsFeature05Enabled())
+        {
+            settings.__n75145ac6a8a64cdfd65464bb(comboBox19.SelectedIndex);
+        }
+        if (digitalRules.IsFeature06Enabled())
+        {
+            settings.__n295965ee6e69fabee7d6fc08(checkBox15.Checked);
+        }
+        // numericUpDown1 and checkBox16 are saved to same-named overloads, with the checkbox
+        // written after the number.
+        if (digitalRules.IsFeature07Enabled())
+        {
+            settings.__n7e0242418c46b2d90be6af1c(checkBox16.Checked);
+        }
+        if (digitalRules.IsFeature08Enabled())
+        {
+            settings.__n78dd0c01771369e7cd9a3d24(comboBox24.SelectedIndex);
+        }
+        if (digitalRules.IsFeature09Enabled())
+        {
+            if (comboBox24.SelectedIndex == 2)
+            {
+                settings.__nd8285bd560dc6250523daf80(comboBox25.SelectedIndex);
+            }
+            else
+            {
+                settings.__nd8285bd560dc6250523daf80(0);
+            }
+        }
+        if (digitalRules.IsFeature10Enabled())
+        {
+            settings.__nd577a70d137ff9c4bfb5d955(comboBox26.SelectedIndex);
+        }
+        if (digitalRules.IsFeature11Enabled())
+        {
+            settings.__neabbe5fdc0c52d267c787e35(comboBox27.SelectedIndex);
+        }
+        if (digitalRules.IsFeature13Enabled())
+        {
+            settings.__n876565178e247e74fd94bf4c(checkBox1.Checked);
+        }
+        if (digitalRules.IsFeature14Enabled())
+        {
+            settings.__n40df575b743217a72041a8f3(checkBox2.Checked);
+        }
+        if (digitalRules.__n098e46eb4c63b5dabb0aaf20())
+        {
+            settings.__nc83e70c97851bf0a50b4fb42(checkBox3.Checked);
+        }
+        if (digitalRules.__n23fd8ccad8007a563f50bce9())
+        {
+            settings.__n71e8e80565991958b2866ab7(checkBox13.Checked);
+        }
+        if (digitalRules.IsFeature20Enabled())
+        {
+            // Only the index is saved, not the key. In analog mode without key 0, or with entry 1
+            // removed, the stored index and the key no longer coincide.
+            settings.__n44f4e0ae8e069dce8a78a187(comboBox7.SelectedIndex);
+        }
+    }
+
+    private void saveAnalogSettings()
+    {
+        if (analogRules.__n91a64c79af0900a18dfd7284())
+        {
+            if (comboBox14.SelectedValue is int)
+            {
+                settings.__n3243bf22ad980937e2ba83a6((int)comboBox14.SelectedValue);
+            }
+            else
+            {
+                settings.__n3243bf22ad980937e2ba83a6(CatalogItem.bpl());
+            }
+        }
+        if (analogRules.__n56f6744fa41eeca95759cf1d())
+        {
+            if (comboBox16.SelectedValue is int)
+            {
+                settings.__ne9106b8badfd955f03a3a6e3((int)comboBox16.SelectedValue);
+            }
+            else
+            {
+                settings.__ne9106b8badfd955f03a3a6e3(CatalogItem.bpl());
+            }
+        }
+        if (analogRules.__n4db8d60cda5d395e8c9ca143())
+        {
+            settings.__nc59c51dbeb8b5be8fb88fb9c(comboBox10.SelectedIndex);
+        }
+        if (analogRules.__n0776d2ad9d16bd79f0bbb75c())
+        {
+            if (isSRCDevice)
+            {
+                settings.__nee26a4e00bbfe4d36c62f937(0);
+            }
+            else
+            {
+                settings.__nee26a4e00bbfe4d36c62f937(comboBox12.SelectedIndex);
+            }
+        }
+        if (analogRules.__n57bc1938abf15d1e326ddb56())
+        {
+            settings.__n37e128280f666bfb59bef52b(comboBox11.SelectedIndex);
+        }
+        if (analogRules.__n6576021d2b93c2d5f868176c())
+        {
+            settings.__n78dd0c01771369e7cd9a3d24(checkBox12.Checked);
+            // The numericUpDown4 value is saved only while checkBox12 is on. Otherwise the earlier
+            // stored value is kept.
+            if (settings.__n78dd0c01771369e7cd9a3d24())
+            {
+                settings.__n45ef375b5f65a7e1bc18766d((int)numericUpDown4.Value);
+            }
+        }
+        if (analogRules.__n6c000e32633b94945f5940e5())
+        {
+            settings.__nd8285bd560dc6250523daf80(checkBox11.Checked);
+        }
+        if (analogRules.__n5a314cd7369e6c866eaff94a())
+        {
+            settings.__nd577a70d137ff9c4bfb5d955(checkBox17.Checked);
+        }
+        if (analogRules.__ne9419825fe6ac68a50ad1b77())
+        {
+            settings.__neef40646b886aef66c7b5743(comboBox20.SelectedIndex);
+        }
+        if (analogRules.__n62f932923a5e16c49f340081())
+        {
+            // Tone text is saved exactly as shown, including the placeholder when no tone is set.
+            settings.__ncc9c835c2f18e2300642f1de(comboBox13.Text);
+            settings.__n2a680809140c3cdcb5a365b8(comboBox22.SelectedIndex);
+        }
+        if (analogRules.__n5ccd0bfafd89aecea4c07e06())
+        {
+            settings.__n115888384d3b4288b9fbbaee(comboBox17.SelectedIndex);
+        }
+        if (analogRules.__nfa8842d87b2233096cd48166())
+        {
+            settings.__neabbe5fdc0c52d267c787e35(checkBox9.Checked);
+        }
+        if (analogRules.__n62f932923a5e16c49f340081())
+        {
+            settings.__nf7bb376c1f56bbc9cab13ab5(comboBox15.Text);
+        }
+        if (analogRules.__nf360efffc57781722a305e9e())
+        {
+            settings.__n75b7a938a914b5501f02b1a9(checkBox10.Checked);
+            settings.__n69d7f5c518c0bab398babc65(comboBox23.SelectedIndex);
+        }
+    }
+
+    private void saveMixedSettings()
+    {
+        if (mixedRules.__nab8925d37371cd617de6f298())
+        {
+            if (comboBox2.SelectedValue is int)
+            {
+                settings.__n75b7a938a914b5501f02b1a9((int)comboBox2.SelectedValue);
+            }
+            else
+            {
+                settings.__n75b7a938a914b5501f02b1a9(CurveItem.cdv());
+            }
+        }
+        if (mixedRules.__n4dc9b69c26976e9bc80304b6())
+        {
+            if (comboBox4.SelectedValue is int)
+            {
+                settings.__n8d5a0d91b885640b03c6b4ce((int)comboBox4.SelectedValue);
+            }
+            else
+            {
+                settings.__n8d5a0d91b885640b03c6b4ce(AnalogAddressEntry.tc());
+            }
+        }
+        if (mixedRules.__n5be0d3a2dc29cb251bea8fa1())
+        {
+            if (comboBox5.SelectedValue is int)
+            {
+                settings.__n80e91c056b9071ca81b45e38((int)comboBox5.SelectedValue);
+            }
+            else
+            {
+                settings.__n80e91c056b9071ca81b45e38(NamedEntry.GetMaxValue());
+            }
+        }
+        if (mixedRules.__n7d490061d587f25460d5ba50())
+        {
+            if (comboBox18.SelectedValue is int)
+            {
+                settings.__n6334d2596e3ad8b621b6a0b8((int)comboBox18.SelectedValue);
+            }
+            else
+            {
+                settings.__n6334d2596e3ad8b621b6a0b8(OptionItem.aph().ID);
+            }
+        }
+        if (mixedRules.__n36a0de0a94a854165e58aea8())
+        {
+            settings.__n7e0242418c46b2d90be6af1c((int)numericUpDown1.Value);
+        }
+        if (mixedRules.__n93ccdebcab3578f7796c1231())
+        {
+            settings.__n71e8e80565991958b2866ab7(comboBox9.SelectedIndex);
+        }
+        if (mixedRules.__nfe562f8e5d67f920b6cdf081())
+        {
+            settings.__n44f4e0ae8e069dce8a78a187(checkBox8.Checked);
+        }
+        if (mixedRules.__n3ade7c8932162f16f061a94f())
+        {
+            settings.__n959f4eb1f606ab0875aa6b22(checkBox14.Checked);
+        }
+        if (mixedRules.__nf331fefec9ebb5cbfbf39b86())
+        {
+            settings.__n75145ac6a8a64cdfd65464bb(comboBox19.SelectedIndex);
+        }
+        if (mixedRules.__nd0337ec7fcee34fa4c812b4f())
+        {
+            settings.__n295965ee6e69fabee7d6fc08(checkBox15.Checked);
+        }
+        if (mixedRules.__n1c8d9c174e9d1dbc1c0634df())
+        {
+            settings.__n7e0242418c46b2d90be6af1c(checkBox16.Checked);
+        }
+        if (mixedRules.__nea45d47a3b146e1ddc3c51c6())
+        {
+            settings.__n78dd0c01771369e7cd9a3d24(comboBox24.SelectedIndex);
+        }
+        if (mixedRules.__nc03a02aa228b8118bea4ccc7())
+        {
+            if (comboBox24.SelectedIndex == 2)
+            {
+                settings.__nd8285bd560dc6250523daf80(comboBox25.SelectedIndex);
+            }
+            else
+            {
+                settings.__nd8285bd560dc6250523daf80(0);
+            }
+        }
+        if (mixedRules.__nd531c25f2e5e576d49d36ec5())
+        {
+            settings.__nd577a70d137ff9c4bfb5d955(comboBox26.SelectedIndex);
+        }
+        if (mixedRules.__nacc3a84d2f295ebbac808216())
+        {
+            settings.__neabbe5fdc0c52d267c787e35(comboBox27.SelectedIndex);
+        }
+        if (mixedRules.__naac7ad46af787daa06032d61())
+        {
+            settings.__n876565178e247e74fd94bf4c(checkBox1.Checked);
+        }
+        if (mixedRules.__nad62cc58751db1bf3a8f49f7())
+        {
+            settings.__n40df575b743217a72041a8f3(checkBox2.Checked);
+        }
+        if (mixedRules.__nec9abb86575af9fb41569c45())
+        {
+            settings.__nc83e70c97851bf0a50b4fb42(checkBox3.Checked);
+        }
+        if (mixedRules.__nd1bf43011f4b54f3afa84d5b())
+        {
+            settings.__n71e8e80565991958b2866ab7(checkBox13.Checked);
+        }
+        if (mixedRules.__nd350942135b21d579f579236())
+        {
+            settings.__n44f4e0ae8e069dce8a78a187(comboBox7.SelectedIndex);
+        }
+        if (mixedRules.__ne4d652ebf4e418c06201836f())
+        {
+            if (comboBox14.SelectedValue is int)
+            {
+                settings.__n3243bf22ad980937e2ba83a6((int)comboBox14.SelectedValue);
+            }
+            else
+            {
+                settings.__n3243bf22ad980937e2ba83a6(CatalogItem.bpl());
+            }
+        }
+        if (mixedRules.__na997f7e66e840c1b2defce4b())
+        {
+            if (comboBox16.SelectedValue is int)
+            {
+                settings.__ne9106b8badfd955f03a3a6e3((int)comboBox16.SelectedValue);
+            }
+            else
+            {
+                settings.__ne9106b8badfd955f03a3a6e3(CatalogItem.bpl());
+            }
+        }
+        if (mixedRules.__na5f6df326ad062e5b1894d5d())
+        {
+            settings.__nc59c51dbeb8b5be8fb88fb9c(comboBox10.SelectedIndex);
+        }
+        if (mixedRules.__n3d98223863d4870b9adac71d())
+        {
+            settings.__nee26a4e00bbfe4d36c62f937(comboBox12.SelectedIndex);
+        }
+        if (mixedRules.__n2d8b99d4bcab429eeabeff47())
+        {
+            settings.__n37e128280f666bfb59bef52b(comboBox11.SelectedIndex);
+        }
+        if (mixedRules.__nd3930a56f824bd59fe4c363f())
+        {
+            settings.__n78dd0c01771369e7cd9a3d24(checkBox12.Checked);
+            if (settings.__n78dd0c01771369e7cd9a3d24())
+            {
+                settings.__n45ef375b5f65a7e1bc18766d((int)numericUpDown4.Value);
+            }
+        }
+        if (mixedRules.__ndaf42ee6eb21637e1eaffe37())
+        {
+            settings.__nd8285bd560dc6250523daf80(checkBox11.Checked);
+        }
+        if (mixedRules.__ne917a6269819213879baaa33())
+        {
+            settings.__nd577a70d137ff9c4bfb5d955(checkBox17.Checked);
+        }
+        if (mixedRules.__n229573225629e1ed9d104a56())
+        {
+            settings.__neef40646b886aef66c7b5743(comboBox20.SelectedIndex);
+        }
+        if (mixedRules.__n85f1daf23f0aa59174738a13())
+        {
+            settings.__ncc9c835c2f18e2300642f1de(comboBox13.Text);
+            settings.__n2a680809140c3cdcb5a365b8(comboBox22.SelectedIndex);
+        }
+        if (mixedRules.__n1ebef03fb72f381cceb2cd67())
+        {
+            settings.__n115888384d3b4288b9fbbaee(comboBox17.SelectedIndex);
+        }
+        if (mixedRules.__n952617645d2a0c8a69aa5bd2())
+        {
+            settings.__neabbe5fdc0c52d267c787e35(checkBox9.Checked);
+        }
+        if (mixedRules.__n85f1daf23f0aa59174738a13())
+        {
+            settings.__nf7bb376c1f56bbc9cab13ab5(comboBox15.Text);
+            settings.__n69d7f5c518c0bab398babc65(comboBox23.SelectedIndex);
+        }
+        if (mixedRules.__n29eb9b7c409d9235b3b6a782())
+        {
+            settings.__n75b7a938a914b5501f02b1a9(checkBox10.Checked);
+        }
+    }
+
+    private void comboBox8_SelectedValueChanged(object sender, EventArgs e)
+    {
+        updateProfileCheck();
+    }
+
+    private void updateProfileCheck()
+    {
+        // The profile-dependent checkbox is disabled while the placeholder none profile is
+        // selected. The comparison is by reference to the shared noneProfile instance.
+        if (comboBox8.SelectedItem == noneProfile)
+        {
+            checkBox6.Enabled = false;
+            return;
+        }
+        checkBox6.Enabled = true;
+    }
+
+    private void checkBox14_CheckedChanged(object sender, EventArgs e)
+    {
+        applyCheckBox14();
+    }
+
+    private void applyCheckBox14()
+    {
+        bool enabled = !checkBox14.Checked;
+        checkBox5.Enabled = enabled;
+        // The code list is rebuilt because checkBox14 removes entry 1 from it. The current
+        // selection is kept when it is still an int key, and otherwise falls back to key 0.
+        if (comboBox7.SelectedValue is int)
+        {
+            fillCodeEntries((int)comboBox7.SelectedValue);
+            return;
+        }
+        fillCodeEntries(0);
+    }
+
+    private void checkBox5_CheckedChanged(object sender, EventArgs e)
+    {
+        applyCheckBox5();
+    }
+
+    private void applyCheckBox5()
+    {
+        bool enabled = !checkBox5.Checked;
+        // checkBox5 and checkBox14 exclude each other. Checking checkBox5 clears checkBox14 and
+        // locks it, and applyCheckBox14 in turn locks checkBox5.
+        checkBox14.Enabled = enabled;
+        if (!enabled)
+        {
+            checkBox14.Checked = false;
+        }
+        textBox3.Enabled = enabled;
+        button1.Enabled = enabled;
+        textBox2.Enabled = enabled;
+        comboBox15.Enabled = enabled;
+        comboBox16.Enabled = enabled;
+        comboBox3.Enabled = enabled;
+        comboBox20.Enabled = enabled;
+        checkBox10.Enabled = enabled;
+        comboBox6.Enabled = enabled;
+        numericUpDown2.Enabled = enabled;
+        numericUpDown3.Enabled = enabled;
+        comboBox7.Enabled = enabled;
+        comboBox18.Enabled = enabled;
+        comboBox4.Enabled = enabled;
+        comboBox5.Enabled = enabled;
+        checkBox13.Enabled = enabled;
+        // comboBox23 is not simply re-enabled. It returns to the state the second tone text last
+        // allowed.
+        if (enabled)
+        {
+            comboBox23.Enabled = secondTypeEnabled;
+            return;
+        }
+        comboBox23.Enabled = false;
+    }
+
+    private void comboBox13_TextChanged(object sender, EventArgs e)
+    {
+        updateComboBox17Enabled();
+        // The first tone's type combo is enabled only for text that TextHelper.rs accepts.
+        if (TextHelper.rs(comboBox13.Text))
+        {
+            comboBox22.Enabled = true;
+            return;
+        }
+        comboBox22.Enabled = false;
+    }
+
+    private void comboBox15_TextChanged(object sender, EventArgs e)
+    {
+        // While checkBox5 is checked, the second type combo stays disabled. secondTypeEnabled is
+        // left as it is, so the earlier state returns when the box is unchecked.
+        if (checkBox5.Checked)
+        {
+            comboBox23.Enabled = false;
+            return;
+        }
+        if (TextHelper.rs(comboBox15.Text))
+        {
+            comboBox23.Enabled = true;
+            // secondTypeEnabled remembers whether the second tone text allows a type, so that
+            // applyCheckBox5 can restore comboBox23 correctly when checkBox5 is cleared.
+            secondTypeEnabled = true;
+            return;
+        }
+        comboBox23.Enabled = false;
+        secondTypeEnabled = false;
+    }
+
+    private void updateComboBox17Enabled()
+    {
+        // comboBox17 is enabled only when TextHelper.czd rejects the first tone text.
+        comboBox17.Enabled = !TextHelper.czd(comboBox13.Text);
+    }
+
+    private void comboBox14_SelectedValueChanged(object sender, EventArgs e)
+    {
+        if (comboBox14.SelectedValue is int)
+        {
+            // checkBox9 applies only when a real catalog item is chosen. The none sentinel
+            // disables it, and a non-int selection leaves it as it is.
+            checkBox9.Enabled = (int)comboBox14.SelectedValue != CatalogItem.bpl();
+        }
+    }
+
+    private void checkBox8_CheckedChanged(object sender, EventArgs e)
+    {
+        // comboBox18 is enabled only when checkBox8 is checked and the device flag allows it. When
+        // it is disabled, it is reset to the first fixed option.
+        comboBox18.Enabled = checkBox8.Checked & configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().__n6f0f4f102ca651539ffb222d();
+        if (!comboBox18.Enabled)
+        {
+            comboBox18.SelectedIndex = 0;
+        }
+    }
+
+    private void checkBox1_CheckedChanged(object sender, EventArgs e)
+    {
+        CheckBox checkBox = sender as CheckBox;
+        if (checkBox != null)
+        {
+            checkBox2.Enabled = checkBox.Checked;
+        }
+    }
+
+    private void textBox3_Validating(object sender, CancelEventArgs e)
+    {
+        TextBox textBox = sender as TextBox;
+        if (textBox == null)
+        {
+            return;
+        }
+        decimal offset = 0M;
+        if (decimal.TryParse(textBox.Text, out offset))
+        {
+            // The offset is clamped so that first frequency plus offset stays within the device's
+            // frequency range. For example, with a range of 400 to 480 and a first frequency of
+            // 470, an offset of 15 becomes 10.
+            if (firstFrequency + offset < (decimal)getDimensions().czt())
+            {
+                offset = (decimal)getDimensions().czt() - firstFrequency;
+            }
+            else if (firstFrequency + offset > (decimal)getDimensions().uh())
+            {
+                offset = (decimal)getDimensions().uh() - firstFrequency;
+            }
+        }
+        // This rewrite also runs when parsing fails, so unreadable text is replaced by a formatted
+        // 0 rather than kept.
+        textBox.Text = offset.ToString(ResourceStringLoader.LookupString(-833882577));
+    }
+
+    private void button1_Click(object sender, EventArgs e)
+    {
+        decimal offset;
+        if (!decimal.TryParse(textBox3.Text, out offset))
+        {
+            offset = 0M;
+        }
+        // The second frequency is derived as first plus offset, then clamped to the device range.
+        secondFrequency = firstFrequency + offset;
+        secondFrequency = clampFrequency(secondFrequency.ToString(ResourceStringLoader.LookupString(-833882577)));
+        textBox2.Text = secondFrequency.ToString(ResourceStringLoader.LookupString(-833882577));
+        // The offset box is recomputed from the clamped result. The shown offset therefore always
+        // matches what was actually applied. For example, with a top limit of 480, a first
+        // frequency of 470 and an offset of 20, the second frequency becomes 480 and the offset
+        // box shows 10.
+        textBox3.Text = (secondFrequency - firstFrequency).ToString(ResourceStringLoader.LookupString(-833882577));
+        if (secondFrequency == firstFrequency)
+        {
+            checkBox4.Enabled = false;
+        }
+        else
+        {
+            checkBox4.Enabled = true;
+        }
+        // Both frequencies are written straight into the channel here rather than waiting for
+        // saveSettings. updateCheckBox16 below compares the stored values, so they must be current
+        // before it runs.
+        settings.__ncc9c835c2f18e2300642f1de(secondFrequency);
+        settings.__ncf8ba0f905f380c1f05cce96(firstFrequency);
+        updateCheckBox16(false);
+        if (getSignalType() != SignalTypes.Digital && analogRules.__n62f932923a5e16c49f340081())
+        {
+            // In non-digital modes the second tone is copied from the first whenever the offset is
+            // applied, so that both directions share one tone.
+            comboBox15.Text = comboBox13.Text;
+        }
+    }
+
+    private decimal clampFrequency(string text)
+    {
+        decimal value;
+        if (!decimal.TryParse(text, out value))
+        {
+            value = 0M;
+        }
+        // Zero, including text that fails to parse, maps to the lower band limit instead of being
+        // clamped like other values. An empty frequency box therefore never saves 0.
+        if (value == 0M)
+        {
+            return (decimal)getDimensions().czt();
+        }
+        // Values above the upper limit are clamped down and values below the lower limit are
+        // clamped up. Values inside the range pass through unchanged.
+        if (value > (decimal)getDimensions().uh())
+        {
+            value = (decimal)getDimensions().uh();
+        }
+        else if (value < (decimal)getDimensions().czt())
+        {
+            value = (decimal)getDimensions().czt();
+        }
+        return value;
+    }
+
+    private void frequencyTextBox_Validating(object sender, CancelEventArgs e)
+    {
+        TextBox textBox = sender as TextBox;
+        if (textBox == null)
+        {
+            return;
+        }
+        decimal value = clampFrequency(textBox.Text);
+        textBox.Text = value.ToString(ResourceStringLoader.LookupString(-833882577));
+        // The same handler serves both frequency boxes. Any sender other than textBox1 is taken to
+        // be the second frequency.
+        if (textBox == textBox1)
+        {
+            firstFrequency = value;
+        }
+        else
+        {
+            secondFrequency = value;
+        }
+        // checkBox4 makes sense only when the two frequencies differ. It is disabled, with its
+        // checked state left as it is, whenever they are equal.
+        if (secondFrequency == firstFrequency)
+        {
+            checkBox4.Enabled = false;
+        }
+        else
+        {
+            checkBox4.Enabled = true;
+        }
+        // The channel is updated at once so that updateCheckBox16 sees the new pair. The order
+        // matters: the frequencies must be written before the call.
+        settings.__ncc9c835c2f18e2300642f1de(secondFrequency);
+        settings.__ncf8ba0f905f380c1f05cce96(firstFrequency);
+        updateCheckBox16(false);
+    }
+
+    private void numericUpDown2_ValueChanged(object sender, EventArgs e)
+    {
+        bool enabled = !checkBox5.Checked;
+        if (enabled)
+        {
+            if (settings.__ncf8ba0f905f380c1f05cce96() == SignalTypes.Analog)
+            {
+                // In analog mode, numericUpDown3 is disabled while numericUpDown2 sits at its
+                // maximum. That maximum is 510 for non-SRC devices and 495 in digital mode.
+                numericUpDown3.Enabled = numericUpDown2.Value != numericUpDown2.Maximum;
+                return;
+            }
+            numericUpDown3.Enabled = true;
+            return;
+        }
+        // When checkBox5 is checked, numericUpDown3 stays disabled whatever the value is, matching
+        // applyCheckBox5.
+        numericUpDown3.Enabled = false;
+    }
+
+    private void toneComboBox_Validating(object sender, CancelEventArgs e)
+    {
+        ComboBox comboBox = sender as ComboBox;
+        if (comboBox == null)
+        {
+            return;
+        }
+        if (comboBox.Visible)
+        {
+            // The typed tone text is normalised through the rules' rr conversion on leaving the
+            // box. Hidden boxes are skipped so they keep their stored text.
+            comboBox.Text = analogRules.__n4db8d60cda5d395e8c9ca143().rr(comboBox.Text);
+        }
+    }
+
+    private void checkBox12_CheckedChanged(object sender, EventArgs e)
+    {
+        applyCheckBox12();
+    }
+
+    private void applyCheckBox12()
+    {
+        numericUpDown4.Enabled = checkBox12.Checked;
+    }
+
+    protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+    {
+        KeyEventArgs e = new KeyEventArgs(keyData);
+        // When Alt is held alone, the key is passed on without filtering so that menu mnemonics
+        // and accelerators still work while a frequency or tone box has focus.
+        if (Control.ModifierKeys == Keys.Alt)
+        {
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+        // Keys.End through Keys.Down covers End, Home, Left, Up, Right and Down, so these
+        // navigation keys, along with Delete and Backspace, always pass through before any digit
+        // filtering below.
+        if ((e.KeyCode >= Keys.End && e.KeyCode <= Keys.Down) || e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back)
+        {
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+        if (ActiveControl is TextBox)
+        {
+            TextBox textBox = ActiveControl as TextBox;
+            if (textBox == null || (textBox != textBox1 && textBox != textBox2 && textBox != textBox3))
+            {
+                return base.ProcessCmdKey(ref msg, keyData);
+            }
+            if ((e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9) || (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9))
+            {
+                return base.ProcessCmdKey(ref msg, keyData);
+            }
+            if (e.KeyCode == Keys.Decimal || e.KeyCode == Keys.OemPeriod || e.KeyCode == Keys.Oemcomma)
+            {
+                // Any selected text will be replaced by the typed key, so the check runs on the
+                // text as it would look without the selection. This lets a separator typed over a
+                // selected separator count as the only one.
+                string text = textBox.Text.Remove(textBox.SelectionStart, textBox.SelectionLength);
+                if (text.Length > 0)
+                {
+                    double number;
+                    // The separator is only inserted when it is not the first character, the text
+                    // has no separator yet, and the text parses as a number. For example, "438"
+                    // plus a separator gives "438.", but a second separator in "438.5" is dropped.
+                    if (textBox.SelectionStart > 0 && text.IndexOf(CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator) < 0 && double.TryParse(text, out number))
+                    {
+                        // The current culture's separator is written in place of the key that was
+                        // pressed. Period, comma and the keypad decimal key therefore all produce
+                        // the same character, and decimal.TryParse in the validators can read the
+                        // result.
+                        textBox.SelectedText = CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator;
+                    }
+                }
+                // Returning true marks the key as handled, so the raw period or comma never
+                // reaches the text box, even when no separator was inserted.
+                return true;
+            }
+            if (e.KeyCode == Keys.Subtract || e.KeyCode == Keys.OemMinus)
+            {
+                // Only the offset box may take a minus sign, because an offset can be negative.
+                // The two frequency boxes are absolute values and reject it.
+                if (textBox == textBox3)
+                {
+                    return base.ProcessCmdKey(ref msg, keyData);
+                }
+            }
+            // Every other key is swallowed in the three numeric text boxes. Letters and symbols
+            // cannot be typed into a frequency or offset.
+            return true;
+        }
+        if (ActiveControl is ComboBox)
+        {
+            ComboBox comboBox = ActiveControl as ComboBox;
+            // Only the two tone combo boxes get this custom key filter. Other combo boxes keep
+            // their normal keyboard handling.
+            if (comboBox != null && (comboBox == comboBox13 || comboBox == comboBox15))
+            {
+                string text = comboBox.Text.Remove(comboBox.SelectionStart, comboBox.SelectionLength);
+                if ((e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9) || (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9))
+                {
+                    return base.ProcessCmdKey(ref msg, keyData);
+                }
+                if (e.KeyCode == Keys.D)
+                {
+                    // The D prefix is accepted only at the very start of the text and only once.
+                    // It is never accepted after a decimal separator, which keeps numeric and
+                    // D-prefixed forms apart.
+                    if (text.Length == 0 || comboBox.SelectionStart == 0)
+                    {
+                        if (text.IndexOf('D') < 0 && text.IndexOf(CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator) < 0)
+                        {
+                            comboBox.SelectedText = ResourceStringLoader.LookupString(-833884387);
+                        }
+                    }
+                    return true;
+                }
+                if (e.KeyCode == Keys.N)
+                {
+                    if (text.Length > 2 && comboBox.SelectionStart > 1 && text.IndexOf('N') < 0 && text.IndexOf('I') < 0 && text.IndexOf('D') == 0)
+                    {
+                        comboBox.SelectedText = ResourceStringLoader.LookupString(-833884395);
+                    }
+                    return true;
+                }
+                if (e.KeyCode == Keys.I)
+                {
+                    if (text.Length > 2 && comboBox.SelectionStart > 1 && text.IndexOf('N') < 0 && text.IndexOf('I') < 0 && text.IndexOf('D') == 0)
+                    {
+                        comboBox.SelectedText = ResourceStringLoader.LookupString(-833884307);
+                    }
+                    return true;
+                }
+                if (e.KeyCode == Keys.Decimal || e.KeyCode == Keys.OemPeriod || e.KeyCode == Keys.Oemcomma)
+                {
+                    double number;
+                    if (text.Length > 0 && comboBox.SelectionStart > 0 && text.IndexOf(CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator) < 0 && double.TryParse(text, out number))
+                    {
+                        comboBox.SelectedText = CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator;
+                    }
+                    return true;
+                }
+                // Any other key in a tone combo box is swallowed, so free text there is limited to
+                // digits, the prefix, the two suffix letters and one separator.
+                return true;
+            }
+        }
+        return base.ProcessCmdKey(ref msg, keyData);
+    }
+
+    private void tableLayoutPanel1_Click(object sender, EventArgs e)
+    {
+        TableLayoutPanel panel = sender as TableLayoutPanel;
+        if (panel != null)
+        {
+            panel.Select();
+        }
+    }
+
+    private void comboBox21_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        // The combo index is cast directly to SignalTypes. The item order filled in localize must
+        // therefore follow the enum order: Digital, Analog, then the two mixed kinds.
+        setSignalType((SignalTypes)comboBox21.SelectedIndex);
+        // The new mode is written into the channel before the display refresh, because the display
+        // methods read the mode back from the settings.
+        settings.__ncf8ba0f905f380c1f05cce96((SignalTypes)comboBox21.SelectedIndex);
+        switch (getSignalType())
+        {
+            case SignalTypes.Digital:
+                activeRules = digitalRules;
+                updateDisplay();
+                displayDigitalSettings();
+                break;
+            case SignalTypes.Analog:
+                activeRules = analogRules;
+                updateDisplay();
+                // comboBox12 is set before displayAnalogSettings because the analog path only sets
+                // it when its own flag is on. This keeps the common value shown either way.
+                comboBox12.SelectedIndex = settings.__nee26a4e00bbfe4d36c62f937();
+                displayAnalogSettings();
+                break;
+            case SignalTypes.DigitalCompAnalog:
+            case SignalTypes.AnalogCompDigital:
+                activeRules = mixedRules;
+                updateDisplay();
+                comboBox12.SelectedIndex = settings.__nee26a4e00bbfe4d36c62f937();
+                displayMixedSettings();
+                break;
+        }
+        // Listeners are told about every mode change, including a mode chosen by the user that
+        // equals the current one. They receive the shared settings object itself.
+        onSettingsChanged(this, new SettingsChangedArgs(settings));
+    }
+
+    private void onSettingsChanged(object sender, SettingsChangedArgs e)
+    {
+        if (settingsChanged != null)
+        {
+            settingsChanged(sender, e);
+        }
+    }
+
+    private void comboBox24_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        if (comboBox24.SelectedIndex == 2)
+        {
+            comboBox25.Enabled = true;
+            return;
+        }
+        comboBox25.Enabled = false;
+        comboBox25.SelectedIndex = 0;
+    }
+
+    private void checkBox16_CheckedChanged(object sender, EventArgs e)
+    {
+        if (checkBox16.Checked)
+        {
+            comboBox27.Enabled = true;
+            comboBox27.SelectedIndex = settings.__neabbe5fdc0c52d267c787e35();
+            // With checkBox16 checked, the top value is 14. A current value of 15 is reset to 0,
+            // with a message, before the maximum is lowered, so the control never holds a value
+            // above its maximum.
+            if (numericUpDown1.Value == 15M)
+            {
+                MessageBox.Show(this, DeviceFinder.cdy(5682));
+                numericUpDown1.Value = 0M;
+            }
+            numericUpDown1.Maximum = 14M;
+            return;
+        }
+        comboBox27.Enabled = false;
+        comboBox27.SelectedIndex = 0;
+        numericUpDown1.Maximum = 15M;
+    }
+
+    private void updateCheckBox16(bool resetValue)
+    {
+        // When the device-level flag is set, checkBox16 is always available. Otherwise it is
+        // available only when both stored frequencies are equal.
+        if (configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().__n94180c642c8e11ab405b3f97())
+        {
+            updateNumericUpDown1Maximum(resetValue);
+            checkBox16.Enabled = true;
+            checkBox16.Checked = settings.__n7e0242418c46b2d90be6af1c();
+            return;
+        }
+        if (settings.__ncf8ba0f905f380c1f05cce96() == settings.__ncc9c835c2f18e2300642f1de())
+        {
+            updateNumericUpDown1Maximum(resetValue);
+            checkBox16.Enabled = true;
+            checkBox16.Checked = settings.__n7e0242418c46b2d90be6af1c();
+            return;
+        }
+        // When checkBox16 is unavailable it is forced off and the range widens back to 15, so the
+        // full value saved earlier can be shown again.
+        checkBox16.Enabled = false;
+        checkBox16.Checked = false;
+        numericUpDown1.Maximum = 15M;
+        numericUpDown1.Value = (decimal)settings.__n7e0242418c46b2d90be6af1c();
+    }
+
+    private void updateNumericUpDown1Maximum(bool resetValue)
+    {
+        // The same 14 or 15 cap as in checkBox16_CheckedChanged is applied, driven here by the
+        // stored flag instead of the checkbox. A null channel falls back to 15.
+        if (settings != null && settings.__n7e0242418c46b2d90be6af1c())
+        {
+            numericUpDown1.Maximum = 14M;
+        }
+        else
+        {
+            numericUpDown1.Maximum = 15M;
+        }
+        // The value is reloaded only on request, because it reads settings, which callers like
+        // updateDigitalVisibility may not have yet.
+        if (resetValue)
+        {
+            numericUpDown1.Value = (decimal)settings.__n7e0242418c46b2d90be6af1c();
+        }
+    }
+
+    /// <summary>
+    /// Designer components are disposed with the control. The bound lists belong to this panel and
+    /// need no disposal.
+    /// </summary>
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && components != null)
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    private void InitializeComponent()
+    {
+        tableLayoutPanel1 = new TableLayoutPanel();
+        label25 = new Label();
+        comboBox4 = new ComboBox();
+        label11 = new Label();
+        label12 = new Label();
+        comboBox3 = new ComboBox();
+        label10 = new Label();
+        label9 = new Label();
+        comboBox17 = new ComboBox();
+        label24 = new Label();
+        comboBox5 = new ComboBox();
+        label8 = new Label();
+        comboBox2 = new ComboBox();
+        label23 = new Label();
+        comboBox16 = new ComboBox();
+        comboBox1 = new ComboBox();
+        label1 = new Label();
+        comboBox15 = new ComboBox();
+        comboBox14 = new ComboBox();
+        label7 = new Label();
+        comboBox13 = new ComboBox();
+        textBox2 = new TextBox();
+        label6 = new Label();
+        label2 = new Label();
+        textBox1 = new TextBox();
+        label3 = new Label();
+        label4 = new Label();
+        label5 = new Label();
+        comboBox8 = new ComboBox();
+        comboBox9 = new ComboBox();
+        checkBox6 = new CheckBox();
+        numericUpDown1 = new ExNumericUpDown();
+        label18 = new Label();
+        comboBox10 = new ComboBox();
+        label19 = new Label();
+        label20 = new Label();
+        comboBox11 = new ComboBox();
+        comboBox12 = new ComboBox();
+        label21 = new Label();
+        label22 = new Label();
+        label17 = new Label();
+        textBox3 = new TextBox();
+        button1 = new Button();
+        comboBox6 = new ComboBox();
+        checkBox14 = new CheckBox();
+        numericUpDown2 = new ExNumericUpDown();
+        numericUpDown3 = new ExNumericUpDown();
+        comboBox7 = new ComboBox();
+        comboBox18 = new ComboBox();
+        label13 = new Label();
+        label14 = new Label();
+        label15 = new Label();
+        label16 = new Label();
+        label26 = new Label();
+        checkBox10 = new CheckBox();
+        numericUpDown4 = new ExNumericUpDown();
+        checkBox8 = new CheckBox();
+        checkBox7 = new CheckBox();
+        checkBox4 = new CheckBox();
+        checkBox5 = new CheckBox();
+        checkBox11 = new CheckBox();
+        checkBox12 = new CheckBox();
+        checkBox13 = new CheckBox();
+        label27 = new Label();
+        comboBox19 = new ComboBox();
+        label28 = new Label();
+        comboBox20 = new ComboBox();
+        checkBox9 = new CheckBox();
+        checkBox3 = new CheckBox();
+        checkBox2 = new CheckBox();
+        checkBox1 = new CheckBox();
+        label29 = new Label();
+        comboBox21 = new ComboBox();
+        label30 = new Label();
+        label31 = new Label();
+        comboBox22 = new ComboBox();
+        comboBox23 = new ComboBox();
+        checkBox15 = new CheckBox();
+        checkBox16 = new CheckBox();
+        label32 = new Label();
+        label33 = new Label();
+        label34 = new Label();
+        comboBox24 = new ComboBox();
+        comboBox25 = new ComboBox();
+        comboBox26 = new ComboBox();
+        label35 = new Label();
+        comboBox27 = new ComboBox();
+        checkBox17 = new CheckBox();
+        titleLabel = new Label();
+        tableLayoutPanel1.SuspendLayout();
+        ((ISupportInitialize)numericUpDown1).BeginInit();
+        ((ISupportInitialize)numericUpDown2).BeginInit();
+        ((ISupportInitialize)numericUpDown3).BeginInit();
+        ((ISupportInitialize)numericUpDown4).BeginInit();
+        SuspendLayout();
+        tableLayoutPanel1.AutoScroll = true;
+        tableLayoutPanel1.AutoSize = true;
+        tableLayoutPanel1.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+        tableLayoutPanel1.ColumnCount = 7;
+        tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
+        tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle());
+        tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle());
+        tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle());
+        tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle());
+        tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle());
+        tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
+        tableLayoutPanel1.Controls.Add(label25, 1, 36);
+        tableLayoutPanel1.Controls.Add(comboBox4, 5, 35);
+        tableLayoutPanel1.Controls.Add(label11, 4, 35);
+        tableLayoutPanel1.Controls.Add(label12, 4, 36);
+        tableLayoutPanel1.Controls.Add(comboBox3, 5, 34);
+        tableLayoutPanel1.Controls.Add(label10, 4, 34);
+        tableLayoutPanel1.Controls.Add(label9, 1, 35);
+        tableLayoutPanel1.Controls.Add(comboBox17, 2, 36);
+        tableLayoutPanel1.Controls.Add(label24, 4, 31);
+        tableLayoutPanel1.Controls.Add(comboBox5, 5, 36);
+        tableLayoutPanel1.Controls.Add(label8, 1, 34);
+        tableLayoutPanel1.Controls.Add(comboBox2, 2, 35);
+        tableLayoutPanel1.Controls.Add(label23, 4, 29);
+        tableLayoutPanel1.Controls.Add(comboBox16, 5, 31);
+        tableLayoutPanel1.Controls.Add(comboBox1, 2, 34);
+        tableLayoutPanel1.Controls.Add(label1, 2, 3);
+        tableLayoutPanel1.Controls.Add(comboBox15, 5, 29);
+        tableLayoutPanel1.Controls.Add(comboBox14, 2, 31);
+        tableLayoutPanel1.Controls.Add(label7, 4, 28);
+        tableLayoutPanel1.Controls.Add(comboBox13, 2, 29);
+        tableLayoutPanel1.Controls.Add(textBox2, 5, 28);
+        tableLayoutPanel1.Controls.Add(label6, 1, 28);
+        tableLayoutPanel1.Controls.Add(label2, 2, 5);
+        tableLayoutPanel1.Controls.Add(textBox1, 2, 28);
+        tableLayoutPanel1.Controls.Add(label3, 2, 6);
+        tableLayoutPanel1.Controls.Add(label4, 1, 27);
+        tableLayoutPanel1.Controls.Add(label5, 4, 27);
+        tableLayoutPanel1.Controls.Add(comboBox8, 4, 3);
+        tableLayoutPanel1.Controls.Add(comboBox9, 4, 6);
+        tableLayoutPanel1.Controls.Add(checkBox6, 2, 4);
+        tableLayoutPanel1.Controls.Add(numericUpDown1, 4, 5);
+        tableLayoutPanel1.Controls.Add(label18, 2, 2);
+        tableLayoutPanel1.Controls.Add(comboBox10, 4, 2);
+        tableLayoutPanel1.Controls.Add(label19, 2, 8);
+        tableLayoutPanel1.Controls.Add(label20, 2, 7);
+        tableLayoutPanel1.Controls.Add(comboBox11, 4, 8);
+        tableLayoutPanel1.Controls.Add(comboBox12, 4, 7);
+        tableLayoutPanel1.Controls.Add(label21, 1, 29);
+        tableLayoutPanel1.Controls.Add(label22, 1, 31);
+        tableLayoutPanel1.Controls.Add(label17, 3, 27);
+        tableLayoutPanel1.Controls.Add(textBox3, 3, 28);
+        tableLayoutPanel1.Controls.Add(button1, 3, 29);
+        tableLayoutPanel1.Controls.Add(comboBox6, 5, 37);
+        tableLayoutPanel1.Controls.Add(checkBox14, 3, 13);
+        tableLayoutPanel1.Controls.Add(numericUpDown2, 5, 38);
+        tableLayoutPanel1.Controls.Add(numericUpDown3, 5, 39);
+        tableLayoutPanel1.Controls.Add(comboBox7, 5, 40);
+        tableLayoutPanel1.Controls.Add(comboBox18, 5, 41);
+        tableLayoutPanel1.Controls.Add(label13, 4, 37);
+        tableLayoutPanel1.Controls.Add(label14, 4, 38);
+        tableLayoutPanel1.Controls.Add(label15, 4, 39);
+        tableLayoutPanel1.Controls.Add(label16, 4, 40);
+        tableLayoutPanel1.Controls.Add(label26, 4, 41);
+        tableLayoutPanel1.Controls.Add(checkBox10, 4, 43);
+        tableLayoutPanel1.Controls.Add(numericUpDown4, 4, 9);
+        tableLayoutPanel1.Controls.Add(checkBox8, 2, 11);
+        tableLayoutPanel1.Controls.Add(checkBox7, 2, 12);
+        tableLayoutPanel1.Controls.Add(checkBox4, 2, 14);
+        tableLayoutPanel1.Controls.Add(checkBox5, 2, 16);
+        tableLayoutPanel1.Controls.Add(checkBox11, 2, 10);
+        tableLayoutPanel1.Controls.Add(checkBox12, 2, 9);
+        tableLayoutPanel1.Controls.Add(checkBox13, 4, 44);
+        tableLayoutPanel1.Controls.Add(label27, 3, 17);
+        tableLayoutPanel1.Controls.Add(comboBox19, 4, 17);
+        tableLayoutPanel1.Controls.Add(label28, 4, 42);
+        tableLayoutPanel1.Controls.Add(comboBox20, 5, 42);
+        tableLayoutPanel1.Controls.Add(checkBox9, 1, 41);
+        tableLayoutPanel1.Controls.Add(checkBox3, 1, 40);
+        tableLayoutPanel1.Controls.Add(checkBox2, 1, 39);
+        tableLayoutPanel1.Controls.Add(checkBox1, 1, 38);
+        tableLayoutPanel1.Controls.Add(label29, 3, 1);
+        tableLayoutPanel1.Controls.Add(comboBox21, 4, 1);
+        tableLayoutPanel1.Controls.Add(label30, 1, 30);
+        tableLayoutPanel1.Controls.Add(label31, 4, 30);
+        tableLayoutPanel1.Controls.Add(comboBox22, 2, 30);
+        tableLayoutPanel1.Controls.Add(comboBox23, 5, 30);
+        tableLayoutPanel1.Controls.Add(checkBox15, 3, 19);
+        tableLayoutPanel1.Controls.Add(checkBox16, 3, 20);
+        tableLayoutPanel1.Controls.Add(label32, 3, 22);
+        tableLayoutPanel1.Controls.Add(label33, 3, 23);
+        tableLayoutPanel1.Controls.Add(label34, 3, 24);
+        tableLayoutPanel1.Controls.Add(comboBox24, 4, 22);
+        tableLayoutPanel1.Controls.Add(comboBox25, 4, 23);
+        tableLayoutPanel1.Controls.Add(comboBox26, 4, 24);
+        tableLayoutPanel1.Controls.Add(label35, 3, 21);
+        tableLayoutPanel1.Controls.Add(comboBox27, 4, 21);
+        tableLayoutPanel1.Controls.Add(checkBox17, 3, 18);
+        tableLayoutPanel1.Dock = DockStyle.Fill;
+        tableLayoutPanel1.Location = new Point(0, 21);
+        tableLayoutPanel1.Name = ResourceStringLoader.LookupString(-833885966);
+        tableLayoutPanel1.RowCount = 47;
+        tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 20F));
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle());
+        tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 8F));
+        tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 8F));
+        tableLayoutPanel1.Size = new Size(663, 1000);
+        tableLayoutPanel1.TabIndex = 0;
+        tableLayoutPanel1.Click += new EventHandler(tableLayoutPanel1_Click);
+        label25.Anchor = AnchorStyles.Right;
+        label25.AutoSize = true;
+        label25.Location = new Point(183, 763);
+        label25.Name = ResourceStringLoader.LookupString(-833882615);
+        label25.Size = new Size(53, 12);
+        label25.TabIndex = 73;
+        label25.Text = ResourceStringLoader.LookupString(-833882598);
+        comboBox4.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox4.FormattingEnabled = true;
+        comboBox4.Location = new Point(636, 733);
+        comboBox4.Name = ResourceStringLoader.LookupString(-833882517);
+        comboBox4.Size = new Size(150, 20);
+        comboBox4.TabIndex = 1;
+        label11.Anchor = AnchorStyles.Right;
+        label11.AutoSize = true;
+        label11.Location = new Point(553, 737);
+        label11.Name = ResourceStringLoader.LookupString(-833882509);
+        label11.Size = new Size(77, 12);
+        label11.TabIndex = 21;
+        label11.Text = ResourceStringLoader.LookupString(-833882533);
+        label12.Anchor = AnchorStyles.Right;
+        label12.AutoSize = true;
+        label12.Location = new Point(577, 763);
+        label12.Name = ResourceStringLoader.LookupString(-833882452);
+        label12.Size = new Size(53, 12);
+        label12.TabIndex = 22;
+        label12.Text = ResourceStringLoader.LookupString(-833882444);
+        comboBox3.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox3.FormattingEnabled = true;
+        comboBox3.Location = new Point(636, 707);
+        comboBox3.Name = ResourceStringLoader.LookupString(-833882491);
+        comboBox3.Size = new Size(100, 20);
+        comboBox3.TabIndex = 0;
+        label10.Anchor = AnchorStyles.Right;
+        label10.AutoSize = true;
+        label10.Location = new Point(547, 711);
+        label10.Name = ResourceStringLoader.LookupString(-833882387);
+        label10.Size = new Size(83, 12);
+        label10.TabIndex = 20;
+        label10.Text = ResourceStringLoader.LookupString(-833882379);
+        label9.Anchor = AnchorStyles.Right;
+        label9.AutoSize = true;
+        label9.Location = new Point(171, 737);
+        label9.Name = ResourceStringLoader.LookupString(-833882404);
+        label9.Size = new Size(65, 12);
+        label9.TabIndex = 16;
+        label9.Text = ResourceStringLoader.LookupString(-833883869);
+        tableLayoutPanel1.SetColumnSpan(comboBox17, 2);
+        comboBox17.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox17.FormattingEnabled = true;
+        comboBox17.Location = new Point(242, 759);
+        comboBox17.Name = ResourceStringLoader.LookupString(-833883854);
+        comboBox17.Size = new Size(200, 20);
+        comboBox17.TabIndex = 2;
+        label24.Anchor = AnchorStyles.Right;
+        label24.AutoSize = true;
+        label24.Location = new Point(577, 685);
+        label24.Name = ResourceStringLoader.LookupString(-833883897);
+        label24.Size = new Size(53, 12);
+        label24.TabIndex = 76;
+        label24.Text = ResourceStringLoader.LookupString(-833883808);
+        comboBox5.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox5.FormattingEnabled = true;
+        comboBox5.Location = new Point(636, 759);
+        comboBox5.Name = ResourceStringLoader.LookupString(-833883791);
+        comboBox5.Size = new Size(150, 20);
+        comboBox5.TabIndex = 2;
+        label8.Anchor = AnchorStyles.Right;
+        label8.AutoSize = true;
+        label8.Location = new Point(183, 711);
+        label8.Name = ResourceStringLoader.LookupString(-833883815);
+        label8.Size = new Size(53, 12);
+        label8.TabIndex = 15;
+        label8.Text = ResourceStringLoader.LookupString(-833883743);
+        comboBox2.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox2.FormattingEnabled = true;
+        comboBox2.Location = new Point(242, 733);
+        comboBox2.Name = ResourceStringLoader.LookupString(-833883714);
+        comboBox2.Size = new Size(100, 20);
+        comboBox2.TabIndex = 1;
+        label23.Anchor = AnchorStyles.Right;
+        label23.AutoSize = true;
+        label23.Location = new Point(601, 633);
+        label23.Name = ResourceStringLoader.LookupString(-833883771);
+        label23.Size = new Size(29, 12);
+        label23.TabIndex = 72;
+        label23.Text = ResourceStringLoader.LookupString(-833883755);
+        comboBox16.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox16.FormattingEnabled = true;
+        comboBox16.Location = new Point(636, 681);
+        comboBox16.Name = ResourceStringLoader.LookupString(-833883666);
+        comboBox16.Size = new Size(150, 20);
+        comboBox16.TabIndex = 6;
+        comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox1.FormattingEnabled = true;
+        comboBox1.Location = new Point(242, 707);
+        comboBox1.Name = ResourceStringLoader.LookupString(-833883701);
+        comboBox1.Size = new Size(100, 20);
+        comboBox1.TabIndex = 0;
+        label1.Anchor = AnchorStyles.Right;
+        label1.AutoSize = true;
+        tableLayoutPanel1.SetColumnSpan(label1, 2);
+        label1.Location = new Point(446, 79);
+        label1.Name = ResourceStringLoader.LookupString(-833883693);
+        label1.Size = new Size(53, 12);
+        label1.TabIndex = 0;
+        label1.Text = ResourceStringLoader.LookupString(-833884123);
+        comboBox15.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox15.Location = new Point(636, 629);
+        comboBox15.MaxLength = 5;
+        comboBox15.Name = ResourceStringLoader.LookupString(-833884110);
+        comboBox15.Size = new Size(100, 20);
+        comboBox15.TabIndex = 1;
+        comboBox15.SelectedIndexChanged += new EventHandler(comboBox15_TextChanged);
+        comboBox15.TextChanged += new EventHandler(comboBox15_TextChanged);
+        comboBox15.Validating += new CancelEventHandler(toneComboBox_Validating);
+        comboBox14.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox14.FormattingEnabled = true;
+        comboBox14.Location = new Point(242, 681);
+        comboBox14.Name = ResourceStringLoader.LookupString(-833884158);
+        comboBox14.Size = new Size(150, 20);
+        comboBox14.TabIndex = 6;
+        comboBox14.SelectedValueChanged += new EventHandler(comboBox14_SelectedValueChanged);
+        label7.Anchor = AnchorStyles.Right;
+        label7.AutoSize = true;
+        label7.Font = new Font(ResourceStringLoader.LookupString(-833885330), 10.5F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+        label7.Location = new Point(523, 605);
+        label7.Name = ResourceStringLoader.LookupString(-833884049);
+        label7.Size = new Size(107, 14);
+        label7.TabIndex = 12;
+        label7.Text = ResourceStringLoader.LookupString(-833884046);
+        comboBox13.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox13.Location = new Point(242, 629);
+        comboBox13.MaxLength = 5;
+        comboBox13.Name = ResourceStringLoader.LookupString(-833884067);
+        comboBox13.Size = new Size(100, 20);
+        comboBox13.TabIndex = 1;
+        comboBox13.SelectedIndexChanged += new EventHandler(comboBox13_TextChanged);
+        comboBox13.TextChanged += new EventHandler(comboBox13_TextChanged);
+        comboBox13.Validating += new CancelEventHandler(toneComboBox_Validating);
+        textBox2.Anchor = AnchorStyles.Left;
+        textBox2.ImeMode = ImeMode.Disable;
+        textBox2.Location = new Point(636, 602);
+        textBox2.MaxLength = 10;
+        textBox2.Name = ResourceStringLoader.LookupString(-833883987);
+        textBox2.ShortcutsEnabled = false;
+        textBox2.Size = new Size(100, 21);
+        textBox2.TabIndex = 0;
+        textBox2.Validating += new CancelEventHandler(frequencyTextBox_Validating);
+        label6.Anchor = AnchorStyles.Right;
+        label6.AutoSize = true;
+        label6.Font = new Font(ResourceStringLoader.LookupString(-833885330), 10.5F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+        label6.Location = new Point(129, 605);
+        label6.Name = ResourceStringLoader.LookupString(-833883984);
+        label6.Size = new Size(107, 14);
+        label6.TabIndex = 11;
+        label6.Text = ResourceStringLoader.LookupString(-833884025);
+        label2.Anchor = AnchorStyles.Right;
+        label2.AutoSize = true;
+        tableLayoutPanel1.SetColumnSpan(label2, 2);
+        label2.Location = new Point(458, 127);
+        label2.Name = ResourceStringLoader.LookupString(-833883922);
+        label2.Size = new Size(41, 12);
+        label2.TabIndex = 2;
+        label2.Text = ResourceStringLoader.LookupString(-833883917);
+        textBox1.Anchor = AnchorStyles.Left;
+        textBox1.ImeMode = ImeMode.Disable;
+        textBox1.Location = new Point(242, 602);
+        textBox1.MaxLength = 10;
+        textBox1.Name = ResourceStringLoader.LookupString(-833883954);
+        textBox1.ShortcutsEnabled = false;
+        textBox1.Size = new Size(100, 21);
+        textBox1.TabIndex = 0;
+        textBox1.Validating += new CancelEventHandler(frequencyTextBox_Validating);
+        label3.Anchor = AnchorStyles.Right;
+        label3.AutoSize = true;
+        tableLayoutPanel1.SetColumnSpan(label3, 2);
+        label3.Location = new Point(434, 154);
+        label3.Name = ResourceStringLoader.LookupString(-833883947);
+        label3.Size = new Size(65, 12);
+        label3.TabIndex = 3;
+        label3.Text = ResourceStringLoader.LookupString(-833883333);
+        label4.AutoSize = true;
+        label4.BackColor = Color.Silver;
+        tableLayoutPanel1.SetColumnSpan(label4, 2);
+        label4.Dock = DockStyle.Fill;
+        label4.Font = new Font(ResourceStringLoader.LookupString(-833885330), 14.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+        label4.Location = new Point(129, 580);
+        label4.Name = ResourceStringLoader.LookupString(-833883382);
+        label4.Size = new Size(263, 19);
+        label4.TabIndex = 6;
+        label4.Text = ResourceStringLoader.LookupString(-833883363);
+        label4.TextAlign = ContentAlignment.MiddleCenter;
+        label5.AutoSize = true;
+        label5.BackColor = Color.Silver;
+        tableLayoutPanel1.SetColumnSpan(label5, 2);
+        label5.Dock = DockStyle.Fill;
+        label5.Font = new Font(ResourceStringLoader.LookupString(-833885330), 14.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+        label5.Location = new Point(505, 580);
+        label5.Name = ResourceStringLoader.LookupString(-833883370);
+        label5.Size = new Size(281, 19);
+        label5.TabIndex = 7;
+        label5.Text = ResourceStringLoader.LookupString(-833883271);
+        label5.TextAlign = ContentAlignment.MiddleCenter;
+        tableLayoutPanel1.SetColumnSpan(comboBox8, 2);
+        comboBox8.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox8.FormattingEnabled = true;
+        comboBox8.Location = new Point(505, 75);
+        comboBox8.Name = ResourceStringLoader.LookupString(-833883278);
+        comboBox8.Size = new Size(150, 20);
+        comboBox8.TabIndex = 1;
+        comboBox8.SelectedValueChanged += new EventHandler(comboBox8_SelectedValueChanged);
+        tableLayoutPanel1.SetColumnSpan(comboBox9, 2);
+        comboBox9.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox9.FormattingEnabled = true;
+        comboBox9.Items.AddRange(new object[]
+            {
+            ResourceStringLoader.LookupString(-833882127),
+            ResourceStringLoader.LookupString(-833882167)
+            });
+        comboBox9.Location = new Point(505, 150);
+        comboBox9.Name = ResourceStringLoader.LookupString(-833883324);
+        comboBox9.Size = new Size(100, 20);
+        comboBox9.TabIndex = 4;
+        checkBox6.Anchor = AnchorStyles.Right;
+        checkBox6.AutoSize = true;
+        checkBox6.CheckAlign = ContentAlignment.MiddleRight;
+        tableLayoutPanel1.SetColumnSpan(checkBox6, 2);
+        checkBox6.Location = new Point(427, 101);
+        checkBox6.Name = ResourceStringLoader.LookupString(-833883222);
+        checkBox6.Size = new Size(72, 16);
+        checkBox6.TabIndex = 2;
+        checkBox6.Text = ResourceStringLoader.LookupString(-833883204);
+        checkBox6.UseVisualStyleBackColor = true;
+        numericUpDown1.Arithmetic = false;
+        tableLayoutPanel1.SetColumnSpan(numericUpDown1, 2);
+        numericUpDown1.Location = new Point(505, 123);
+        numericUpDown1.Maximum = 15M;
+        numericUpDown1.MaximumText = null;
+        numericUpDown1.MinimumText = null;
+        numericUpDown1.Name = ResourceStringLoader.LookupString(-833883251);
+        numericUpDown1.Size = new Size(100, 21);
+        numericUpDown1.TabIndex = 3;
+        label18.Anchor = AnchorStyles.Right;
+        label18.AutoSize = true;
+        tableLayoutPanel1.SetColumnSpan(label18, 2);
+        label18.Location = new Point(470, 53);
+        label18.Name = ResourceStringLoader.LookupString(-833883234);
+        label18.Size = new Size(29, 12);
+        label18.TabIndex = 58;
+        label18.Text = ResourceStringLoader.LookupString(-833883165);
+        tableLayoutPanel1.SetColumnSpan(comboBox10, 2);
+        comboBox10.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox10.FormattingEnabled = true;
+        comboBox10.Location = new Point(505, 49);
+        comboBox10.Name = ResourceStringLoader.LookupString(-833883140);
+        comboBox10.Size = new Size(100, 20);
+        comboBox10.TabIndex = 0;
+        label19.Anchor = AnchorStyles.Right;
+        label19.AutoSize = true;
+        tableLayoutPanel1.SetColumnSpan(label19, 2);
+        label19.Location = new Point(470, 206);
+        label19.Name = ResourceStringLoader.LookupString(-833883199);
+        label19.Size = new Size(29, 12);
+        label19.TabIndex = 67;
+        label19.Text = ResourceStringLoader.LookupString(-833883177);
+        label20.Anchor = AnchorStyles.Right;
+        label20.AutoSize = true;
+        tableLayoutPanel1.SetColumnSpan(label20, 2);
+        label20.Location = new Point(470, 180);
+        label20.Name = ResourceStringLoader.LookupString(-833883616);
+        label20.Size = new Size(29, 12);
+        label20.TabIndex = 68;
+        label20.Text = ResourceStringLoader.LookupString(-833883597);
+        tableLayoutPanel1.SetColumnSpan(comboBox11, 2);
+        comboBox11.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox11.FormattingEnabled = true;
+        comboBox11.Location = new Point(505, 202);
+        comboBox11.Name = ResourceStringLoader.LookupString(-833883636);
+        comboBox11.Size = new Size(200, 20);
+        comboBox11.TabIndex = 6;
+        tableLayoutPanel1.SetColumnSpan(comboBox12, 2);
+        comboBox12.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox12.FormattingEnabled = true;
+        comboBox12.Location = new Point(505, 176);
+        comboBox12.Name = ResourceStringLoader.LookupString(-833883630);
+        comboBox12.Size = new Size(100, 20);
+        comboBox12.TabIndex = 5;
+        label21.Anchor = AnchorStyles.Right;
+        label21.AutoSize = true;
+        label21.Location = new Point(207, 633);
+        label21.Name = ResourceStringLoader.LookupString(-833883547);
+        label21.Size = new Size(29, 12);
+        label21.TabIndex = 72;
+        label21.Text = ResourceStringLoader.LookupString(-833883531);
+        label22.Anchor = AnchorStyles.Right;
+        label22.AutoSize = true;
+        label22.Location = new Point(183, 685);
+        label22.Name = ResourceStringLoader.LookupString(-833883570);
+        label22.Size = new Size(53, 12);
+        label22.TabIndex = 76;
+        label22.Text = ResourceStringLoader.LookupString(-833883808);
+        label17.Anchor = AnchorStyles.Bottom;
+        label17.AutoSize = true;
+        label17.Location = new Point(419, 587);
+        label17.Name = ResourceStringLoader.LookupString(-833883477);
+        label17.Size = new Size(59, 12);
+        label17.TabIndex = 45;
+        label17.Text = ResourceStringLoader.LookupString(-833883461);
+        textBox3.Anchor = AnchorStyles.Top;
+        textBox3.ImeMode = ImeMode.Disable;
+        textBox3.Location = new Point(398, 602);
+        textBox3.MaxLength = 10;
+        textBox3.Name = ResourceStringLoader.LookupString(-833883506);
+        textBox3.ShortcutsEnabled = false;
+        textBox3.Size = new Size(100, 21);
+        textBox3.TabIndex = 15;
+        textBox3.Validating += new CancelEventHandler(textBox3_Validating);
+        button1.Anchor = AnchorStyles.Top;
+        button1.AutoSize = true;
+        button1.Location = new Point(411, 629);
+        button1.Name = ResourceStringLoader.LookupString(-833883490);
+        tableLayoutPanel1.SetRowSpan(button1, 5);
+        button1.Size = new Size(75, 22);
+        button1.TabIndex = 16;
+        button1.Text = ResourceStringLoader.LookupString(-833883423);
+        button1.UseVisualStyleBackColor = true;
+        button1.Click += new EventHandler(button1_Click);
+        comboBox6.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox6.FormattingEnabled = true;
+        comboBox6.Location = new Point(636, 785);
+        comboBox6.Name = ResourceStringLoader.LookupString(-833883448);
+        comboBox6.Size = new Size(150, 20);
+        comboBox6.TabIndex = 5;
+        checkBox14.Anchor = AnchorStyles.Right;
+        checkBox14.AutoSize = true;
+        checkBox14.CheckAlign = ContentAlignment.MiddleRight;
+        checkBox14.Location = new Point(427, 321);
+        checkBox14.Name = ResourceStringLoader.LookupString(-833883430);
+        checkBox14.Size = new Size(72, 16);
+        checkBox14.TabIndex = 14;
+        checkBox14.Text = ResourceStringLoader.LookupString(-833880800);
+        checkBox14.UseVisualStyleBackColor = true;
+        checkBox14.CheckedChanged += new EventHandler(checkBox14_CheckedChanged);
+        numericUpDown2.Arithmetic = true;
+        numericUpDown2.Increment = 15M;
+        numericUpDown2.Location = new Point(636, 811);
+        numericUpDown2.Maximum = 495M;
+        numericUpDown2.MaximumText = null;
+        numericUpDown2.Minimum = 15M;
+        numericUpDown2.MinimumText = null;
+        numericUpDown2.Name = ResourceStringLoader.LookupString(-833880783);
+        numericUpDown2.Size = new Size(100, 21);
+        numericUpDown2.TabIndex = 6;
+        numericUpDown2.Value = 15M;
+        numericUpDown2.ValueChanged += new EventHandler(numericUpDown2_ValueChanged);
+        numericUpDown3.Arithmetic = false;
+        numericUpDown3.Location = new Point(636, 838);
+        numericUpDown3.Maximum = 255M;
+        numericUpDown3.MaximumText = null;
+        numericUpDown3.MinimumText = null;
+        numericUpDown3.Name = ResourceStringLoader.LookupString(-833880820);
+        numericUpDown3.Size = new Size(100, 21);
+        numericUpDown3.TabIndex = 7;
+        comboBox7.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox7.FormattingEnabled = true;
+        comboBox7.Location = new Point(636, 865);
+        comboBox7.Name = ResourceStringLoader.LookupString(-833880811);
+        comboBox7.Size = new Size(150, 20);
+        comboBox7.TabIndex = 8;
+        comboBox18.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox18.FormattingEnabled = true;
+        comboBox18.Location = new Point(636, 891);
+        comboBox18.Name = ResourceStringLoader.LookupString(-833880710);
+        comboBox18.Size = new Size(150, 20);
+        comboBox18.TabIndex = 9;
+        label13.Anchor = AnchorStyles.Right;
+        label13.AutoSize = true;
+        label13.Location = new Point(577, 789);
+        label13.Name = ResourceStringLoader.LookupString(-833880753);
+        label13.Size = new Size(53, 12);
+        label13.TabIndex = 23;
+        label13.Text = ResourceStringLoader.LookupString(-833880751);
+        label14.Anchor = AnchorStyles.Right;
+        label14.AutoSize = true;
+        label14.Location = new Point(541, 815);
+        label14.Name = ResourceStringLoader.LookupString(-833880658);
+        label14.Size = new Size(89, 12);
+        label14.TabIndex = 24;
+        label14.Text = ResourceStringLoader.LookupString(-833880643);
+        label15.Anchor = AnchorStyles.Right;
+        label15.AutoSize = true;
+        label15.Location = new Point(505, 842);
+        label15.Name = ResourceStringLoader.LookupString(-833880702);
+        label15.Size = new Size(125, 12);
+        label15.TabIndex = 25;
+        label15.Text = ResourceStringLoader.LookupString(-833880597);
+        label16.Anchor = AnchorStyles.Right;
+        label16.AutoSize = true;
+        label16.Location = new Point(577, 869);
+        label16.Name = ResourceStringLoader.LookupString(-833880630);
+        label16.Size = new Size(53, 12);
+        label16.TabIndex = 26;
+        label16.Text = ResourceStringLoader.LookupString(-833880621);
+        label26.Anchor = AnchorStyles.Right;
+        label26.AutoSize = true;
+        label26.Location = new Point(577, 895);
+        label26.Name = ResourceStringLoader.LookupString(-833881056);
+        label26.Size = new Size(53, 12);
+        label26.TabIndex = 79;
+        label26.Text = ResourceStringLoader.LookupString(-833881035);
+        checkBox10.Anchor = AnchorStyles.Right;
+        checkBox10.AutoSize = true;
+        checkBox10.CheckAlign = ContentAlignment.MiddleRight;
+        checkBox10.Location = new Point(558, 943);
+        checkBox10.Name = ResourceStringLoader.LookupString(-833881082);
+        checkBox10.Size = new Size(72, 16);
+        checkBox10.TabIndex = 3;
+        checkBox10.Text = ResourceStringLoader.LookupString(-833880982);
+        checkBox10.UseVisualStyleBackColor = true;
+        numericUpDown4.Arithmetic = true;
+        tableLayoutPanel1.SetColumnSpan(numericUpDown4, 2);
+        numericUpDown4.Location = new Point(505, 228);
+        numericUpDown4.Maximum = 6000M;
+        numericUpDown4.MaximumText = null;
+        numericUpDown4.MinimumText = null;
+        numericUpDown4.Name = ResourceStringLoader.LookupString(-833880965);
+        numericUpDown4.Size = new Size(100, 21);
+        numericUpDown4.TabIndex = 3;
+        checkBox8.Anchor = AnchorStyles.Right;
+        checkBox8.AutoSize = true;
+        checkBox8.CheckAlign = ContentAlignment.MiddleRight;
+        tableLayoutPanel1.SetColumnSpan(checkBox8, 2);
+        checkBox8.Location = new Point(457, 277);
+        checkBox8.Name = ResourceStringLoader.LookupString(-833881012);
+        checkBox8.Size = new Size(42, 16);
+        checkBox8.TabIndex = 7;
+        checkBox8.Text = ResourceStringLoader.LookupString(-833880997);
+        checkBox8.UseVisualStyleBackColor = true;
+        checkBox8.CheckedChanged += new EventHandler(checkBox8_CheckedChanged);
+        checkBox7.Anchor = AnchorStyles.Right;
+        checkBox7.AutoSize = true;
+        checkBox7.CheckAlign = ContentAlignment.MiddleRight;
+        tableLayoutPanel1.SetColumnSpan(checkBox7, 2);
+        checkBox7.Location = new Point(439, 299);
+        checkBox7.Name = ResourceStringLoader.LookupString(-833881003);
+        checkBox7.Size = new Size(60, 16);
+        checkBox7.TabIndex = 8;
+        checkBox7.Text = ResourceStringLoader.LookupString(-833880922);
+        checkBox7.UseVisualStyleBackColor = true;
+        checkBox4.Anchor = AnchorStyles.Right;
+        checkBox4.AutoSize = true;
+        checkBox4.CheckAlign = ContentAlignment.MiddleRight;
+        tableLayoutPanel1.SetColumnSpan(checkBox4, 2);
+        checkBox4.Location = new Point(427, 343);
+        checkBox4.Name = ResourceStringLoader.LookupString(-833880907);
+        checkBox4.Size = new Size(72, 16);
+        checkBox4.TabIndex = 9;
+        checkBox4.Text = ResourceStringLoader.LookupString(-833880932);
+        checkBox4.UseVisualStyleBackColor = true;
+        checkBox5.Anchor = AnchorStyles.Right;
+        checkBox5.AutoSize = true;
+        checkBox5.CheckAlign = ContentAlignment.MiddleRight;
+        tableLayoutPanel1.SetColumnSpan(checkBox5, 2);
+        checkBox5.Location = new Point(439, 365);
+        checkBox5.Name = ResourceStringLoader.LookupString(-833880851);
+        checkBox5.Size = new Size(60, 16);
+        checkBox5.TabIndex = 10;
+        checkBox5.Text = ResourceStringLoader.LookupString(-833880848);
+        checkBox5.UseVisualStyleBackColor = true;
+        checkBox5.CheckedChanged += new EventHandler(checkBox5_CheckedChanged);
+        checkBox11.Anchor = AnchorStyles.Right;
+        checkBox11.AutoSize = true;
+        checkBox11.CheckAlign = ContentAlignment.MiddleRight;
+        tableLayoutPanel1.SetColumnSpan(checkBox11, 2);
+        checkBox11.Location = new Point(451, 255);
+        checkBox11.Name = ResourceStringLoader.LookupString(-833880881);
+        checkBox11.Size = new Size(48, 16);
+        checkBox11.TabIndex = 2;
+        checkBox11.Text = ResourceStringLoader.LookupString(-833880880);
+        checkBox11.UseVisualStyleBackColor = true;
+        checkBox12.Anchor = AnchorStyles.Right;
+        checkBox12.AutoSize = true;
+        checkBox12.CheckAlign = ContentAlignment.MiddleRight;
+        tableLayoutPanel1.SetColumnSpan(checkBox12, 2);
+        checkBox12.Location = new Point(451, 230);
+        checkBox12.Name = ResourceStringLoader.LookupString(-833880275);
+        checkBox12.Size = new Size(48, 16);
+        checkBox12.TabIndex = 2;
+        checkBox12.Text = ResourceStringLoader.LookupString(-833880258);
+        checkBox12.UseVisualStyleBackColor = true;
+        checkBox12.CheckedChanged += new EventHandler(checkBox12_CheckedChanged);
+        checkBox13.Anchor = AnchorStyles.Right;
+        checkBox13.AutoSize = true;
+        checkBox13.CheckAlign = ContentAlignment.MiddleRight;
+        checkBox13.Location = new Point(558, 965);
+        checkBox13.Name = ResourceStringLoader.LookupString(-833880309);
+        checkBox13.Size = new Size(72, 16);
+        checkBox13.TabIndex = 80;
+        checkBox13.Text = ResourceStringLoader.LookupString(-833880301);
+        checkBox13.UseVisualStyleBackColor = true;
+        label27.Anchor = AnchorStyles.Right;
+        label27.AutoSize = true;
+        label27.Location = new Point(446, 391);
+        label27.Name = ResourceStringLoader.LookupString(-833880224);
+        label27.Size = new Size(53, 12);
+        label27.TabIndex = 67;
+        label27.Text = ResourceStringLoader.LookupString(-833880204);
+        comboBox19.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox19.FormattingEnabled = true;
+        comboBox19.Location = new Point(505, 387);
+        comboBox19.Name = ResourceStringLoader.LookupString(-833880251);
+        comboBox19.Size = new Size(100, 20);
+        comboBox19.TabIndex = 5;
+        label28.Anchor = AnchorStyles.Right;
+        label28.AutoSize = true;
+        label28.Location = new Point(553, 921);
+        label28.Name = ResourceStringLoader.LookupString(-833880151);
+        label28.Size = new Size(77, 12);
+        label28.TabIndex = 67;
+        label28.Text = ResourceStringLoader.LookupString(-833880156);
+        comboBox20.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox20.FormattingEnabled = true;
+        comboBox20.Location = new Point(636, 917);
+        comboBox20.Name = ResourceStringLoader.LookupString(-833880183);
+        comboBox20.Size = new Size(100, 20);
+        comboBox20.TabIndex = 5;
+        checkBox9.Anchor = AnchorStyles.Right;
+        checkBox9.AutoSize = true;
+        checkBox9.CheckAlign = ContentAlignment.MiddleRight;
+        checkBox9.Location = new Point(170, 893);
+        checkBox9.Name = ResourceStringLoader.LookupString(-833880188);
+        checkBox9.Size = new Size(66, 16);
+        checkBox9.TabIndex = 6;
+        checkBox9.Text = ResourceStringLoader.LookupString(-833880172);
+        checkBox9.UseVisualStyleBackColor = true;
+        checkBox3.Anchor = AnchorStyles.Right;
+        checkBox3.AutoSize = true;
+        checkBox3.CheckAlign = ContentAlignment.MiddleRight;
+        checkBox3.Location = new Point(140, 867);
+        checkBox3.Name = ResourceStringLoader.LookupString(-833880089);
+        checkBox3.Size = new Size(96, 16);
+        checkBox3.TabIndex = 5;
+        checkBox3.Text = ResourceStringLoader.LookupString(-833880127);
+        checkBox3.UseVisualStyleBackColor = true;
+        checkBox2.Anchor = AnchorStyles.Right;
+        checkBox2.AutoSize = true;
+        checkBox2.CheckAlign = ContentAlignment.MiddleRight;
+        checkBox2.Location = new Point(140, 840);
+        checkBox2.Name = ResourceStringLoader.LookupString(-833880110);
+        checkBox2.Size = new Size(96, 16);
+        checkBox2.TabIndex = 4;
+        checkBox2.Text = ResourceStringLoader.LookupString(-833880538);
+        checkBox2.UseVisualStyleBackColor = true;
+        checkBox1.Anchor = AnchorStyles.Right;
+        checkBox1.AutoSize = true;
+        checkBox1.CheckAlign = ContentAlignment.MiddleRight;
+        checkBox1.Location = new Point(140, 813);
+        checkBox1.Name = ResourceStringLoader.LookupString(-833880565);
+        checkBox1.Size = new Size(96, 16);
+        checkBox1.TabIndex = 3;
+        checkBox1.Text = ResourceStringLoader.LookupString(-833880556);
+        checkBox1.UseVisualStyleBackColor = true;
+        checkBox1.CheckedChanged += new EventHandler(checkBox1_CheckedChanged);
+        label29.Anchor = AnchorStyles.Right;
+        label29.AutoSize = true;
+        label29.Location = new Point(446, 27);
+        label29.Name = ResourceStringLoader.LookupString(-833880455);
+        label29.Size = new Size(53, 12);
+        label29.TabIndex = 81;
+        label29.Text = ResourceStringLoader.LookupString(-833880500);
+        tableLayoutPanel1.SetColumnSpan(comboBox21, 2);
+        comboBox21.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox21.FormattingEnabled = true;
+        comboBox21.Location = new Point(505, 23);
+        comboBox21.Name = ResourceStringLoader.LookupString(-833880483);
+        comboBox21.Size = new Size(150, 20);
+        comboBox21.TabIndex = 82;
+        comboBox21.SelectedIndexChanged += new EventHandler(comboBox21_SelectedIndexChanged);
+        label30.Anchor = AnchorStyles.Right;
+        label30.AutoSize = true;
+        label30.Location = new Point(183, 659);
+        label30.Name = ResourceStringLoader.LookupString(-833880416);
+        label30.Size = new Size(53, 12);
+        label30.TabIndex = 83;
+        label30.Text = ResourceStringLoader.LookupString(-833880393);
+        label31.Anchor = AnchorStyles.Right;
+        label31.AutoSize = true;
+        label31.Location = new Point(589, 659);
+        label31.Name = ResourceStringLoader.LookupString(-833880444);
+        label31.Size = new Size(41, 12);
+        label31.TabIndex = 84;
+        label31.Text = ResourceStringLoader.LookupString(-833880425);
+        comboBox22.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox22.FormattingEnabled = true;
+        comboBox22.Location = new Point(242, 655);
+        comboBox22.Name = ResourceStringLoader.LookupString(-833880350);
+        comboBox22.Size = new Size(150, 20);
+        comboBox22.TabIndex = 85;
+        comboBox23.DropDownStyle = ComboBoxStyle.DropDownList;
+        comboBox23.FormattingEnabled = true;
+        comboBox23.Location = new Point(636, 655);
+        comboBox23.Name = ResourceStringLoader.LookupString(-833880375);
+        comboBox23.Size = new Size(150, 20);
+        comboBox23.TabIndex = 86;
+        checkBox15.Anchor = AnchorStyles.Right;
+        checkBox15.AutoSize = true;
+        checkBox15.CheckAlign = ContentAlignment.MiddleRight;
+        checkBox15.Location = new Point(403, 435);
+        checkBox15.Name = ResourceStringLoader.LookupString(-833880360);
+        checkBox15.Size = new Size(96, 16);
+        checkBox15.TabIndex = 87;
+        checkBox15.Text = ResourceStringLoader.LookupString(-833881809);
+        checkBox15.UseVisualStyleBackColor = true;
+        checkBox16.Anchor = AnchorStyles.Right;
+        checkBox16.AutoSize = true;
+        checkBox16.CheckAlign = ContentAlignment.MiddleRight;
+        checkBox16.Location = new Point(403, 457);
+        checkBox16.Name = ResourceStringLoader.LookupString(-833881808);
+        checkBox16.Size = new Size(96, 16);
+        checkBox16.TabIndex = 88;
+        checkBox16.Text = ResourceStringLoader.LookupString(-833881842);
+        checkBox16.UseVisualStyleBackColor = true;
+        checkBox16.CheckedChanged += new EventHandler(checkBox16_CheckedChanged);
+        label32.Anchor = AnchorStyles.Right;
+        label32.AutoSize = true;
+        label32.Location = new Point(470, 509);
+        label32.Name = ResourceStringLoader.LookupString(-833881833);
+        label32.Size = new Size(29, 12);
+        label32.TabIndex = 89;
+        label32.Text = ResourceStringLoader.LookupString(-833881754);
+        label33.Anchor = AnchorStyles.Right;
+        label33.AutoSize = true;
+        label33.Location = new Point(398, 535);
+        label33.Name = ResourceStringLoader.LookupString(-833881741);
+        label33.Size = new Size(101, 12);
+        label33.TabIndex = 90;
+        label33.Text = ResourceStringLoader.LookupString(-833881775);
+        label34.Anchor = AnchorStyles.Right;
+        label34.AutoSize = true;
+        label34.Location = new Point(434, 561);
+        label34.Name = ResourceStringLoader.LookupString(-833881690);
+        label34.Size = new Size(65, 12);
+        label34.TabIndex = 91;
+        label34.Text = ResourceStringLoader.LookupString(-833881713);
+        comboBox24.FormattingEnabled = true;
+        comboBox24.Location = new Point(505, 505);
+        comboBox24.Name = ResourceStringLoader.LookupString(-833881698);
+        comboBox24.Size = new Size(100, 20);
+        comboBox24.TabIndex = 94;
+        comboBox24.SelectedIndexChanged += new EventHandler(comboBox24_SelectedIndexChanged);
+        comboBox25.FormattingEnabled = true;
+        comboBox25.Location = new Point(505, 531);
+        comboBox25.Name = ResourceStringLoader.LookupString(-833881631);
+        comboBox25.Size = new Size(100, 20);
+        comboBox25.TabIndex = 95;
+        comboBox26.FormattingEnabled = true;
+        comboBox26.Location = new Point(505, 557);
+        comboBox26.Name = ResourceStringLoader.LookupString(-833881649);
+        comboBox26.Size = new Size(100, 20);
+        comboBox26.TabIndex = 96;
+        label35.Anchor = AnchorStyles.Right;
+        label35.AutoSize = true;
+        label35.Location = new Point(410, 483);
+        label35.Name = ResourceStringLoader.LookupString(-833881644);
+        label35.Size = new Size(89, 12);
+        label35.TabIndex = 97;
+        label35.Text = ResourceStringLoader.LookupString(-833882055);
+        comboBox27.FormattingEnabled = true;
+        comboBox27.Location = new Point(505, 479);
+        comboBox27.Name = ResourceStringLoader.LookupString(-833882100);
+        comboBox27.Size = new Size(121, 20);
+        comboBox27.TabIndex = 98;
+        checkBox17.Anchor = AnchorStyles.Right;
+        checkBox17.AutoSize = true;
+        checkBox17.CheckAlign = ContentAlignment.MiddleRight;
+        checkBox17.Location = new Point(451, 413);
+        checkBox17.Name = ResourceStringLoader.LookupString(-833882095);
+        checkBox17.Size = new Size(48, 16);
+        checkBox17.TabIndex = 99;
+        checkBox17.Text = ResourceStringLoader.LookupString(-833882002);
+        checkBox17.UseVisualStyleBackColor = true;
+        titleLabel.BackColor = Color.Silver;
+        titleLabel.Dock = DockStyle.Top;
+        titleLabel.Font = new Font(ResourceStringLoader.LookupString(-833885330), 15.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+        titleLabel.Location = new Point(0, 0);
+        titleLabel.Name = ResourceStringLoader.LookupString(-833885318);
+        titleLabel.Size = new Size(663, 21);
+        titleLabel.TabIndex = 0;
+        titleLabel.Text = ResourceStringLoader.LookupString(-833881989);
+        titleLabel.TextAlign = ContentAlignment.MiddleCenter;
+        AutoScaleDimensions = new SizeF(6F, 12F);
+        AutoScaleMode = AutoScaleMode.Font;
+        AutoSize = true;
+        AutoSizeMode = AutoSizeMode.GrowAndShrink;
+        Controls.Add(tableLayoutPanel1);
+        Controls.Add(titleLabel);
+        DoubleBuffered = true;
+        Name = ResourceStringLoader.LookupString(-833881996);
+        Size = new Size(663, 1021);
+        Load += new EventHandler(SignalConfigPanel_Load);
+        Validated += new EventHandler(SignalConfigPanel_Validated);
+        tableLayoutPanel1.ResumeLayout(false);
+        tableLayoutPanel1.PerformLayout();
+        ((ISupportInitialize)numericUpDown1).EndInit();
+        ((ISupportInitialize)numericUpDown2).EndInit();
+        ((ISupportInitialize)numericUpDown3).EndInit();
+        ((ISupportInitialize)numericUpDown4).EndInit();
+        ResumeLayout(false);
+        PerformLayout();
+    }
+}

@@ -1,0 +1,50 @@
+/// <summary>
+/// Holds a reference to another ValueHolder2; its kind is gk.Holder.
+/// </summary>
+internal sealed class ValueHolder : i
+{
+    private ValueHolder2 target;
+
+    public ValueHolder2 Target()
+    {
+        return target;
+    }
+
+    public void Target(ValueHolder2 value)
+    {
+        target = value;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public override gk GetKind()
+    {
+        return gk.Holder;
+    }
+
+    public override ValueHolder2 CopyFrom(ValueHolder2 source)
+    {
+        kr(source.kr());
+        gk kind = source.GetKind();
+        checked
+        {
+            if (kind != gk.Holder)
+            {
+                // Only holder values can be copied in, but kr has already been taken from the
+                // source.
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            Target(((ValueHolder)source).Target());
+            return this;
+        }
+    }
+
+    public override ValueHolder2 Clone()
+    {
+        ValueHolder copy = new ValueHolder();
+        // The copy points at the same target, not a clone of it.
+        copy.Target(Target());
+        copy.kr(kr());
+        return copy;
+    }
+}
