@@ -88,4 +88,26 @@ internal sealed class FileDialogSettings
 		return ResourceStringLoader.LookupString(-833900780);
 	}
 	#endregion
+
+	/// <summary>The folder where project files are kept.</summary>
+	public static string DefaultDirectory()
+	{
+		return GetPersonalFolder();
+	}
+	public static string FileExtension()
+	{
+		return "." + GetDataFileName();
+	}
+	public static string OpenFilter()
+	{
+		return "*" + FileExtension() + "|*" + FileExtension() + "|*.*|*.*";
+	}
+	public static string GetInitialDirectory()
+	{
+		return GetCommonFolder();
+	}
+	public static string GetFilter()
+	{
+		return "*." + GetConfigFileName() + "|*." + GetConfigFileName() + "|*.*|*.*";
+	}
 }

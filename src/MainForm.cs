@@ -1,0 +1,29 @@
+using System;
+using System.Windows.Forms;
+
+/// <summary>
+/// The main window: an MDI container for the project windows, with a menu that starts each job
+/// of the program.
+/// </summary>
+public sealed class MainForm : Form
+{
+    private readonly MenuStrip menu = new MenuStrip();
+    private readonly ToolStripMenuItem fileMenu = new ToolStripMenuItem("&File");
+    private readonly ToolStripMenuItem radioMenu = new ToolStripMenuItem("&Radio");
+    private readonly ToolStripMenuItem windowMenu = new ToolStripMenuItem("&Window");
+
+    public MainForm()
+    {
+        Text = Application.ProductName;
+        IsMdiContainer = true;
+        Width = 1024;
+        Height = 720;
+        fileMenu.DropDownItems.Add(new ToolStripSeparator());
+        fileMenu.DropDownItems.Add("E&xit", null, (s, e) => Close());
+        menu.Items.AddRange(new ToolStripItem[] { fileMenu, radioMenu, windowMenu });
+        menu.MdiWindowListItem = windowMenu;
+        windowMenu.Visible = false;
+        MainMenuStrip = menu;
+        Controls.Add(menu);
+    }
+}

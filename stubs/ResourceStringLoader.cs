@@ -1,0 +1,17 @@
+// Stand-in for the program's hidden string table. The real table is encoded in the build that
+// this source came from and is not decoded here: every id returns a placeholder made from its
+// number ("S" and the digits), which is a valid XML name, file-name part, short header and format
+// string without holes. Only the ids whose callers cannot run on that form get the plainest value
+// of the form the caller needs, carrying no text.
+internal static class ResourceStringLoader
+{
+    public static string LookupString(int id)
+    {
+        switch (id)
+        {
+            case -833902373: return System.Convert.ToBase64String(new byte[16]); // decoded as the AES IV
+            case -833882577: return string.Empty; // used as a number format string
+        }
+        return "S" + (-(long)id).ToString();
+    }
+}
