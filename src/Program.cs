@@ -19,170 +19,170 @@ internal sealed partial class ProjectFile
         {
             XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833889972));
             WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833888328), port.ToString());
-            if (capabilities.Includes01())
+            if (capabilities.ConfigPassSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833889966);
-                WriteAttribute(XmlFileName, variable, settings.Value01().ToString());
+                WriteAttribute(XmlFileName, variable, settings.ConfigPassEnable.ToString());
             }
-            if (capabilities.Includes02())
+            if (capabilities.InitSignalTypeSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833889881);
-                WriteAttribute(XmlFileName, variable, settings.Value02().ToString());
+                WriteAttribute(XmlFileName, variable, settings.InitSignalType.ToString());
             }
-            if (capabilities.Includes03())
+            if (capabilities.DhcpSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833889912);
-                WriteAttribute(XmlFileName, variable, settings.Value03().ToString());
+                WriteAttribute(XmlFileName, variable, settings.DhcpMode.ToString());
             }
-            if (capabilities.Includes04())
+            if (capabilities.DeviceNameSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833885970);
-                WriteAttribute(XmlFileName, variable, settings.Value03().ToString());
+                WriteAttribute(XmlFileName, variable, settings.DeviceName.ToString());
             }
-            if (capabilities.Includes05())
+            if (capabilities.DnsSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833889895);
-                WriteAttribute(XmlFileName, variable, settings.Value04().ToString());
+                WriteAttribute(XmlFileName, variable, settings.DnsEnable.ToString());
             }
-            if (capabilities.Includes06())
+            if (capabilities.DnsAddressEnableSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833889816);
-                WriteAttribute(XmlFileName, variable, settings.Value05().ToString());
+                WriteAttribute(XmlFileName, variable, settings.DnsAddressEnable.ToString());
             }
-            WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833889793), settings.Value06().ToString());
-            if (capabilities.Includes07())
+            WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833889793), settings.SyncEnable.ToString());
+            if (capabilities.AllEnableSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833889856);
-                WriteAttribute(XmlFileName, variable, settings.Value07().ToString());
+                WriteAttribute(XmlFileName, variable, settings.TouchScreenEnable.ToString());
             }
-            if (capabilities.Includes08())
+            if (capabilities.LimitFlowSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833896044);
-                WriteAttribute(XmlFileName, variable, settings.Value08().ToString());
+                WriteAttribute(XmlFileName, variable, settings.LimitFlowEnable.ToString());
             }
-            if (capabilities.Includes09())
+            if (capabilities.LimitFlowCountSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833889838);
-                WriteAttribute(XmlFileName, variable, settings.Value09().ToString());
+                WriteAttribute(XmlFileName, variable, settings.LimitFlowCount.ToString());
             }
-            if (capabilities.Includes10())
+            if (capabilities.DnsModeSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833890246);
-                WriteAttribute(XmlFileName, variable, settings.Value04().ToString());
+                WriteAttribute(XmlFileName, variable, settings.DnsMode.ToString());
             }
-            if (capabilities.Includes11())
+            if (capabilities.LimitFlowLoseTimeSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833890289);
-                WriteAttribute(XmlFileName, variable, settings.Value10().ToString());
+                WriteAttribute(XmlFileName, variable, settings.LimitFlowLoseTime.ToString());
             }
-            if (capabilities.Includes12())
+            if (capabilities.NetTimeoutSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833890278);
-                WriteAttribute(XmlFileName, variable, settings.Value11().ToString());
+                WriteAttribute(XmlFileName, variable, settings.NetTimeoutEnable.ToString());
             }
-            if (capabilities.Includes13())
+            if (capabilities.ServerPortSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833890206);
-                WriteAttribute(XmlFileName, variable, settings.Value12().ToString());
+                WriteAttribute(XmlFileName, variable, settings.ServerPort.ToString());
             }
-            if (capabilities.Includes14())
+            if (capabilities.NetWorkTimeOutSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833890192);
-                WriteAttribute(XmlFileName, variable, settings.Value11().ToString());
+                WriteAttribute(XmlFileName, variable, settings.NetWorkTimeOut.ToString());
             }
-            if (capabilities.Includes15())
+            if (capabilities.ProductPasswordSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833890238);
-                WriteAttribute(XmlFileName, variable, settings.Value01().ToString());
+                WriteAttribute(XmlFileName, variable, settings.ProductPassword.ToString());
             }
-            if (capabilities.Includes16())
+            if (capabilities.ServerAddressSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833890221);
                 // Every occurrence of the looked-up substring is removed before writing, so the
                 // stored text never contains it. When the substring does not appear, the text is
                 // written unchanged.
-                string text = settings.Value12().Replace(ResourceStringLoader.LookupString(-833901453), string.Empty);
+                string text = settings.ServerAddress.Replace(ResourceStringLoader.LookupString(-833901453), string.Empty);
                 WriteAttribute(XmlFileName, variable, text);
             }
-            if (capabilities.Includes17())
+            if (capabilities.SendInfoTimeSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833890142);
-                WriteAttribute(XmlFileName, variable, settings.Value13().ToString());
+                WriteAttribute(XmlFileName, variable, settings.SendInfoTime.ToString());
             }
-            if (capabilities.Includes18())
+            if (capabilities.ServerEnableSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833890164);
-                WriteAttribute(XmlFileName, variable, settings.Value12().ToString());
+                WriteAttribute(XmlFileName, variable, settings.ServerEnable.ToString());
             }
-            if (capabilities.Includes19())
+            if (capabilities.LimitFlowRunTimeSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833890156);
-                WriteAttribute(XmlFileName, variable, settings.Value08().ToString());
+                WriteAttribute(XmlFileName, variable, settings.LimitFlowRunTime.ToString());
             }
-            if (capabilities.Includes20())
+            if (capabilities.SyncIntervalSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833890073);
-                WriteAttribute(XmlFileName, variable, settings.Value06().ToString());
+                WriteAttribute(XmlFileName, variable, settings.SyncInterval.ToString());
             }
-            if (capabilities.Includes21())
+            if (capabilities.DnsAddressSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833890101);
-                string text = settings.Value05().Replace(ResourceStringLoader.LookupString(-833901453), string.Empty);
+                string text = settings.DnsAddress.Replace(ResourceStringLoader.LookupString(-833901453), string.Empty);
                 WriteAttribute(XmlFileName, variable, text);
             }
-            if (capabilities.Includes22())
+            if (capabilities.ConfigPassLevelSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833890094);
-                WriteAttribute(XmlFileName, variable, settings.Value01().ToString());
+                WriteAttribute(XmlFileName, variable, settings.ConfigPassLevel.ToString());
             }
-            if (capabilities.Includes23())
+            if (capabilities.AutoAcquireDnsSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833889476);
-                WriteAttribute(XmlFileName, variable, settings.Value14().ToString());
+                WriteAttribute(XmlFileName, variable, settings.AutoAcquireDns.ToString());
             }
-            if (capabilities.Includes24())
+            if (capabilities.ComTimeOutSupported)
             {
                 variable = ResourceStringLoader.LookupString(-833889523);
-                WriteAttribute(XmlFileName, variable, settings.Value15().ToString());
+                WriteAttribute(XmlFileName, variable, settings.ComTimeOut.ToString());
             }
             // Flags 25 to 31 count only when the extended-options switch is on. A set individual
             // flag is ignored while the switch is off.
-            if (capabilities.HasExtendedOptions())
+            if (capabilities.ExtendedSupported)
             {
-                if (capabilities.Includes25())
+                if (capabilities.ComTimeoutEnableSupported)
                 {
                     variable = ResourceStringLoader.LookupString(-833889512);
-                    WriteAttribute(XmlFileName, variable, settings.Value15().ToString());
+                    WriteAttribute(XmlFileName, variable, settings.ComTimeoutEnable.ToString());
                 }
-                if (capabilities.Includes26())
+                if (capabilities.InitSignalTypeEnableSupported)
                 {
                     variable = ResourceStringLoader.LookupString(-833889436);
-                    WriteAttribute(XmlFileName, variable, settings.Value02().ToString());
+                    WriteAttribute(XmlFileName, variable, settings.InitSignalTypeEnable.ToString());
                 }
-                if (capabilities.Includes27())
+                if (capabilities.TouchScreenSupported)
                 {
                     variable = ResourceStringLoader.LookupString(-833889462);
-                    WriteAttribute(XmlFileName, variable, settings.Value07().ToString());
+                    WriteAttribute(XmlFileName, variable, settings.TouchScreenEnable.ToString());
                 }
-                if (capabilities.Includes28())
+                if (capabilities.TouchScreenModeSupported)
                 {
                     variable = ResourceStringLoader.LookupString(-833889445);
-                    WriteAttribute(XmlFileName, variable, settings.Value16().ToString());
+                    WriteAttribute(XmlFileName, variable, settings.TouchScreenMode.ToString());
                 }
-                if (capabilities.Includes29())
+                if (capabilities.TouchScreenTimeoutSupported)
                 {
                     variable = ResourceStringLoader.LookupString(-833889372);
-                    WriteAttribute(XmlFileName, variable, settings.Value17().ToString());
+                    WriteAttribute(XmlFileName, variable, settings.TouchScreenTimeout.ToString());
                 }
-                if (capabilities.Includes30())
+                if (capabilities.AutoAcquireDnsEnableSupported)
                 {
                     variable = ResourceStringLoader.LookupString(-833889407);
-                    WriteAttribute(XmlFileName, variable, settings.Value14().ToString());
+                    WriteAttribute(XmlFileName, variable, settings.AutoAcquireDnsEnable.ToString());
                 }
-                if (capabilities.Includes31())
+                if (capabilities.SendDataTimeSupported)
                 {
                     variable = ResourceStringLoader.LookupString(-833889385);
-                    WriteAttribute(XmlFileName, variable, settings.Value18().ToString());
+                    WriteAttribute(XmlFileName, variable, settings.SendDataTime.ToString());
                 }
             }
             // Closes the element opened at the top. It is reached only when no attribute write
@@ -378,7 +378,7 @@ internal sealed partial class ProjectFile
         {
             XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833903298));
             WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833888328), port.ToString());
-            foreach (ShortMessageEntry entry in catalog.Entries())
+            foreach (ShortMessageEntry entry in catalog.des())
             {
                 XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833903331));
                 // The attributes of each entry are written by the shared overload, so all entries
@@ -406,70 +406,70 @@ internal sealed partial class ProjectFile
         {
             XmlFileName.WriteStartElement(ResourceStringLoader.LookupString(-833903250));
             WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833888328), port.ToString());
-            if (features.Toggle01())
-                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903245), settings.Option01().ToString());
-            if (features.Toggle02())
-                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903331), settings.Option02().ToString());
+            if (features.HasModeValue())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903245), settings.GetLimit().ToString());
+            if (features.HasModeSwitch())
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903331), settings.GetOption02().ToString());
             // When the group switch is off, the individual flags in the group are never queried.
-            if (features.GroupOneEnabled())
+            if (features.HasGroup1())
             {
-                if (features.Toggle03())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903292), settings.Option03().ToString());
-                if (features.Toggle04())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903276), settings.Option04().ToString());
-                if (features.Toggle05())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903194), settings.Option05().ToString());
-                if (features.Toggle06())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903222), settings.Option06().ToString());
-                if (features.Toggle07())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903201), settings.Option07().ToString());
-                if (features.Toggle08())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903128), settings.Option08().ToString());
-                if (features.Toggle09())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903109), settings.Option09().ToString());
+                if (features.HasFlag01())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903292), settings.GetOption03().ToString());
+                if (features.HasFlag04())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903276), settings.GetOption04().ToString());
+                if (features.HasFlag05())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903194), settings.GetOption05().ToString());
+                if (features.HasFlag06())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903222), settings.GetOption06().ToString());
+                if (features.HasFlag02())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903201), settings.GetOption07().ToString());
+                if (features.HasFlag03())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903128), settings.GetOption08().ToString());
+                if (features.HasFlag07())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903109), settings.GetOption09().ToString());
             }
-            if (features.GroupTwoEnabled())
+            if (features.HasGroup2())
             {
-                if (features.Toggle10())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903153), settings.Option10().ToString());
-                if (features.Toggle11())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903140), settings.Option11().ToString());
+                if (features.HasFlag09())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903153), settings.GetOption10().ToString());
+                if (features.HasFlag08())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903140), settings.GetOption11().ToString());
             }
-            if (features.GroupThreeEnabled())
+            if (features.HasGroup3())
             {
-                if (features.Toggle12())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903572), settings.Option12().ToString());
-                if (features.Toggle13())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903555), settings.Option13().ToString());
-                if (features.Toggle14())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903608), settings.Option14().ToString());
+                if (features.HasFlag11())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903572), settings.GetOption12().ToString());
+                if (features.HasFlag10())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903555), settings.GetOption13().ToString());
+                if (features.HasFlag12())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903608), settings.GetOption14().ToString());
             }
-            if (features.GroupFourEnabled())
+            if (features.HasGroup4())
             {
-                if (features.Toggle15())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903591), settings.Option15().ToString());
-                if (features.Toggle16())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833896044), settings.Option16().ToString());
-                if (features.Toggle17())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903511), settings.Option17().ToString());
-                if (features.Toggle18())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903493), settings.Option18().ToString());
-                if (features.Toggle19())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903542), settings.Option19().ToString());
-                if (features.Toggle20())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833890289), settings.Option20().ToString());
-                if (features.Toggle21())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903521), settings.Option21().ToString());
-                if (features.Toggle22())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833890221), settings.Option22().ToString());
-                if (features.Toggle23())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903445), settings.Option23().ToString());
-                if (features.Toggle24())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903431), settings.Option24().ToString());
-                if (features.Toggle25())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903480), settings.Option25().ToString());
-                if (features.Toggle26())
-                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833889523), settings.Option26().ToString());
+                if (features.HasFlag16())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903591), settings.GetOption15().ToString());
+                if (features.HasFlag23())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833896044), settings.GetOption16().ToString());
+                if (features.HasFlag17())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903511), settings.GetOption17().ToString());
+                if (features.HasFlag18())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903493), settings.GetOption18().ToString());
+                if (features.HasFlag19())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903542), settings.GetOption19().ToString());
+                if (features.HasFlag21())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833890289), settings.GetOption20().ToString());
+                if (features.HasFlag15())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903521), settings.GetOption21().ToString());
+                if (features.HasFlag24())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833890221), settings.GetOption22().ToString());
+                if (features.HasFlag20())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903445), settings.GetOption23().ToString());
+                if (features.HasFlag13())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903431), settings.GetOption24().ToString());
+                if (features.HasFlag14())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903480), settings.GetOption25().ToString());
+                if (features.HasFlag22())
+                    WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833889523), settings.GetOption26().ToString());
             }
             XmlFileName.WriteEndElement();
             return true;
@@ -530,7 +530,7 @@ internal sealed partial class ProjectFile
             // Both this flag and the one before it take their value from Flag3, so the file
             // records the same value under two attribute names.
             if (options.IsTemporary())
-                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902783), catalog.Flag3().ToString());
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902783), catalog.LockLevel().ToString());
             return true;
         }
         catch (Exception)
@@ -554,7 +554,7 @@ internal sealed partial class ProjectFile
             WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833885970), item.Name.ToString());
             if (flags.IsFeature13())
                 WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902671), item.Feature13().ToString());
-            if (flags.IsFeatureExtra1())
+            if (flags.IsFeature11())
                 WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902719), item.FeatureExtra1().ToString());
             if (flags.IsFeature10())
                 WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902698), item.Feature10().ToString());
@@ -562,9 +562,9 @@ internal sealed partial class ProjectFile
                 WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902595), item.Feature09().ToString());
             if (flags.IsFeature12())
                 WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902655), item.Feature12().ToString());
-            if (flags.IsFeatureExtra2())
+            if (flags.IsFeature16())
                 WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903064), item.FeatureExtra2().ToString());
-            if (flags.IsFeatureExtra3())
+            if (flags.IsFeature07())
                 WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903066), item.FeatureExtra3().ToString());
             if (flags.IsFeature04())
                 WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903092), item.Feature04().ToString());

@@ -19,16 +19,16 @@ internal sealed partial class ProjectFile
             // Concatenating with "" yields an empty string if ID is a null reference instead of
             // throwing. Name.ToString() below throws on a null Name, which makes the method return
             // false.
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833885957), "" + t.ID);
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833885970), t.Name.ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), "" + t.ID);
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), t.Name.ToString());
             // Each flag is checked on its own, so any subset of the six options can appear, and a
             // reader must treat every one as optional.
-            if (k.__nfafcf3504d10080b39897c41()) WriteNamedValue(w, ResourceStringLoader.LookupString(-833902671), t.GetPriority().ToString());
-            if (k.__nb245de17501525c36307bcdf()) WriteNamedValue(w, ResourceStringLoader.LookupString(-833902959), t.GetCapacity().ToString());
-            if (k.__n8f7ee8b67bfc36bc558e917f()) WriteNamedValue(w, ResourceStringLoader.LookupString(-833903066), t.GetRetries().ToString());
-            if (k.__naad0f04eb3dec80b0ef95fcb()) WriteNamedValue(w, ResourceStringLoader.LookupString(-833903379), t.GetOffset().ToString());
-            if (k.__n66e05e5818f43f15e22ee1df()) WriteNamedValue(w, ResourceStringLoader.LookupString(-833903077), t.GetThreshold().ToString());
-            if (k.__ne4d6cd12172d500f88a6402a()) WriteNamedValue(w, ResourceStringLoader.LookupString(-833903009), t.GetTimeout().ToString());
+            if (k.HasPriority()) WriteAttribute(w, ResourceStringLoader.LookupString(-833902671), t.GetPriority().ToString());
+            if (k.HasCapacity()) WriteAttribute(w, ResourceStringLoader.LookupString(-833902959), t.GetCapacity().ToString());
+            if (k.HasRetries()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903066), t.GetRetries().ToString());
+            if (k.HasOffset()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903379), t.GetOffset().ToString());
+            if (k.HasThreshold()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903077), t.GetThreshold().ToString());
+            if (k.HasTimeout()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903009), t.GetTimeout().ToString());
             w.WriteEndElement(); return true;
         }
         catch (Exception)
@@ -45,15 +45,15 @@ internal sealed partial class ProjectFile
         try
         {
             w.WriteStartElement(ResourceStringLoader.LookupString(-833887570));
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833885957), "" + r.ID);
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833885970), r.Name.ToString());
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833894361), r.__n0aabb5dedd27e045c09d86f1().ToString());
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833902876), r.__ncea283901578039daa81f248().ToString());
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833902861), r.czh().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), "" + r.ID);
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), r.Name.ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833894361), r.__n0aabb5dedd27e045c09d86f1().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833902876), r.__ncea283901578039daa81f248().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833902861), r.czh().ToString());
             // The value written two lines above goes out again here, under the key the channel
             // entry writers use for their third value.
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833888626), r.__ncea283901578039daa81f248().ToString());
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833902912), r.te().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), r.__ncea283901578039daa81f248().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833902912), r.te().ToString());
             w.WriteEndElement(); return true;
         }
         catch (Exception)
@@ -70,14 +70,14 @@ internal sealed partial class ProjectFile
         try
         {
             w.WriteStartElement(ResourceStringLoader.LookupString(-833904327));
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833885957), "" + d.ID);
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833885970), d.Name.ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), "" + d.ID);
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), d.Name.ToString());
             w.WriteStartElement(ResourceStringLoader.LookupString(-833904329));
             // dgc() is re-evaluated on every pass. With a count of zero the container element is
             // still written, empty. For example, a count of 3 writes d[0], d[1] and d[2] under the
             // same key.
             for (int i = 0; i < d.dgc(); i++)
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904378), d[i].ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904378), d[i].ToString());
             w.WriteEndElement();
             w.WriteEndElement();
             return true;
@@ -96,14 +96,14 @@ internal sealed partial class ProjectFile
     {
         try 
         {
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833885957), ""+u.lr());
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833885970), u.cyc().ToString());
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833904274), u.cyb().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), ""+u.lr());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), u.cyc().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904274), u.cyb().ToString());
             w.WriteStartElement(ResourceStringLoader.LookupString(-833904329));
             // Each entry contributes only the value the entry writers put under the ID key. The
             // group lists its entries by that value, in the order cyd() yields them.
             foreach (ChannelEntry o in u.cyd())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904378), o.__ncf8ba0f905f380c1f05cce96().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904378), o.__ncf8ba0f905f380c1f05cce96().ToString());
             w.WriteEndElement();
             return true;
         }
@@ -121,44 +121,44 @@ internal sealed partial class ProjectFile
     {
         try
         {
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833904259), v.__n44f4e0ae8e069dce8a78a187().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904259), v.__n44f4e0ae8e069dce8a78a187().ToString());
             // This flag gates two values together, so they are either both present or both absent.
             if (a.__n221f13ae1bf848aaac9efa7b())
             {
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904319), v.__nf7bb376c1f56bbc9cab13ab5().ToString());
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904297), v.__n75145ac6a8a64cdfd65464bb().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904319), v.__nf7bb376c1f56bbc9cab13ab5().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904297), v.__n75145ac6a8a64cdfd65464bb().ToString());
             }
             if (a.__n45fe78d4a7396ee433e4cca1())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904206), v.__ncf8ba0f905f380c1f05cce96().ToString());
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833904253), v.__n40df575b743217a72041a8f3().ToString());
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833904238), v.__n876565178e247e74fd94bf4c().ToString());
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833904134), v.__nc83e70c97851bf0a50b4fb42().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904206), v.__ncf8ba0f905f380c1f05cce96().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904253), v.__n40df575b743217a72041a8f3().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904238), v.__n876565178e247e74fd94bf4c().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904134), v.__nc83e70c97851bf0a50b4fb42().ToString());
             a.__nc0e8405ec075a097d000721e();
             if (a.__nb3c32c1f61fba29c99ed44b8())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904189), v.__ncc9c835c2f18e2300642f1de().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904189), v.__ncc9c835c2f18e2300642f1de().ToString());
             if (a.__ne7824179b14939196c124cfb())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904173), v.__nc83e70c97851bf0a50b4fb42().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904173), v.__nc83e70c97851bf0a50b4fb42().ToString());
             if (a.__nd3a4b1373d0397a7ad17ad7b())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904608), v.__nee26a4e00bbfe4d36c62f937().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904608), v.__nee26a4e00bbfe4d36c62f937().ToString());
             if (a.__n9096f1cf09046ce518fe2525())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904590), v.__ncf8ba0f905f380c1f05cce96().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904590), v.__ncf8ba0f905f380c1f05cce96().ToString());
             if (a.__n37592a7f3cd8cad0d8f9a681())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904636), v.__n876565178e247e74fd94bf4c().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904636), v.__n876565178e247e74fd94bf4c().ToString());
             if (a.__n4b76ec15c44481c13424d158())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904533), v.__nf7bb376c1f56bbc9cab13ab5().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904533), v.__nf7bb376c1f56bbc9cab13ab5().ToString());
             if (a.__n391dbf44a8c62c62666d545d())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904520), v.__nee26a4e00bbfe4d36c62f937().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904520), v.__nee26a4e00bbfe4d36c62f937().ToString());
             // This is written whatever the flags say, in the middle of the gated run, so its
             // position in the output depends on which flags before it are set.
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833904566), v.__n75145ac6a8a64cdfd65464bb().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904566), v.__n75145ac6a8a64cdfd65464bb().ToString());
             if (a.__nd7d4e310d49103f7568d9205())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904559), v.__n959f4eb1f606ab0875aa6b22().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904559), v.__n959f4eb1f606ab0875aa6b22().ToString());
             if (a.__n6c51524eebb2fdf0cc74b612())
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833904469), v.__n295965ee6e69fabee7d6fc08().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904469), v.__n295965ee6e69fabee7d6fc08().ToString());
             if (a.__n33e3fe46d31e16ef11be2777())
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833904449), v.__ncc9c835c2f18e2300642f1de().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904449), v.__ncc9c835c2f18e2300642f1de().ToString());
             if (a.__naced42c1323370cc26bd96cc())
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833904511), v.__n40df575b743217a72041a8f3().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904511), v.__n40df575b743217a72041a8f3().ToString());
             return true;
         }
         catch(Exception)
@@ -174,44 +174,44 @@ internal sealed partial class ProjectFile
     {
         try
         {
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833885957), v.__ncf8ba0f905f380c1f05cce96().ToString());
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833885970), v.__ncf8ba0f905f380c1f05cce96().ToString());
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833888626), ""+v.__ncf8ba0f905f380c1f05cce96());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), v.__ncf8ba0f905f380c1f05cce96().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), v.__ncf8ba0f905f380c1f05cce96().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), ""+v.__ncf8ba0f905f380c1f05cce96());
             // a is passed where FieldRules is expected, so the shared fields and the fields below
             // are gated by the same flags object.
             WriteEntryWithFlags(w, v, a);
-            if (a.__n57bc1938abf15d1e326ddb56()) WriteNamedValue(w, ResourceStringLoader.LookupString(-833904492), v.__n37e128280f666bfb59bef52b().ToString());
-            if (a.__n4db8d60cda5d395e8c9ca143()) WriteNamedValue(w, ResourceStringLoader.LookupString(-833904391), ""+v.__nc59c51dbeb8b5be8fb88fb9c());
-            if (a.__ne9419825fe6ac68a50ad1b77()) WriteNamedValue(w, ResourceStringLoader.LookupString(-833904439), v.__neef40646b886aef66c7b5743().ToString());
-            if (a.__n6c000e32633b94945f5940e5()) WriteNamedValue(w, ResourceStringLoader.LookupString(-833904445), v.__nd8285bd560dc6250523daf80().ToString());
-            if (a.__nfa8842d87b2233096cd48166()) WriteNamedValue(w, ResourceStringLoader.LookupString(-833904429), v.__neabbe5fdc0c52d267c787e35().ToString());
+            if (a.__n57bc1938abf15d1e326ddb56()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904492), v.__n37e128280f666bfb59bef52b().ToString());
+            if (a.__n4db8d60cda5d395e8c9ca143()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904391), ""+v.__nc59c51dbeb8b5be8fb88fb9c());
+            if (a.__ne9419825fe6ac68a50ad1b77()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904439), v.__neef40646b886aef66c7b5743().ToString());
+            if (a.__n6c000e32633b94945f5940e5()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904445), v.__nd8285bd560dc6250523daf80().ToString());
+            if (a.__nfa8842d87b2233096cd48166()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904429), v.__neabbe5fdc0c52d267c787e35().ToString());
             // Four values hang on one flag and appear together or not at all.
             if (a.__n62f932923a5e16c49f340081())
             {
                 // These two go in without ToString, so a WriteNamedValue overload for their type
                 // does the formatting.
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903826), v.__ncc9c835c2f18e2300642f1de());
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903811), v.__nf7bb376c1f56bbc9cab13ab5());
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903864), v.__n2a680809140c3cdcb5a365b8().ToString());
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903846), v.__n69d7f5c518c0bab398babc65().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903826), v.__ncc9c835c2f18e2300642f1de());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903811), v.__nf7bb376c1f56bbc9cab13ab5());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903864), v.__n2a680809140c3cdcb5a365b8().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903846), v.__n69d7f5c518c0bab398babc65().ToString());
             }
             if (a.__n5ccd0bfafd89aecea4c07e06())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903768), v.__n115888384d3b4288b9fbbaee().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903768), v.__n115888384d3b4288b9fbbaee().ToString());
             if (a.__n91a64c79af0900a18dfd7284())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903752), v.__n3243bf22ad980937e2ba83a6().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903752), v.__n3243bf22ad980937e2ba83a6().ToString());
             if (a.__n6576021d2b93c2d5f868176c())
             {
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903808), v.__n78dd0c01771369e7cd9a3d24().ToString());
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903786), v.__n45ef375b5f65a7e1bc18766d().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903808), v.__n78dd0c01771369e7cd9a3d24().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903786), v.__n45ef375b5f65a7e1bc18766d().ToString());
             }
             if (a.__n5a314cd7369e6c866eaff94a())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903683), v.__nd577a70d137ff9c4bfb5d955().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903683), v.__nd577a70d137ff9c4bfb5d955().ToString());
             if (a.__n0776d2ad9d16bd79f0bbb75c())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903735), v.__n3d6f2648bc88ee715bc1ee7d().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903735), v.__n3d6f2648bc88ee715bc1ee7d().ToString());
             if (a.__n56f6744fa41eeca95759cf1d())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903737), v.__ne9106b8badfd955f03a3a6e3().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903737), v.__ne9106b8badfd955f03a3a6e3().ToString());
             if (a.__nf360efffc57781722a305e9e())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903633), v.__n75b7a938a914b5501f02b1a9().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903633), v.__n75b7a938a914b5501f02b1a9().ToString());
             return true;
         }
         catch (Exception)
@@ -227,28 +227,28 @@ internal sealed partial class ProjectFile
     {
         try
         {
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833885957), v.__ncf8ba0f905f380c1f05cce96().ToString());
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833885970), v.__ncf8ba0f905f380c1f05cce96().ToString());
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833888626), ""+v.__ncf8ba0f905f380c1f05cce96());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), v.__ncf8ba0f905f380c1f05cce96().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), v.__ncf8ba0f905f380c1f05cce96().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), ""+v.__ncf8ba0f905f380c1f05cce96());
             WriteEntryWithFlags(w, v, a);
             if (a.__nfde702878a1dcc8c32211fbf())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833880997), v.__n44f4e0ae8e069dce8a78a187().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833880997), v.__n44f4e0ae8e069dce8a78a187().ToString());
             if (a.__ncced557b51192c1c91857fb9())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903618), v.__n7e0242418c46b2d90be6af1c().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903618), v.__n7e0242418c46b2d90be6af1c().ToString());
             if (a.__n9fefd639bc7c733e0c49a456())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903666), v.__n8d5a0d91b885640b03c6b4ce().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903666), v.__n8d5a0d91b885640b03c6b4ce().ToString());
             if (a.__n694e6c0ccae81a70246ece0b())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833889793), v.__n959f4eb1f606ab0875aa6b22().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833889793), v.__n959f4eb1f606ab0875aa6b22().ToString());
             if (a.IsFeature18Enabled())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903659), v.__n6334d2596e3ad8b621b6a0b8().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903659), v.__n6334d2596e3ad8b621b6a0b8().ToString());
             if (a.__n23fd8ccad8007a563f50bce9())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904091), v.__n71e8e80565991958b2866ab7().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904091), v.__n71e8e80565991958b2866ab7().ToString());
             if (a.IsFeature17Enabled())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904120), v.__n80e91c056b9071ca81b45e38().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904120), v.__n80e91c056b9071ca81b45e38().ToString());
             if (a.IsFeature02Enabled())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904097), v.__n71e8e80565991958b2866ab7().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904097), v.__n71e8e80565991958b2866ab7().ToString());
             if (a.IsFeature12Enabled())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904032), v.__n75b7a938a914b5501f02b1a9().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904032), v.__n75b7a938a914b5501f02b1a9().ToString());
             return true;
         }
         catch (Exception)
@@ -264,64 +264,64 @@ internal sealed partial class ProjectFile
     {
         try
         {
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833885957), v.__ncf8ba0f905f380c1f05cce96().ToString());
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833885970), v.__ncf8ba0f905f380c1f05cce96().ToString());
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833888626), ""+v.__ncf8ba0f905f380c1f05cce96());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), v.__ncf8ba0f905f380c1f05cce96().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), v.__ncf8ba0f905f380c1f05cce96().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), ""+v.__ncf8ba0f905f380c1f05cce96());
             WriteEntryWithFlags(w, v, a);
             if (a.__nfe562f8e5d67f920b6cdf081())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833880997), v.__n44f4e0ae8e069dce8a78a187().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833880997), v.__n44f4e0ae8e069dce8a78a187().ToString());
             // If the getter returns a null reference, ""+ gives an empty string here, where the
             // short writer's ToString would throw and make it return false.
             if (a.__n36a0de0a94a854165e58aea8())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903618), ""+v.__n7e0242418c46b2d90be6af1c());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903618), ""+v.__n7e0242418c46b2d90be6af1c());
             if (a.__n4dc9b69c26976e9bc80304b6())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903666), ""+v.__n8d5a0d91b885640b03c6b4ce());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903666), ""+v.__n8d5a0d91b885640b03c6b4ce());
             if (a.__n3ade7c8932162f16f061a94f())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833889793), v.__n959f4eb1f606ab0875aa6b22().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833889793), v.__n959f4eb1f606ab0875aa6b22().ToString());
             if (a.__n7d490061d587f25460d5ba50())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903659), v.__n6334d2596e3ad8b621b6a0b8().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903659), v.__n6334d2596e3ad8b621b6a0b8().ToString());
             if (a.__nd1bf43011f4b54f3afa84d5b())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904091), v.__n71e8e80565991958b2866ab7().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904091), v.__n71e8e80565991958b2866ab7().ToString());
             if (a.__n5be0d3a2dc29cb251bea8fa1())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904120), v.__n80e91c056b9071ca81b45e38().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904120), v.__n80e91c056b9071ca81b45e38().ToString());
             if (a.__n93ccdebcab3578f7796c1231())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904097), v.__n71e8e80565991958b2866ab7().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904097), v.__n71e8e80565991958b2866ab7().ToString());
             if (a.__nab8925d37371cd617de6f298())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904032), v.__n75b7a938a914b5501f02b1a9().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904032), v.__n75b7a938a914b5501f02b1a9().ToString());
             if (a.__n2d8b99d4bcab429eeabeff47())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904492), ""+v.__n37e128280f666bfb59bef52b());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904492), ""+v.__n37e128280f666bfb59bef52b());
             if (a.__na5f6df326ad062e5b1894d5d())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904391), ""+v.__nc59c51dbeb8b5be8fb88fb9c());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904391), ""+v.__nc59c51dbeb8b5be8fb88fb9c());
             if (a.__n229573225629e1ed9d104a56())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904439), ""+v.__neef40646b886aef66c7b5743());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904439), ""+v.__neef40646b886aef66c7b5743());
             if (a.__ndaf42ee6eb21637e1eaffe37())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904445), v.__nd8285bd560dc6250523daf80().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904445), v.__nd8285bd560dc6250523daf80().ToString());
             if (a.__n952617645d2a0c8a69aa5bd2())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904429), v.__neabbe5fdc0c52d267c787e35().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904429), v.__neabbe5fdc0c52d267c787e35().ToString());
             if (a.__n85f1daf23f0aa59174738a13())
             {
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903826), v.__ncc9c835c2f18e2300642f1de());
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903811), v.__nf7bb376c1f56bbc9cab13ab5());
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903864), v.__n2a680809140c3cdcb5a365b8().ToString());
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903846), v.__n69d7f5c518c0bab398babc65().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903826), v.__ncc9c835c2f18e2300642f1de());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903811), v.__nf7bb376c1f56bbc9cab13ab5());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903864), v.__n2a680809140c3cdcb5a365b8().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903846), v.__n69d7f5c518c0bab398babc65().ToString());
             }
             if (a.__n1ebef03fb72f381cceb2cd67())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903768), v.__n115888384d3b4288b9fbbaee().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903768), v.__n115888384d3b4288b9fbbaee().ToString());
             if (a.__ne4d652ebf4e418c06201836f())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903752), v.__n3243bf22ad980937e2ba83a6().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903752), v.__n3243bf22ad980937e2ba83a6().ToString());
             if (a.__nd3930a56f824bd59fe4c363f())
             {
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903808), v.__n78dd0c01771369e7cd9a3d24().ToString());
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903786), v.__n45ef375b5f65a7e1bc18766d().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903808), v.__n78dd0c01771369e7cd9a3d24().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903786), v.__n45ef375b5f65a7e1bc18766d().ToString());
             }
             if (a.__ne917a6269819213879baaa33())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903683), v.__nd577a70d137ff9c4bfb5d955().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903683), v.__nd577a70d137ff9c4bfb5d955().ToString());
             if (a.__n3d98223863d4870b9adac71d())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903735), v.__n3d6f2648bc88ee715bc1ee7d().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903735), v.__n3d6f2648bc88ee715bc1ee7d().ToString());
             if (a.__na997f7e66e840c1b2defce4b())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903737), v.__ne9106b8badfd955f03a3a6e3().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903737), v.__ne9106b8badfd955f03a3a6e3().ToString());
             if (a.__n29eb9b7c409d9235b3b6a782())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903633), v.__n75b7a938a914b5501f02b1a9().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903633), v.__n75b7a938a914b5501f02b1a9().ToString());
             return true;
         }
         catch (Exception)
@@ -338,11 +338,11 @@ internal sealed partial class ProjectFile
         try
         {
             // A byte formats as 0 to 255 in decimal, so 7 becomes "7".
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833888328), b.ToString());
-            if (y.__ne34e753478915d37b3c8fde5())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904057), i.bhm() .ToString());
-            if (y.__n513e2ee21e2b848098453fa7())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904044), i.ddn().ToString()) ;
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), b.ToString());
+            if (y.HasOption01())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904057), i.bhm() .ToString());
+            if (y.HasOption02())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904044), i.ddn().ToString()) ;
             return true;
         }
         catch (Exception)
@@ -359,21 +359,21 @@ internal sealed partial class ProjectFile
         try
         {
             w.WriteStartElement(ResourceStringLoader.LookupString(-833888566));
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833885957), ""+t.ID);
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833885970), t.Name.ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), ""+t.ID);
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), t.Name.ToString());
             if (y.IsCapability05())
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833903944), t.IsLocked().ToString());
-            if (y.IsCapability06()) WriteNamedValue(w, ResourceStringLoader.LookupString(-833903988), t.GetScanDelay().ToString());
-            if (y.__neb1c129105f781312fedde65()) WriteNamedValue(w, ResourceStringLoader.LookupString(-833903982), t.GetPauseMs().ToString());
-            if (y.IsCapability10()) WriteNamedValue(w, ResourceStringLoader.LookupString(-833903903), t.GetLimit().ToString());
-            if (y.__n392efbc11ceba1cb202798c5()) WriteNamedValue(w, ResourceStringLoader.LookupString(-833903883), t.GetRepeatCount().ToString());
-            if (y.IsCapability04()) WriteNamedValue(w, ResourceStringLoader.LookupString(-833903910), t.IsEnabled().ToString());
-            if (y.__na1a7bbca73570af65da81714()) WriteNamedValue(w, ResourceStringLoader.LookupString(-833901269), t.GetMaxTotal().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903944), t.IsLocked().ToString());
+            if (y.IsCapability06()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903988), t.GetScanDelay().ToString());
+            if (y.IsCapability21()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903982), t.GetPauseMs().ToString());
+            if (y.IsCapability10()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903903), t.GetLimit().ToString());
+            if (y.IsCapability22()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903883), t.GetRepeatCount().ToString());
+            if (y.IsCapability04()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903910), t.IsEnabled().ToString());
+            if (y.IsCapability23()) WriteAttribute(w, ResourceStringLoader.LookupString(-833901269), t.GetMaxTotal().ToString());
             w.WriteStartElement(ResourceStringLoader.LookupString(-833904329));
             // CodeCount() is re-evaluated on every pass. With zero codes the container is still
             // written, empty.
             for (int i = 0; i < t.CodeCount(); i++)
-                WriteNamedValue(w, ResourceStringLoader.LookupString(-833904378), t[i].ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904378), t[i].ToString());
             w.WriteEndElement();
             // Closes the profile element. If anything above throws, this never runs and the
             // profile element stays open in w.
@@ -388,12 +388,12 @@ internal sealed partial class ProjectFile
     /// <summary>
     /// Writes two range bounds into the caller's open element. No element is opened here.
     /// </summary>
-    private static bool WriteRange(XmlWriter w, Range f)
+    private static bool WriteRange(XmlWriter w, LevelEntry f)
     {
         try
         {
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833889736), f.beg().ToString());
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833889781), f.beh().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833889736), f.Primary().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833889781), f.Secondary().ToString());
         }
         catch(Exception)
         {
@@ -403,13 +403,13 @@ internal sealed partial class ProjectFile
     /// <summary>
     /// Writes three limit values into the caller's open element. No element is opened here.
     /// </summary>
-    private static bool WriteLimit(XmlWriter w, Limit o)
+    private static bool WriteAttributes(XmlWriter w, LevelEntry o)
     {
         try
         {
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833889550), o.are().ToString());
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833903317), o.arf().ToString());
-            WriteNamedValue(w, ResourceStringLoader.LookupString(-833889598), o.dct().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833889550), o.are().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833903317), o.arf().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833889598), o.dct().ToString());
         }
         catch(Exception)
         {

@@ -7,12 +7,12 @@ internal sealed partial class ProjectFile
 	/// Writes the entry's ID, then its text, each as its own child element holding the value as
 	/// text.
 	/// </summary>
-	private static bool WriteEntry(XmlWriter writer, ShortMessageEntry entry)
+	private static bool WriteAttributes(XmlWriter writer, ShortMessageEntry entry)
 	{
 		try
 		{
-			WriteNamedValue(writer, ResourceStringLoader.LookupString(-833885957), entry.ID.ToString());
-			WriteNamedValue(writer, ResourceStringLoader.LookupString(-833885310), entry.Text);
+			WriteAttribute(writer, ResourceStringLoader.LookupString(-833885957), entry.ID.ToString());
+			WriteAttribute(writer, ResourceStringLoader.LookupString(-833885310), entry.Text);
 		}
 		catch (Exception ex)
 		{
@@ -21,7 +21,7 @@ internal sealed partial class ProjectFile
 		return false;
 	}
 
-	private static void WriteNamedValue(XmlWriter writer, string name, string value)
+	private static void WriteAttribute(XmlWriter writer, string name, string value)
 	{
 		writer.WriteStartElement(name);
 		writer.WriteValue(value);

@@ -236,7 +236,7 @@ internal sealed partial class ProjectFile
             if (features.HasModeValue())
             {
                 text = GetChildText(section, ResourceStringLoader.LookupString(-833903245));
-                settings.SetMode(Convert.ToInt32(text));
+                settings.SetLimit(Convert.ToInt32(text));
             }
             // Both mode readers can run; when both features are present the switch value is
             // applied after the numeric mode.
@@ -247,44 +247,44 @@ internal sealed partial class ProjectFile
                 text = GetChildText(section, ResourceStringLoader.LookupString(-833903331));
                 // Convert.ToBoolean accepts "True" or "False" in any case; any other text throws
                 // and the method returns false.
-                settings.SetMode(Convert.ToBoolean(text));
+                settings.SetOption02(Convert.ToBoolean(text));
             }
             if (features.HasGroup1())
             {
                 if (features.HasFlag01())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833903292));
-                    settings.SetFlag01(Convert.ToBoolean(text));
+                    settings.SetOption03(Convert.ToBoolean(text));
                 }
                 if (features.HasFlag04())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833903276));
-                    settings.SetFlag04(Convert.ToBoolean(text));
+                    settings.SetOption04(Convert.ToBoolean(text));
                 }
                 if (features.HasFlag05())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833903194));
-                    settings.SetFlag05(Convert.ToBoolean(text));
+                    settings.SetOption05(Convert.ToBoolean(text));
                 }
                 if (features.HasFlag06())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833903222));
-                    settings.SetFlag06(Convert.ToBoolean(text));
+                    settings.SetOption06(Convert.ToBoolean(text));
                 }
                 if (features.HasFlag02())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833903201));
-                    settings.SetFlag02(Convert.ToBoolean(text));
+                    settings.SetOption07(Convert.ToBoolean(text));
                 }
                 if (features.HasFlag03())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833903128));
-                    settings.SetFlag03(Convert.ToBoolean(text));
+                    settings.SetOption08(Convert.ToBoolean(text));
                 }
                 if (features.HasFlag07())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833903109));
-                    settings.SetFlag07(Convert.ToBoolean(text));
+                    settings.SetOption09(Convert.ToBoolean(text));
                 }
             }
             if (features.HasGroup2())
@@ -292,12 +292,12 @@ internal sealed partial class ProjectFile
                 if (features.HasFlag09())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833903153));
-                    settings.SetFlag09(Convert.ToBoolean(text));
+                    settings.SetOption10(Convert.ToBoolean(text));
                 }
                 if (features.HasFlag08())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833903140));
-                    settings.SetFlag08(Convert.ToBoolean(text));
+                    settings.SetOption11(Convert.ToBoolean(text));
                 }
             }
             if (features.HasGroup3())
@@ -305,17 +305,17 @@ internal sealed partial class ProjectFile
                 if (features.HasFlag11())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833903572));
-                    settings.SetFlag11(Convert.ToBoolean(text));
+                    settings.SetOption12(Convert.ToBoolean(text));
                 }
                 if (features.HasFlag10())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833903555));
-                    settings.SetFlag10(Convert.ToBoolean(text));
+                    settings.SetOption13(Convert.ToBoolean(text));
                 }
                 if (features.HasFlag12())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833903608));
-                    settings.SetFlag12(Convert.ToBoolean(text));
+                    settings.SetOption14(Convert.ToBoolean(text));
                 }
             }
             if (features.HasGroup4())
@@ -323,62 +323,62 @@ internal sealed partial class ProjectFile
                 if (features.HasFlag16())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833903591));
-                    settings.SetFlag16(Convert.ToBoolean(text));
+                    settings.SetOption15(Convert.ToBoolean(text));
                 }
                 if (features.HasFlag23())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833896044));
-                    settings.SetFlag23(Convert.ToBoolean(text));
+                    settings.SetOption16(Convert.ToBoolean(text));
                 }
                 if (features.HasFlag17())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833903511));
-                    settings.SetFlag17(Convert.ToBoolean(text));
+                    settings.SetOption17(Convert.ToBoolean(text));
                 }
                 if (features.HasFlag18())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833903493));
-                    settings.SetFlag18(Convert.ToBoolean(text));
+                    settings.SetOption18(Convert.ToBoolean(text));
                 }
                 if (features.HasFlag19())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833903542));
-                    settings.SetFlag19(Convert.ToBoolean(text));
+                    settings.SetOption19(Convert.ToBoolean(text));
                 }
                 if (features.HasFlag21())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833890289));
-                    settings.SetFlag21(Convert.ToBoolean(text));
+                    settings.SetOption20(Convert.ToBoolean(text));
                 }
                 if (features.HasFlag15())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833903521));
-                    settings.SetFlag15(Convert.ToBoolean(text));
+                    settings.SetOption21(Convert.ToBoolean(text));
                 }
                 if (features.HasFlag24())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833890221));
-                    settings.SetFlag24(Convert.ToBoolean(text));
+                    settings.SetOption22(Convert.ToBoolean(text));
                 }
                 if (features.HasFlag20())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833903445));
-                    settings.SetFlag20(Convert.ToBoolean(text));
+                    settings.SetOption23(Convert.ToBoolean(text));
                 }
                 if (features.HasFlag13())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833903431));
-                    settings.SetFlag13(Convert.ToBoolean(text));
+                    settings.SetOption24(Convert.ToBoolean(text));
                 }
                 if (features.HasFlag14())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833903480));
-                    settings.SetFlag14(Convert.ToBoolean(text));
+                    settings.SetOption25(Convert.ToBoolean(text));
                 }
                 if (features.HasFlag22())
                 {
                     text = GetChildText(section, ResourceStringLoader.LookupString(-833889523));
-                    settings.SetFlag22(Convert.ToBoolean(text));
+                    settings.SetOption26(Convert.ToBoolean(text));
                 }
             }
             return true;
