@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using BFDX.DP104.BaseClass.Datas;
 
 /// <summary>
 /// Defaults allow everything; subclasses override to restrict a device's capabilities.

@@ -4,7 +4,7 @@
 /// </summary>
 public class DefaultFeatures : FieldRules
 {
-    public virtual bool IsFeature01Enabled()
+    public virtual bool __ncced557b51192c1c91857fb9()
     {
         return false;
     }
@@ -12,11 +12,11 @@ public class DefaultFeatures : FieldRules
     {
         return false;
     }
-    public virtual bool IsFeature03Enabled()
+    public virtual bool __nfde702878a1dcc8c32211fbf()
     {
         return false;
     }
-    public virtual bool IsFeature04Enabled()
+    public virtual bool __n694e6c0ccae81a70246ece0b()
     {
         return false;
     }
@@ -60,11 +60,11 @@ public class DefaultFeatures : FieldRules
     {
         return false;
     }
-    public virtual bool IsFeature15Enabled()
+    public virtual bool __n098e46eb4c63b5dabb0aaf20()
     {
         return false;
     }
-    public virtual bool IsFeature16Enabled()
+    public virtual bool __n9fefd639bc7c733e0c49a456()
     {
         return false;
     }
@@ -76,7 +76,7 @@ public class DefaultFeatures : FieldRules
     {
         return false;
     }
-    public virtual bool IsFeature19Enabled()
+    public virtual bool __n23fd8ccad8007a563f50bce9()
     {
         return false;
     }

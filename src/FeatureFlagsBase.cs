@@ -3,55 +3,55 @@
 /// </summary>
 public class FeatureFlagsBase : FieldRules
 {
-    public virtual bool SupportsFeature1()
+    public virtual bool __n57bc1938abf15d1e326ddb56()
     {
         return false;
     }
-    public virtual bool SupportsFeature2()
+    public virtual bool HasFeature02()
     {
         return false;
     }
-    public virtual bool SupportsFeature3()
+    public virtual bool __ne9419825fe6ac68a50ad1b77()
     {
         return false;
     }
-    public virtual bool SupportsFeature4()
+    public virtual bool __n6c000e32633b94945f5940e5()
     {
         return false;
     }
-    public virtual bool SupportsFeature5()
+    public virtual bool __nfa8842d87b2233096cd48166()
     {
         return false;
     }
-    public virtual bool SupportsFeature6()
+    public virtual bool __n62f932923a5e16c49f340081()
     {
         return false;
     }
-    public virtual bool SupportsFeature7()
+    public virtual bool __n5ccd0bfafd89aecea4c07e06()
     {
         return false;
     }
-    public virtual bool SupportsFeature8()
+    public virtual bool __n91a64c79af0900a18dfd7284()
     {
         return false;
     }
-    public virtual bool SupportsFeature9()
+    public virtual bool __n6576021d2b93c2d5f868176c()
     {
         return false;
     }
-    public virtual bool SupportsFeature10()
+    public virtual bool __n5a314cd7369e6c866eaff94a()
     {
         return false;
     }
-    public virtual bool SupportsFeature11()
+    public virtual bool __n0776d2ad9d16bd79f0bbb75c()
     {
         return false;
     }
-    public virtual bool SupportsFeature12()
+    public virtual bool __n56f6744fa41eeca95759cf1d()
     {
         return false;
     }
-    public virtual bool SupportsFeature13()
+    public virtual bool __nf360efffc57781722a305e9e()
     {
         return false;
     }
