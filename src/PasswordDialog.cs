@@ -32,7 +32,7 @@ public sealed class PasswordDialog : Form
     /// <summary>
     /// パスワード入力ボックス
     /// </summary>
-    private BFDX.Windows.Forms.PasswordBox passwordBox;
+    private PasswordBox passwordBox;
 
     /// <summary>
     /// メインレイアウト
@@ -169,7 +169,7 @@ public sealed class PasswordDialog : Form
         this.okBt = new System.Windows.Forms.Button();
         this.canselBt = new System.Windows.Forms.Button();
         this.passwordLabel = new System.Windows.Forms.Label();
-        this.passwordBox = new BFDX.Windows.Forms.PasswordBox();
+        this.passwordBox = new PasswordBox();
         this.mainLayout = new System.Windows.Forms.TableLayoutPanel();
         this.mainLayout.SuspendLayout();
         this.SuspendLayout();
