@@ -13,6 +13,9 @@ public sealed class DeviceIdentity
 	private Version version;
 	private string title;
 	private string description;
+	private string serial;
+	private string password;
+	private int counter;
 
 	/// <summary>
 	/// Name starts empty and version at 0.0.0 (three parts, so Revision is -1); title, description
@@ -100,5 +103,38 @@ public sealed class DeviceIdentity
 	public void SetDescription(string value)
 	{
 		this.description = value;
+	}
+
+	/// <summary>
+	/// The serial number the radio reports.
+	/// </summary>
+	public string GetSerial()
+	{
+		return this.serial;
+	}
+
+	public void SetSerial(string value)
+	{
+		this.serial = value;
+	}
+
+	public string GetPassword()
+	{
+		return this.password;
+	}
+
+	public void SetPassword(string value)
+	{
+		this.password = value;
+	}
+
+	public int GetCounter()
+	{
+		return this.counter;
+	}
+
+	public void SetCounter(int value)
+	{
+		this.counter = value;
 	}
 }

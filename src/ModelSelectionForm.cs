@@ -62,13 +62,13 @@ public sealed class ModelSelectionForm : System.Windows.Forms.Form {
         try {
             // Nothing to do when the form already uses the default font. Any failure here is
             // swallowed so the dialog still opens.
-            if(this.Font == FontHelper.GetDefaultFont()) {
+            if(this.Font == FontHelper.cww()) {
                 return;
             }
 
             System.Windows.Forms.Control.ControlCollection c = this.Controls;
 
-            FontHelper.ApplyDefaultFont(c);
+            FontHelper.cww(c);
         } catch { }
     }
 
@@ -89,15 +89,15 @@ public sealed class ModelSelectionForm : System.Windows.Forms.Form {
         this.SuspendLayout();
 
         if(this.isAdding) {
-            this.Text = DeviceFinder.GetText(4608);
+            this.Text = DeviceFinder.cdy(4608);
         } else {
-            this.Text = DeviceFinder.GetText(4611);
+            this.Text = DeviceFinder.cdy(4611);
         }
 
-        this.modelLabel.Text = DeviceFinder.GetText(4609);
-        this.rangeLabel.Text = DeviceFinder.GetText(4610);
-        this.okButton.Text = DeviceFinder.GetText(5120);
-        this.cancelButton.Text = DeviceFinder.GetText(5121);
+        this.modelLabel.Text = DeviceFinder.cdy(4609);
+        this.rangeLabel.Text = DeviceFinder.cdy(4610);
+        this.okButton.Text = DeviceFinder.cdy(5120);
+        this.cancelButton.Text = DeviceFinder.cdy(5121);
 
         this.ResumeLayout(false);
         this.PerformLayout();
@@ -110,8 +110,8 @@ public sealed class ModelSelectionForm : System.Windows.Forms.Form {
         if(this.isAdding) {
             // The saved index may be stale if the catalog shrank, so it is applied only while it
             // is still within the item count.
-            if(this.modelComboBox.Items.Count > BFDX.DP104.Properties.Settings.Default.LastModel) {
-                this.modelComboBox.SelectedIndex = BFDX.DP104.Properties.Settings.Default.LastModel;
+            if(this.modelComboBox.Items.Count > Settings.Default.LastModel) {
+                this.modelComboBox.SelectedIndex = Settings.Default.LastModel;
             }
             // In add mode the range list is filled by ModelComboBox_SelectedIndexChanged, which
             // setting SelectedIndex triggers.
@@ -188,14 +188,14 @@ public sealed class ModelSelectionForm : System.Windows.Forms.Form {
 
             // Indexes are persisted so the next add dialog can restore them; they are only
             // meaningful while the catalog order is unchanged.
-            BFDX.DP104.Properties.Settings.Default.LastModel = this.modelComboBox.SelectedIndex;
-            BFDX.DP104.Properties.Settings.Default.LastRange = this.rangeComboBox.SelectedIndex;
-            BFDX.DP104.Properties.Settings.Default.Save();
+            Settings.Default.LastModel = this.modelComboBox.SelectedIndex;
+            Settings.Default.LastRange = this.rangeComboBox.SelectedIndex;
+            Settings.Default.Save();
 
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.Close();
         } else {
-            ErrorReporter.ShowError(this, DeviceFinder.GetText(5656));
+            ErrorReporter.arg(this, DeviceFinder.cdy(5656));
         }
     }
 

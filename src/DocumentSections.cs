@@ -1,0 +1,254 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// The general settings of a project.
+/// </summary>
+public sealed class ChannelSettingsWriter
+{
+    public bool ConfigPassEnable { get; set; }
+    public int InitSignalType { get; set; }
+    public int DhcpMode { get; set; }
+    public string DeviceName { get; set; }
+    public bool DnsEnable { get; set; }
+    public bool DnsAddressEnable { get; set; }
+    public bool SyncEnable { get; set; }
+    public bool LimitFlowEnable { get; set; }
+    public int LimitFlowCount { get; set; }
+    public int DnsMode { get; set; }
+    public int LimitFlowLoseTime { get; set; }
+    public bool NetTimeoutEnable { get; set; }
+    public int ServerPort { get; set; }
+    public int NetWorkTimeOut { get; set; }
+    public string ProductPassword { get; set; }
+    public string ServerAddress { get; set; }
+    public int SendInfoTime { get; set; }
+    public bool ServerEnable { get; set; }
+    public int LimitFlowRunTime { get; set; }
+    public int SyncInterval { get; set; }
+    public string DnsAddress { get; set; }
+    public int ConfigPassLevel { get; set; }
+    public int AutoAcquireDns { get; set; }
+    public int ComTimeOut { get; set; }
+    public bool ComTimeoutEnable { get; set; }
+    public bool InitSignalTypeEnable { get; set; }
+    public bool TouchScreenEnable { get; set; }
+    public int TouchScreenMode { get; set; }
+    public int TouchScreenTimeout { get; set; }
+    public bool AutoAcquireDnsEnable { get; set; }
+    public int SendDataTime { get; set; }
+}
+
+/// <summary>
+/// A value with an optional second one, as the button settings hold their levels.
+/// </summary>
+public sealed class LevelEntry
+{
+    private int first;
+    private int second;
+
+    public int Primary() { return this.first; }
+    public void SetFirst(int value) { this.first = value; }
+    public int Secondary() { return this.second; }
+    public void SetSecond(int value) { this.second = value; }
+}
+
+/// <summary>
+/// The button settings: a number, a main level with five more, and an auxiliary level with its
+/// list.
+/// </summary>
+public sealed class DeviceSettings
+{
+    private int number;
+    private LevelEntry mainLevel = new LevelEntry();
+    private List<LevelEntry> levels = new List<LevelEntry>();
+    private LevelEntry auxLevel = new LevelEntry();
+    private List<LevelEntry> auxLevels = new List<LevelEntry>();
+
+    public DeviceSettings()
+    {
+        for (int i = 0; i < 5; i++)
+        {
+            this.levels.Add(new LevelEntry());
+            this.auxLevels.Add(new LevelEntry());
+        }
+    }
+
+    public int Number() { return this.number; }
+    public void SetNumber(int value) { this.number = value; }
+    public LevelEntry MainLevel() { return this.mainLevel; }
+    public List<LevelEntry> Levels() { return this.levels; }
+    public LevelEntry AuxLevel() { return this.auxLevel; }
+    public List<LevelEntry> AuxLevels() { return this.auxLevels; }
+}
+
+/// <summary>
+/// The short messages of a project.
+/// </summary>
+public sealed class TextCatalog
+{
+    private List<ShortMessageEntry> entries = new List<ShortMessageEntry>();
+
+    public List<ShortMessageEntry> des() { return this.entries; }
+
+    public ShortMessageEntry GetEntry(int id)
+    {
+        return this.entries.Find(e => e.ID == id);
+    }
+}
+
+/// <summary>
+/// The GPS settings.
+/// </summary>
+public sealed class SpeedSettings
+{
+    private int level;
+    private int step;
+    private string text = string.Empty;
+    private int lowLevel;
+    private int highLevel;
+    private int defaultLevel;
+
+    public int Value1() { return this.level; }
+    public void SetLevel(int value) { this.level = value; }
+    public int Value2() { return this.step; }
+    public void SetStep(int value) { this.step = value; }
+    public string Text() { return this.text; }
+    public void SetLevel(string value) { this.text = value; }
+    public int Value3() { return this.lowLevel; }
+    public void SetLowLevel(int value) { this.lowLevel = value; }
+    public int Value4() { return this.highLevel; }
+    public void SetHighLevel(int value) { this.highLevel = value; }
+    public int Value5() { return this.defaultLevel; }
+    public void SetDefaultLevel(int value) { this.defaultLevel = value; }
+}
+
+/// <summary>
+/// The signaling system: its switches, the MDC items and the digital red alert entries.
+/// </summary>
+public sealed class ItemCatalog
+{
+    private bool readOnly;
+    private bool disposed;
+    private bool lockState;
+    private int lockLevel;
+    private List<CatalogItem> items = new List<CatalogItem>();
+    private List<NamedEntry> entries = new List<NamedEntry>();
+
+    public bool Flag1() { return this.readOnly; }
+    public void SetReadOnly(bool value) { this.readOnly = value; }
+    public bool Flag2() { return this.disposed; }
+    public void SetDisposed(bool value) { this.disposed = value; }
+    public bool Flag3() { return this.lockState; }
+    public void SetLockState(bool value) { this.lockState = value; }
+    public int LockLevel() { return this.lockLevel; }
+    public void SetLockState(int value) { this.lockLevel = value; }
+
+    public List<CatalogItem> dgi() { return this.items; }
+    public List<NamedEntry> dgk() { return this.entries; }
+
+    public CatalogItem FindItem(int id) { return this.items.Find(e => e.ID == id); }
+    public void Add(CatalogItem item) { this.items.Add(item); }
+    public NamedEntry FindEntry(int id) { return this.entries.Find(e => e.ID == id); }
+    public void Add(NamedEntry entry) { this.entries.Add(entry); }
+}
+
+/// <summary>
+/// The analog and the digital addresses.
+/// </summary>
+public sealed class SignalRepository
+{
+    private List<AnalogAddressEntry> analog = new List<AnalogAddressEntry>();
+    private List<AnalogAddressEntry> digital = new List<AnalogAddressEntry>();
+
+    public List<AnalogAddressEntry> dbn() { return this.analog; }
+    public List<AnalogAddressEntry> dbp() { return this.digital; }
+
+    private List<AnalogAddressEntry> ListOf(SignalTypes type)
+    {
+        return type == SignalTypes.Analog ? this.analog : this.digital;
+    }
+
+    public AnalogAddressEntry Find(SignalTypes type, int id)
+    {
+        return this.ListOf(type).Find(e => e.ID == id);
+    }
+
+    public void Add(AnalogAddressEntry entry)
+    {
+        this.ListOf(entry.GetSignalType()).Add(entry);
+    }
+}
+
+/// <summary>
+/// The receive groups.
+/// </summary>
+public sealed class ModuleCollection
+{
+    private List<CurveItem> items = new List<CurveItem>();
+
+    public List<CurveItem> cxv() { return this.items; }
+    public CurveItem Find(int id) { return this.items.Find(e => e.ID == id); }
+    public void Add(CurveItem item) { this.items.Add(item); }
+}
+
+/// <summary>
+/// The zones of a project, each holding its channels.
+/// </summary>
+public sealed class ChannelCollection : IEnumerable<Channel>
+{
+    private List<Channel> zones = new List<Channel>();
+
+    public Channel Find(int id) { return this.zones.Find(e => e.ID == id); }
+    public void Add(Channel zone) { this.zones.Add(zone); }
+
+    public IEnumerator<Channel> GetEnumerator()
+    {
+        return this.zones.GetEnumerator();
+    }
+
+    System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+    {
+        return this.GetEnumerator();
+    }
+}
+
+/// <summary>
+/// The scan settings.
+/// </summary>
+public sealed class ItemRegistry
+{
+    private int limit;
+    private bool enabled;
+
+    public int bhm() { return this.limit; }
+    public void SetLimit(int value) { this.limit = value; }
+    public bool ddn() { return this.enabled; }
+    public void SetEnabled(bool value) { this.enabled = value; }
+}
+
+/// <summary>
+/// The scan lists.
+/// </summary>
+public sealed class ci
+{
+    private List<DeviceProfile> lists = new List<DeviceProfile>();
+
+    public List<DeviceProfile> dby() { return this.lists; }
+
+    /// <summary>
+    /// The number of codes a scan list may hold.
+    /// </summary>
+    public int dbx()
+    {
+        return 16;
+    }
+
+    /// <summary>
+    /// Whether a scan list already has the name.
+    /// </summary>
+    public bool akw(string name)
+    {
+        return this.lists.Exists(e => e.Name == name);
+    }
+}

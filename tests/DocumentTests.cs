@@ -1,0 +1,35 @@
+using System.Linq;
+using Xunit;
+
+public class DocumentTests
+{
+    [Fact]
+    public void NewDocumentHoldsTheChosenModelBandAndAZoneOfDefaultChannels()
+    {
+        ModelDescriptor model = ModelCatalog.SortedGroups()[0];
+        Dimensions range = model.GetRanges()[1];
+        ConfigDocument document = ConfigDocument.Create(model, range, true);
+
+        DeviceIdentity identity = document.Project().Identity();
+        Assert.Same(model, identity.GetBackend());
+        Assert.Equal(range, identity.GetPolicy());
+        Channel zone = document.Project().Zones().Single();
+        Assert.Equal(document.Project().ChannelCount(), zone.GetEntries().Count);
+        Assert.Empty(ConfigDocument.Create(model, range, false).Project().Zones());
+    }
+
+    [Fact]
+    public void CommitTakesOverWhatWasReadAndItsIdentity()
+    {
+        ModelDescriptor model = ModelCatalog.GetFirstGroup();
+        ConfigDocument document = ConfigDocument.Create(model, ProductKinds.akg(), true);
+        SaveOptions options = document.Project().CreateSaveOptions(ProductKinds.akk());
+        options.Document().Project().Zones().Add(Channel.CreateDefault(2, 1));
+        options.__n7bd91ee1bc6c22f0eba1c52e().SetSerial("12345678");
+
+        Assert.True(document.Project().Commit(options));
+        Assert.Equal(2, document.Project().Zones().Single().ID);
+        Assert.Equal("12345678", document.Project().Identity().GetSerial());
+        Assert.Equal(ProductKinds.akk(), document.Project().Identity().GetPolicy());
+    }
+}
