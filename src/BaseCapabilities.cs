@@ -44,4 +44,16 @@ public class BaseCapabilities
         return false;
     }
 
+    public virtual bool IsCapability21()
+    {
+        return false;
+    }
+    public virtual bool IsCapability22()
+    {
+        return false;
+    }
+    public virtual bool IsCapability23()
+    {
+        return false;
+    }
 }

@@ -50,6 +50,20 @@ public sealed class CatalogItem
     public void SetMode(int value) { this.mode = value; }
     public void SetLevel(int value) { this.level = value; }
     public void SetTimeout(int value) { this.timeout = value; }
+
+    public int Feature13() { return this.priority; }
+    public int FeatureExtra1() { return this.slot; }
+    public int Feature10() { return this.type; }
+    public int Feature09() { return this.color; }
+    public decimal Feature12() { return this.amount; }
+    public int FeatureExtra2() { return this.group; }
+    public int FeatureExtra3() { return this.retries; }
+    public int Feature14() { return this.offset; }
+    public int Feature17() { return this.threshold; }
+    public int Feature08() { return this.channel; }
+    public int Feature05() { return this.mode; }
+    public int Feature06() { return this.level; }
+    public int Feature15() { return this.timeout; }
 }
 
 /// <summary>

@@ -51,6 +51,25 @@ public sealed class LevelEntry
     public void SetFirst(int value) { this.first = value; }
     public int Secondary() { return this.second; }
     public void SetSecond(int value) { this.second = value; }
+
+    // The one-touch call of a button-list item: its call, number and type.
+    private int call;
+    private int callNumber;
+    private OneTouchCallTypes callType;
+
+    public int are() { return this.call; }
+    public void SetCall(int value) { this.call = value; }
+    public int arf() { return this.callNumber; }
+    public void SetCallNumber(int value) { this.callNumber = value; }
+    public OneTouchCallTypes dct() { return this.callType; }
+    public void SetCall(OneTouchCallTypes value) { this.callType = value; }
+}
+
+/// <summary>
+/// The kind of a one-touch call, stored by number.
+/// </summary>
+public enum OneTouchCallTypes
+{
 }
 
 /// <summary>
@@ -201,6 +220,22 @@ public sealed class ChannelCollection : IEnumerable<Channel>
 
     public Channel Find(int id) { return this.zones.Find(e => e.ID == id); }
     public void Add(Channel zone) { this.zones.Add(zone); }
+
+    /// <summary>
+    /// The channel with this id in any zone.
+    /// </summary>
+    public ChannelEntry FindEntry(int id)
+    {
+        foreach (Channel zone in this.zones)
+        {
+            ChannelEntry entry = zone.GetEntries().Find(e => e.GetId() == id);
+            if (entry != null)
+            {
+                return entry;
+            }
+        }
+        return null;
+    }
 
     public IEnumerator<Channel> GetEnumerator()
     {

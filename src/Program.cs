@@ -567,7 +567,7 @@ internal sealed partial class ProjectFile
             if (flags.IsFeature07())
                 WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903066), item.FeatureExtra3().ToString());
             if (flags.IsFeature04())
-                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903092), item.Feature04().ToString());
+                WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903092), item.Feature12().ToString());
             if (flags.IsFeature14())
                 WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833903379), item.Feature14().ToString());
             if (flags.IsFeature17())

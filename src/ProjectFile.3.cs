@@ -165,12 +165,12 @@ internal sealed partial class ProjectFile
                 if (channel == null)
                 {
                     channel = new Channel();
-                    channel.SetId(Convert.ToInt32(str));
+                    channel.ID = Convert.ToInt32(str);
                     channels.Add(channel);
                 }
 
                 str = GetChildText(item, ResourceStringLoader.LookupString(-833885970));
-                channel.SetName(str);
+                channel.Name = str;
 
                 // Only the first maxEnabled channels whose flag is true stay enabled, counted in
                 // document order. For example, with maxEnabled 2 and flags true, false, true,
@@ -185,11 +185,11 @@ internal sealed partial class ProjectFile
                     {
                         enabledCount++;
                     }
-                    channel.SetEnabled(enabled);
+                    channel.Enabled = enabled;
                 }
                 else
                 {
-                    channel.SetEnabled(false);
+                    channel.Enabled = false;
                 }
 
                 XmlNode entryListNode = item.SelectSingleNode(ResourceStringLoader.LookupString(-833904329));
@@ -232,7 +232,7 @@ internal sealed partial class ProjectFile
             // already set on the entry.
             entry.SetValue01(Convert.ToInt32(str));
 
-            if (rules.SupportsField01())
+            if (rules.__n221f13ae1bf848aaac9efa7b())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904319));
                 // Convert.ToBoolean(string) accepts only "True" or "False" in any letter case,
@@ -243,7 +243,7 @@ internal sealed partial class ProjectFile
                 entry.SetFlag03(Convert.ToBoolean(str));
             }
 
-            if (rules.SupportsField02())
+            if (rules.__n45fe78d4a7396ee433e4cca1())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904206));
                 entry.SetFlag04(Convert.ToBoolean(str));
@@ -263,27 +263,27 @@ internal sealed partial class ProjectFile
             // Prepare runs after the fields read above it and before every SupportsField03 to
             // SupportsField13 check below it. Keep reads on the correct side of this call, because
             // the later checks are evaluated only after Prepare.
-            rules.Prepare();
+            rules.__nc0e8405ec075a097d000721e();
 
-            if (rules.SupportsField03())
+            if (rules.__nb3c32c1f61fba29c99ed44b8())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904189));
                 entry.SetFlag08(Convert.ToBoolean(str));
             }
 
-            if (rules.SupportsField04())
+            if (rules.__ne7824179b14939196c124cfb())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904173));
                 entry.SetValue07(Convert.ToInt32(str));
             }
 
-            if (rules.SupportsField05())
+            if (rules.__nd3a4b1373d0397a7ad17ad7b())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904608));
                 entry.SetFlag09(Convert.ToBoolean(str));
             }
 
-            if (rules.SupportsField06())
+            if (rules.__n9096f1cf09046ce518fe2525())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904590));
                 // Convert.ToDecimal(string) uses the current culture's decimal separator. The same
@@ -292,19 +292,19 @@ internal sealed partial class ProjectFile
                 entry.SetAmount04(Convert.ToDecimal(str));
             }
 
-            if (rules.SupportsField07())
+            if (rules.__n37592a7f3cd8cad0d8f9a681())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904636));
                 entry.SetValue06(Convert.ToInt32(str));
             }
 
-            if (rules.SupportsField08())
+            if (rules.__n4b76ec15c44481c13424d158())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904533));
                 entry.SetValue02(Convert.ToInt32(str));
             }
 
-            if (rules.SupportsField09())
+            if (rules.__n391dbf44a8c62c62666d545d())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904520));
                 entry.SetValue09(Convert.ToInt32(str));
@@ -314,25 +314,25 @@ internal sealed partial class ProjectFile
             str = GetChildText(root, ResourceStringLoader.LookupString(-833904566));
             entry.SetValue03(Convert.ToInt32(str));
 
-            if (rules.SupportsField10())
+            if (rules.__nd7d4e310d49103f7568d9205())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904559));
                 entry.SetValue10(Convert.ToInt32(str));
             }
 
-            if (rules.SupportsField11())
+            if (rules.__n6c51524eebb2fdf0cc74b612())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904469));
                 entry.SetValue11(Convert.ToInt32(str));
             }
 
-            if (rules.SupportsField12())
+            if (rules.__n33e3fe46d31e16ef11be2777())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904449));
                 entry.SetAmount08(Convert.ToDecimal(str));
             }
 
-            if (rules.SupportsField13())
+            if (rules.__naced42c1323370cc26bd96cc())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904511));
                 entry.SetValue05(Convert.ToInt32(str));
@@ -356,88 +356,88 @@ internal sealed partial class ProjectFile
             ReadSettingsBase(root, entry, features);
             string str = null;
 
-            if (features.HasFeature01())
+            if (features.__n57bc1938abf15d1e326ddb56())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904492));
-                entry.SetValue12(Convert.ToInt32(str));
+                entry.__n37e128280f666bfb59bef52b(Convert.ToInt32(str));
             }
 
             if (features.HasFeature02())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904391));
-                entry.SetValue13(Convert.ToInt32(str));
+                entry.__nc59c51dbeb8b5be8fb88fb9c(Convert.ToInt32(str));
             }
 
-            if (features.HasFeature03())
+            if (features.__ne9419825fe6ac68a50ad1b77())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904439));
-                entry.SetValue14(Convert.ToInt32(str));
+                entry.__neef40646b886aef66c7b5743(Convert.ToInt32(str));
             }
 
-            if (features.HasFeature04())
+            if (features.__n6c000e32633b94945f5940e5())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904445));
                 entry.SetFlag15(Convert.ToBoolean(str));
             }
 
-            if (features.HasFeature05())
+            if (features.__nfa8842d87b2233096cd48166())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904429));
                 entry.SetFlag16(Convert.ToBoolean(str));
             }
 
-            if (features.HasFeature06())
+            if (features.__n62f932923a5e16c49f340081())
             {
                 // These two texts are stored without parsing, so they cannot fail. The two numbers
                 // read after them can fail, in which case the texts are already set.
                 entry.SetText08(GetChildText(root, ResourceStringLoader.LookupString(-833903826)));
                 entry.SetText02(GetChildText(root, ResourceStringLoader.LookupString(-833903811)));
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903864));
-                entry.SetValue17(Convert.ToInt32(str));
+                entry.__n2a680809140c3cdcb5a365b8(Convert.ToInt32(str));
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903846));
-                entry.SetValue18(Convert.ToInt32(str));
+                entry.__n69d7f5c518c0bab398babc65(Convert.ToInt32(str));
             }
 
-            if (features.HasFeature07())
+            if (features.__n5ccd0bfafd89aecea4c07e06())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903768));
-                entry.SetValue19(Convert.ToInt32(str));
+                entry.__n115888384d3b4288b9fbbaee(Convert.ToInt32(str));
             }
 
-            if (features.HasFeature08())
+            if (features.__n91a64c79af0900a18dfd7284())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903752));
-                entry.SetValue20(Convert.ToInt32(str));
+                entry.__n3243bf22ad980937e2ba83a6(Convert.ToInt32(str));
             }
 
             // Both values in this pair are read together under one feature. Dropping either read
             // would leave the pair inconsistent in the entry.
-            if (features.HasFeature09())
+            if (features.__n6576021d2b93c2d5f868176c())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903808));
                 entry.SetFlag21(Convert.ToBoolean(str));
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903786));
-                entry.SetValue22(Convert.ToInt32(str));
+                entry.__n45ef375b5f65a7e1bc18766d(Convert.ToInt32(str));
             }
 
-            if (features.HasFeature10())
+            if (features.__n5a314cd7369e6c866eaff94a())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903683));
             }
 
-            if (features.HasFeature11())
+            if (features.__n0776d2ad9d16bd79f0bbb75c())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903735));
-                entry.SetValue23(Convert.ToInt32(str));
+                entry.__n3d6f2648bc88ee715bc1ee7d(Convert.ToInt32(str));
             }
 
-            if (features.HasFeature12())
+            if (features.__n56f6744fa41eeca95759cf1d())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903737));
-                entry.SetValue24(Convert.ToInt32(str));
+                entry.__ne9106b8badfd955f03a3a6e3(Convert.ToInt32(str));
             }
 
-            if (features.HasFeature13())
+            if (features.__nf360efffc57781722a305e9e())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903633));
                 entry.SetFlag25(Convert.ToBoolean(str));
@@ -464,25 +464,25 @@ internal sealed partial class ProjectFile
             // The order of these checks does not follow the feature numbers. Each check guards
             // only its own field, so reordering them changes only which fields are set before a
             // failure.
-            if (features.IsFeature21Enabled())
+            if (features.__nfde702878a1dcc8c32211fbf())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833880997));
                 entry.SetFlag01(Convert.ToBoolean(str));
             }
 
-            if (features.IsFeature22Enabled())
+            if (features.__ncced557b51192c1c91857fb9())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903618));
                 entry.SetValue26(Convert.ToInt32(str));
             }
 
-            if (features.IsFeature23Enabled())
+            if (features.__n9fefd639bc7c733e0c49a456())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903666));
-                entry.SetValue27(Convert.ToInt32(str));
+                entry.__n8d5a0d91b885640b03c6b4ce(Convert.ToInt32(str));
             }
 
-            if (features.IsFeature24Enabled())
+            if (features.__n694e6c0ccae81a70246ece0b())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833889793));
                 entry.SetFlag10(Convert.ToBoolean(str));
@@ -491,10 +491,10 @@ internal sealed partial class ProjectFile
             if (features.IsFeature18Enabled())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903659));
-                entry.SetValue28(Convert.ToInt32(str));
+                entry.__n6334d2596e3ad8b621b6a0b8(Convert.ToInt32(str));
             }
 
-            if (features.IsFeature25Enabled())
+            if (features.__n23fd8ccad8007a563f50bce9())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904091));
                 entry.SetFlag29(Convert.ToBoolean(str));
@@ -503,7 +503,7 @@ internal sealed partial class ProjectFile
             if (features.IsFeature17Enabled())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904120));
-                entry.SetValue30(Convert.ToInt32(str));
+                entry.__n80e91c056b9071ca81b45e38(Convert.ToInt32(str));
             }
 
             if (features.IsFeature02Enabled())
@@ -540,138 +540,138 @@ internal sealed partial class ProjectFile
             // Settings 01 to 09 read the same elements as ReadCompactSettings, and settings 10 to
             // 22 read the same elements as ReadExtendedSettings. Keep the element keys in step
             // with those two methods.
-            if (rules.AllowsSetting01())
+            if (rules.__nfe562f8e5d67f920b6cdf081())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833880997));
                 entry.SetFlag01(Convert.ToBoolean(str));
             }
 
-            if (rules.AllowsSetting02())
+            if (rules.__n36a0de0a94a854165e58aea8())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903618));
                 entry.SetValue26(Convert.ToInt32(str));
             }
 
-            if (rules.AllowsSetting03())
+            if (rules.__n4dc9b69c26976e9bc80304b6())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903666));
-                entry.SetValue27(Convert.ToInt32(str));
+                entry.__n8d5a0d91b885640b03c6b4ce(Convert.ToInt32(str));
             }
 
-            if (rules.AllowsSetting04())
+            if (rules.__n3ade7c8932162f16f061a94f())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833889793));
                 entry.SetFlag10(Convert.ToBoolean(str));
             }
 
-            if (rules.AllowsSetting05())
+            if (rules.__n7d490061d587f25460d5ba50())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903659));
-                entry.SetValue28(Convert.ToInt32(str));
+                entry.__n6334d2596e3ad8b621b6a0b8(Convert.ToInt32(str));
             }
 
-            if (rules.AllowsSetting06())
+            if (rules.__nd1bf43011f4b54f3afa84d5b())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904091));
                 entry.SetFlag29(Convert.ToBoolean(str));
             }
 
-            if (rules.AllowsSetting07())
+            if (rules.__n5be0d3a2dc29cb251bea8fa1())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904120));
-                entry.SetValue30(Convert.ToInt32(str));
+                entry.__n80e91c056b9071ca81b45e38(Convert.ToInt32(str));
             }
 
-            if (rules.AllowsSetting08())
+            if (rules.__n93ccdebcab3578f7796c1231())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904097));
                 entry.SetValue29(Convert.ToInt32(str));
             }
 
-            if (rules.AllowsSetting09())
+            if (rules.__nab8925d37371cd617de6f298())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904032));
                 entry.SetValue25(Convert.ToInt32(str));
             }
 
-            if (rules.AllowsSetting10())
+            if (rules.__n2d8b99d4bcab429eeabeff47())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904492));
-                entry.SetValue12(Convert.ToInt32(str));
+                entry.__n37e128280f666bfb59bef52b(Convert.ToInt32(str));
             }
 
             if (rules.AllowsSetting11())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904391));
-                entry.SetValue13(Convert.ToInt32(str));
+                entry.__nc59c51dbeb8b5be8fb88fb9c(Convert.ToInt32(str));
             }
 
-            if (rules.AllowsSetting12())
+            if (rules.__n229573225629e1ed9d104a56())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904439));
-                entry.SetValue14(Convert.ToInt32(str));
+                entry.__neef40646b886aef66c7b5743(Convert.ToInt32(str));
             }
 
-            if (rules.AllowsSetting13())
+            if (rules.__ndaf42ee6eb21637e1eaffe37())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904445));
                 entry.SetFlag15(Convert.ToBoolean(str));
             }
 
-            if (rules.AllowsSetting14())
+            if (rules.__n952617645d2a0c8a69aa5bd2())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904429));
                 entry.SetFlag16(Convert.ToBoolean(str));
             }
 
-            if (rules.AllowsSetting15())
+            if (rules.__n85f1daf23f0aa59174738a13())
             {
                 entry.SetText08(GetChildText(root, ResourceStringLoader.LookupString(-833903826)));
                 entry.SetText02(GetChildText(root, ResourceStringLoader.LookupString(-833903811)));
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903864));
-                entry.SetValue17(Convert.ToInt32(str));
+                entry.__n2a680809140c3cdcb5a365b8(Convert.ToInt32(str));
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903846));
-                entry.SetValue18(Convert.ToInt32(str));
+                entry.__n69d7f5c518c0bab398babc65(Convert.ToInt32(str));
             }
 
-            if (rules.AllowsSetting16())
+            if (rules.__n1ebef03fb72f381cceb2cd67())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903768));
-                entry.SetValue19(Convert.ToInt32(str));
+                entry.__n115888384d3b4288b9fbbaee(Convert.ToInt32(str));
             }
 
-            if (rules.AllowsSetting17())
+            if (rules.__ne4d652ebf4e418c06201836f())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903752));
-                entry.SetValue20(Convert.ToInt32(str));
+                entry.__n3243bf22ad980937e2ba83a6(Convert.ToInt32(str));
             }
 
-            if (rules.AllowsSetting18())
+            if (rules.__nd3930a56f824bd59fe4c363f())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903808));
                 entry.SetFlag21(Convert.ToBoolean(str));
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903786));
-                entry.SetValue22(Convert.ToInt32(str));
+                entry.__n45ef375b5f65a7e1bc18766d(Convert.ToInt32(str));
             }
 
-            if (rules.AllowsSetting19())
+            if (rules.__ne917a6269819213879baaa33())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903683));
             }
 
-            if (rules.AllowsSetting20())
+            if (rules.__n3d98223863d4870b9adac71d())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903735));
-                entry.SetValue23(Convert.ToInt32(str));
+                entry.__n3d6f2648bc88ee715bc1ee7d(Convert.ToInt32(str));
             }
 
-            if (rules.AllowsSetting21())
+            if (rules.__na997f7e66e840c1b2defce4b())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903737));
-                entry.SetValue24(Convert.ToInt32(str));
+                entry.__ne9106b8badfd955f03a3a6e3(Convert.ToInt32(str));
             }
 
-            if (rules.AllowsSetting22())
+            if (rules.__n29eb9b7c409d9235b3b6a782())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903633));
                 entry.SetFlag25(Convert.ToBoolean(str));

@@ -96,14 +96,14 @@ internal sealed partial class ProjectFile
     {
         try 
         {
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), ""+u.lr());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), u.cyc().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833904274), u.cyb().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), ""+u.ID);
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), u.Name.ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904274), u.Enabled.ToString());
             w.WriteStartElement(ResourceStringLoader.LookupString(-833904329));
             // Each entry contributes only the value the entry writers put under the ID key. The
             // group lists its entries by that value, in the order cyd() yields them.
-            foreach (ChannelEntry o in u.cyd())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904378), o.__ncf8ba0f905f380c1f05cce96().ToString());
+            foreach (ChannelEntry o in u.GetEntries())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904378), o.GetId().ToString());
             w.WriteEndElement();
             return true;
         }
@@ -121,44 +121,44 @@ internal sealed partial class ProjectFile
     {
         try
         {
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833904259), v.__n44f4e0ae8e069dce8a78a187().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904259), v.GetValue01().ToString());
             // This flag gates two values together, so they are either both present or both absent.
             if (a.__n221f13ae1bf848aaac9efa7b())
             {
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904319), v.__nf7bb376c1f56bbc9cab13ab5().ToString());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904297), v.__n75145ac6a8a64cdfd65464bb().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904319), v.GetFlag02().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904297), v.GetFlag03().ToString());
             }
             if (a.__n45fe78d4a7396ee433e4cca1())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904206), v.__ncf8ba0f905f380c1f05cce96().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833904253), v.__n40df575b743217a72041a8f3().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833904238), v.__n876565178e247e74fd94bf4c().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833904134), v.__nc83e70c97851bf0a50b4fb42().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904206), v.GetFlag04().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904253), v.GetFlag05().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904238), v.GetFlag06().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904134), v.GetFlag07().ToString());
             a.__nc0e8405ec075a097d000721e();
             if (a.__nb3c32c1f61fba29c99ed44b8())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904189), v.__ncc9c835c2f18e2300642f1de().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904189), v.GetFlag08().ToString());
             if (a.__ne7824179b14939196c124cfb())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904173), v.__nc83e70c97851bf0a50b4fb42().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904173), v.GetValue07().ToString());
             if (a.__nd3a4b1373d0397a7ad17ad7b())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904608), v.__nee26a4e00bbfe4d36c62f937().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904608), v.GetFlag09().ToString());
             if (a.__n9096f1cf09046ce518fe2525())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904590), v.__ncf8ba0f905f380c1f05cce96().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904590), v.GetAmount04().ToString());
             if (a.__n37592a7f3cd8cad0d8f9a681())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904636), v.__n876565178e247e74fd94bf4c().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904636), v.GetValue06().ToString());
             if (a.__n4b76ec15c44481c13424d158())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904533), v.__nf7bb376c1f56bbc9cab13ab5().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904533), v.GetValue02().ToString());
             if (a.__n391dbf44a8c62c62666d545d())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904520), v.__nee26a4e00bbfe4d36c62f937().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904520), v.GetValue09().ToString());
             // This is written whatever the flags say, in the middle of the gated run, so its
             // position in the output depends on which flags before it are set.
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833904566), v.__n75145ac6a8a64cdfd65464bb().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904566), v.GetValue03().ToString());
             if (a.__nd7d4e310d49103f7568d9205())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904559), v.__n959f4eb1f606ab0875aa6b22().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904559), v.GetValue10().ToString());
             if (a.__n6c51524eebb2fdf0cc74b612())
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833904469), v.__n295965ee6e69fabee7d6fc08().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904469), v.GetValue11().ToString());
             if (a.__n33e3fe46d31e16ef11be2777())
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833904449), v.__ncc9c835c2f18e2300642f1de().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904449), v.GetAmount08().ToString());
             if (a.__naced42c1323370cc26bd96cc())
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833904511), v.__n40df575b743217a72041a8f3().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904511), v.GetValue05().ToString());
             return true;
         }
         catch(Exception)
@@ -174,24 +174,24 @@ internal sealed partial class ProjectFile
     {
         try
         {
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), v.__ncf8ba0f905f380c1f05cce96().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), v.__ncf8ba0f905f380c1f05cce96().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), ""+v.__ncf8ba0f905f380c1f05cce96());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), v.GetId().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), v.Tag.ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), ""+v.Type);
             // a is passed where FieldRules is expected, so the shared fields and the fields below
             // are gated by the same flags object.
             WriteEntryWithFlags(w, v, a);
             if (a.__n57bc1938abf15d1e326ddb56()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904492), v.__n37e128280f666bfb59bef52b().ToString());
-            if (a.__n4db8d60cda5d395e8c9ca143()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904391), ""+v.__nc59c51dbeb8b5be8fb88fb9c());
+            if (a.HasFeature02()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904391), ""+v.__nc59c51dbeb8b5be8fb88fb9c());
             if (a.__ne9419825fe6ac68a50ad1b77()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904439), v.__neef40646b886aef66c7b5743().ToString());
-            if (a.__n6c000e32633b94945f5940e5()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904445), v.__nd8285bd560dc6250523daf80().ToString());
-            if (a.__nfa8842d87b2233096cd48166()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904429), v.__neabbe5fdc0c52d267c787e35().ToString());
+            if (a.__n6c000e32633b94945f5940e5()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904445), v.GetFlag15().ToString());
+            if (a.__nfa8842d87b2233096cd48166()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904429), v.GetFlag16().ToString());
             // Four values hang on one flag and appear together or not at all.
             if (a.__n62f932923a5e16c49f340081())
             {
                 // These two go in without ToString, so a WriteNamedValue overload for their type
                 // does the formatting.
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903826), v.__ncc9c835c2f18e2300642f1de());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903811), v.__nf7bb376c1f56bbc9cab13ab5());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903826), v.GetText08());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903811), v.GetText02());
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903864), v.__n2a680809140c3cdcb5a365b8().ToString());
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903846), v.__n69d7f5c518c0bab398babc65().ToString());
             }
@@ -201,7 +201,7 @@ internal sealed partial class ProjectFile
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903752), v.__n3243bf22ad980937e2ba83a6().ToString());
             if (a.__n6576021d2b93c2d5f868176c())
             {
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903808), v.__n78dd0c01771369e7cd9a3d24().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903808), v.GetFlag21().ToString());
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903786), v.__n45ef375b5f65a7e1bc18766d().ToString());
             }
             if (a.__n5a314cd7369e6c866eaff94a())
@@ -211,7 +211,7 @@ internal sealed partial class ProjectFile
             if (a.__n56f6744fa41eeca95759cf1d())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903737), v.__ne9106b8badfd955f03a3a6e3().ToString());
             if (a.__nf360efffc57781722a305e9e())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903633), v.__n75b7a938a914b5501f02b1a9().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903633), v.GetFlag25().ToString());
             return true;
         }
         catch (Exception)
@@ -227,28 +227,28 @@ internal sealed partial class ProjectFile
     {
         try
         {
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), v.__ncf8ba0f905f380c1f05cce96().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), v.__ncf8ba0f905f380c1f05cce96().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), ""+v.__ncf8ba0f905f380c1f05cce96());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), v.GetId().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), v.Tag.ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), ""+v.Type);
             WriteEntryWithFlags(w, v, a);
             if (a.__nfde702878a1dcc8c32211fbf())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833880997), v.__n44f4e0ae8e069dce8a78a187().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833880997), v.GetFlag01().ToString());
             if (a.__ncced557b51192c1c91857fb9())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903618), v.__n7e0242418c46b2d90be6af1c().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903618), v.GetValue26().ToString());
             if (a.__n9fefd639bc7c733e0c49a456())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903666), v.__n8d5a0d91b885640b03c6b4ce().ToString());
             if (a.__n694e6c0ccae81a70246ece0b())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833889793), v.__n959f4eb1f606ab0875aa6b22().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833889793), v.GetFlag10().ToString());
             if (a.IsFeature18Enabled())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903659), v.__n6334d2596e3ad8b621b6a0b8().ToString());
             if (a.__n23fd8ccad8007a563f50bce9())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904091), v.__n71e8e80565991958b2866ab7().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904091), v.GetFlag29().ToString());
             if (a.IsFeature17Enabled())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904120), v.__n80e91c056b9071ca81b45e38().ToString());
             if (a.IsFeature02Enabled())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904097), v.__n71e8e80565991958b2866ab7().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904097), v.GetValue29().ToString());
             if (a.IsFeature12Enabled())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904032), v.__n75b7a938a914b5501f02b1a9().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904032), v.GetValue25().ToString());
             return true;
         }
         catch (Exception)
@@ -264,44 +264,44 @@ internal sealed partial class ProjectFile
     {
         try
         {
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), v.__ncf8ba0f905f380c1f05cce96().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), v.__ncf8ba0f905f380c1f05cce96().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), ""+v.__ncf8ba0f905f380c1f05cce96());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), v.GetId().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), v.Tag.ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), ""+v.Type);
             WriteEntryWithFlags(w, v, a);
             if (a.__nfe562f8e5d67f920b6cdf081())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833880997), v.__n44f4e0ae8e069dce8a78a187().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833880997), v.GetFlag01().ToString());
             // If the getter returns a null reference, ""+ gives an empty string here, where the
             // short writer's ToString would throw and make it return false.
             if (a.__n36a0de0a94a854165e58aea8())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903618), ""+v.__n7e0242418c46b2d90be6af1c());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903618), ""+v.GetValue26());
             if (a.__n4dc9b69c26976e9bc80304b6())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903666), ""+v.__n8d5a0d91b885640b03c6b4ce());
             if (a.__n3ade7c8932162f16f061a94f())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833889793), v.__n959f4eb1f606ab0875aa6b22().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833889793), v.GetFlag10().ToString());
             if (a.__n7d490061d587f25460d5ba50())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903659), v.__n6334d2596e3ad8b621b6a0b8().ToString());
             if (a.__nd1bf43011f4b54f3afa84d5b())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904091), v.__n71e8e80565991958b2866ab7().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904091), v.GetFlag29().ToString());
             if (a.__n5be0d3a2dc29cb251bea8fa1())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904120), v.__n80e91c056b9071ca81b45e38().ToString());
             if (a.__n93ccdebcab3578f7796c1231())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904097), v.__n71e8e80565991958b2866ab7().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904097), v.GetValue29().ToString());
             if (a.__nab8925d37371cd617de6f298())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904032), v.__n75b7a938a914b5501f02b1a9().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904032), v.GetValue25().ToString());
             if (a.__n2d8b99d4bcab429eeabeff47())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904492), ""+v.__n37e128280f666bfb59bef52b());
-            if (a.__na5f6df326ad062e5b1894d5d())
+            if (a.AllowsSetting11())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904391), ""+v.__nc59c51dbeb8b5be8fb88fb9c());
             if (a.__n229573225629e1ed9d104a56())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904439), ""+v.__neef40646b886aef66c7b5743());
             if (a.__ndaf42ee6eb21637e1eaffe37())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904445), v.__nd8285bd560dc6250523daf80().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904445), v.GetFlag15().ToString());
             if (a.__n952617645d2a0c8a69aa5bd2())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904429), v.__neabbe5fdc0c52d267c787e35().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904429), v.GetFlag16().ToString());
             if (a.__n85f1daf23f0aa59174738a13())
             {
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903826), v.__ncc9c835c2f18e2300642f1de());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903811), v.__nf7bb376c1f56bbc9cab13ab5());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903826), v.GetText08());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903811), v.GetText02());
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903864), v.__n2a680809140c3cdcb5a365b8().ToString());
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903846), v.__n69d7f5c518c0bab398babc65().ToString());
             }
@@ -311,7 +311,7 @@ internal sealed partial class ProjectFile
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903752), v.__n3243bf22ad980937e2ba83a6().ToString());
             if (a.__nd3930a56f824bd59fe4c363f())
             {
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903808), v.__n78dd0c01771369e7cd9a3d24().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903808), v.GetFlag21().ToString());
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903786), v.__n45ef375b5f65a7e1bc18766d().ToString());
             }
             if (a.__ne917a6269819213879baaa33())
@@ -321,7 +321,7 @@ internal sealed partial class ProjectFile
             if (a.__na997f7e66e840c1b2defce4b())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903737), v.__ne9106b8badfd955f03a3a6e3().ToString());
             if (a.__n29eb9b7c409d9235b3b6a782())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903633), v.__n75b7a938a914b5501f02b1a9().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903633), v.GetFlag25().ToString());
             return true;
         }
         catch (Exception)

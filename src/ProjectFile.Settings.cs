@@ -27,22 +27,22 @@ internal sealed partial class ProjectFile
             // The stored version is compared as text against the byte's decimal form, so 3 matches
             // only "3"; a mismatch skips the whole section but still counts as success.
             if (version.ToString() != versionElement.InnerText) return true;
-            if (options.HasGroupCount())
+            if (options.IncludesNumber())
             {
                 text = GetChildText(section, ResourceStringLoader.LookupString(-833889329));
                 // The group count is applied before any group entry is indexed, so the later
                 // indexed writes can rely on it.
-                settings.Groups(Convert.ToInt32(text));
+                settings.SetNumber(Convert.ToInt32(text));
             }
-            if (schema.GroupListField().IsEnabled())
+            if (schema.MainLevelField().IncludesPrimary())
             {
                 groupNode = section.SelectSingleNode(ResourceStringLoader.LookupString(-833889321));
                 text = GetChildText(groupNode, ResourceStringLoader.LookupString(-833889736));
-                settings.Groups().SetFirst(Convert.ToInt32(text));
-                if (schema.GroupListField().HasSecondValue())
+                settings.MainLevel().SetFirst(Convert.ToInt32(text));
+                if (schema.MainLevelField().IncludesSecondary())
                 {
                     text = GetChildText(groupNode, ResourceStringLoader.LookupString(-833889781));
-                    settings.Groups().SetSecond(Convert.ToInt32(text));
+                    settings.MainLevel().SetSecond(Convert.ToInt32(text));
                 }
             }
             // This node is looked up unconditionally but only dereferenced inside the enabled
@@ -51,127 +51,127 @@ internal sealed partial class ProjectFile
             // The five group fields share one layout: a first value, then a second value only when
             // the schema says the field has one. The member node names are shared with the extra
             // groups below.
-            if (schema.GroupField0().IsEnabled())
+            if (schema.LevelField0().IncludesPrimary())
             {
                 memberNode = groupNode.SelectSingleNode(ResourceStringLoader.LookupString(-833889687));
                 text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889736));
-                settings.Groups()[0].SetFirst(Convert.ToInt32(text));
-                if (schema.GroupField0().HasSecondValue())
+                settings.Levels()[0].SetFirst(Convert.ToInt32(text));
+                if (schema.LevelField0().IncludesSecondary())
                 {
                     text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889781));
-                    settings.Groups()[0].SetSecond(Convert.ToInt32(text));
+                    settings.Levels()[0].SetSecond(Convert.ToInt32(text));
                 }
             }
-            if (schema.GroupField1().IsEnabled())
+            if (schema.LevelField1().IncludesPrimary())
             {
                 memberNode = groupNode.SelectSingleNode(ResourceStringLoader.LookupString(-833889689));
                 text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889736));
-                settings.Groups()[1].SetFirst(Convert.ToInt32(text));
-                if (schema.GroupField1().HasSecondValue())
+                settings.Levels()[1].SetFirst(Convert.ToInt32(text));
+                if (schema.LevelField1().IncludesSecondary())
                 {
                     text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889781));
-                    settings.Groups()[1].SetSecond(Convert.ToInt32(text));
+                    settings.Levels()[1].SetSecond(Convert.ToInt32(text));
                 }
             }
-            if (schema.GroupField2().IsEnabled())
+            if (schema.LevelField2().IncludesPrimary())
             {
                 memberNode = groupNode.SelectSingleNode(ResourceStringLoader.LookupString(-833889675));
                 text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889736));
-                settings.Groups()[2].SetFirst(Convert.ToInt32(text));
-                if (schema.GroupField2().HasSecondValue())
+                settings.Levels()[2].SetFirst(Convert.ToInt32(text));
+                if (schema.LevelField2().IncludesSecondary())
                 {
                     text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889781));
-                    settings.Groups()[2].SetSecond(Convert.ToInt32(text));
+                    settings.Levels()[2].SetSecond(Convert.ToInt32(text));
                 }
             }
-            if (schema.GroupField3().IsEnabled())
+            if (schema.LevelField3().IncludesPrimary())
             {
                 memberNode = groupNode.SelectSingleNode(ResourceStringLoader.LookupString(-833889725));
                 text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889736));
-                settings.Groups()[3].SetFirst(Convert.ToInt32(text));
-                if (schema.GroupField3().HasSecondValue())
+                settings.Levels()[3].SetFirst(Convert.ToInt32(text));
+                if (schema.LevelField3().IncludesSecondary())
                 {
                     text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889781));
-                    settings.Groups()[3].SetSecond(Convert.ToInt32(text));
+                    settings.Levels()[3].SetSecond(Convert.ToInt32(text));
                 }
             }
-            if (schema.GroupField4().IsEnabled())
+            if (schema.LevelField4().IncludesPrimary())
             {
                 memberNode = groupNode.SelectSingleNode(ResourceStringLoader.LookupString(-833889711));
                 text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889736));
-                settings.Groups()[4].SetFirst(Convert.ToInt32(text));
-                if (schema.GroupField4().HasSecondValue())
+                settings.Levels()[4].SetFirst(Convert.ToInt32(text));
+                if (schema.LevelField4().IncludesSecondary())
                 {
                     text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889781));
-                    settings.Groups()[4].SetSecond(Convert.ToInt32(text));
+                    settings.Levels()[4].SetSecond(Convert.ToInt32(text));
                 }
             }
             // Extra groups are read only when the options allow them; the schema flags alone do
             // not enable this block.
-            if (options.HasExtraGroups())
+            if (options.HasAuxLevels())
             {
-                if (schema.ExtraListField().IsEnabled())
+                if (schema.AuxLevelField().IncludesPrimary())
                 {
                     groupNode = section.SelectSingleNode(ResourceStringLoader.LookupString(-833889617));
                     text = GetChildText(groupNode, ResourceStringLoader.LookupString(-833889736));
-                    settings.ExtraGroups().SetFirst(Convert.ToInt32(text));
-                    if (schema.ExtraListField().HasSecondValue())
+                    settings.AuxLevel().SetFirst(Convert.ToInt32(text));
+                    if (schema.AuxLevelField().IncludesSecondary())
                     {
                         text = GetChildText(groupNode, ResourceStringLoader.LookupString(-833889781));
-                        settings.ExtraGroups().SetSecond(Convert.ToInt32(text));
+                        settings.AuxLevel().SetSecond(Convert.ToInt32(text));
                     }
                 }
                 // As above, a missing node throws only once an enabled field dereferences it.
                 groupNode = section.SelectSingleNode(ResourceStringLoader.LookupString(-833889614));
-                if (schema.ExtraField0().IsEnabled())
+                if (schema.AuxLevelField0().IncludesPrimary())
                 {
                     memberNode = groupNode.SelectSingleNode(ResourceStringLoader.LookupString(-833889687));
                     text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889736));
-                    settings.ExtraGroups()[0].SetFirst(Convert.ToInt32(text));
-                    if (schema.ExtraField0().HasSecondValue())
+                    settings.AuxLevels()[0].SetFirst(Convert.ToInt32(text));
+                    if (schema.AuxLevelField0().IncludesSecondary())
                     {
                         text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889781));
-                        settings.ExtraGroups()[0].SetSecond(Convert.ToInt32(text));
+                        settings.AuxLevels()[0].SetSecond(Convert.ToInt32(text));
                     }
                 }
-                if (schema.ExtraField1().IsEnabled())
+                if (schema.AuxLevelField1().IncludesPrimary())
                 {
                     memberNode = groupNode.SelectSingleNode(ResourceStringLoader.LookupString(-833889689));
                     text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889736));
-                    settings.ExtraGroups()[1].SetFirst(Convert.ToInt32(text));
-                    if (schema.ExtraField1().HasSecondValue())
+                    settings.AuxLevels()[1].SetFirst(Convert.ToInt32(text));
+                    if (schema.AuxLevelField1().IncludesSecondary())
                     {
                         text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889781));
-                        settings.ExtraGroups()[1].SetSecond(Convert.ToInt32(text));
+                        settings.AuxLevels()[1].SetSecond(Convert.ToInt32(text));
                     }
                 }
-                if (schema.ExtraField2().IsEnabled())
+                if (schema.AuxLevelField2().IncludesPrimary())
                 {
                     memberNode = groupNode.SelectSingleNode(ResourceStringLoader.LookupString(-833889675));
                     text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889736));
-                    settings.ExtraGroups()[2].SetFirst(Convert.ToInt32(text));
-                    if (schema.ExtraField2().HasSecondValue())
+                    settings.AuxLevels()[2].SetFirst(Convert.ToInt32(text));
+                    if (schema.AuxLevelField2().IncludesSecondary())
                     {
                         text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889781));
-                        settings.ExtraGroups()[2].SetSecond(Convert.ToInt32(text));
+                        settings.AuxLevels()[2].SetSecond(Convert.ToInt32(text));
                     }
                 }
             }
             // A null member list node throws inside the try and the method returns false.
-            if (options.HasMembers())
+            if (options.IncludesLevelList())
             {
                 groupNode = section.SelectSingleNode(ResourceStringLoader.LookupString(-833889662));
                 memberNodes = groupNode.SelectNodes(ResourceStringLoader.LookupString(-833889567));
                 for (index = 0; index < memberNodes.Count; index++)
                 {
                     // Each member node is applied to the group at the same position, so the
-                    // document must not hold more member nodes than settings.Groups() has entries,
+                    // document must not hold more member nodes than settings.Levels() has entries,
                     // or the indexer throws and the whole load reports failure.
-                    settings.Groups()[index].SetCall(Convert.ToInt32(GetChildText(memberNodes[index], ResourceStringLoader.LookupString(-833889550))));
+                    settings.Levels()[index].SetCall(Convert.ToInt32(GetChildText(memberNodes[index], ResourceStringLoader.LookupString(-833889550))));
                     // Enum.Parse takes the stored text as an enum name or number; text matching
                     // neither throws and ends the load with false.
-                    settings.Groups()[index].SetCall((OneTouchCallTypes)Enum.Parse(typeof(OneTouchCallTypes), GetChildText(memberNodes[index], ResourceStringLoader.LookupString(-833889598))));
-                    settings.Groups()[index].SetCallNumber(Convert.ToInt32(GetChildText(memberNodes[index], ResourceStringLoader.LookupString(-833903317))));
+                    settings.Levels()[index].SetCall((OneTouchCallTypes)Enum.Parse(typeof(OneTouchCallTypes), GetChildText(memberNodes[index], ResourceStringLoader.LookupString(-833889598))));
+                    settings.Levels()[index].SetCallNumber(Convert.ToInt32(GetChildText(memberNodes[index], ResourceStringLoader.LookupString(-833903317))));
                 }
             }
             return true;
