@@ -18,6 +18,7 @@ public sealed class CatalogItem
     private int color;
     private decimal amount;
     private int group;
+    private int count;
     private int retries;
     private int offset;
     private int threshold;
@@ -37,18 +38,33 @@ public sealed class CatalogItem
         return 0;
     }
 
+    public int Feature13() { return this.priority; }
     public void SetPriority(int value) { this.priority = value; }
+    public int FeatureExtra1() { return this.slot; }
     public void SetSlot(int value) { this.slot = value; }
+    public int Feature10() { return this.type; }
     public void SetType(int value) { this.type = value; }
+    public int Feature09() { return this.color; }
     public void SetColor(int value) { this.color = value; }
+    public decimal Feature12() { return this.amount; }
     public void SetAmount(decimal value) { this.amount = value; }
+    public int FeatureExtra2() { return this.group; }
     public void SetGroup(int value) { this.group = value; }
+    public int FeatureExtra3() { return this.retries; }
     public void SetRetries(int value) { this.retries = value; }
+    public int Feature04() { return this.count; }
+    public void SetAmount(int value) { this.count = value; }
+    public int Feature14() { return this.offset; }
     public void SetOffset(int value) { this.offset = value; }
+    public int Feature17() { return this.threshold; }
     public void SetThreshold(int value) { this.threshold = value; }
+    public int Feature08() { return this.channel; }
     public void SetChannel(int value) { this.channel = value; }
+    public int Feature05() { return this.mode; }
     public void SetMode(int value) { this.mode = value; }
+    public int Feature06() { return this.level; }
     public void SetLevel(int value) { this.level = value; }
+    public int Feature15() { return this.timeout; }
     public void SetTimeout(int value) { this.timeout = value; }
 }
 

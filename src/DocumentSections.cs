@@ -169,6 +169,17 @@ public sealed class SignalRepository
         return type == SignalTypes.Analog ? this.analog : this.digital;
     }
 
+    /// <summary>
+    /// A new entry of the given kind and call type.
+    /// </summary>
+    public AnalogAddressEntry NewEntry(SignalTypes type, CallTypes callType)
+    {
+        AnalogAddressEntry entry = new AnalogAddressEntry();
+        entry.SetType(type);
+        entry.SetCallType(callType);
+        return entry;
+    }
+
     public AnalogAddressEntry Find(SignalTypes type, int id)
     {
         return this.ListOf(type).Find(e => e.ID == id);

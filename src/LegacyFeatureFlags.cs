@@ -3,27 +3,27 @@
 /// </summary>
 public class LegacyFeatureFlags
 {
-    public virtual bool SupportsLegacyFeature1()
+    public virtual bool MenuEnabled()
     {
         return false;
     }
-    public virtual bool SupportsLegacyFeature2()
+    public virtual bool GpsEnabled()
     {
         return false;
     }
-    public virtual bool SupportsLegacyFeature3()
+    public virtual bool MdcEnabled()
     {
         return false;
     }
-    public virtual bool SupportsLegacyFeature4()
+    public virtual bool DigitalRedAlertEnabled()
     {
         return false;
     }
-    public virtual bool SupportsLegacyFeature5()
+    public virtual bool AnalogAddressEnabled()
     {
         return false;
     }
-    public virtual bool SupportsLegacyFeature6()
+    public virtual bool DigitalAddressEnabled()
     {
         return false;
     }
