@@ -60,9 +60,9 @@ public sealed class ChildDocument : Form
         foreach (Channel zone in project.Zones())
         {
             TreeNode zoneNode = this.channelTree.Nodes.Add(zone.Name);
-            for (int i = 0; i < zone.GetEntries().Count; i++)
+            foreach (ChannelEntry entry in zone.GetEntries())
             {
-                zoneNode.Nodes.Add((i + 1).ToString()).Tag = zone.GetEntries()[i];
+                zoneNode.Nodes.Add(string.Format("{0} {1}", entry.GetId(), entry.Tag)).Tag = entry;
             }
             zoneNode.Expand();
         }

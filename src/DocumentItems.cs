@@ -218,6 +218,7 @@ public sealed class Channel
         for (int i = 0; i < count; i++)
         {
             ChannelEntry entry = new ChannelEntry();
+            entry.SetId(i + 1);
             zone.entries.Add(entry);
         }
         return zone;

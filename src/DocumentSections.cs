@@ -213,6 +213,22 @@ public sealed class ChannelCollection : IEnumerable<Channel>
     public Channel Find(int id) { return this.zones.Find(e => e.ID == id); }
     public void Add(Channel zone) { this.zones.Add(zone); }
 
+    /// <summary>
+    /// The channel with the ID in any zone, or null.
+    /// </summary>
+    public ChannelEntry FindEntry(int id)
+    {
+        foreach (Channel zone in this.zones)
+        {
+            ChannelEntry entry = zone.GetEntries().Find(e => e.GetId() == id);
+            if (entry != null)
+            {
+                return entry;
+            }
+        }
+        return null;
+    }
+
     public IEnumerator<Channel> GetEnumerator()
     {
         return this.zones.GetEnumerator();

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using System.Linq;
 using Xunit;
 
@@ -16,6 +17,16 @@ public class DocumentTests
         Channel zone = document.Project().Zones().Single();
         Assert.Equal(document.Project().ChannelCount(), zone.GetEntries().Count);
         Assert.Empty(ConfigDocument.Create(model, range, false).Project().Zones());
+
+        using (ChildDocument window = new ChildDocument(document))
+        {
+            window.SetFileName("/tmp/Model-1.dat");
+            window.SetPresenter();
+            TreeView list = window.Controls.OfType<TreeView>().Single();
+            Assert.Equal("Model-1.dat", window.Text);
+            Assert.Equal(zone.GetEntries().Count, list.Nodes[0].Nodes.Count);
+            Assert.Same(zone.GetEntries()[0], list.Nodes[0].Nodes[0].Tag);
+        }
     }
 
     [Fact]
