@@ -188,6 +188,17 @@ public sealed class SignalRepository
         return type == SignalTypes.Analog ? this.analog : this.digital;
     }
 
+    /// <summary>
+    /// A new entry of the given kind and call type.
+    /// </summary>
+    public AnalogAddressEntry NewEntry(SignalTypes type, CallTypes callType)
+    {
+        AnalogAddressEntry entry = new AnalogAddressEntry();
+        entry.SetType(type);
+        entry.SetCallType(callType);
+        return entry;
+    }
+
     public AnalogAddressEntry Find(SignalTypes type, int id)
     {
         return this.ListOf(type).Find(e => e.ID == id);
@@ -222,7 +233,7 @@ public sealed class ChannelCollection : IEnumerable<Channel>
     public void Add(Channel zone) { this.zones.Add(zone); }
 
     /// <summary>
-    /// The channel with this id in any zone.
+    /// The channel with the ID in any zone, or null.
     /// </summary>
     public ChannelEntry FindEntry(int id)
     {
