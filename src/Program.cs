@@ -195,7 +195,7 @@ internal sealed partial class ProjectFile
             // This is the only writer here that logs the exception before reporting failure. The
             // other writers return false silently.
             string error = exc.ToString();
-            ConsoleLog.Write(error, ConsoleColor.White);
+            ConsoleLog.bfl(error, ConsoleColor.White);
             return false;
         }
     }

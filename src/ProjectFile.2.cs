@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
-using BFDX.DP104.BaseClass.Datas;
 
 internal sealed partial class ProjectFile
 {
@@ -10,7 +9,7 @@ internal sealed partial class ProjectFile
 	{
 		// pass is not a password on return. It carries a message for the caller: message 5680 by
 		// default, or 5681 when a section's version does not match the chosen model.
-		pass = DeviceFinder.GetMessage(5680);
+		pass = DeviceFinder.cdy(5680);
 		if (activeWindow != null && activeWindow.IsMdiContainer)
 		{
 			OpenFileDialog dlg = new OpenFileDialog();
@@ -30,9 +29,9 @@ internal sealed partial class ProjectFile
 					if (activeWindow.ActiveMdiChild is ChildDocument)
 					{
 						ChildDocument unit = activeWindow.ActiveMdiChild as ChildDocument;
-						if (unit.GetPath() == fileName)
+						if (unit.GetFileName() == fileName)
 						{
-							oldPass = unit.ProductConfig.DeviceConfig.InfoConfig.ProductPassword;
+							oldPass = unit.GetDocument().Project().GeneralSettings().ProductPassword;
 						}
 					}
 				}
@@ -47,55 +46,54 @@ internal sealed partial class ProjectFile
 				// reads from the stream.
 				MemoryStream stream = new MemoryStream(binData);
 				XmlDocument doc = new XmlDocument();
-				doc.Load(stream);
-				stream.Dispose();
 				ModelDescriptor model = null;
 				Dimensions dimensions = null;
 				try
 				{
-					ConsoleLog.ShowMsgOnConsole(ResourceStringLoader.LookupString(-833889087), ConsoleColor.White);
+					doc.Load(stream);
+					stream.Dispose();
+					ConsoleLog.bfl(ResourceStringLoader.LookupString(-833889087), ConsoleColor.White);
 					// Model code and dimensions come from the file, but they only preselect the
 					// dialog. The project is built from what the user confirms there, and each
-					// section below is read only if that model's SelfCheckConfig enables it.
+					// section below is read only if that model's features enable it.
 					if (ReadProjectInfo(ref doc, ref model, ref dimensions))
 					{
 						ModelSelectionForm xmlConfig = new ModelSelectionForm(model, dimensions);
 						if (xmlConfig.ShowDialog(activeWindow) == DialogResult.OK)
 						{
 							ConfigDocument newUnit = ConfigDocument.Create(xmlConfig.GetModel(), xmlConfig.GetRange(), true);
-							if (newUnit.DeviceConfig.SelfCheckConfig.PassWordEnable)
+							if (new ChannelCapabilities().ProductPasswordSupported)
 							{
 								// Set before the channel settings are read, so a ProductPassword
 								// element in the file, when the model supports it, overwrites the
 								// decryption password.
-								newUnit.DeviceConfig.InfoConfig.ProductPassword = oldPass;
-								if (!ReadChannelSettings(ref doc, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.PasswordVersion))
+								newUnit.Project().GeneralSettings().ProductPassword = oldPass;
+								if (!ReadChannelSettings(ref doc, newUnit.Project().GeneralSettings(), new ChannelCapabilities(), newUnit.Project().GeneralSettingsAddress()))
 								{
-									ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833889068));
+									ConsoleLog.bfl(ResourceStringLoader.LookupString(-833889068));
 									return false;
 								}
 							}
-							if (newUnit.DeviceConfig.SelfCheckConfig.LoadIpConfigEnable && !LoadDeviceSettings(ref doc, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.IpAddressVersion))
+							if (!LoadDeviceSettings(ref doc, newUnit.Project().ButtonSettings(), new ProfileOptions(), new FieldSchema(), newUnit.Project().ButtonSettingsAddress()))
 							{
-								ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888449));
+								ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888449));
 								return false;
 							}
-							if (newUnit.DeviceConfig.SelfCheckConfig.LoadIpMaskEnable && !LoadLevelValues(ref doc, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.IpMaskVersion))
+							if (newUnit.Project().Features().GpsEnabled() && !LoadLevelValues(ref doc, newUnit.Project().GpsSettings(), new LevelSettings(), newUnit.Project().GpsSettingsAddress()))
 							{
-								ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888505));
+								ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888505));
 								return false;
 							}
-							if (newUnit.DeviceConfig.SelfCheckConfig.LoadIpGatewayEnable && !ReadItems(ref doc, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.IpGatewayVersion))
+							if (!ReadItems(ref doc, newUnit.Project().ScanSettings(), new ItemSet(), newUnit.Project().ScanSettingsAddress()))
 							{
-								ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888404));
+								ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888404));
 								return false;
 							}
-							if (newUnit.DeviceConfig.SelfCheckConfig.LoadDnsEnable && !ApplyNodeTexts(ref doc, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.DnsVersion))
+							if (!ApplyNodeTexts(ref doc, newUnit.Project().ShortMessages(), new TextSchema(), newUnit.Project().ShortMessageAddress()))
 							{
-								ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888398));
+								ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888398));
 								return false;
 							}
-							if (newUnit.DeviceConfig.SelfCheckConfig.LoadCommunicationEnable)
 							{
 								XmlNode parent = doc.SelectSingleNode(ResourceStringLoader.LookupString(-833888423));
 								XmlNode mgConfigNode = parent.SelectSingleNode(ResourceStringLoader.LookupString(-833888430));
@@ -107,70 +105,67 @@ internal sealed partial class ProjectFile
 									// expected version as text (for example "3" against 3). Any
 									// mismatch aborts the whole import rather than skipping the
 									// section.
-									if (newUnit.DeviceConfig.CommunicationItemVersionOut.ToString() != verValue)
+									if (newUnit.Project().SignalingSystemAddress().ToString() != verValue)
 									{
-										pass = DeviceFinder.GetMessage(5681);
+										pass = DeviceFinder.cdy(5681);
 										return false;
 									}
-									LoadBoolOptions(mgConfigNode, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig);
-									if (newUnit.DeviceConfig.SelfCheckConfig.LanEnable && !LoadItemEntries(mgConfigNode, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.LanguageVersion))
+									LoadBoolOptions(mgConfigNode, newUnit.Project().SignalingSystem(), new BoolOptions());
+									if (newUnit.Project().Features().DigitalRedAlertEnabled() && !LoadItemEntries(mgConfigNode, newUnit.Project().SignalingSystem(), new EntryReader(), newUnit.Project().DigitalRedAlertAddress()))
 									{
-										ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888334));
+										ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888334));
 										return false;
 									}
-									if (newUnit.DeviceConfig.SelfCheckConfig.PulseRateLimitEnable && !LoadItemCatalog(mgConfigNode, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.PulseVersion))
+									if (newUnit.Project().Features().MdcEnabled() && !LoadItemCatalog(mgConfigNode, newUnit.Project().SignalingSystem(), new FeatureFlags(), newUnit.Project().MdcAddress()))
 									{
-										ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888380));
+										ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888380));
 										return false;
 									}
 								}
 							}
-							if (newUnit.DeviceConfig.SelfCheckConfig.LoadSignalEnable)
 							{
 								XmlNode signalRoot = doc.SelectSingleNode(ResourceStringLoader.LookupString(-833888423));
 								XmlNode signalNode = signalRoot.SelectSingleNode(ResourceStringLoader.LookupString(-833888274));
 								if (signalNode != null)
 								{
-									if (newUnit.DeviceConfig.SelfCheckConfig.LoadAnalogSignalEnable)
+									if (newUnit.Project().Features().AnalogAddressEnabled())
 									{
 										XmlNode analogNode = signalNode.SelectSingleNode(ResourceStringLoader.LookupString(-833888266));
-										if (!ReadSignals(analogNode, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.AnalogSignalVersion, false))
+										if (!ReadSignals(analogNode, newUnit.Project().Signals(), new CallTypeRules(), newUnit.Project().AnalogAddressAddress(), false))
 										{
-											ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888294));
+											ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888294));
 											return false;
 										}
 									}
-									if (newUnit.DeviceConfig.SelfCheckConfig.LoadPulseSignalEnable)
+									if (newUnit.Project().Features().DigitalAddressEnabled())
 									{
 										XmlNode pulseNode = signalNode.SelectSingleNode(ResourceStringLoader.LookupString(-833888730));
-										if (!ReadSignals(pulseNode, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.PulseSignalVersion, true))
+										if (!ReadSignals(pulseNode, newUnit.Project().Signals(), new CallTypeRules(), newUnit.Project().DigitalAddressAddress(), true))
 										{
-											ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888755));
+											ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888755));
 											return false;
 										}
 									}
 								}
 							}
-							if (newUnit.DeviceConfig.SelfCheckConfig.LoadSoftTime && !ReadModules(ref doc, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SoftTimeVersion))
+							if (!ReadModules(ref doc, newUnit.Project().RxGroups(), newUnit.Project().RxGroupAddress()))
 							{
-								ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888664));
+								ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888664));
 								return false;
 							}
 							// Channels are read before the flow section. The flow loop looks
 							// entries up by channel number and silently skips numbers with no
 							// entry.
-							if (newUnit.DeviceConfig.SelfCheckConfig.LoadFlowEnable)
 							{
-								int channelCount = newUnit.DeviceConfig.ChannelCount;
+								int channelCount = newUnit.Project().ChannelCount();
 								XmlNode channelRoot = doc.SelectSingleNode(ResourceStringLoader.LookupString(-833888423));
 								XmlNode channelsNode = channelRoot.SelectSingleNode(ResourceStringLoader.LookupString(-833888646));
-								if (channelsNode != null && !ReadChannels(channelsNode, channelCount, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig))
+								if (channelsNode != null && !ReadChannels(channelsNode, channelCount, newUnit.Project().Zones(), new ChannelContext()))
 								{
-									ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888703));
+									ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888703));
 									return false;
 								}
 							}
-							if (newUnit.DeviceConfig.SelfCheckConfig.LoadFlowEnable)
 							{
 								XmlNode flowRoot = doc.SelectSingleNode(ResourceStringLoader.LookupString(-833888423));
 								XmlNode flowNode = flowRoot.SelectSingleNode(ResourceStringLoader.LookupString(-833888600));
@@ -180,7 +175,7 @@ internal sealed partial class ProjectFile
 									foreach (XmlNode chNode in nlChannels)
 									{
 										int channelNumber = Convert.ToInt32(GetChildText(chNode, ResourceStringLoader.LookupString(-833885957)));
-										ChannelEntry signalConfig = newUnit.DeviceConfig.InfoConfig.GetSignalConfig(channelNumber);
+										ChannelEntry signalConfig = newUnit.Project().Zones().FindEntry(channelNumber);
 										if (signalConfig != null)
 										{
 											signalConfig.Tag = GetChildText(chNode, ResourceStringLoader.LookupString(-833885970));
@@ -190,44 +185,25 @@ internal sealed partial class ProjectFile
 											signalConfig.Type = (SignalTypes)Enum.Parse(typeof(SignalTypes), GetChildText(chNode, ResourceStringLoader.LookupString(-833888626)));
 											if (signalConfig.Type == default(SignalTypes))
 											{
-												if (newUnit.DeviceConfig.SelfCheckConfig.FlowRateLimitEnable)
-												{
-													ReadSettingsBase(chNode, signalConfig, newUnit.DeviceConfig.SelfCheckConfig);
-												}
-												else
-												{
-													signalConfig.ChangeToDefualt();
-												}
+												ReadCompactSettings(chNode, signalConfig, newUnit.Project().GetDigitalRules());
 											}
 											else if (signalConfig.Type == SignalTypes.Analog)
 											{
-												if (newUnit.DeviceConfig.SelfCheckConfig.FlowRateLimitEnable)
-												{
-													ReadSettingsVariant(chNode, signalConfig, newUnit.DeviceConfig.SelfCheckConfig);
-												}
-												else
-												{
-													signalConfig.ChangeToDefualt();
-												}
-											}
-											else if (newUnit.DeviceConfig.SelfCheckConfig.FlowRateLimitEnable)
-											{
-												ReadExtendedSettings(chNode, signalConfig, newUnit.DeviceConfig.SelfCheckConfig);
+												ReadExtendedSettings(chNode, signalConfig, newUnit.Project().GetAnalogRules());
 											}
 											else
 											{
-												signalConfig.ChangeToDefualt();
+												ReadSettingsVariant(chNode, signalConfig, newUnit.Project().GetMixedRules());
 											}
 										}
 									}
 								}
 							}
-							if (newUnit.DeviceConfig.SelfCheckConfig.LoadLimitEnable && !LoadToggleFlags(ref doc, newUnit.DeviceConfig.InfoConfig, newUnit.DeviceConfig.SelfCheckConfig, newUnit.DeviceConfig.DnsVersion))
+							if (newUnit.Project().Features().MenuEnabled() && !LoadToggleFlags(ref doc, newUnit.Project().MenuSettings(), new ToggleFeatures(), newUnit.Project().MenuSettingsAddress()))
 							{
-								ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888623));
+								ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888623));
 								return false;
 							}
-							if (newUnit.DeviceConfig.SelfCheckConfig.LoadDeviceNetAddress)
 							{
 								XmlNode rootDeviceNode = doc.SelectSingleNode(ResourceStringLoader.LookupString(-833888423));
 								XmlNode nhDeviceNetAddress = rootDeviceNode.SelectSingleNode(ResourceStringLoader.LookupString(-833888537));
@@ -237,9 +213,9 @@ internal sealed partial class ProjectFile
 									string verValue = verElement.InnerText;
 									// Same all-or-nothing version rule as for the communication
 									// section, here checked against ItemVersionOut.
-									if (newUnit.DeviceConfig.ItemVersionOut.ToString() != verValue)
+									if (newUnit.Project().ScanAddress().ToString() != verValue)
 									{
-										pass = DeviceFinder.GetMessage(5681);
+										pass = DeviceFinder.cdy(5681);
 										return false;
 									}
 									string inner = null;
@@ -250,15 +226,15 @@ internal sealed partial class ProjectFile
 										// Net address entries not already in the configuration are
 										// created and added, so the file can extend the list
 										// rather than only update it.
-										DeviceProfile netAddress = newUnit.DeviceConfig.InfoConfig.GetNetAddress(Convert.ToInt32(inner));
+										DeviceProfile netAddress = newUnit.Project().ScanLists().dby().Find(e => e.ID == Convert.ToInt32(inner));
 										if (netAddress == null)
 										{
 											netAddress = new DeviceProfile();
-											newUnit.DeviceConfig.InfoConfig.AddNetAddress(netAddress);
+											newUnit.Project().ScanLists().dby().Add(netAddress);
 										}
-										if (!ReadDevice(childNode, netAddress, newUnit.DeviceConfig.SelfCheckConfig))
+										if (!ReadDevice(childNode, netAddress, new BaseCapabilities()))
 										{
-											ConsoleLog.ShowMsgOnConsoleAndLog(ResourceStringLoader.LookupString(-833888569));
+											ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888569));
 											return false;
 										}
 									}
@@ -269,7 +245,7 @@ internal sealed partial class ProjectFile
 							string activeMdi = GenerateUniqueFileName(activeWindow, xmlConfig.GetModel().ProductName);
 							// The project window opens only when this check passes. Otherwise the
 							// import returns false after all sections have been read.
-							if (newUnit.DeviceConfig.CompareMemoryAndLocal(null))
+							if (newUnit.Project().TryApply(null))
 							{
 								OpenProjectWindow(activeWindow, newUnit, activeMdi);
 								return true;
@@ -612,5 +588,150 @@ internal sealed partial class ProjectFile
 			e.ToString();
 		}
 		return false;
+	}
+
+	/// <summary>
+	/// Writes the document as the file ImportProjectFile reads: the project info and each section
+	/// under the container and version its reader looks up, as XML encrypted with the general
+	/// settings' password behind the 16-byte header.
+	/// </summary>
+	internal static bool TryExportXml(ConfigDocument document, out byte[] data)
+	{
+		data = null;
+		try
+		{
+			ProjectData project = document.Project();
+			MemoryStream stream = new MemoryStream();
+			XmlWriter w = XmlWriter.Create(stream);
+			w.WriteStartElement(ResourceStringLoader.LookupString(-833888423));
+			w.WriteStartElement(ResourceStringLoader.LookupString(-833890002));
+			WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), "" + project.Identity().GetVersion());
+			w.WriteStartElement(ResourceStringLoader.LookupString(-833889999));
+			WriteAttribute(w, ResourceStringLoader.LookupString(-833890035), project.Identity().GetBackend().ModelCode);
+			w.WriteEndElement();
+			w.WriteStartElement(ResourceStringLoader.LookupString(-833890019));
+			WriteAttribute(w, ResourceStringLoader.LookupString(-833889952), project.Identity().GetPolicy().czt().ToString());
+			WriteAttribute(w, ResourceStringLoader.LookupString(-833889922), project.Identity().GetPolicy().uh().ToString());
+			w.WriteEndElement();
+			w.WriteEndElement();
+			bool done = WriteElement(w, project.GeneralSettings(), new ChannelCapabilities(), project.GeneralSettingsAddress())
+				&& WriteElement(w, project.ButtonSettings(), new ProfileOptions(), new FieldSchema(), project.ButtonSettingsAddress())
+				&& (!project.Features().GpsEnabled() || WriteElement(w, project.GpsSettings(), new LevelSettings(), project.GpsSettingsAddress()))
+				&& WriteElement(w, project.ShortMessages(), project.ShortMessageAddress())
+				&& (!project.Features().MenuEnabled() || WriteElement(w, project.MenuSettings(), new ToggleFeatures(), project.MenuSettingsAddress()));
+			w.WriteStartElement(ResourceStringLoader.LookupString(-833904014));
+			done = done && WriteHeader(w, project.ScanSettings(), new ItemSet(), project.ScanSettingsAddress());
+			w.WriteEndElement();
+			w.WriteStartElement(ResourceStringLoader.LookupString(-833888430));
+			done = done && WriteElement(w, project.SignalingSystem(), new BoolOptions(), project.SignalingSystemAddress());
+			if (project.Features().DigitalRedAlertEnabled())
+			{
+				w.WriteStartElement(ResourceStringLoader.LookupString(-833902941));
+				WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.DigitalRedAlertAddress().ToString());
+				foreach (NamedEntry entry in project.SignalingSystem().dgk())
+					done = done && WriteRecordWithOptions(w, entry, new EntryReader());
+				w.WriteEndElement();
+			}
+			if (project.Features().MdcEnabled())
+			{
+				w.WriteStartElement(ResourceStringLoader.LookupString(-833902675));
+				WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.MdcAddress().ToString());
+				foreach (CatalogItem item in project.SignalingSystem().dgi())
+					done = done && WriteElement(w, item, new FeatureFlags());
+				w.WriteEndElement();
+			}
+			w.WriteEndElement();
+			w.WriteStartElement(ResourceStringLoader.LookupString(-833888274));
+			if (project.Features().AnalogAddressEnabled())
+			{
+				w.WriteStartElement(ResourceStringLoader.LookupString(-833888266));
+				WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.AnalogAddressAddress().ToString());
+				foreach (AnalogAddressEntry entry in project.Signals().dbn())
+					done = done && WriteSummary(w, entry);
+				w.WriteEndElement();
+			}
+			if (project.Features().DigitalAddressEnabled())
+			{
+				w.WriteStartElement(ResourceStringLoader.LookupString(-833888730));
+				WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.DigitalAddressAddress().ToString());
+				foreach (AnalogAddressEntry entry in project.Signals().dbp())
+					done = done && WriteSummary(w, entry);
+				w.WriteEndElement();
+			}
+			w.WriteEndElement();
+			w.WriteStartElement(ResourceStringLoader.LookupString(-833902895));
+			WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.RxGroupAddress().ToString());
+			foreach (CurveItem item in project.RxGroups().cxv())
+				done = done && WriteItemList(w, item);
+			w.WriteEndElement();
+			w.WriteStartElement(ResourceStringLoader.LookupString(-833888646));
+			foreach (Channel zone in project.Zones())
+			{
+				w.WriteStartElement(ResourceStringLoader.LookupString(-833904363));
+				done = done && WriteGroup(w, zone, project.ZoneAddress());
+				w.WriteEndElement();
+			}
+			w.WriteEndElement();
+			w.WriteStartElement(ResourceStringLoader.LookupString(-833888600));
+			foreach (Channel zone in project.Zones())
+			{
+				foreach (ChannelEntry entry in zone.GetEntries())
+				{
+					w.WriteStartElement(ResourceStringLoader.LookupString(-833888592));
+					if (entry.Type == SignalTypes.Digital)
+						done = done && WriteEntryShortOptions(w, entry, project.GetDigitalRules());
+					else if (entry.Type == SignalTypes.Analog)
+						done = done && WriteEntryFullOptions(w, entry, project.GetAnalogRules());
+					else
+						done = done && WriteEntryExtendedOptions(w, entry, project.GetMixedRules());
+					w.WriteEndElement();
+				}
+			}
+			w.WriteEndElement();
+			w.WriteStartElement(ResourceStringLoader.LookupString(-833888537));
+			WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.ScanAddress().ToString());
+			foreach (DeviceProfile list in project.ScanLists().dby())
+				done = done && WriteNode(w, list, new BaseCapabilities());
+			w.WriteEndElement();
+			w.WriteEndElement();
+			w.Close();
+			if (!done)
+			{
+				return false;
+			}
+			CodeplugProtocol.SetEncryptionKey(project.GeneralSettings().ProductPassword);
+			byte[] xml = CodeplugProtocol.EncryptPayload(stream.ToArray());
+			data = new byte[Header.Length + xml.Length];
+			Header.CopyTo(data, 0);
+			xml.CopyTo(data, Header.Length);
+			return true;
+		}
+		catch (Exception e)
+		{
+			e.ToString();
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// File > Export: asks for a file name and writes the active project window's document there
+	/// as an XML project file.
+	/// </summary>
+	public static void ExportActiveMdiChild(Form owner)
+	{
+		ChildDocument unit = owner.ActiveMdiChild as ChildDocument;
+		if (unit == null)
+			return;
+		SaveFileDialog dlg = new SaveFileDialog();
+		dlg.InitialDirectory = FileDialogSettings.GetInitialDirectory();
+		dlg.Filter = FileDialogSettings.GetFilter();
+		if (dlg.ShowDialog(owner) == DialogResult.OK)
+		{
+			byte[] data;
+			if (TryExportXml(unit.GetDocument(), out data))
+				SaveProjectFile(owner, data, dlg.FileName);
+			else
+				ErrorReporter.arg(owner, DeviceFinder.cdy(5639));
+		}
 	}
 }

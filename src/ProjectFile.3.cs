@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Xml;
-using BFDX.DP104.BaseClass.Datas;
 
 internal sealed partial class ProjectFile
 {
@@ -826,10 +825,10 @@ internal sealed partial class ProjectFile
 
                 // The file is written only when the export succeeds. When it fails, nothing is
                 // saved and the owner form shows the error instead.
-                if (TryExportProject(mdiChild.GetProject(), out data))
+                if (TryExportProject(mdiChild.GetDocument(), out data))
                     SaveProjectFile(owner, data, mdiChild.GetFileName());
                 else
-                    ErrorReporter.ShowError(owner, DeviceFinder.GetString(5639));
+                    ErrorReporter.arg(owner, DeviceFinder.cdy(5639));
             }
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using BFDX.DP104.BaseClass.Datas;
 
 internal sealed partial class ProjectFile
 {
