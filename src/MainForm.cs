@@ -18,6 +18,13 @@ public sealed class MainForm : Form
         IsMdiContainer = true;
         Width = 1024;
         Height = 720;
+        fileMenu.DropDownItems.Add("&Import...", null, (s, e) =>
+        {
+            string message;
+            if (!ProjectFile.ImportProjectFile(this, out message))
+                ErrorReporter.arg(this, message);
+        });
+        fileMenu.DropDownItems.Add("&Export...", null, (s, e) => ProjectFile.ExportActiveMdiChild(this));
         fileMenu.DropDownItems.Add(new ToolStripSeparator());
         fileMenu.DropDownItems.Add("E&xit", null, (s, e) => Close());
         menu.Items.AddRange(new ToolStripItem[] { fileMenu, radioMenu, windowMenu });
