@@ -23,6 +23,7 @@ public sealed class ChildDocument : Form
         this.channelTree = new TreeView();
         this.channelTree.Dock = DockStyle.Left;
         this.channelTree.Width = 200;
+        this.channelTree.AfterSelect += this.channelTree_AfterSelect;
         this.editorPanel = new Panel();
         this.editorPanel.Dock = DockStyle.Fill;
         this.Controls.Add(this.editorPanel);
@@ -67,5 +68,25 @@ public sealed class ChildDocument : Form
             zoneNode.Expand();
         }
         this.channelTree.EndUpdate();
+    }
+
+    /// <summary>
+    /// Opens the selected channel in a channel editor built for its mode.
+    /// </summary>
+    private void channelTree_AfterSelect(object sender, TreeViewEventArgs e)
+    {
+        ChannelEntry entry = e.Node.Tag as ChannelEntry;
+        if (entry == null)
+        {
+            return;
+        }
+        while (this.editorPanel.Controls.Count > 0)
+        {
+            this.editorPanel.Controls[0].Dispose();
+        }
+        SignalConfigPanel panel = new SignalConfigPanel(entry.Type, ref this.document);
+        panel.Dock = DockStyle.Fill;
+        this.editorPanel.Controls.Add(panel);
+        panel.SetSettings(entry);
     }
 }

@@ -20,6 +20,11 @@ public sealed class ProjectData
     private ItemRegistry scanSettings;
     private ci scanLists;
     private LegacyFeatureFlags features;
+    private DefaultFeatures digitalRules = new DefaultFeatures();
+    private FeatureFlagsBase analogRules = new FeatureFlagsBase();
+    private MixedRules mixedRules = new MixedRules();
+    private CapabilityFlags capabilities = new CapabilityFlags();
+    private List<OptionItem> options = new List<OptionItem>();
 
     /// <summary>
     /// Every section starts at its defaults; a new project also gets one zone of default channels.
@@ -61,6 +66,26 @@ public sealed class ProjectData
     public int ChannelCount()
     {
         return 16;
+    }
+
+    /// <summary>
+    /// The rules the channel editor and the channel records follow for the model, per mode.
+    /// </summary>
+    public DefaultFeatures GetDigitalRules() { return this.digitalRules; }
+    public FeatureFlagsBase GetAnalogRules() { return this.analogRules; }
+    public MixedRules GetMixedRules() { return this.mixedRules; }
+    public CapabilityFlags Capabilities() { return this.capabilities; }
+    public List<OptionItem> dat() { return this.options; }
+
+    /// <summary>
+    /// A new address of the given mode and call type.
+    /// </summary>
+    public AnalogAddressEntry __n0bf001634b03faf94694ec82(SignalTypes type, CallTypes callType)
+    {
+        AnalogAddressEntry entry = new AnalogAddressEntry();
+        entry.SetType(type);
+        entry.SetCallType(callType);
+        return entry;
     }
 
     public ChannelSettingsWriter GeneralSettings() { return this.generalSettings; }

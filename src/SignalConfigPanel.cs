@@ -1,6 +1,3 @@
-using JALBETIX.DP104.BaseClass.Datas;
-using JALBETIX.DP104.Properties;
-using JALBETIX.Windows.Forms;
 
 using System;
 using System.ComponentModel;
@@ -146,9 +143,9 @@ public sealed class SignalConfigPanel : UserControl
 
         // All three rule fields come from the same document call. Which fields are shown later
         // depends on the field the mode selects.
-        mixedRules = document.__nd9ea7ee1a27c130ec8f901d2().__n7848880c6e300ed82110bfae();
-        digitalRules = document.__nd9ea7ee1a27c130ec8f901d2().__n7848880c6e300ed82110bfae();
-        analogRules = document.__nd9ea7ee1a27c130ec8f901d2().__n7848880c6e300ed82110bfae();
+        mixedRules = document.Project().GetMixedRules();
+        digitalRules = document.Project().GetDigitalRules();
+        analogRules = document.Project().GetAnalogRules();
         if (getSignalType() == SignalTypes.Digital)
         {
             activeRules = digitalRules;
@@ -163,7 +160,7 @@ public sealed class SignalConfigPanel : UserControl
         }
         // SRC devices are detected by comparing product names with the third model group. The flag
         // trims several options and fields later on.
-        isSRCDevice = document.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().bzm().ProductName == ModelCatalog.GetThirdGroup().ProductName;
+        isSRCDevice = document.Project().Identity().GetBackend().ProductName == ModelCatalog.GetThirdGroup().ProductName;
         // InitializeComponent runs last. Localisation and value display happen later in Load and
         // SetSettings, once the handle exists.
         InitializeComponent();
@@ -201,11 +198,11 @@ public sealed class SignalConfigPanel : UserControl
     {
         // With any part of the document chain missing, a default range from Dimensions.ug is used,
         // so the clamping code never dereferences null.
-        if (configDocument == null || configDocument.__nd9ea7ee1a27c130ec8f901d2() == null || configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e() == null)
+        if (configDocument == null || configDocument.Project() == null || configDocument.Project().Identity() == null)
         {
             return Dimensions.ug();
         }
-        return configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().bzn();
+        return configDocument.Project().Identity().GetFallbackPolicy();
     }
 
     internal ChannelEntry GetSettings()
@@ -436,7 +433,7 @@ public sealed class SignalConfigPanel : UserControl
             comboBox17.Items.AddRange(items);
             // The none analog entry is built through the document factory, unlike the other
             // placeholders, and then has its ID and name overwritten.
-            noneAnalogAddress = configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().__n0bf001634b03faf94694ec82(SignalTypes.Digital, CallTypes.None);
+            noneAnalogAddress = configDocument.Project().__n0bf001634b03faf94694ec82(SignalTypes.Digital, CallTypes.None);
             noneAnalogAddress.ID = AnalogAddressEntry.tc();
             noneAnalogAddress.Name = noneName;
             comboBox4.DisplayMember = displayMember;
@@ -600,7 +597,7 @@ public sealed class SignalConfigPanel : UserControl
     private void updateAnalogVisibility()
     {
         bool isAnalog = getSignalType() == SignalTypes.Analog;
-        label18.Visible = comboBox10.Visible = analogRules.__n4db8d60cda5d395e8c9ca143() & isAnalog;
+        label18.Visible = comboBox10.Visible = analogRules.HasFeature02() & isAnalog;
         label19.Visible = comboBox11.Visible = analogRules.__n57bc1938abf15d1e326ddb56() & isAnalog;
         checkBox12.Visible = numericUpDown4.Visible = analogRules.__n6576021d2b93c2d5f868176c() & isAnalog;
         checkBox11.Visible = analogRules.__n6c000e32633b94945f5940e5() & isAnalog;
@@ -620,10 +617,10 @@ public sealed class SignalConfigPanel : UserControl
         if (analogRules.__n62f932923a5e16c49f340081())
         {
             comboBox13.Items.Clear();
-            comboBox13.Items.AddRange(analogRules.__n4db8d60cda5d395e8c9ca143().rr());
+            comboBox13.Items.AddRange(analogRules.GetTextHelper().rr());
             comboBox15.Items.Clear();
-            comboBox15.Items.AddRange(analogRules.__n4db8d60cda5d395e8c9ca143().rr());
-            if (analogRules.__n4db8d60cda5d395e8c9ca143().CustomizeEnable)
+            comboBox15.Items.AddRange(analogRules.GetTextHelper().rr());
+            if (analogRules.GetTextHelper().CustomizeEnable)
             {
                 comboBox13.DropDownStyle = ComboBoxStyle.DropDown;
                 comboBox15.DropDownStyle = ComboBoxStyle.DropDown;
@@ -659,7 +656,7 @@ public sealed class SignalConfigPanel : UserControl
         label26.Visible = comboBox18.Visible = mixedRules.__n7d490061d587f25460d5ba50();
         checkBox13.Visible = mixedRules.__nd1bf43011f4b54f3afa84d5b();
         label16.Visible = comboBox7.Visible = mixedRules.__nd350942135b21d579f579236();
-        label18.Visible = comboBox10.Visible = mixedRules.__na5f6df326ad062e5b1894d5d();
+        label18.Visible = comboBox10.Visible = mixedRules.AllowsSetting11();
         label19.Visible = comboBox11.Visible = mixedRules.__n2d8b99d4bcab429eeabeff47();
         checkBox12.Visible = numericUpDown4.Visible = mixedRules.__nd3930a56f824bd59fe4c363f();
         checkBox11.Visible = mixedRules.__ndaf42ee6eb21637e1eaffe37();
@@ -677,10 +674,10 @@ public sealed class SignalConfigPanel : UserControl
         if (mixedRules.__n85f1daf23f0aa59174738a13())
         {
             comboBox13.Items.Clear();
-            comboBox13.Items.AddRange(mixedRules.__na5f6df326ad062e5b1894d5d().rr());
+            comboBox13.Items.AddRange(mixedRules.GetTextHelper().rr());
             comboBox15.Items.Clear();
-            comboBox15.Items.AddRange(mixedRules.__na5f6df326ad062e5b1894d5d().rr());
-            if (mixedRules.__na5f6df326ad062e5b1894d5d().CustomizeEnable)
+            comboBox15.Items.AddRange(mixedRules.GetTextHelper().rr());
+            if (mixedRules.GetTextHelper().CustomizeEnable)
             {
                 comboBox13.DropDownStyle = ComboBoxStyle.DropDown;
                 comboBox15.DropDownStyle = ComboBoxStyle.DropDown;
@@ -757,15 +754,15 @@ public sealed class SignalConfigPanel : UserControl
 
     private void displayCommonSettings()
     {
-        titleLabel.Text = settings.__ncf8ba0f905f380c1f05cce96();
+        titleLabel.Text = settings.Tag;
         if (activeRules.__n4b76ec15c44481c13424d158())
         {
             profiles.Clear();
             profiles.Add(noneProfile);
-            profiles.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dby());
+            profiles.AddRange(configDocument.Project().ScanLists().dby());
             comboBox8.DataSource = profiles;
             ((CurrencyManager)comboBox8.BindingContext[comboBox8.DataSource]).Refresh();
-            comboBox8.SelectedValue = settings.__nf7bb376c1f56bbc9cab13ab5();
+            comboBox8.SelectedValue = settings.GetValue02();
             if (comboBox8.SelectedValue == null && comboBox8.Items.Count > 0)
             {
                 comboBox8.SelectedIndex = 0;
@@ -776,70 +773,70 @@ public sealed class SignalConfigPanel : UserControl
         {
             // The mode is loaded into comboBox21 by index. Setting it raises SelectedIndexChanged,
             // which refreshes the view and notifies listeners.
-            comboBox21.SelectedIndex = Convert.ToInt32(settings.__ncf8ba0f905f380c1f05cce96());
+            comboBox21.SelectedIndex = Convert.ToInt32(settings.Type);
         }
         if (activeRules.__n45fe78d4a7396ee433e4cca1())
         {
-            checkBox6.Checked = settings.__ncf8ba0f905f380c1f05cce96();
+            checkBox6.Checked = settings.GetFlag04();
         }
         if (activeRules.__nb3c32c1f61fba29c99ed44b8())
         {
-            checkBox7.Checked = settings.__ncc9c835c2f18e2300642f1de();
+            checkBox7.Checked = settings.GetFlag08();
         }
         if (activeRules.__nd3a4b1373d0397a7ad17ad7b())
         {
-            checkBox5.Checked = settings.__nee26a4e00bbfe4d36c62f937();
+            checkBox5.Checked = settings.GetFlag09();
             applyCheckBox5();
         }
         if (activeRules.__n391dbf44a8c62c62666d545d())
         {
-            comboBox12.SelectedIndex = settings.__nee26a4e00bbfe4d36c62f937();
+            comboBox12.SelectedIndex = settings.GetValue09();
         }
         if (activeRules.__n221f13ae1bf848aaac9efa7b())
         {
-            checkBox4.Checked = settings.__nf7bb376c1f56bbc9cab13ab5();
+            checkBox4.Checked = settings.GetFlag02();
         }
         if (activeRules.__n9096f1cf09046ce518fe2525())
         {
-            firstFrequency = settings.__ncf8ba0f905f380c1f05cce96();
+            firstFrequency = settings.GetAmount04();
             textBox1.Text = firstFrequency.ToString(ResourceStringLoader.LookupString(-833882577));
         }
         if (activeRules.__n37592a7f3cd8cad0d8f9a681())
         {
-            comboBox1.SelectedIndex = settings.__n876565178e247e74fd94bf4c();
+            comboBox1.SelectedIndex = settings.GetValue06();
         }
         if (activeRules.__n33e3fe46d31e16ef11be2777())
         {
-            secondFrequency = settings.__ncc9c835c2f18e2300642f1de();
+            secondFrequency = settings.GetAmount08();
             textBox2.Text = secondFrequency.ToString(ResourceStringLoader.LookupString(-833882577));
         }
         if (activeRules.__naced42c1323370cc26bd96cc())
         {
-            comboBox3.SelectedIndex = settings.__n40df575b743217a72041a8f3();
+            comboBox3.SelectedIndex = settings.GetValue05();
         }
         if (activeRules.__ne7824179b14939196c124cfb())
         {
-            comboBox6.SelectedIndex = settings.__nc83e70c97851bf0a50b4fb42();
+            comboBox6.SelectedIndex = settings.GetValue07();
         }
         else
         {
             // When the device does not support this field, the channel value is forced to 0 rather
             // than left as stored.
-            settings.__nc83e70c97851bf0a50b4fb42(0);
+            settings.SetValue07(0);
         }
         if (activeRules.__nd7d4e310d49103f7568d9205())
         {
-            numericUpDown2.Value = (decimal)settings.__n959f4eb1f606ab0875aa6b22();
+            numericUpDown2.Value = (decimal)settings.GetValue10();
             // SRC analog channels always show 15 here, matching the fixed value set in
             // updateCommonVisibility.
-            if (isSRCDevice && settings.__ncf8ba0f905f380c1f05cce96() == SignalTypes.Analog)
+            if (isSRCDevice && settings.Type == SignalTypes.Analog)
             {
                 numericUpDown2.Value = 15M;
             }
         }
         if (activeRules.__n6c51524eebb2fdf0cc74b612())
         {
-            numericUpDown3.Value = (decimal)settings.__n295965ee6e69fabee7d6fc08();
+            numericUpDown3.Value = (decimal)settings.GetValue11();
         }
         if (activeRules.__nc0e8405ec075a097d000721e())
         {
@@ -861,10 +858,10 @@ public sealed class SignalConfigPanel : UserControl
         {
             curves.Clear();
             curves.Add(noneCurve);
-            curves.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().cxv());
+            curves.AddRange(configDocument.Project().RxGroups().cxv());
             comboBox2.DataSource = curves;
             ((CurrencyManager)comboBox2.BindingContext[comboBox2.DataSource]).Refresh();
-            comboBox2.SelectedValue = settings.__n75b7a938a914b5501f02b1a9();
+            comboBox2.SelectedValue = settings.GetValue25();
             if (comboBox2.SelectedValue == null && comboBox2.Items.Count > 0)
             {
                 comboBox2.SelectedIndex = 0;
@@ -874,7 +871,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             analogAddresses.Clear();
             analogAddresses.Add(noneAnalogAddress);
-            analogAddresses.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dbp());
+            analogAddresses.AddRange(configDocument.Project().Signals().dbp());
             comboBox4.DataSource = analogAddresses;
             ((CurrencyManager)comboBox4.BindingContext[comboBox4.DataSource]).Refresh();
             comboBox4.SelectedValue = settings.__n8d5a0d91b885640b03c6b4ce();
@@ -887,7 +884,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             namedEntries.Clear();
             namedEntries.Add(noneNamedEntry);
-            namedEntries.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dgk());
+            namedEntries.AddRange(configDocument.Project().SignalingSystem().dgk());
             comboBox5.DataSource = namedEntries;
             ((CurrencyManager)comboBox5.BindingContext[comboBox5.DataSource]).Refresh();
             comboBox5.SelectedValue = settings.__n80e91c056b9071ca81b45e38();
@@ -901,7 +898,7 @@ public sealed class SignalConfigPanel : UserControl
             options.Clear();
             options.Add(OptionItem.aph());
             options.Add(OptionItem.api());
-            options.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dat());
+            options.AddRange(configDocument.Project().dat());
             comboBox18.DataSource = options;
             ((CurrencyManager)comboBox18.BindingContext[comboBox18.DataSource]).Refresh();
             comboBox18.SelectedValue = settings.__n6334d2596e3ad8b621b6a0b8();
@@ -918,31 +915,31 @@ public sealed class SignalConfigPanel : UserControl
         }
         else if (digitalRules.__ncced557b51192c1c91857fb9())
         {
-            numericUpDown1.Value = (decimal)settings.__n7e0242418c46b2d90be6af1c();
+            numericUpDown1.Value = (decimal)settings.GetValue26();
         }
         if (digitalRules.IsFeature02Enabled())
         {
-            comboBox9.SelectedIndex = settings.__n71e8e80565991958b2866ab7();
+            comboBox9.SelectedIndex = settings.GetValue29();
         }
         if (digitalRules.__nfde702878a1dcc8c32211fbf())
         {
-            checkBox8.Checked = settings.__n44f4e0ae8e069dce8a78a187();
+            checkBox8.Checked = settings.GetFlag01();
             // The handler is called directly so that comboBox18's enabled state follows the loaded
             // value even if Checked did not change.
             checkBox8_CheckedChanged(checkBox8, null);
         }
         if (digitalRules.__n694e6c0ccae81a70246ece0b())
         {
-            checkBox14.Checked = settings.__n959f4eb1f606ab0875aa6b22();
+            checkBox14.Checked = settings.GetFlag10();
             applyCheckBox14();
         }
         if (digitalRules.__n221f13ae1bf848aaac9efa7b())
         {
-            checkBox4.Checked = settings.__nf7bb376c1f56bbc9cab13ab5();
+            checkBox4.Checked = settings.GetFlag02();
         }
         if (digitalRules.IsFeature05Enabled())
         {
-            comboBox19.SelectedIndex = settings.__n75145ac6a8a64cdfd65464bb();
+            comboBox19.SelectedIndex = settings.GetValue03();
         }
         if (digitalRules.IsFeature06Enabled())
         {
@@ -969,7 +966,7 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (digitalRules.IsFeature10Enabled())
         {
-            comboBox26.SelectedIndex = settings.__nd577a70d137ff9c4bfb5d955();
+            comboBox26.SelectedIndex = settings.GetValue31();
         }
         if (digitalRules.IsFeature11Enabled())
         {
@@ -988,29 +985,29 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (digitalRules.IsFeature13Enabled())
         {
-            checkBox1.Checked = settings.__n876565178e247e74fd94bf4c();
+            checkBox1.Checked = settings.GetFlag06();
             // checkBox2 depends on checkBox1. The CheckedChanged handler only runs on a change, so
             // the disabled state is set explicitly here.
-            if (!settings.__n876565178e247e74fd94bf4c())
+            if (!settings.GetFlag06())
             {
                 checkBox2.Enabled = false;
             }
         }
         if (digitalRules.IsFeature14Enabled())
         {
-            checkBox2.Checked = settings.__n40df575b743217a72041a8f3();
+            checkBox2.Checked = settings.GetFlag05();
         }
         if (digitalRules.__n098e46eb4c63b5dabb0aaf20())
         {
-            checkBox3.Checked = settings.__nc83e70c97851bf0a50b4fb42();
+            checkBox3.Checked = settings.GetFlag07();
         }
         if (digitalRules.__n23fd8ccad8007a563f50bce9())
         {
-            checkBox13.Checked = settings.__n71e8e80565991958b2866ab7();
+            checkBox13.Checked = settings.GetFlag29();
         }
         if (digitalRules.IsFeature20Enabled())
         {
-            fillCodeEntries(settings.__n44f4e0ae8e069dce8a78a187());
+            fillCodeEntries(settings.GetValue01());
         }
     }
 
@@ -1020,7 +1017,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             catalogItems.Clear();
             catalogItems.Add(noneCatalogItem);
-            catalogItems.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dgi());
+            catalogItems.AddRange(configDocument.Project().SignalingSystem().dgi());
             comboBox14.DataSource = catalogItems;
             ((CurrencyManager)comboBox14.BindingContext[comboBox14.DataSource]).Refresh();
             comboBox14.SelectedValue = settings.__n3243bf22ad980937e2ba83a6();
@@ -1036,7 +1033,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             secondCatalogItems.Clear();
             secondCatalogItems.Add(noneCatalogItem);
-            secondCatalogItems.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dgi());
+            secondCatalogItems.AddRange(configDocument.Project().SignalingSystem().dgi());
             comboBox16.DataSource = secondCatalogItems;
             ((CurrencyManager)comboBox16.BindingContext[comboBox16.DataSource]).Refresh();
             comboBox16.SelectedValue = settings.__ne9106b8badfd955f03a3a6e3();
@@ -1045,13 +1042,13 @@ public sealed class SignalConfigPanel : UserControl
                 comboBox16.SelectedIndex = 0;
             }
         }
-        if (analogRules.__n4db8d60cda5d395e8c9ca143())
+        if (analogRules.HasFeature02())
         {
             comboBox10.SelectedIndex = settings.__nc59c51dbeb8b5be8fb88fb9c();
         }
         if (analogRules.__n0776d2ad9d16bd79f0bbb75c())
         {
-            comboBox12.SelectedIndex = settings.__nee26a4e00bbfe4d36c62f937();
+            comboBox12.SelectedIndex = settings.GetValue09();
         }
         if (analogRules.__n57bc1938abf15d1e326ddb56())
         {
@@ -1059,13 +1056,13 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (analogRules.__n6576021d2b93c2d5f868176c())
         {
-            checkBox12.Checked = settings.__n78dd0c01771369e7cd9a3d24();
+            checkBox12.Checked = settings.GetFlag21();
             numericUpDown4.Value = (decimal)settings.__n45ef375b5f65a7e1bc18766d();
             applyCheckBox12();
         }
         if (analogRules.__n6c000e32633b94945f5940e5())
         {
-            checkBox11.Checked = settings.__nd8285bd560dc6250523daf80();
+            checkBox11.Checked = settings.GetFlag15();
         }
         if (analogRules.__n5a314cd7369e6c866eaff94a())
         {
@@ -1077,17 +1074,17 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (analogRules.__n62f932923a5e16c49f340081())
         {
-            if (analogRules.__n4db8d60cda5d395e8c9ca143().CustomizeEnable)
+            if (analogRules.GetTextHelper().CustomizeEnable)
             {
-                comboBox13.Text = analogRules.__n4db8d60cda5d395e8c9ca143().rr(settings.__ncc9c835c2f18e2300642f1de());
+                comboBox13.Text = analogRules.GetTextHelper().rr(settings.GetText08());
             }
-            else if (string.IsNullOrWhiteSpace(settings.__ncc9c835c2f18e2300642f1de()) || !comboBox13.Items.Contains(settings.__ncc9c835c2f18e2300642f1de()))
+            else if (string.IsNullOrWhiteSpace(settings.GetText08()) || !comboBox13.Items.Contains(settings.GetText08()))
             {
                 comboBox13.Text = TextHelper.rq;
             }
             else
             {
-                comboBox13.Text = settings.__ncc9c835c2f18e2300642f1de();
+                comboBox13.Text = settings.GetText08();
             }
             comboBox22.SelectedIndex = settings.__n2a680809140c3cdcb5a365b8();
             updateComboBox17Enabled();
@@ -1098,27 +1095,27 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (analogRules.__nfa8842d87b2233096cd48166())
         {
-            checkBox9.Checked = settings.__neabbe5fdc0c52d267c787e35();
+            checkBox9.Checked = settings.GetFlag16();
         }
         if (analogRules.__n62f932923a5e16c49f340081())
         {
-            if (analogRules.__n4db8d60cda5d395e8c9ca143().CustomizeEnable)
+            if (analogRules.GetTextHelper().CustomizeEnable)
             {
-                comboBox15.Text = analogRules.__n4db8d60cda5d395e8c9ca143().rr(settings.__nf7bb376c1f56bbc9cab13ab5());
+                comboBox15.Text = analogRules.GetTextHelper().rr(settings.GetText02());
             }
-            else if (string.IsNullOrWhiteSpace(settings.__nf7bb376c1f56bbc9cab13ab5()) || !comboBox15.Items.Contains(settings.__nf7bb376c1f56bbc9cab13ab5()))
+            else if (string.IsNullOrWhiteSpace(settings.GetText02()) || !comboBox15.Items.Contains(settings.GetText02()))
             {
                 comboBox15.Text = TextHelper.rq;
             }
             else
             {
-                comboBox15.Text = settings.__nf7bb376c1f56bbc9cab13ab5();
+                comboBox15.Text = settings.GetText02();
             }
             comboBox23.SelectedIndex = settings.__n69d7f5c518c0bab398babc65();
         }
         if (analogRules.__nf360efffc57781722a305e9e())
         {
-            checkBox10.Checked = settings.__n75b7a938a914b5501f02b1a9();
+            checkBox10.Checked = settings.GetFlag25();
         }
         // SRC devices hide both tone rows and reset them to the placeholder and index 0, whatever
         // the channel stored.
@@ -1139,10 +1136,10 @@ public sealed class SignalConfigPanel : UserControl
         {
             curves.Clear();
             curves.Add(noneCurve);
-            curves.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().cxv());
+            curves.AddRange(configDocument.Project().RxGroups().cxv());
             comboBox2.DataSource = curves;
             ((CurrencyManager)comboBox2.BindingContext[comboBox2.DataSource]).Refresh();
-            comboBox2.SelectedValue = settings.__n75b7a938a914b5501f02b1a9();
+            comboBox2.SelectedValue = settings.GetValue25();
             if (comboBox2.SelectedValue == null && comboBox2.Items.Count > 0)
             {
                 comboBox2.SelectedIndex = 0;
@@ -1152,7 +1149,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             analogAddresses.Clear();
             analogAddresses.Add(noneAnalogAddress);
-            analogAddresses.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dbp());
+            analogAddresses.AddRange(configDocument.Project().Signals().dbp());
             comboBox4.DataSource = analogAddresses;
             ((CurrencyManager)comboBox4.BindingContext[comboBox4.DataSource]).Refresh();
             comboBox4.SelectedValue = settings.__n8d5a0d91b885640b03c6b4ce();
@@ -1165,7 +1162,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             namedEntries.Clear();
             namedEntries.Add(noneNamedEntry);
-            namedEntries.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dgk());
+            namedEntries.AddRange(configDocument.Project().SignalingSystem().dgk());
             comboBox5.DataSource = namedEntries;
             ((CurrencyManager)comboBox5.BindingContext[comboBox5.DataSource]).Refresh();
             comboBox5.SelectedValue = settings.__n80e91c056b9071ca81b45e38();
@@ -1179,7 +1176,7 @@ public sealed class SignalConfigPanel : UserControl
             options.Clear();
             options.Add(OptionItem.aph());
             options.Add(OptionItem.api());
-            options.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dat());
+            options.AddRange(configDocument.Project().dat());
             comboBox18.DataSource = options;
             ((CurrencyManager)comboBox18.BindingContext[comboBox18.DataSource]).Refresh();
             comboBox18.SelectedValue = settings.__n6334d2596e3ad8b621b6a0b8();
@@ -1194,29 +1191,29 @@ public sealed class SignalConfigPanel : UserControl
         }
         else if (mixedRules.__n36a0de0a94a854165e58aea8())
         {
-            numericUpDown1.Value = (decimal)settings.__n7e0242418c46b2d90be6af1c();
+            numericUpDown1.Value = (decimal)settings.GetValue26();
         }
         if (mixedRules.__n93ccdebcab3578f7796c1231())
         {
-            comboBox9.SelectedIndex = settings.__n71e8e80565991958b2866ab7();
+            comboBox9.SelectedIndex = settings.GetValue29();
         }
         if (mixedRules.__nfe562f8e5d67f920b6cdf081())
         {
-            checkBox8.Checked = settings.__n44f4e0ae8e069dce8a78a187();
+            checkBox8.Checked = settings.GetFlag01();
             checkBox8_CheckedChanged(checkBox8, null);
         }
         if (mixedRules.__n3ade7c8932162f16f061a94f())
         {
-            checkBox14.Checked = settings.__n959f4eb1f606ab0875aa6b22();
+            checkBox14.Checked = settings.GetFlag10();
             applyCheckBox14();
         }
         if (mixedRules.__n221f13ae1bf848aaac9efa7b())
         {
-            checkBox4.Checked = settings.__nf7bb376c1f56bbc9cab13ab5();
+            checkBox4.Checked = settings.GetFlag02();
         }
         if (mixedRules.__nf331fefec9ebb5cbfbf39b86())
         {
-            comboBox19.SelectedIndex = settings.__n75145ac6a8a64cdfd65464bb();
+            comboBox19.SelectedIndex = settings.GetValue03();
         }
         if (mixedRules.__nd0337ec7fcee34fa4c812b4f())
         {
@@ -1241,7 +1238,7 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (mixedRules.__nd531c25f2e5e576d49d36ec5())
         {
-            comboBox26.SelectedIndex = settings.__nd577a70d137ff9c4bfb5d955();
+            comboBox26.SelectedIndex = settings.GetValue31();
         }
         if (mixedRules.__nacc3a84d2f295ebbac808216())
         {
@@ -1258,33 +1255,33 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (mixedRules.__naac7ad46af787daa06032d61())
         {
-            checkBox1.Checked = settings.__n876565178e247e74fd94bf4c();
-            if (!settings.__n876565178e247e74fd94bf4c())
+            checkBox1.Checked = settings.GetFlag06();
+            if (!settings.GetFlag06())
             {
                 checkBox2.Enabled = false;
             }
         }
         if (mixedRules.__nad62cc58751db1bf3a8f49f7())
         {
-            checkBox2.Checked = settings.__n40df575b743217a72041a8f3();
+            checkBox2.Checked = settings.GetFlag05();
         }
         if (mixedRules.__nec9abb86575af9fb41569c45())
         {
-            checkBox3.Checked = settings.__nc83e70c97851bf0a50b4fb42();
+            checkBox3.Checked = settings.GetFlag07();
         }
         if (mixedRules.__nd1bf43011f4b54f3afa84d5b())
         {
-            checkBox13.Checked = settings.__n71e8e80565991958b2866ab7();
+            checkBox13.Checked = settings.GetFlag29();
         }
         if (mixedRules.__nd350942135b21d579f579236())
         {
-            fillCodeEntries(settings.__n44f4e0ae8e069dce8a78a187());
+            fillCodeEntries(settings.GetValue01());
         }
         if (mixedRules.__ne4d652ebf4e418c06201836f())
         {
             catalogItems.Clear();
             catalogItems.Add(noneCatalogItem);
-            catalogItems.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dgi());
+            catalogItems.AddRange(configDocument.Project().SignalingSystem().dgi());
             comboBox14.DataSource = catalogItems;
             ((CurrencyManager)comboBox14.BindingContext[comboBox14.DataSource]).Refresh();
             comboBox14.SelectedValue = settings.__n3243bf22ad980937e2ba83a6();
@@ -1298,7 +1295,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             secondCatalogItems.Clear();
             secondCatalogItems.Add(noneCatalogItem);
-            secondCatalogItems.AddRange(configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dgi());
+            secondCatalogItems.AddRange(configDocument.Project().SignalingSystem().dgi());
             comboBox16.DataSource = secondCatalogItems;
             ((CurrencyManager)comboBox16.BindingContext[comboBox16.DataSource]).Refresh();
             comboBox16.SelectedValue = settings.__ne9106b8badfd955f03a3a6e3();
@@ -1307,13 +1304,13 @@ public sealed class SignalConfigPanel : UserControl
                 comboBox16.SelectedIndex = 0;
             }
         }
-        if (mixedRules.__na5f6df326ad062e5b1894d5d())
+        if (mixedRules.AllowsSetting11())
         {
             comboBox10.SelectedIndex = settings.__nc59c51dbeb8b5be8fb88fb9c();
         }
         if (mixedRules.__n3d98223863d4870b9adac71d())
         {
-            comboBox12.SelectedIndex = settings.__nee26a4e00bbfe4d36c62f937();
+            comboBox12.SelectedIndex = settings.GetValue09();
         }
         if (mixedRules.__n2d8b99d4bcab429eeabeff47())
         {
@@ -1321,13 +1318,13 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (mixedRules.__nd3930a56f824bd59fe4c363f())
         {
-            checkBox12.Checked = settings.__n78dd0c01771369e7cd9a3d24();
+            checkBox12.Checked = settings.GetFlag21();
             numericUpDown4.Value = (decimal)settings.__n45ef375b5f65a7e1bc18766d();
             applyCheckBox12();
         }
         if (mixedRules.__ndaf42ee6eb21637e1eaffe37())
         {
-            checkBox11.Checked = settings.__nd8285bd560dc6250523daf80();
+            checkBox11.Checked = settings.GetFlag15();
         }
         if (mixedRules.__ne917a6269819213879baaa33())
         {
@@ -1339,24 +1336,24 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (mixedRules.__n85f1daf23f0aa59174738a13())
         {
-            if (mixedRules.__na5f6df326ad062e5b1894d5d().CustomizeEnable)
+            if (mixedRules.GetTextHelper().CustomizeEnable)
             {
                 // In mixed mode, a blank first tone, or a second tone equal to the placeholder, is
                 // replaced in the channel with a default string before it is shown. Display
                 // therefore modifies the settings.
-                if (string.IsNullOrWhiteSpace(settings.__ncc9c835c2f18e2300642f1de()) || settings.__nf7bb376c1f56bbc9cab13ab5() == TextHelper.rq)
+                if (string.IsNullOrWhiteSpace(settings.GetText08()) || settings.GetText02() == TextHelper.rq)
                 {
-                    settings.__ncc9c835c2f18e2300642f1de(ResourceStringLoader.LookupString(-833882564));
+                    settings.SetText08(ResourceStringLoader.LookupString(-833882564));
                 }
-                comboBox13.Text = mixedRules.__na5f6df326ad062e5b1894d5d().rr(settings.__ncc9c835c2f18e2300642f1de());
+                comboBox13.Text = mixedRules.GetTextHelper().rr(settings.GetText08());
             }
             else
             {
-                if (string.IsNullOrWhiteSpace(settings.__ncc9c835c2f18e2300642f1de()) || !comboBox13.Items.Contains(settings.__ncc9c835c2f18e2300642f1de()) || settings.__nf7bb376c1f56bbc9cab13ab5() == TextHelper.rq)
+                if (string.IsNullOrWhiteSpace(settings.GetText08()) || !comboBox13.Items.Contains(settings.GetText08()) || settings.GetText02() == TextHelper.rq)
                 {
-                    settings.__ncc9c835c2f18e2300642f1de(ResourceStringLoader.LookupString(-833882564));
+                    settings.SetText08(ResourceStringLoader.LookupString(-833882564));
                 }
-                comboBox13.Text = settings.__ncc9c835c2f18e2300642f1de();
+                comboBox13.Text = settings.GetText08();
             }
             comboBox22.SelectedIndex = settings.__n2a680809140c3cdcb5a365b8();
             updateComboBox17Enabled();
@@ -1367,31 +1364,31 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (mixedRules.__n952617645d2a0c8a69aa5bd2())
         {
-            checkBox9.Checked = settings.__neabbe5fdc0c52d267c787e35();
+            checkBox9.Checked = settings.GetFlag16();
         }
         if (mixedRules.__n85f1daf23f0aa59174738a13())
         {
-            if (mixedRules.__na5f6df326ad062e5b1894d5d().CustomizeEnable)
+            if (mixedRules.GetTextHelper().CustomizeEnable)
             {
-                if (string.IsNullOrWhiteSpace(settings.__nf7bb376c1f56bbc9cab13ab5()) || settings.__nf7bb376c1f56bbc9cab13ab5() == TextHelper.rq)
+                if (string.IsNullOrWhiteSpace(settings.GetText02()) || settings.GetText02() == TextHelper.rq)
                 {
-                    settings.__nf7bb376c1f56bbc9cab13ab5(ResourceStringLoader.LookupString(-833882564));
+                    settings.SetText02(ResourceStringLoader.LookupString(-833882564));
                 }
-                comboBox15.Text = mixedRules.__na5f6df326ad062e5b1894d5d().rr(settings.__nf7bb376c1f56bbc9cab13ab5());
+                comboBox15.Text = mixedRules.GetTextHelper().rr(settings.GetText02());
             }
             else
             {
-                if (string.IsNullOrWhiteSpace(settings.__nf7bb376c1f56bbc9cab13ab5()) || !comboBox15.Items.Contains(settings.__nf7bb376c1f56bbc9cab13ab5()) || settings.__nf7bb376c1f56bbc9cab13ab5() == TextHelper.rq)
+                if (string.IsNullOrWhiteSpace(settings.GetText02()) || !comboBox15.Items.Contains(settings.GetText02()) || settings.GetText02() == TextHelper.rq)
                 {
-                    settings.__nf7bb376c1f56bbc9cab13ab5(ResourceStringLoader.LookupString(-833882564));
+                    settings.SetText02(ResourceStringLoader.LookupString(-833882564));
                 }
-                comboBox15.Text = settings.__nf7bb376c1f56bbc9cab13ab5();
+                comboBox15.Text = settings.GetText02();
             }
             comboBox23.SelectedIndex = settings.__n69d7f5c518c0bab398babc65();
         }
         if (mixedRules.__n29eb9b7c409d9235b3b6a782())
         {
-            checkBox10.Checked = settings.__n75b7a938a914b5501f02b1a9();
+            checkBox10.Checked = settings.GetFlag25();
         }
     }
 
@@ -1424,75 +1421,75 @@ public sealed class SignalConfigPanel : UserControl
             // stored in that case.
             if (comboBox8.SelectedValue is int)
             {
-                settings.__nf7bb376c1f56bbc9cab13ab5((int)comboBox8.SelectedValue);
+                settings.SetValue02((int)comboBox8.SelectedValue);
             }
             else
             {
-                settings.__nf7bb376c1f56bbc9cab13ab5(DeviceProfile.DefaultMaxCode());
+                settings.SetValue02(DeviceProfile.DefaultMaxCode());
             }
         }
         if (activeRules.__nd6aee206a06e9664b44292fa())
         {
-            settings.__ncf8ba0f905f380c1f05cce96((SignalTypes)comboBox21.SelectedIndex);
+            settings.Type = (SignalTypes)comboBox21.SelectedIndex;
         }
         if (activeRules.__n45fe78d4a7396ee433e4cca1())
         {
-            settings.__ncf8ba0f905f380c1f05cce96(checkBox6.Checked);
+            settings.SetFlag04(checkBox6.Checked);
         }
         if (activeRules.__nb3c32c1f61fba29c99ed44b8())
         {
-            settings.__ncc9c835c2f18e2300642f1de(checkBox7.Checked);
+            settings.SetFlag08(checkBox7.Checked);
         }
         if (activeRules.__nd3a4b1373d0397a7ad17ad7b())
         {
-            settings.__nee26a4e00bbfe4d36c62f937(checkBox5.Checked);
+            settings.SetFlag09(checkBox5.Checked);
         }
         if (activeRules.__n391dbf44a8c62c62666d545d())
         {
             // SRC devices always store 0 here, matching the hidden comboBox12.
             if (isSRCDevice)
             {
-                settings.__nee26a4e00bbfe4d36c62f937(0);
+                settings.SetValue09(0);
             }
             else
             {
-                settings.__nee26a4e00bbfe4d36c62f937(comboBox12.SelectedIndex);
+                settings.SetValue09(comboBox12.SelectedIndex);
             }
         }
         if (activeRules.__n221f13ae1bf848aaac9efa7b())
         {
-            settings.__nf7bb376c1f56bbc9cab13ab5(checkBox4.Checked);
+            settings.SetFlag02(checkBox4.Checked);
         }
         if (activeRules.__n9096f1cf09046ce518fe2525())
         {
-            settings.__ncf8ba0f905f380c1f05cce96(firstFrequency);
+            settings.SetAmount04(firstFrequency);
         }
         if (activeRules.__n37592a7f3cd8cad0d8f9a681())
         {
-            settings.__n876565178e247e74fd94bf4c(comboBox1.SelectedIndex);
+            settings.SetValue06(comboBox1.SelectedIndex);
         }
         if (activeRules.__n33e3fe46d31e16ef11be2777())
         {
-            settings.__ncc9c835c2f18e2300642f1de(secondFrequency);
+            settings.SetAmount08(secondFrequency);
         }
         if (activeRules.__naced42c1323370cc26bd96cc())
         {
-            settings.__n40df575b743217a72041a8f3(comboBox3.SelectedIndex);
+            settings.SetValue05(comboBox3.SelectedIndex);
         }
         if (activeRules.__ne7824179b14939196c124cfb())
         {
-            settings.__nc83e70c97851bf0a50b4fb42(comboBox6.SelectedIndex);
+            settings.SetValue07(comboBox6.SelectedIndex);
         }
         if (activeRules.__nd7d4e310d49103f7568d9205())
         {
             // The decimal value is truncated to int. The control's increment keeps it whole in
             // practice.
             int value = (int)numericUpDown2.Value;
-            settings.__n959f4eb1f606ab0875aa6b22(value);
+            settings.SetValue10(value);
         }
         if (activeRules.__n6c51524eebb2fdf0cc74b612())
         {
-            settings.__n295965ee6e69fabee7d6fc08((int)numericUpDown3.Value);
+            settings.SetValue11((int)numericUpDown3.Value);
         }
         if (activeRules.__nc0e8405ec075a097d000721e())
         {
@@ -1513,11 +1510,11 @@ public sealed class SignalConfigPanel : UserControl
         {
             if (comboBox2.SelectedValue is int)
             {
-                settings.__n75b7a938a914b5501f02b1a9((int)comboBox2.SelectedValue);
+                settings.SetValue25((int)comboBox2.SelectedValue);
             }
             else
             {
-                settings.__n75b7a938a914b5501f02b1a9(CurveItem.cdv());
+                settings.SetValue25(CurveItem.cdv());
             }
         }
         if (digitalRules.__n9fefd639bc7c733e0c49a456())
@@ -1555,23 +1552,23 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (digitalRules.__ncced557b51192c1c91857fb9())
         {
-            settings.__n7e0242418c46b2d90be6af1c((int)numericUpDown1.Value);
+            settings.SetValue26((int)numericUpDown1.Value);
         }
         if (digitalRules.IsFeature02Enabled())
         {
-            settings.__n71e8e80565991958b2866ab7(comboBox9.SelectedIndex);
+            settings.SetValue29(comboBox9.SelectedIndex);
         }
         if (digitalRules.__nfde702878a1dcc8c32211fbf())
         {
-            settings.__n44f4e0ae8e069dce8a78a187(checkBox8.Checked);
+            settings.SetFlag01(checkBox8.Checked);
         }
         if (digitalRules.__n694e6c0ccae81a70246ece0b())
         {
-            settings.__n959f4eb1f606ab0875aa6b22(checkBox14.Checked);
+            settings.SetFlag10(checkBox14.Checked);
         }
         if (digitalRules.IsFeature05Enabled())
         {
-            settings.__n75145ac6a8a64cdfd65464bb(comboBox19.SelectedIndex);
+            settings.SetValue03(comboBox19.SelectedIndex);
         }
         if (digitalRules.IsFeature06Enabled())
         {
@@ -1600,7 +1597,7 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (digitalRules.IsFeature10Enabled())
         {
-            settings.__nd577a70d137ff9c4bfb5d955(comboBox26.SelectedIndex);
+            settings.SetValue31(comboBox26.SelectedIndex);
         }
         if (digitalRules.IsFeature11Enabled())
         {
@@ -1608,25 +1605,25 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (digitalRules.IsFeature13Enabled())
         {
-            settings.__n876565178e247e74fd94bf4c(checkBox1.Checked);
+            settings.SetFlag06(checkBox1.Checked);
         }
         if (digitalRules.IsFeature14Enabled())
         {
-            settings.__n40df575b743217a72041a8f3(checkBox2.Checked);
+            settings.SetFlag05(checkBox2.Checked);
         }
         if (digitalRules.__n098e46eb4c63b5dabb0aaf20())
         {
-            settings.__nc83e70c97851bf0a50b4fb42(checkBox3.Checked);
+            settings.SetFlag07(checkBox3.Checked);
         }
         if (digitalRules.__n23fd8ccad8007a563f50bce9())
         {
-            settings.__n71e8e80565991958b2866ab7(checkBox13.Checked);
+            settings.SetFlag29(checkBox13.Checked);
         }
         if (digitalRules.IsFeature20Enabled())
         {
             // Only the index is saved, not the key. In analog mode without key 0, or with entry 1
             // removed, the stored index and the key no longer coincide.
-            settings.__n44f4e0ae8e069dce8a78a187(comboBox7.SelectedIndex);
+            settings.SetValue01(comboBox7.SelectedIndex);
         }
     }
 
@@ -1654,7 +1651,7 @@ public sealed class SignalConfigPanel : UserControl
                 settings.__ne9106b8badfd955f03a3a6e3(CatalogItem.bpl());
             }
         }
-        if (analogRules.__n4db8d60cda5d395e8c9ca143())
+        if (analogRules.HasFeature02())
         {
             settings.__nc59c51dbeb8b5be8fb88fb9c(comboBox10.SelectedIndex);
         }
@@ -1662,11 +1659,11 @@ public sealed class SignalConfigPanel : UserControl
         {
             if (isSRCDevice)
             {
-                settings.__nee26a4e00bbfe4d36c62f937(0);
+                settings.SetValue09(0);
             }
             else
             {
-                settings.__nee26a4e00bbfe4d36c62f937(comboBox12.SelectedIndex);
+                settings.SetValue09(comboBox12.SelectedIndex);
             }
         }
         if (analogRules.__n57bc1938abf15d1e326ddb56())
@@ -1675,17 +1672,17 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (analogRules.__n6576021d2b93c2d5f868176c())
         {
-            settings.__n78dd0c01771369e7cd9a3d24(checkBox12.Checked);
+            settings.SetFlag21(checkBox12.Checked);
             // The numericUpDown4 value is saved only while checkBox12 is on. Otherwise the earlier
             // stored value is kept.
-            if (settings.__n78dd0c01771369e7cd9a3d24())
+            if (settings.GetFlag21())
             {
                 settings.__n45ef375b5f65a7e1bc18766d((int)numericUpDown4.Value);
             }
         }
         if (analogRules.__n6c000e32633b94945f5940e5())
         {
-            settings.__nd8285bd560dc6250523daf80(checkBox11.Checked);
+            settings.SetFlag15(checkBox11.Checked);
         }
         if (analogRules.__n5a314cd7369e6c866eaff94a())
         {
@@ -1698,7 +1695,7 @@ public sealed class SignalConfigPanel : UserControl
         if (analogRules.__n62f932923a5e16c49f340081())
         {
             // Tone text is saved exactly as shown, including the placeholder when no tone is set.
-            settings.__ncc9c835c2f18e2300642f1de(comboBox13.Text);
+            settings.SetText08(comboBox13.Text);
             settings.__n2a680809140c3cdcb5a365b8(comboBox22.SelectedIndex);
         }
         if (analogRules.__n5ccd0bfafd89aecea4c07e06())
@@ -1707,15 +1704,15 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (analogRules.__nfa8842d87b2233096cd48166())
         {
-            settings.__neabbe5fdc0c52d267c787e35(checkBox9.Checked);
+            settings.SetFlag16(checkBox9.Checked);
         }
         if (analogRules.__n62f932923a5e16c49f340081())
         {
-            settings.__nf7bb376c1f56bbc9cab13ab5(comboBox15.Text);
+            settings.SetText02(comboBox15.Text);
         }
         if (analogRules.__nf360efffc57781722a305e9e())
         {
-            settings.__n75b7a938a914b5501f02b1a9(checkBox10.Checked);
+            settings.SetFlag25(checkBox10.Checked);
             settings.__n69d7f5c518c0bab398babc65(comboBox23.SelectedIndex);
         }
     }
@@ -1726,11 +1723,11 @@ public sealed class SignalConfigPanel : UserControl
         {
             if (comboBox2.SelectedValue is int)
             {
-                settings.__n75b7a938a914b5501f02b1a9((int)comboBox2.SelectedValue);
+                settings.SetValue25((int)comboBox2.SelectedValue);
             }
             else
             {
-                settings.__n75b7a938a914b5501f02b1a9(CurveItem.cdv());
+                settings.SetValue25(CurveItem.cdv());
             }
         }
         if (mixedRules.__n4dc9b69c26976e9bc80304b6())
@@ -1768,23 +1765,23 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (mixedRules.__n36a0de0a94a854165e58aea8())
         {
-            settings.__n7e0242418c46b2d90be6af1c((int)numericUpDown1.Value);
+            settings.SetValue26((int)numericUpDown1.Value);
         }
         if (mixedRules.__n93ccdebcab3578f7796c1231())
         {
-            settings.__n71e8e80565991958b2866ab7(comboBox9.SelectedIndex);
+            settings.SetValue29(comboBox9.SelectedIndex);
         }
         if (mixedRules.__nfe562f8e5d67f920b6cdf081())
         {
-            settings.__n44f4e0ae8e069dce8a78a187(checkBox8.Checked);
+            settings.SetFlag01(checkBox8.Checked);
         }
         if (mixedRules.__n3ade7c8932162f16f061a94f())
         {
-            settings.__n959f4eb1f606ab0875aa6b22(checkBox14.Checked);
+            settings.SetFlag10(checkBox14.Checked);
         }
         if (mixedRules.__nf331fefec9ebb5cbfbf39b86())
         {
-            settings.__n75145ac6a8a64cdfd65464bb(comboBox19.SelectedIndex);
+            settings.SetValue03(comboBox19.SelectedIndex);
         }
         if (mixedRules.__nd0337ec7fcee34fa4c812b4f())
         {
@@ -1811,7 +1808,7 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (mixedRules.__nd531c25f2e5e576d49d36ec5())
         {
-            settings.__nd577a70d137ff9c4bfb5d955(comboBox26.SelectedIndex);
+            settings.SetValue31(comboBox26.SelectedIndex);
         }
         if (mixedRules.__nacc3a84d2f295ebbac808216())
         {
@@ -1819,23 +1816,23 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (mixedRules.__naac7ad46af787daa06032d61())
         {
-            settings.__n876565178e247e74fd94bf4c(checkBox1.Checked);
+            settings.SetFlag06(checkBox1.Checked);
         }
         if (mixedRules.__nad62cc58751db1bf3a8f49f7())
         {
-            settings.__n40df575b743217a72041a8f3(checkBox2.Checked);
+            settings.SetFlag05(checkBox2.Checked);
         }
         if (mixedRules.__nec9abb86575af9fb41569c45())
         {
-            settings.__nc83e70c97851bf0a50b4fb42(checkBox3.Checked);
+            settings.SetFlag07(checkBox3.Checked);
         }
         if (mixedRules.__nd1bf43011f4b54f3afa84d5b())
         {
-            settings.__n71e8e80565991958b2866ab7(checkBox13.Checked);
+            settings.SetFlag29(checkBox13.Checked);
         }
         if (mixedRules.__nd350942135b21d579f579236())
         {
-            settings.__n44f4e0ae8e069dce8a78a187(comboBox7.SelectedIndex);
+            settings.SetValue01(comboBox7.SelectedIndex);
         }
         if (mixedRules.__ne4d652ebf4e418c06201836f())
         {
@@ -1859,13 +1856,13 @@ public sealed class SignalConfigPanel : UserControl
                 settings.__ne9106b8badfd955f03a3a6e3(CatalogItem.bpl());
             }
         }
-        if (mixedRules.__na5f6df326ad062e5b1894d5d())
+        if (mixedRules.AllowsSetting11())
         {
             settings.__nc59c51dbeb8b5be8fb88fb9c(comboBox10.SelectedIndex);
         }
         if (mixedRules.__n3d98223863d4870b9adac71d())
         {
-            settings.__nee26a4e00bbfe4d36c62f937(comboBox12.SelectedIndex);
+            settings.SetValue09(comboBox12.SelectedIndex);
         }
         if (mixedRules.__n2d8b99d4bcab429eeabeff47())
         {
@@ -1873,15 +1870,15 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (mixedRules.__nd3930a56f824bd59fe4c363f())
         {
-            settings.__n78dd0c01771369e7cd9a3d24(checkBox12.Checked);
-            if (settings.__n78dd0c01771369e7cd9a3d24())
+            settings.SetFlag21(checkBox12.Checked);
+            if (settings.GetFlag21())
             {
                 settings.__n45ef375b5f65a7e1bc18766d((int)numericUpDown4.Value);
             }
         }
         if (mixedRules.__ndaf42ee6eb21637e1eaffe37())
         {
-            settings.__nd8285bd560dc6250523daf80(checkBox11.Checked);
+            settings.SetFlag15(checkBox11.Checked);
         }
         if (mixedRules.__ne917a6269819213879baaa33())
         {
@@ -1893,7 +1890,7 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (mixedRules.__n85f1daf23f0aa59174738a13())
         {
-            settings.__ncc9c835c2f18e2300642f1de(comboBox13.Text);
+            settings.SetText08(comboBox13.Text);
             settings.__n2a680809140c3cdcb5a365b8(comboBox22.SelectedIndex);
         }
         if (mixedRules.__n1ebef03fb72f381cceb2cd67())
@@ -1902,16 +1899,16 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (mixedRules.__n952617645d2a0c8a69aa5bd2())
         {
-            settings.__neabbe5fdc0c52d267c787e35(checkBox9.Checked);
+            settings.SetFlag16(checkBox9.Checked);
         }
         if (mixedRules.__n85f1daf23f0aa59174738a13())
         {
-            settings.__nf7bb376c1f56bbc9cab13ab5(comboBox15.Text);
+            settings.SetText02(comboBox15.Text);
             settings.__n69d7f5c518c0bab398babc65(comboBox23.SelectedIndex);
         }
         if (mixedRules.__n29eb9b7c409d9235b3b6a782())
         {
-            settings.__n75b7a938a914b5501f02b1a9(checkBox10.Checked);
+            settings.SetFlag25(checkBox10.Checked);
         }
     }
 
@@ -2045,7 +2042,7 @@ public sealed class SignalConfigPanel : UserControl
     {
         // comboBox18 is enabled only when checkBox8 is checked and the device flag allows it. When
         // it is disabled, it is reset to the first fixed option.
-        comboBox18.Enabled = checkBox8.Checked & configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().__n6f0f4f102ca651539ffb222d();
+        comboBox18.Enabled = checkBox8.Checked & configDocument.Project().Capabilities().HasCapability1();
         if (!comboBox18.Enabled)
         {
             comboBox18.SelectedIndex = 0;
@@ -2115,8 +2112,8 @@ public sealed class SignalConfigPanel : UserControl
         // Both frequencies are written straight into the channel here rather than waiting for
         // saveSettings. updateCheckBox16 below compares the stored values, so they must be current
         // before it runs.
-        settings.__ncc9c835c2f18e2300642f1de(secondFrequency);
-        settings.__ncf8ba0f905f380c1f05cce96(firstFrequency);
+        settings.SetAmount08(secondFrequency);
+        settings.SetAmount04(firstFrequency);
         updateCheckBox16(false);
         if (getSignalType() != SignalTypes.Digital && analogRules.__n62f932923a5e16c49f340081())
         {
@@ -2183,8 +2180,8 @@ public sealed class SignalConfigPanel : UserControl
         }
         // The channel is updated at once so that updateCheckBox16 sees the new pair. The order
         // matters: the frequencies must be written before the call.
-        settings.__ncc9c835c2f18e2300642f1de(secondFrequency);
-        settings.__ncf8ba0f905f380c1f05cce96(firstFrequency);
+        settings.SetAmount08(secondFrequency);
+        settings.SetAmount04(firstFrequency);
         updateCheckBox16(false);
     }
 
@@ -2193,7 +2190,7 @@ public sealed class SignalConfigPanel : UserControl
         bool enabled = !checkBox5.Checked;
         if (enabled)
         {
-            if (settings.__ncf8ba0f905f380c1f05cce96() == SignalTypes.Analog)
+            if (settings.Type == SignalTypes.Analog)
             {
                 // In analog mode, numericUpDown3 is disabled while numericUpDown2 sits at its
                 // maximum. That maximum is 510 for non-SRC devices and 495 in digital mode.
@@ -2219,7 +2216,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             // The typed tone text is normalised through the rules' rr conversion on leaving the
             // box. Hidden boxes are skipped so they keep their stored text.
-            comboBox.Text = analogRules.__n4db8d60cda5d395e8c9ca143().rr(comboBox.Text);
+            comboBox.Text = analogRules.GetTextHelper().rr(comboBox.Text);
         }
     }
 
@@ -2373,7 +2370,7 @@ public sealed class SignalConfigPanel : UserControl
         setSignalType((SignalTypes)comboBox21.SelectedIndex);
         // The new mode is written into the channel before the display refresh, because the display
         // methods read the mode back from the settings.
-        settings.__ncf8ba0f905f380c1f05cce96((SignalTypes)comboBox21.SelectedIndex);
+        settings.Type = (SignalTypes)comboBox21.SelectedIndex;
         switch (getSignalType())
         {
             case SignalTypes.Digital:
@@ -2386,14 +2383,14 @@ public sealed class SignalConfigPanel : UserControl
                 updateDisplay();
                 // comboBox12 is set before displayAnalogSettings because the analog path only sets
                 // it when its own flag is on. This keeps the common value shown either way.
-                comboBox12.SelectedIndex = settings.__nee26a4e00bbfe4d36c62f937();
+                comboBox12.SelectedIndex = settings.GetValue09();
                 displayAnalogSettings();
                 break;
             case SignalTypes.DigitalCompAnalog:
             case SignalTypes.AnalogCompDigital:
                 activeRules = mixedRules;
                 updateDisplay();
-                comboBox12.SelectedIndex = settings.__nee26a4e00bbfe4d36c62f937();
+                comboBox12.SelectedIndex = settings.GetValue09();
                 displayMixedSettings();
                 break;
         }
@@ -2447,14 +2444,14 @@ public sealed class SignalConfigPanel : UserControl
     {
         // When the device-level flag is set, checkBox16 is always available. Otherwise it is
         // available only when both stored frequencies are equal.
-        if (configDocument.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().__n94180c642c8e11ab405b3f97())
+        if (configDocument.Project().Capabilities().HasCapability2())
         {
             updateNumericUpDown1Maximum(resetValue);
             checkBox16.Enabled = true;
             checkBox16.Checked = settings.__n7e0242418c46b2d90be6af1c();
             return;
         }
-        if (settings.__ncf8ba0f905f380c1f05cce96() == settings.__ncc9c835c2f18e2300642f1de())
+        if (settings.GetAmount04() == settings.GetAmount08())
         {
             updateNumericUpDown1Maximum(resetValue);
             checkBox16.Enabled = true;
@@ -2466,7 +2463,7 @@ public sealed class SignalConfigPanel : UserControl
         checkBox16.Enabled = false;
         checkBox16.Checked = false;
         numericUpDown1.Maximum = 15M;
-        numericUpDown1.Value = (decimal)settings.__n7e0242418c46b2d90be6af1c();
+        numericUpDown1.Value = (decimal)settings.GetValue26();
     }
 
     private void updateNumericUpDown1Maximum(bool resetValue)
@@ -2485,7 +2482,7 @@ public sealed class SignalConfigPanel : UserControl
         // updateDigitalVisibility may not have yet.
         if (resetValue)
         {
-            numericUpDown1.Value = (decimal)settings.__n7e0242418c46b2d90be6af1c();
+            numericUpDown1.Value = (decimal)settings.GetValue26();
         }
     }
 
