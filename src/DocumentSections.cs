@@ -169,6 +169,17 @@ public sealed class SignalRepository
         return type == SignalTypes.Analog ? this.analog : this.digital;
     }
 
+    /// <summary>
+    /// A new entry of the given kind and call type.
+    /// </summary>
+    public AnalogAddressEntry NewEntry(SignalTypes type, CallTypes callType)
+    {
+        AnalogAddressEntry entry = new AnalogAddressEntry();
+        entry.SetType(type);
+        entry.SetCallType(callType);
+        return entry;
+    }
+
     public AnalogAddressEntry Find(SignalTypes type, int id)
     {
         return this.ListOf(type).Find(e => e.ID == id);
@@ -201,6 +212,22 @@ public sealed class ChannelCollection : IEnumerable<Channel>
 
     public Channel Find(int id) { return this.zones.Find(e => e.ID == id); }
     public void Add(Channel zone) { this.zones.Add(zone); }
+
+    /// <summary>
+    /// The channel with the ID in any zone, or null.
+    /// </summary>
+    public ChannelEntry FindEntry(int id)
+    {
+        foreach (Channel zone in this.zones)
+        {
+            ChannelEntry entry = zone.GetEntries().Find(e => e.GetId() == id);
+            if (entry != null)
+            {
+                return entry;
+            }
+        }
+        return null;
+    }
 
     public IEnumerator<Channel> GetEnumerator()
     {
