@@ -1338,10 +1338,10 @@ public sealed class SignalConfigPanel : UserControl
         {
             if (mixedRules.GetTextHelper().CustomizeEnable)
             {
-                // In mixed mode, a blank first tone, or a second tone equal to the placeholder, is
+                // In mixed mode, a blank first tone, or one equal to the placeholder, is
                 // replaced in the channel with a default string before it is shown. Display
                 // therefore modifies the settings.
-                if (string.IsNullOrWhiteSpace(settings.GetText08()) || settings.GetText02() == TextHelper.rq)
+                if (string.IsNullOrWhiteSpace(settings.GetText08()) || settings.GetText08() == TextHelper.rq)
                 {
                     settings.SetText08(ResourceStringLoader.LookupString(-833882564));
                 }
@@ -1349,7 +1349,7 @@ public sealed class SignalConfigPanel : UserControl
             }
             else
             {
-                if (string.IsNullOrWhiteSpace(settings.GetText08()) || !comboBox13.Items.Contains(settings.GetText08()) || settings.GetText02() == TextHelper.rq)
+                if (string.IsNullOrWhiteSpace(settings.GetText08()) || !comboBox13.Items.Contains(settings.GetText08()) || settings.GetText08() == TextHelper.rq)
                 {
                     settings.SetText08(ResourceStringLoader.LookupString(-833882564));
                 }
@@ -1621,9 +1621,7 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (digitalRules.IsFeature20Enabled())
         {
-            // Only the index is saved, not the key. In analog mode without key 0, or with entry 1
-            // removed, the stored index and the key no longer coincide.
-            settings.SetValue01(comboBox7.SelectedIndex);
+            settings.SetValue01(comboBox7.SelectedValue is int ? (int)comboBox7.SelectedValue : 0);
         }
     }
 
@@ -1709,11 +1707,11 @@ public sealed class SignalConfigPanel : UserControl
         if (analogRules.__n62f932923a5e16c49f340081())
         {
             settings.SetText02(comboBox15.Text);
+            settings.__n69d7f5c518c0bab398babc65(comboBox23.SelectedIndex);
         }
         if (analogRules.__nf360efffc57781722a305e9e())
         {
             settings.SetFlag25(checkBox10.Checked);
-            settings.__n69d7f5c518c0bab398babc65(comboBox23.SelectedIndex);
         }
     }
 
@@ -1832,7 +1830,7 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (mixedRules.__nd350942135b21d579f579236())
         {
-            settings.SetValue01(comboBox7.SelectedIndex);
+            settings.SetValue01(comboBox7.SelectedValue is int ? (int)comboBox7.SelectedValue : 0);
         }
         if (mixedRules.__ne4d652ebf4e418c06201836f())
         {
@@ -2115,7 +2113,7 @@ public sealed class SignalConfigPanel : UserControl
         settings.SetAmount08(secondFrequency);
         settings.SetAmount04(firstFrequency);
         updateCheckBox16(false);
-        if (getSignalType() != SignalTypes.Digital && analogRules.__n62f932923a5e16c49f340081())
+        if (getSignalType() == SignalTypes.Analog ? analogRules.__n62f932923a5e16c49f340081() : getSignalType() != SignalTypes.Digital && mixedRules.__n85f1daf23f0aa59174738a13())
         {
             // In non-digital modes the second tone is copied from the first whenever the offset is
             // applied, so that both directions share one tone.
@@ -2216,7 +2214,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             // The typed tone text is normalised through the rules' rr conversion on leaving the
             // box. Hidden boxes are skipped so they keep their stored text.
-            comboBox.Text = analogRules.GetTextHelper().rr(comboBox.Text);
+            comboBox.Text = (getSignalType() == SignalTypes.Analog ? analogRules.GetTextHelper() : mixedRules.GetTextHelper()).rr(comboBox.Text);
         }
     }
 

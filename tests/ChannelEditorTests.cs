@@ -58,4 +58,95 @@ public class ChannelEditorTests
             Assert.Equal(kind, entry.Type);
         }
     }
+
+    private static void Set(SignalConfigPanel panel, string name, object value)
+    {
+        typeof(SignalConfigPanel).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(panel, value);
+    }
+
+    private static ChannelEntry NewChannel(ConfigDocument document, SignalTypes kind)
+    {
+        ChannelEntry entry = document.Project().Zones().First().GetEntries()[0];
+        entry.Type = kind;
+        return entry;
+    }
+
+    // A model whose digital channels offer the code list and the switch that drops its key 1.
+    private sealed class KeyedCodeRules : DefaultFeatures
+    {
+        public override bool __n694e6c0ccae81a70246ece0b() { return true; }
+        public override bool IsFeature20Enabled() { return true; }
+    }
+
+    // A model whose analog channels have tones but not the switch beside the second tone.
+    private sealed class ToneRules : FeatureFlagsBase
+    {
+        public override bool __n62f932923a5e16c49f340081() { return true; }
+        public override TextHelper GetTextHelper() { return new EnabledCustomizer(); }
+    }
+
+    [Fact]
+    public void CodeListSavesTheKeyOfTheChosenEntry()
+    {
+        ConfigDocument document = NewDocument();
+        ChannelEntry entry = NewChannel(document, SignalTypes.Digital);
+        using (Form host = new Form())
+        {
+            SignalConfigPanel panel = Open(document, entry, host);
+            Set(panel, "digitalRules", new KeyedCodeRules());
+            ComboBox codes = Get<ComboBox>(panel, "comboBox7");
+            codes.DisplayMember = "Value";
+            codes.ValueMember = "Key";
+            Get<CheckBox>(panel, "checkBox14").Checked = true;
+            codes.SelectedValue = 2;
+            Call(panel, "saveDigitalSettings");
+            Assert.Equal(2, entry.GetValue01());
+        }
+    }
+
+    [Fact]
+    public void AnalogSecondToneTypeIsSavedWithTheTones()
+    {
+        ConfigDocument document = NewDocument();
+        ChannelEntry entry = NewChannel(document, SignalTypes.Analog);
+        using (Form host = new Form())
+        {
+            SignalConfigPanel panel = Open(document, entry, host);
+            Set(panel, "analogRules", new ToneRules());
+            Get<ComboBox>(panel, "comboBox23").SelectedIndex = 2;
+            Call(panel, "saveAnalogSettings");
+            Assert.Equal(2, entry.__n69d7f5c518c0bab398babc65());
+        }
+    }
+
+    [Fact]
+    public void MixedFirstToneIsKeptWhenOnlyTheSecondIsUnset()
+    {
+        ConfigDocument document = NewDocument();
+        ChannelEntry entry = NewChannel(document, SignalTypes.DigitalCompAnalog);
+        entry.SetText08("67.0");
+        using (Form host = new Form())
+        {
+            Open(document, entry, host);
+            Assert.Equal("67.0", entry.GetText08());
+            Assert.NotEqual(TextHelper.rq, entry.GetText02());
+        }
+    }
+
+    [Fact]
+    public void MixedToneBoxesFollowTheMixedRules()
+    {
+        ConfigDocument document = NewDocument();
+        ChannelEntry entry = NewChannel(document, SignalTypes.AnalogCompDigital);
+        using (Form host = new Form())
+        {
+            SignalConfigPanel panel = Open(document, entry, host);
+            ComboBox firstTone = Get<ComboBox>(panel, "comboBox13");
+            firstTone.Text = "d23n";
+            Call(panel, "toneComboBox_Validating", firstTone, new CancelEventArgs());
+            Assert.Equal("D023N", firstTone.Text);
+            Call(panel, "button1_Click", null, EventArgs.Empty);
+            Assert.Equal("D023N", Get<ComboBox>(panel, "comboBox15").Text);
+        }
+    }
 }
