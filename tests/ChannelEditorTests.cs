@@ -1,0 +1,152 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+public class ChannelEditorTests
+{
+    private static ConfigDocument NewDocument()
+    {
+        ModelDescriptor model = ModelCatalog.GetFirstGroup();
+        return ConfigDocument.Create(model, model.GetRanges()[0], true);
+    }
+
+    private static T Get<T>(SignalConfigPanel panel, string name)
+    {
+        return (T)typeof(SignalConfigPanel).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+    }
+
+    private static void Call(SignalConfigPanel panel, string name, params object[] args)
+    {
+        typeof(SignalConfigPanel).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, args);
+    }
+
+    // Builds the editor for the channel's mode as the project window does, and shows the channel.
+    private static SignalConfigPanel Open(ConfigDocument document, ChannelEntry entry, Form host)
+    {
+        SignalConfigPanel panel = new SignalConfigPanel(entry.Type, ref document);
+        host.Controls.Add(panel);
+        host.Show();
+        panel.SetSettings(entry);
+        return panel;
+    }
+
+    private static void Validate(SignalConfigPanel panel, string control)
+    {
+        Call(panel, control == "textBox3" ? "textBox3_Validating" : "frequencyTextBox_Validating", Get<TextBox>(panel, control), new CancelEventArgs());
+    }
+
+    [Theory]
+    [InlineData(SignalTypes.Digital)]
+    [InlineData(SignalTypes.Analog)]
+    [InlineData(SignalTypes.DigitalCompAnalog)]
+    [InlineData(SignalTypes.AnalogCompDigital)]
+    public void FrequencyEditLandsInTheChannelClampedToTheBandInEachMode(SignalTypes kind)
+    {
+        ConfigDocument document = NewDocument();
+        ChannelEntry entry = document.Project().Zones().First().GetEntries()[0];
+        entry.Type = kind;
+        using (Form host = new Form())
+        {
+            SignalConfigPanel panel = Open(document, entry, host);
+            Get<TextBox>(panel, "textBox1").Text = "9999";
+            Validate(panel, "textBox1");
+            Call(panel, "OnValidated", EventArgs.Empty);
+            Assert.Equal((decimal)document.Project().Identity().GetFallbackPolicy().uh(), entry.GetAmount04());
+            Assert.Equal(kind, entry.Type);
+        }
+    }
+
+    private static void Set(SignalConfigPanel panel, string name, object value)
+    {
+        typeof(SignalConfigPanel).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(panel, value);
+    }
+
+    private static ChannelEntry NewChannel(ConfigDocument document, SignalTypes kind)
+    {
+        ChannelEntry entry = document.Project().Zones().First().GetEntries()[0];
+        entry.Type = kind;
+        return entry;
+    }
+
+    // A model whose digital channels offer the code list and the switch that drops its key 1.
+    private sealed class KeyedCodeRules : DefaultFeatures
+    {
+        public override bool __n694e6c0ccae81a70246ece0b() { return true; }
+        public override bool IsFeature20Enabled() { return true; }
+    }
+
+    // A model whose analog channels have tones but not the switch beside the second tone.
+    private sealed class ToneRules : FeatureFlagsBase
+    {
+        public override bool __n62f932923a5e16c49f340081() { return true; }
+        public override TextHelper GetTextHelper() { return new EnabledCustomizer(); }
+    }
+
+    [Fact]
+    public void CodeListSavesTheKeyOfTheChosenEntry()
+    {
+        ConfigDocument document = NewDocument();
+        ChannelEntry entry = NewChannel(document, SignalTypes.Digital);
+        using (Form host = new Form())
+        {
+            SignalConfigPanel panel = Open(document, entry, host);
+            Set(panel, "digitalRules", new KeyedCodeRules());
+            ComboBox codes = Get<ComboBox>(panel, "comboBox7");
+            codes.DisplayMember = "Value";
+            codes.ValueMember = "Key";
+            Get<CheckBox>(panel, "checkBox14").Checked = true;
+            codes.SelectedValue = 2;
+            Call(panel, "saveDigitalSettings");
+            Assert.Equal(2, entry.GetValue01());
+        }
+    }
+
+    [Fact]
+    public void AnalogSecondToneTypeIsSavedWithTheTones()
+    {
+        ConfigDocument document = NewDocument();
+        ChannelEntry entry = NewChannel(document, SignalTypes.Analog);
+        using (Form host = new Form())
+        {
+            SignalConfigPanel panel = Open(document, entry, host);
+            Set(panel, "analogRules", new ToneRules());
+            Get<ComboBox>(panel, "comboBox23").SelectedIndex = 2;
+            Call(panel, "saveAnalogSettings");
+            Assert.Equal(2, entry.__n69d7f5c518c0bab398babc65());
+        }
+    }
+
+    [Fact]
+    public void MixedFirstToneIsKeptWhenOnlyTheSecondIsUnset()
+    {
+        ConfigDocument document = NewDocument();
+        ChannelEntry entry = NewChannel(document, SignalTypes.DigitalCompAnalog);
+        entry.SetText08("67.0");
+        using (Form host = new Form())
+        {
+            Open(document, entry, host);
+            Assert.Equal("67.0", entry.GetText08());
+            Assert.NotEqual(TextHelper.rq, entry.GetText02());
+        }
+    }
+
+    [Fact]
+    public void MixedToneBoxesFollowTheMixedRules()
+    {
+        ConfigDocument document = NewDocument();
+        ChannelEntry entry = NewChannel(document, SignalTypes.AnalogCompDigital);
+        using (Form host = new Form())
+        {
+            SignalConfigPanel panel = Open(document, entry, host);
+            ComboBox firstTone = Get<ComboBox>(panel, "comboBox13");
+            firstTone.Text = "d23n";
+            Call(panel, "toneComboBox_Validating", firstTone, new CancelEventArgs());
+            Assert.Equal("D023N", firstTone.Text);
+            Call(panel, "button1_Click", null, EventArgs.Empty);
+            Assert.Equal("D023N", Get<ComboBox>(panel, "comboBox15").Text);
+        }
+    }
+}
