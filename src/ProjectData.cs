@@ -77,17 +77,6 @@ public sealed class ProjectData
     public CapabilityFlags Capabilities() { return this.capabilities; }
     public List<OptionItem> dat() { return this.options; }
 
-    /// <summary>
-    /// A new address of the given mode and call type.
-    /// </summary>
-    public AnalogAddressEntry __n0bf001634b03faf94694ec82(SignalTypes type, CallTypes callType)
-    {
-        AnalogAddressEntry entry = new AnalogAddressEntry();
-        entry.SetType(type);
-        entry.SetCallType(callType);
-        return entry;
-    }
-
     public ChannelSettingsWriter GeneralSettings() { return this.generalSettings; }
     public DeviceSettings ButtonSettings() { return this.buttonSettings; }
     public TextCatalog ShortMessages() { return this.shortMessages; }

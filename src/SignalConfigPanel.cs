@@ -433,7 +433,7 @@ public sealed class SignalConfigPanel : UserControl
             comboBox17.Items.AddRange(items);
             // The none analog entry is built through the document factory, unlike the other
             // placeholders, and then has its ID and name overwritten.
-            noneAnalogAddress = configDocument.Project().__n0bf001634b03faf94694ec82(SignalTypes.Digital, CallTypes.None);
+            noneAnalogAddress = configDocument.Project().Signals().NewEntry(SignalTypes.Digital, CallTypes.None);
             noneAnalogAddress.ID = AnalogAddressEntry.tc();
             noneAnalogAddress.Name = noneName;
             comboBox4.DisplayMember = displayMember;
