@@ -9,7 +9,7 @@ public sealed class ChannelSettingsWriter
     public bool ConfigPassEnable { get; set; }
     public int InitSignalType { get; set; }
     public int DhcpMode { get; set; }
-    public string DeviceName { get; set; }
+    public string DeviceName { get; set; } = string.Empty;
     public bool DnsEnable { get; set; }
     public bool DnsAddressEnable { get; set; }
     public bool SyncEnable { get; set; }
@@ -20,13 +20,13 @@ public sealed class ChannelSettingsWriter
     public bool NetTimeoutEnable { get; set; }
     public int ServerPort { get; set; }
     public int NetWorkTimeOut { get; set; }
-    public string ProductPassword { get; set; }
-    public string ServerAddress { get; set; }
+    public string ProductPassword { get; set; } = string.Empty;
+    public string ServerAddress { get; set; } = string.Empty;
     public int SendInfoTime { get; set; }
     public bool ServerEnable { get; set; }
     public int LimitFlowRunTime { get; set; }
     public int SyncInterval { get; set; }
-    public string DnsAddress { get; set; }
+    public string DnsAddress { get; set; } = string.Empty;
     public int ConfigPassLevel { get; set; }
     public int AutoAcquireDns { get; set; }
     public int ComTimeOut { get; set; }

@@ -175,7 +175,7 @@ internal sealed partial class ProjectFile
         try
         {
             WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), v.GetId().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), v.Tag.ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), ""+v.Tag);
             WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), ""+v.Type);
             // a is passed where FieldRules is expected, so the shared fields and the fields below
             // are gated by the same flags object.
@@ -228,7 +228,7 @@ internal sealed partial class ProjectFile
         try
         {
             WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), v.GetId().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), v.Tag.ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), ""+v.Tag);
             WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), ""+v.Type);
             WriteEntryWithFlags(w, v, a);
             if (a.__nfde702878a1dcc8c32211fbf())
@@ -265,7 +265,7 @@ internal sealed partial class ProjectFile
         try
         {
             WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), v.GetId().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), v.Tag.ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), ""+v.Tag);
             WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), ""+v.Type);
             WriteEntryWithFlags(w, v, a);
             if (a.__nfe562f8e5d67f920b6cdf081())
