@@ -19,18 +19,23 @@ internal static class BlockEncoder
         ByteConverter.bhb((short)data.Length).CopyTo(frame, 2);
         data.CopyTo(frame, 4);
         frame[frame.Length - 1] = FieldTags.bgn();
-        frame[frame.Length - 2] = Check(data);
+        frame[frame.Length - 2] = CodeplugProtocol.ComputeChecksum(frame);
         return frame;
     }
 
-    // Until CodeplugProtocol.ComputeChecksum is in the build: the sum of the data bytes.
-    private static byte Check(byte[] data)
+    /// <summary>A section body that holds no item.</summary>
+    public static byte[] akn(ConfigSection section)
     {
-        int sum = 0;
-        foreach (byte b in data)
-        {
-            sum += b;
-        }
-        return (byte)sum;
+        return akn(section, 0, new byte[0], 0);
+    }
+
+    public static byte[] akn(ConfigSection section, byte address, byte[] items, int count)
+    {
+        List<byte> body = new List<byte>(items.Length + 4);
+        body.Add((byte)section);
+        body.Add(address);
+        body.AddRange(ByteConverter.bhb((short)count));
+        body.AddRange(items);
+        return body.ToArray();
     }
 }

@@ -1,6 +1,3 @@
-using JALBETIX.Cryptography;
-using JALBETIX.DP104.BaseClass.Datas;
-using JALBETIX.DP104.Properties;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -176,7 +173,7 @@ internal static class CodeplugProtocol
         bool hs;
         try
         {
-            if (port.Write(ShortCommand3))
+            if (port.Send(ShortCommand3))
             {
                 hs = true;
                 return hs;
@@ -199,7 +196,7 @@ internal static class CodeplugProtocol
         bool hs;
         try
         {
-            if (port.Write(ShortCommand4) && ReadAck(port))
+            if (port.Send(ShortCommand4) && ReadAck(port))
             {
                 hs = true;
                 return hs;
@@ -223,7 +220,7 @@ internal static class CodeplugProtocol
         bool hs;
         try
         {
-            if (IsPortNameSet() && port.Read(out back, 1, false))
+            if (IsPortNameSet() && port.Receive(out back, 1, false))
             {
                 hs = back[0] == FieldTags.bgo();
                 return hs;
@@ -249,7 +246,7 @@ internal static class CodeplugProtocol
         {
             if (IsPortNameSet())
             {
-                if (port.Read(out back, 1, true))
+                if (port.Receive(out back, 1, true))
                 {
                     if (back[0] == FieldTags.bgq())
                     {
@@ -292,7 +289,7 @@ internal static class CodeplugProtocol
                 if (IsPortNameSet())
                 {
                     byte[] back;
-                    if (port.Read(out back, 1, false))
+                    if (port.Receive(out back, 1, false))
                     {
                         if (back[0] == FieldTags.bgo())
                         {
@@ -332,7 +329,7 @@ internal static class CodeplugProtocol
         bool hs;
         try
         {
-            if (IsPortNameSet() && port.Read(out back, 1, false))
+            if (IsPortNameSet() && port.Receive(out back, 1, false))
             {
                 hs = back[0] == FieldTags.bgp();
                 return hs;
@@ -355,7 +352,7 @@ internal static class CodeplugProtocol
         bool hs;
         try
         {
-            if (IsPortNameSet() && port.Write(ShortCommand2))
+            if (IsPortNameSet() && port.Send(ShortCommand2))
             {
                 hs = true;
                 return hs;
@@ -378,7 +375,7 @@ internal static class CodeplugProtocol
         bool hs;
         try
         {
-            if (IsPortNameSet() && port.Write(ShortCommand1))
+            if (IsPortNameSet() && port.Send(ShortCommand1))
             {
                 hs = true;
                 return hs;
@@ -482,7 +479,7 @@ internal static class CodeplugProtocol
         }
         else
         {
-            return port.Write(txt);
+            return port.Send(txt);
         }
     }
 
@@ -511,7 +508,7 @@ internal static class CodeplugProtocol
             buffer = PasswordAESsvr.Encrypt(buffer);
         }
         ConsoleLog.bfl(string.Format(ResourceStringLoader.LookupString(-833901709), buffer.Length), ConsoleColor.White);
-        return port.Write(buffer);
+        return port.Send(buffer);
     }
 
     /// <summary>
@@ -547,7 +544,7 @@ internal static class CodeplugProtocol
             {
                 len = (length / 16 + 1) * 16;
             }
-            if (port.Read(out back, len, false))
+            if (port.Receive(out back, len, false))
             {
                 back = PasswordAESsvr.Decrypt(back);
                 if (back.Length == length)
@@ -565,7 +562,7 @@ internal static class CodeplugProtocol
         }
         else
         {
-            if (port.Read(out back, length, false))
+            if (port.Receive(out back, length, false))
             {
                 return true;
             }
@@ -583,7 +580,7 @@ internal static class CodeplugProtocol
     /// <returns>真：单字节命令有效或解密成功。假：读取失败、单字节命令无效或解密失败。</returns>
     private static bool ReceivePacket(IRadioLink port, bool decrypt, out byte[] back)
     {
-        if (port.Read(out back, 0, false))
+        if (port.Receive(out back, 0, false))
         {
             if (decrypt)
             {

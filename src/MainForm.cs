@@ -18,6 +18,8 @@ public sealed class MainForm : Form
         IsMdiContainer = true;
         Width = 1024;
         Height = 720;
+        fileMenu.DropDownItems.Add("&New...", null, (s, e) => ProjectFile.CreateNewProject(this));
+        fileMenu.DropDownItems.Add("&Open...", null, (s, e) => ProjectFile.OpenProjectFile(this));
         fileMenu.DropDownItems.Add(new ToolStripSeparator());
         fileMenu.DropDownItems.Add("E&xit", null, (s, e) => Close());
         menu.Items.AddRange(new ToolStripItem[] { fileMenu, radioMenu, windowMenu });

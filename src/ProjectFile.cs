@@ -5,8 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using BFDX.Cryptography;
-using ZipHelper;
 
 internal sealed partial class ProjectFile
 {
@@ -43,9 +41,9 @@ internal sealed partial class ProjectFile
 
 				Parameter.GetProjectData();
 				lstTmpBuffer.AddRange(Header);
-				_Temp = Serializer.ToBytes(Parameter.GetProjectData().GetContent());
-				_Temp = BlockEncoder.PackRecord(ConfigSection.DeviceInfo, (byte)0, _Temp, 1);
-				_Temp = BlockEncoder.PackRecord(FieldTags.RecordTag(), _Temp);
+				_Temp = Serializer.ku(Parameter.GetProjectData().GetContent());
+				_Temp = BlockEncoder.akn(ConfigSection.DeviceInfo, (byte)0, _Temp, 1);
+				_Temp = BlockEncoder.akn(FieldTags.bgv(), _Temp);
 				_Temp = CodeplugProtocol.EncryptPayload(_Temp);
 				lstTmpBuffer.AddRange(_Temp);
 				// A fresh random 16-byte prefix goes in front of the records on every save, which
@@ -138,7 +136,7 @@ internal sealed partial class ProjectFile
 								{
 									//User cancel input
 									Target = null;
-									ConsoleLog.Write(ResourceStringLoader.LookupString(-833889199));
+									ConsoleLog.bfl(ResourceStringLoader.LookupString(-833889199));
 									return false;
 								}
 							}
@@ -151,7 +149,7 @@ internal sealed partial class ProjectFile
 					// block just fails this lookup and the open returns false without asking
 					// again.
 					Array.Copy(_data, 8, _check, 0, 16);
-					if (KeyStore.TryFind(_check, out DeviceIdentity _package))
+					if (KeyStore.bff(_check, out DeviceIdentity _package))
 					{
 						//	Create the target object
 						Target = ConfigDocument.Create(_package.GetModel(), _package.GetRange(), false);
@@ -195,12 +193,12 @@ internal sealed partial class ProjectFile
 			// of 10, for example, gives a 16-byte record whose end tag sits at +15.
 			while (_pos + 6 < Data.Length)
 			{
-				if ((Data[_pos] == FieldTags.StartTag()) && Data[_pos + 1] == FieldTags.RecordTag())
+				if ((Data[_pos] == FieldTags.bgm()) && Data[_pos + 1] == FieldTags.bgv())
 				{
-					_l = ByteConverter.BytesToInt16(Data, _pos + 2);
+					_l = ByteConverter.bhb(Data, _pos + 2);
 					// This index is not bounds-checked here; an oversized length throws, and the
 					// caller's catch turns that into a failed open.
-					if (Data[_pos + 5 + _l] == FieldTags.EndTag())
+					if (Data[_pos + 5 + _l] == FieldTags.bgn())
 					{
 						_temp = new byte[6 + _l];
 						Array.Copy(Data, _pos, _temp, 0, _temp.Length);
@@ -261,78 +259,78 @@ internal sealed partial class ProjectFile
 			{
 				//Insert Identity Info
 				_DevInfo = Source.GetProjectData();
-				_result = Serializer.ToBytes(Source.GetProjectData().GetContent().GetIdentityInfo());
-				_result = BlockEncoder.PackRecord(ConfigSection.IdentityInfo, (byte)0, _result, 1);
-				_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+				_result = Serializer.ku(Source.GetProjectData().GetContent().GetIdentityInfo());
+				_result = BlockEncoder.akn(ConfigSection.IdentityInfo, (byte)0, _result, 1);
+				_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 				_ToAddress.AddRange(_result);
 				//Insert General Settings
-				_result = Serializer.ToBytes(_DevInfo.GeneralSettingsTag(), Source.GetProjectData().GetContent());
-				_result = BlockEncoder.PackRecord(ConfigSection.GeneralSettings, _DevInfo.GeneralSettingsTag(), _result, 1);
-				_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+				_result = Serializer.ku(_DevInfo.GeneralSettingsAddress(), _DevInfo.GeneralSettings());
+				_result = BlockEncoder.akn(ConfigSection.GeneralSettings, _DevInfo.GeneralSettingsAddress(), _result, 1);
+				_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 				_ToAddress.AddRange(_result);
 				//Insert Button Settings
-				_result = Serializer.ToBytes(_DevInfo.ButtonSettingsTag(), Source.GetProjectData().GetContent(), Source);
-				_result = BlockEncoder.PackRecord(ConfigSection.ButtonSettings, _DevInfo.ButtonSettingsTag(), _result, 1);
-				_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+				_result = Serializer.ku(_DevInfo.ButtonSettingsAddress(), _DevInfo.ButtonSettings(), Source);
+				_result = BlockEncoder.akn(ConfigSection.ButtonSettings, _DevInfo.ButtonSettingsAddress(), _result, 1);
+				_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 				_ToAddress.AddRange(_result);
 
 				//Insert Short Messages
-				foreach (ShortMessageEntry _sItem in Source.GetProjectData().GetContent().GetShortMessages())
+				foreach (ShortMessageEntry _sItem in _DevInfo.ShortMessages().des())
 				{
-					_result = Serializer.ToBytes(_DevInfo.ShortMessageTag(), _sItem);
-					_result = BlockEncoder.PackRecord(ConfigSection.ShortMessage, _DevInfo.ShortMessageTag(), _result, 1);
-					_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+					_result = Serializer.ku(_DevInfo.ShortMessageAddress(), _sItem);
+					_result = BlockEncoder.akn(ConfigSection.ShortMessage, _DevInfo.ShortMessageAddress(), _result, 1);
+					_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 					_ToAddress.AddRange(_result);
 				}
 
 				//Insert Menu Settings
-				if (Source.GetProjectData().GetFeatures().HasMenuSettings())
+				if (Source.GetProjectData().Features().MenuEnabled())
 				{
-					_result = Serializer.ToBytes(_DevInfo.MenuSettingsTag(), Source.GetProjectData().GetContent());
-					_result = BlockEncoder.PackRecord(ConfigSection.MenuSettings, _DevInfo.MenuSettingsTag(), _result, 1);
-					_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+					_result = Serializer.ku(_DevInfo.MenuSettingsAddress(), _DevInfo.MenuSettings());
+					_result = BlockEncoder.akn(ConfigSection.MenuSettings, _DevInfo.MenuSettingsAddress(), _result, 1);
+					_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 					_ToAddress.AddRange(_result);
 				}
 
 				//Insert GPS Settings
-				if (Source.GetProjectData().GetFeatures().HasGpsSettings())
+				if (Source.GetProjectData().Features().GpsEnabled())
 				{
-					_result = Serializer.ToBytes(_DevInfo.GpsSettingsTag(), Source.GetProjectData().GetContent());
-					_result = BlockEncoder.PackRecord(ConfigSection.GPSSettings, _DevInfo.GpsSettingsTag(), _result, 1);
-					_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+					_result = Serializer.ku(_DevInfo.GpsSettingsAddress(), _DevInfo.GpsSettings());
+					_result = BlockEncoder.akn(ConfigSection.GPSSettings, _DevInfo.GpsSettingsAddress(), _result, 1);
+					_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 					_ToAddress.AddRange(_result);
 				}
 
 				//Insert Alert Settings
-				_result = Serializer.ToBytes(_DevInfo.SignalingTag(), Source.GetProjectData().GetContent());
-				_result = BlockEncoder.PackRecord(ConfigSection.SignalingSystem, _DevInfo.SignalingTag(), _result, 1);
-				_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+				_result = Serializer.ku(_DevInfo.SignalingSystemAddress(), _DevInfo.SignalingSystem());
+				_result = BlockEncoder.akn(ConfigSection.SignalingSystem, _DevInfo.SignalingSystemAddress(), _result, 1);
+				_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 				_ToAddress.AddRange(_result);
 
 				//Insert MDC Information
-				if (Source.GetProjectData().GetFeatures().HasMdc())
+				if (Source.GetProjectData().Features().MdcEnabled())
 				{
-					foreach (CatalogItem _mdcInfo in Source.GetProjectData().GetContent().GetCatalogItems())
+					foreach (CatalogItem _mdcInfo in _DevInfo.SignalingSystem().dgi())
 					{
-						_result = Serializer.ToBytes(_DevInfo.MdcTag(), _mdcInfo);
-						_result = BlockEncoder.PackRecord(ConfigSection.MDC, _DevInfo.MdcTag(), _result, 1);
-						_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+						_result = Serializer.ku(_DevInfo.MdcAddress(), _mdcInfo);
+						_result = BlockEncoder.akn(ConfigSection.MDC, _DevInfo.MdcAddress(), _result, 1);
+						_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 						_ToAddress.AddRange(_result);
 					}
 				}
 
 				//Insert Digital Red Alert
-				if (Source.GetProjectData().GetFeatures().HasDigitalRedAlert())
+				if (Source.GetProjectData().Features().DigitalRedAlertEnabled())
 				{
 					_rootTag = ConfigSection.DigitalRedAlert;
-					_numTags = _DevInfo.DigitalRedAlertTag();
-					foreach (NamedEntry _addr in Source.GetProjectData().GetContent().GetNamedEntries())
+					_numTags = _DevInfo.DigitalRedAlertAddress();
+					foreach (NamedEntry _addr in _DevInfo.SignalingSystem().dgk())
 					{
-						_result = Serializer.ToBytes(_numTags, _addr);
+						_result = Serializer.ku(_numTags, _addr);
 						// In sample mode, entries are concatenated and written as a single record
 						// that carries their count; otherwise each entry gets a record of its own
 						// with a count of 1.
-						if (BlockMode.InSampleMode)
+						if (BlockMode.ajm)
 						{
 							if (_t == null)
 							{
@@ -346,18 +344,15 @@ internal sealed partial class ProjectFile
 						}
 						else
 						{
-							_result = BlockEncoder.PackRecord(_rootTag, _numTags, _result, 1);
-							_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+							_result = BlockEncoder.akn(_rootTag, _numTags, _result, 1);
+							_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 							_ToAddress.AddRange(_result);
 						}
 					}
-					if (BlockMode.InSampleMode)
+					if (BlockMode.ajm && _n > 0)
 					{
-						// If the list is empty, _t is still null here and ToArray throws, so the
-						// whole serialization returns null. Only the channel section guards this
-						// case with _n > 0.
-						_result = BlockEncoder.PackRecord(_rootTag, _numTags, _t.ToArray(), _n);
-						_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+						_result = BlockEncoder.akn(_rootTag, _numTags, _t.ToArray(), _n);
+						_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 						_ToAddress.AddRange(_result);
 						// _t and _n are shared from one section to the next, so they are reset
 						// after every batched section.
@@ -367,26 +362,26 @@ internal sealed partial class ProjectFile
 				}
 
 				//Insert Analog Address
-				if (Source.GetProjectData().GetFeatures().HasAnalogAddresses())
+				if (Source.GetProjectData().Features().AnalogAddressEnabled())
 				{
-					foreach (AnalogAddressEntry _addr in Source.GetProjectData().GetContent().GetAnalogAddresses())
+					foreach (AnalogAddressEntry _addr in _DevInfo.Signals().dbn())
 					{
-						_result = Serializer.ToBytes(_DevInfo.AnalogAddressTag(), _addr);
-						_result = BlockEncoder.PackRecord(ConfigSection.AnalogAddress, _DevInfo.AnalogAddressTag(), _result, 1);
-						_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+						_result = Serializer.ku(_DevInfo.AnalogAddressAddress(), _addr);
+						_result = BlockEncoder.akn(ConfigSection.AnalogAddress, _DevInfo.AnalogAddressAddress(), _result, 1);
+						_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 						_ToAddress.AddRange(_result);
 					}
 				}
 
 				//Insert Digital Address
-				if (Source.GetProjectData().GetFeatures().HasDigitalAddresses())
+				if (Source.GetProjectData().Features().DigitalAddressEnabled())
 				{
 					_rootTag = ConfigSection.DigitalAddress;
-					_numTags = _DevInfo.DigitalAddressTag();
-					foreach (AnalogAddressEntry _addr in Source.GetProjectData().GetContent().GetDigitalAddresses())
+					_numTags = _DevInfo.DigitalAddressAddress();
+					foreach (AnalogAddressEntry _addr in _DevInfo.Signals().dbp())
 					{
-						_result = Serializer.ToBytes(_numTags, _addr);
-						if (BlockMode.InSampleMode)
+						_result = Serializer.ku(_numTags, _addr);
+						if (BlockMode.ajm)
 						{
 							if (_t == null)
 							{
@@ -400,15 +395,15 @@ internal sealed partial class ProjectFile
 						}
 						else
 						{
-							_result = BlockEncoder.PackRecord(_rootTag, _numTags, _result, 1);
-							_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+							_result = BlockEncoder.akn(_rootTag, _numTags, _result, 1);
+							_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 							_ToAddress.AddRange(_result);
 						}
 					}
-					if (BlockMode.InSampleMode)
+					if (BlockMode.ajm && _n > 0)
 					{
-						_result = BlockEncoder.PackRecord(_rootTag, _numTags, _t.ToArray(), _n);
-						_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+						_result = BlockEncoder.akn(_rootTag, _numTags, _t.ToArray(), _n);
+						_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 						_ToAddress.AddRange(_result);
 						_t.Clear();
 						_n = 0;
@@ -417,11 +412,11 @@ internal sealed partial class ProjectFile
 
 				//Insert Rx Groups
 				_rootTag = ConfigSection.RxGroup;
-				_numTags = _DevInfo.RxGroupTag();
-				foreach (CurveItem _addr in Source.GetProjectData().GetContent().GetRxGroups())
+				_numTags = _DevInfo.RxGroupAddress();
+				foreach (CurveItem _addr in _DevInfo.RxGroups().cxv())
 				{
-					_result = Serializer.ToBytes(_numTags, _addr);
-					if (BlockMode.InSampleMode)
+					_result = Serializer.ku(_numTags, _addr);
+					if (BlockMode.ajm)
 					{
 						if (_t == null)
 						{
@@ -435,15 +430,15 @@ internal sealed partial class ProjectFile
 					}
 					else
 					{
-						_result = BlockEncoder.PackRecord(_rootTag, _numTags, _result, 1);
-						_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+						_result = BlockEncoder.akn(_rootTag, _numTags, _result, 1);
+						_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 						_ToAddress.AddRange(_result);
 					}
 				}
-				if (BlockMode.InSampleMode)
+				if (BlockMode.ajm && _n > 0)
 				{
-					_result = BlockEncoder.PackRecord(_rootTag, _numTags, _t.ToArray(), _n);
-					_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+					_result = BlockEncoder.akn(_rootTag, _numTags, _t.ToArray(), _n);
+					_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 					_ToAddress.AddRange(_result);
 					_t.Clear();
 					_n = 0;
@@ -451,13 +446,13 @@ internal sealed partial class ProjectFile
 
 				//Insert Zone
 				_rootTag = ConfigSection.Zone;
-				_numTags = _DevInfo.ZoneTag();
+				_numTags = _DevInfo.ZoneAddress();
 				// Zones and channels both iterate the content itself; a zone record is written for
 				// each Channel group, and a channel record for each entry inside it.
-				foreach (Channel _addr in Source.GetProjectData().GetContent())
+				foreach (Channel _addr in _DevInfo.Zones())
 				{
-					_result = Serializer.ToBytes(_numTags, _addr, Source);
-					if (BlockMode.InSampleMode)
+					_result = Serializer.ku(_numTags, _addr, Source);
+					if (BlockMode.ajm)
 					{
 						if (_t == null)
 						{
@@ -471,15 +466,15 @@ internal sealed partial class ProjectFile
 					}
 					else
 					{
-						_result = BlockEncoder.PackRecord(_rootTag, _numTags, _result, 1);
-						_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+						_result = BlockEncoder.akn(_rootTag, _numTags, _result, 1);
+						_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 						_ToAddress.AddRange(_result);
 					}
 				}
-				if (BlockMode.InSampleMode)
+				if (BlockMode.ajm && _n > 0)
 				{
-					_result = BlockEncoder.PackRecord(_rootTag, _numTags, _t.ToArray(), _n);
-					_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+					_result = BlockEncoder.akn(_rootTag, _numTags, _t.ToArray(), _n);
+					_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 					_ToAddress.AddRange(_result);
 					_t.Clear();
 					_n = 0;
@@ -487,13 +482,13 @@ internal sealed partial class ProjectFile
 
 				//Insert Channel
 				_rootTag = ConfigSection.Channel;
-				_numTags = _DevInfo.ChannelTag();
-				foreach (Channel _addr in Source.GetProjectData().GetContent())
+				_numTags = _DevInfo.ChannelAddress();
+				foreach (Channel _addr in _DevInfo.Zones())
 				{
 					foreach (ChannelEntry _ch in _addr.GetEntries())
 					{
-						_result = Serializer.ToBytes(_numTags, _ch);
-						if (BlockMode.InSampleMode)
+						_result = Serializer.ku(_numTags, _ch);
+						if (BlockMode.ajm)
 						{
 							if (_t == null)
 							{
@@ -507,18 +502,18 @@ internal sealed partial class ProjectFile
 						}
 						else
 						{
-							_result = BlockEncoder.PackRecord(_rootTag, _numTags, _result, 1);
-							_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+							_result = BlockEncoder.akn(_rootTag, _numTags, _result, 1);
+							_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 							_ToAddress.AddRange(_result);
 						}
 					}
 				}
-				if (BlockMode.InSampleMode)
+				if (BlockMode.ajm)
 				{
 					if (_n > 0)
 					{
-						_result = BlockEncoder.PackRecord(_rootTag, _numTags, _t.ToArray(), _n);
-						_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+						_result = BlockEncoder.akn(_rootTag, _numTags, _t.ToArray(), _n);
+						_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 						_ToAddress.AddRange(_result);
 						_t.Clear();
 						_n = 0;
@@ -526,17 +521,17 @@ internal sealed partial class ProjectFile
 				}
 
 				//Insert Scan Settings
-				_result = Serializer.ToBytes(_DevInfo.ScanSettingsTag(), Source.GetProjectData().GetContent());
-				_result = BlockEncoder.PackRecord(ConfigSection.ScanSettings, _DevInfo.ScanSettingsTag(), _result, 1);
-				_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+				_result = Serializer.ku(_DevInfo.ScanSettingsAddress(), _DevInfo.ScanSettings());
+				_result = BlockEncoder.akn(ConfigSection.ScanSettings, _DevInfo.ScanSettingsAddress(), _result, 1);
+				_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 				_ToAddress.AddRange(_result);
 				//Insert Scan
 				_rootTag = ConfigSection.Scan;
-				_numTags = _DevInfo.ScanTag();
-				foreach (DeviceProfile _addr in Source.GetProjectData().GetContent().GetScanLists())
+				_numTags = _DevInfo.ScanAddress();
+				foreach (DeviceProfile _addr in _DevInfo.ScanLists().dby())
 				{
-					_result = Serializer.ToBytes(_numTags, _addr);
-					if (BlockMode.InSampleMode)
+					_result = Serializer.ku(_numTags, _addr);
+					if (BlockMode.ajm)
 					{
 						if (_t == null)
 						{
@@ -550,15 +545,15 @@ internal sealed partial class ProjectFile
 					}
 					else
 					{
-						_result = BlockEncoder.PackRecord(_rootTag, _numTags, _result, 1);
-						_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+						_result = BlockEncoder.akn(_rootTag, _numTags, _result, 1);
+						_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 						_ToAddress.AddRange(_result);
 					}
 				}
-				if (BlockMode.InSampleMode)
+				if (BlockMode.ajm && _n > 0)
 				{
-					_result = BlockEncoder.PackRecord(_rootTag, _numTags, _t.ToArray(), _n);
-					_result = BlockEncoder.PackRecord(FieldTags.RecordTag(), _result);
+					_result = BlockEncoder.akn(_rootTag, _numTags, _t.ToArray(), _n);
+					_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 					_ToAddress.AddRange(_result);
 					_t.Clear();
 					_n = 0;
@@ -787,7 +782,7 @@ internal sealed partial class ProjectFile
 				//if not success 
 				if (!TryActivateOrLoadProject(MainWindow, _data, _filename))
 				{
-					ErrorReporter.Show(MainWindow, DeviceFinder.GetText(5650));
+					ErrorReporter.arg(MainWindow, DeviceFinder.cdy(5650));
 				}
 			}
 
@@ -843,7 +838,7 @@ internal sealed partial class ProjectFile
 						}
 						else
 						{
-							ConsoleLog.Write(ResourceStringLoader.LookupString(-833889116));
+							ConsoleLog.bfl(ResourceStringLoader.LookupString(-833889116));
 							return false;
 						}
 					}
@@ -857,12 +852,24 @@ internal sealed partial class ProjectFile
 				}
 				else
 				{
-					ConsoleLog.Write(ResourceStringLoader.LookupString(-833889126));
+					ConsoleLog.bfl(ResourceStringLoader.LookupString(-833889126));
 					return false;
 				}
 			}
 		}
-		ConsoleLog.Write(ResourceStringLoader.LookupString(-833889029));
+		ConsoleLog.bfl(ResourceStringLoader.LookupString(-833889029));
 		return false;
+	}
+
+	private static void SaveProjectFile(Form MainWindow, byte[] Data, string fileName)
+	{
+		try
+		{
+			File.WriteAllBytes(fileName, Data);
+		}
+		catch
+		{
+			ErrorReporter.arg(MainWindow, DeviceFinder.cdy(5639));
+		}
 	}
 }

@@ -1,7 +1,6 @@
 using System;
 using System.IO.Ports;
 using System.Threading;
-using JALBETIX.DP104.Properties;
 
 /// <summary>
 /// Serial link that polls BytesToRead instead of blocking, with a poll interval fixed when the port

@@ -1,0 +1,151 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+
+/// <summary>
+/// Turns the document's sections and items into the codec's bytes (KeyStore reads them back). An
+/// item is its values in declaration order, each at a fixed size, so that all items of one type
+/// have one size and a record of several items splits evenly: a number at its own size, a text as
+/// its length byte and 64 bytes, a list of numbers as its count and room for 256.
+/// </summary>
+internal static class Serializer
+{
+    internal const int TextBytes = 64;
+
+    internal const int ListRoom = 256;
+
+    /// <summary>The 16-byte key of an identity: the model's code (8 bytes), its band (lower and
+    /// upper, 16 bits each) and the model's place in the catalogue.</summary>
+    public static byte[] ku(DeviceIdentity identity)
+    {
+        byte[] key = new byte[16];
+        ModelDescriptor model = identity.GetBackend();
+        byte[] code = Encoding.ASCII.GetBytes(model.ModelCode);
+        Array.Copy(code, key, Math.Min(8, code.Length));
+        ByteConverter.bhb((short)identity.GetPolicy().czt()).CopyTo(key, 8);
+        ByteConverter.bhb((short)identity.GetPolicy().uh()).CopyTo(key, 10);
+        key[12] = (byte)Array.IndexOf(KeyStore.Models(), model);
+        return key;
+    }
+
+    /// <summary>The radio's serial (32 hex digits) as its 16 bytes; no serial gives 16 zeros.</summary>
+    public static byte[] ku(string serial)
+    {
+        byte[] key = new byte[16];
+        for (int n = 0; !string.IsNullOrEmpty(serial) && n < 16; n++)
+        {
+            key[n] = Convert.ToByte(serial.Substring(n * 2, 2), 16);
+        }
+        return key;
+    }
+
+    /// <summary>A password in 8 bytes.</summary>
+    public static byte[] kv(string password)
+    {
+        byte[] p = new byte[8];
+        Encoding.ASCII.GetBytes(password ?? string.Empty).CopyTo(p, 0);
+        return p;
+    }
+
+    public static byte[] ku(byte address, object item)
+    {
+        MemoryStream m = new MemoryStream();
+        BinaryWriter w = new BinaryWriter(m);
+        foreach (FieldInfo f in Fields(item.GetType()))
+        {
+            object v = f.GetValue(item);
+            Type t = f.FieldType;
+            if (t == typeof(string) || t.IsPrimitive || t.IsEnum || t == typeof(decimal))
+            {
+                Put(w, t, v);
+                continue;
+            }
+            Type e = ElementOf(t);
+            IList list = (IList)v ?? new object[0];
+            if (list.Count > ListRoom)
+            {
+                throw new ArgumentException(f.Name);
+            }
+            w.Write((short)list.Count);
+            for (int n = 0; n < ListRoom; n++)
+            {
+                Put(w, e, n < list.Count ? list[n] : e.IsValueType ? Activator.CreateInstance(e) : null);
+            }
+        }
+        return m.ToArray();
+    }
+
+    /// <summary>An item that needs the document: a zone also holds its channel count (the
+    /// channels follow in their own records, zone by zone).</summary>
+    public static byte[] ku(byte address, object item, ConfigDocument document)
+    {
+        byte[] b = ku(address, item);
+        Channel zone = item as Channel;
+        return zone == null ? b : b.Concat(ByteConverter.bhb((short)zone.cyd().Count)).ToArray();
+    }
+
+    /// <summary>The values of an item that the codec keeps: numbers, enums, texts, and lists or
+    /// arrays of numbers, from the base type down, in declaration order.</summary>
+    internal static IEnumerable<FieldInfo> Fields(Type type)
+    {
+        List<Type> chain = new List<Type>();
+        for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
+        {
+            chain.Insert(0, t);
+        }
+        return chain.SelectMany(t => t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+            .OrderBy(f => f.MetadataToken))
+            .Where(f => Scalar(f.FieldType) || (ElementOf(f.FieldType) != null && Scalar(ElementOf(f.FieldType))));
+    }
+
+    internal static bool Scalar(Type t)
+    {
+        return t.IsPrimitive || t.IsEnum || t == typeof(decimal) || t == typeof(string);
+    }
+
+    internal static Type ElementOf(Type t)
+    {
+        if (t.IsArray)
+        {
+            return t.GetElementType();
+        }
+        return t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? t.GetGenericArguments()[0] : null;
+    }
+
+    private static void Put(BinaryWriter w, Type t, object v)
+    {
+        if (t.IsEnum)
+        {
+            t = Enum.GetUnderlyingType(t);
+            v = Convert.ChangeType(v, t);
+        }
+        if (t == typeof(string))
+        {
+            byte[] s = v == null ? new byte[0] : Encoding.UTF8.GetBytes((string)v);
+            if (s.Length > TextBytes)
+            {
+                throw new ArgumentException((string)v);
+            }
+            w.Write(v == null ? (byte)0xFF : (byte)s.Length);
+            w.Write(s);
+            w.Write(new byte[TextBytes - s.Length]);
+        }
+        else if (t == typeof(bool)) w.Write((bool)v);
+        else if (t == typeof(byte)) w.Write((byte)v);
+        else if (t == typeof(sbyte)) w.Write((sbyte)v);
+        else if (t == typeof(short)) w.Write((short)v);
+        else if (t == typeof(ushort)) w.Write((ushort)v);
+        else if (t == typeof(char)) w.Write((ushort)(char)v);
+        else if (t == typeof(int)) w.Write((int)v);
+        else if (t == typeof(uint)) w.Write((uint)v);
+        else if (t == typeof(long)) w.Write((long)v);
+        else if (t == typeof(ulong)) w.Write((ulong)v);
+        else if (t == typeof(float)) w.Write((float)v);
+        else if (t == typeof(double)) w.Write((double)v);
+        else w.Write((decimal)v);
+    }
+}
