@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
 using System.Text;
 
 /// <summary>
@@ -167,26 +168,38 @@ internal static class KeyStore
         BinaryReader r = new BinaryReader(new MemoryStream(data));
         foreach (FieldInfo f in Serializer.Fields(item.GetType()))
         {
-            Type t = f.FieldType;
-            if (Serializer.Scalar(t))
-            {
-                f.SetValue(item, Get(r, t));
-                continue;
-            }
-            Type e = Serializer.ElementOf(t);
-            int count = r.ReadInt16();
-            IList list = t.IsArray ? (IList)Array.CreateInstance(e, count) : (IList)Activator.CreateInstance(t);
-            for (int n = 0; n < Serializer.ListRoom; n++)
-            {
-                object v = Get(r, e);
-                if (n < count)
-                {
-                    if (t.IsArray) list[n] = v; else list.Add(v);
-                }
-            }
-            f.SetValue(item, list);
+            f.SetValue(item, Read(r, f.FieldType));
         }
         return item;
+    }
+
+    private static object Read(BinaryReader r, Type t)
+    {
+        Type e = Serializer.ElementOf(t);
+        if (Serializer.Scalar(t))
+        {
+            return Get(r, t);
+        }
+        if (e == null)
+        {
+            object item = FormatterServices.GetUninitializedObject(t);
+            foreach (FieldInfo f in Serializer.Fields(t))
+            {
+                f.SetValue(item, Read(r, f.FieldType));
+            }
+            return item;
+        }
+        int count = r.ReadInt16();
+        IList list = t.IsArray ? (IList)Array.CreateInstance(e, count) : (IList)Activator.CreateInstance(t);
+        for (int n = 0; n < Serializer.ListRoom; n++)
+        {
+            object v = Read(r, e);
+            if (n < count)
+            {
+                if (t.IsArray) list[n] = v; else list.Add(v);
+            }
+        }
+        return list;
     }
 
     private static object Get(BinaryReader r, Type t)

@@ -10,13 +10,20 @@ using System.Text;
 /// Turns the document's sections and items into the codec's bytes (KeyStore reads them back). An
 /// item is its values in declaration order, each at a fixed size, so that all items of one type
 /// have one size and a record of several items splits evenly: a number at its own size, a text as
-/// its length byte and 64 bytes, a list of numbers as its count and room for 256.
+/// its length byte and 64 bytes, a list as its count and room for 64.
 /// </summary>
 internal static class Serializer
 {
     internal const int TextBytes = 64;
 
-    internal const int ListRoom = 256;
+    internal const int ListRoom = 64;
+
+    /// <summary>The items that go in records of their own, not inside their section's record.</summary>
+    private static readonly Type[] Items =
+    {
+        typeof(ShortMessageEntry), typeof(CatalogItem), typeof(NamedEntry), typeof(AnalogAddressEntry),
+        typeof(CurveItem), typeof(Channel), typeof(ChannelEntry), typeof(DeviceProfile)
+    };
 
     /// <summary>The 16-byte key of an identity: the model's code (8 bytes), its band (lower and
     /// upper, 16 bits each) and the model's place in the catalogue.</summary>
@@ -57,24 +64,7 @@ internal static class Serializer
         BinaryWriter w = new BinaryWriter(m);
         foreach (FieldInfo f in Fields(item.GetType()))
         {
-            object v = f.GetValue(item);
-            Type t = f.FieldType;
-            if (t == typeof(string) || t.IsPrimitive || t.IsEnum || t == typeof(decimal))
-            {
-                Put(w, t, v);
-                continue;
-            }
-            Type e = ElementOf(t);
-            IList list = (IList)v ?? new object[0];
-            if (list.Count > ListRoom)
-            {
-                throw new ArgumentException(f.Name);
-            }
-            w.Write((short)list.Count);
-            for (int n = 0; n < ListRoom; n++)
-            {
-                Put(w, e, n < list.Count ? list[n] : e.IsValueType ? Activator.CreateInstance(e) : null);
-            }
+            Write(w, f.FieldType, f.GetValue(item));
         }
         return m.ToArray();
     }
@@ -88,9 +78,16 @@ internal static class Serializer
         return zone == null ? b : b.Concat(ByteConverter.bhb((short)zone.cyd().Count)).ToArray();
     }
 
-    /// <summary>The values of an item that the codec keeps: numbers, enums, texts, and lists or
-    /// arrays of numbers, from the base type down, in declaration order.</summary>
+    /// <summary>The values of an item that the codec keeps, from the base type down, in
+    /// declaration order: numbers, enums, texts, objects of the program that hold only such
+    /// values, and lists or arrays of these (not the items, which have records of their own, nor
+    /// the links to other parts of the document).</summary>
     internal static IEnumerable<FieldInfo> Fields(Type type)
+    {
+        return AllFields(type).Where(f => Kept(f.FieldType, new HashSet<Type>()));
+    }
+
+    private static IEnumerable<FieldInfo> AllFields(Type type)
     {
         List<Type> chain = new List<Type>();
         for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
@@ -98,8 +95,27 @@ internal static class Serializer
             chain.Insert(0, t);
         }
         return chain.SelectMany(t => t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-            .OrderBy(f => f.MetadataToken))
-            .Where(f => Scalar(f.FieldType) || (ElementOf(f.FieldType) != null && Scalar(ElementOf(f.FieldType))));
+            .OrderBy(f => f.MetadataToken));
+    }
+
+    private static bool Kept(Type t, HashSet<Type> path)
+    {
+        Type e = ElementOf(t);
+        if (Array.IndexOf(Items, e ?? t) >= 0)
+        {
+            return false;
+        }
+        if (Scalar(t) || (e != null && ElementOf(e) == null && Kept(e, path)))
+        {
+            return true;
+        }
+        if (e != null || !t.IsClass || t.IsAbstract || t.Assembly != typeof(Serializer).Assembly || !path.Add(t))
+        {
+            return false;
+        }
+        bool kept = AllFields(t).All(f => Kept(f.FieldType, path));
+        path.Remove(t);
+        return kept;
     }
 
     internal static bool Scalar(Type t)
@@ -114,6 +130,36 @@ internal static class Serializer
             return t.GetElementType();
         }
         return t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? t.GetGenericArguments()[0] : null;
+    }
+
+    /// <summary>A value at its type's fixed size; a missing object as its type's defaults.</summary>
+    private static void Write(BinaryWriter w, Type t, object v)
+    {
+        Type e = ElementOf(t);
+        if (Scalar(t))
+        {
+            Put(w, t, v);
+        }
+        else if (e != null)
+        {
+            IList list = (IList)v ?? new object[0];
+            if (list.Count > ListRoom)
+            {
+                throw new ArgumentException(t.Name);
+            }
+            w.Write((short)list.Count);
+            for (int n = 0; n < ListRoom; n++)
+            {
+                Write(w, e, n < list.Count ? list[n] : e.IsValueType ? Activator.CreateInstance(e) : null);
+            }
+        }
+        else
+        {
+            foreach (FieldInfo f in Fields(t))
+            {
+                Write(w, f.FieldType, v == null ? (f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null) : f.GetValue(v));
+            }
+        }
     }
 
     private static void Put(BinaryWriter w, Type t, object v)
