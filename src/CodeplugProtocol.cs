@@ -772,7 +772,7 @@ internal static class CodeplugProtocol
                         int addr1 = ByteConverter.bhb(info, 8);
                         int addr2 = ByteConverter.bhb(info, 10);
                         ei = new DeviceIdentity(exMode);
-                        ei.bzm(new Dimensions(addr1, addr2));
+                        ei.SetPolicy(new Dimensions(addr1, addr2));
                         return ei;
                     }
                 }
@@ -1000,7 +1000,7 @@ internal static class CodeplugProtocol
                         {
                             str = string.Empty;
                         }
-                        options.Document().bzm(str);
+                        options.__n7bd91ee1bc6c22f0eba1c52e().SetSerial(str);
                         return true;
                     case ConfigSection.GeneralSettings:
                         if (KeyStore.bff(project.GeneralSettingsAddress(), pac, options.Document()))
@@ -1185,7 +1185,7 @@ internal static class CodeplugProtocol
                         {
                             str = string.Empty;
                         }
-                        options.Document().bzm(str);
+                        options.__n7bd91ee1bc6c22f0eba1c52e().SetSerial(str);
                         return 1;
                     case ConfigSection.GeneralSettings:
                         if (KeyStore.bff(project.GeneralSettingsAddress(), pac, options.Document()))
@@ -1624,7 +1624,7 @@ internal static class CodeplugProtocol
 
         foreach (Channel zc in zones)
         {
-            foreach (ChannelEntry ac in zc.cyd())
+            foreach (ChannelEntry ac in zc.GetEntries())
             {
                 bf = Serializer.ku(addr, ac);
                 if (BlockMode.ajm)
@@ -1967,7 +1967,7 @@ internal static class CodeplugProtocol
         }
 
         ConsoleLog.bfl(ResourceStringLoader.LookupString(-833898694), ConsoleColor.White);
-        if (skip || WritePassword(env.Project().Security().Password(), port))
+        if (skip || WritePassword(env.Project().Identity().GetPassword(), port))
         {
             ConsoleLog.bfm(skip);
         }

@@ -133,9 +133,9 @@ internal static class KeyStore
             foreach (Channel zone in p.Zones())
             {
                 StrongBox<int> size;
-                if (zoneSizes.TryGetValue(zone, out size) && zone.cyd().Count < size.Value)
+                if (zoneSizes.TryGetValue(zone, out size) && zone.GetEntries().Count < size.Value)
                 {
-                    zone.cyd().Add(Fill(new ChannelEntry(), data));
+                    zone.GetEntries().Add(Fill(new ChannelEntry(), data));
                     return true;
                 }
             }

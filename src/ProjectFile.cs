@@ -34,14 +34,14 @@ internal sealed partial class ProjectFile
 		{
 			try
 			{
-				string strWorkRoot = Parameter.GetProjectData().GetContent().GetPassword();
+				string strWorkRoot = Parameter.Project().Identity().GetPassword();
 				// The key has to be set before both EncryptPayload calls below, and TryOpenProject
 				// must set the same password before decrypting.
 				CodeplugProtocol.SetEncryptionKey(strWorkRoot);
 
-				Parameter.GetProjectData();
+				Parameter.Project();
 				lstTmpBuffer.AddRange(Header);
-				_Temp = Serializer.ku(Parameter.GetProjectData().GetContent());
+				_Temp = Serializer.ku(Parameter.Project().Identity());
 				_Temp = BlockEncoder.akn(ConfigSection.DeviceInfo, (byte)0, _Temp, 1);
 				_Temp = BlockEncoder.akn(FieldTags.bgv(), _Temp);
 				_Temp = CodeplugProtocol.EncryptPayload(_Temp);
@@ -152,8 +152,8 @@ internal sealed partial class ProjectFile
 					if (KeyStore.bff(_check, out DeviceIdentity _package))
 					{
 						//	Create the target object
-						Target = ConfigDocument.Create(_package.GetModel(), _package.GetRange(), false);
-						Target.GetProjectData().SetContent(_package);
+						Target = ConfigDocument.Create(_package.GetBackend(), _package.GetPolicy(), false);
+						Target.Project().SetIdentity(_package);
 						//	Unpack the whole data
 						_source = new byte[Source.Length - 48];
 						Array.Copy(Source, 48, _source, 0, _source.Length);
@@ -162,7 +162,7 @@ internal sealed partial class ProjectFile
 						{
 							// The password is only stored after the records apply, so a failed
 							// open leaves no password on a document.
-							Target.GetProjectData().GetContent().SetPassword(Password);
+							Target.Project().Identity().SetPassword(Password);
 							return true;
 						}
 					}
@@ -202,7 +202,7 @@ internal sealed partial class ProjectFile
 					{
 						_temp = new byte[6 + _l];
 						Array.Copy(Data, _pos, _temp, 0, _temp.Length);
-						if (CodeplugProtocol.ApplyDataBlock(_temp, Target.GetProjectData()))
+						if (CodeplugProtocol.ApplyDataBlock(_temp, new SaveOptions(Target, Target.Project().Identity())))
 						{
 							// Advancing by the whole record keeps the scan aligned, and any byte
 							// that is not a record start rejects the entire payload instead of
@@ -258,8 +258,8 @@ internal sealed partial class ProjectFile
 			try
 			{
 				//Insert Identity Info
-				_DevInfo = Source.GetProjectData();
-				_result = Serializer.ku(Source.GetProjectData().GetContent().GetIdentityInfo());
+				_DevInfo = Source.Project();
+				_result = Serializer.ku(Source.Project().Identity().GetSerial());
 				_result = BlockEncoder.akn(ConfigSection.IdentityInfo, (byte)0, _result, 1);
 				_result = BlockEncoder.akn(FieldTags.bgv(), _result);
 				_ToAddress.AddRange(_result);
@@ -284,7 +284,7 @@ internal sealed partial class ProjectFile
 				}
 
 				//Insert Menu Settings
-				if (Source.GetProjectData().Features().MenuEnabled())
+				if (Source.Project().Features().MenuEnabled())
 				{
 					_result = Serializer.ku(_DevInfo.MenuSettingsAddress(), _DevInfo.MenuSettings());
 					_result = BlockEncoder.akn(ConfigSection.MenuSettings, _DevInfo.MenuSettingsAddress(), _result, 1);
@@ -293,7 +293,7 @@ internal sealed partial class ProjectFile
 				}
 
 				//Insert GPS Settings
-				if (Source.GetProjectData().Features().GpsEnabled())
+				if (Source.Project().Features().GpsEnabled())
 				{
 					_result = Serializer.ku(_DevInfo.GpsSettingsAddress(), _DevInfo.GpsSettings());
 					_result = BlockEncoder.akn(ConfigSection.GPSSettings, _DevInfo.GpsSettingsAddress(), _result, 1);
@@ -308,7 +308,7 @@ internal sealed partial class ProjectFile
 				_ToAddress.AddRange(_result);
 
 				//Insert MDC Information
-				if (Source.GetProjectData().Features().MdcEnabled())
+				if (Source.Project().Features().MdcEnabled())
 				{
 					foreach (CatalogItem _mdcInfo in _DevInfo.SignalingSystem().dgi())
 					{
@@ -320,7 +320,7 @@ internal sealed partial class ProjectFile
 				}
 
 				//Insert Digital Red Alert
-				if (Source.GetProjectData().Features().DigitalRedAlertEnabled())
+				if (Source.Project().Features().DigitalRedAlertEnabled())
 				{
 					_rootTag = ConfigSection.DigitalRedAlert;
 					_numTags = _DevInfo.DigitalRedAlertAddress();
@@ -362,7 +362,7 @@ internal sealed partial class ProjectFile
 				}
 
 				//Insert Analog Address
-				if (Source.GetProjectData().Features().AnalogAddressEnabled())
+				if (Source.Project().Features().AnalogAddressEnabled())
 				{
 					foreach (AnalogAddressEntry _addr in _DevInfo.Signals().dbn())
 					{
@@ -374,7 +374,7 @@ internal sealed partial class ProjectFile
 				}
 
 				//Insert Digital Address
-				if (Source.GetProjectData().Features().DigitalAddressEnabled())
+				if (Source.Project().Features().DigitalAddressEnabled())
 				{
 					_rootTag = ConfigSection.DigitalAddress;
 					_numTags = _DevInfo.DigitalAddressAddress();
@@ -614,7 +614,7 @@ internal sealed partial class ProjectFile
 	{
 		if ((MainWindow != null) && MainWindow.IsMdiContainer)
 		{
-			string _fileName = GenerateUniqueFileName(MainWindow, DataEditor.GetDocument().GetProjectData().GetContent().GetModel().ProductName);
+			string _fileName = GenerateUniqueFileName(MainWindow, DataEditor.GetDocument().Project().Identity().GetBackend().ProductName);
 			DataEditor.MdiParent = MainWindow;
 			DataEditor.SetFileName(_fileName);
 			DataEditor.SetPresenter();
@@ -811,7 +811,7 @@ internal sealed partial class ProjectFile
 					if (_tmp.GetFileName() == fileName)
 					{
 						_setter = _tmp;
-						_sampleCode = _setter.GetDocument().GetProjectData().GetContent().GetPassword();
+						_sampleCode = _setter.GetDocument().Project().Identity().GetPassword();
 					}
 				}
 			}
@@ -826,12 +826,12 @@ internal sealed partial class ProjectFile
 					_dataForm = (ChildDocument)_form;
 					//Used the first checked data form with specified name, and update the target data.
 					if (_dataForm.GetFileName() == fileName &&
-						_dataForm.GetDocument().GetProjectData().GetContent().GetModel().ModelCode == _param.GetProjectData().GetContent().GetModel().ModelCode && 
-						_dataForm.GetDocument().GetProjectData().GetContent().GetRevision().Equals(_param.GetProjectData().GetContent().GetRevision()))
+						_dataForm.GetDocument().Project().Identity().GetBackend().ModelCode == _param.Project().Identity().GetBackend().ModelCode && 
+						_dataForm.GetDocument().Project().Identity().GetVersion().Equals(_param.Project().Identity().GetVersion()))
 					{
-						if (_dataForm.GetDocument().GetProjectData().TryApply(_param.GetProjectData()))
+						if (_dataForm.GetDocument().Project().TryApply(_param.Project()))
 						{
-							_dataForm.GetDocument().GetProjectData().GetContent().SetPassword(_param.GetProjectData().GetContent().GetPassword());
+							_dataForm.GetDocument().Project().Identity().SetPassword(_param.Project().Identity().GetPassword());
 							_dataForm.Select();
 							_dataForm.SetPresenter();
 							return true;
@@ -845,7 +845,7 @@ internal sealed partial class ProjectFile
 				}
 				// A freshly loaded document must pass TryApply with no base before its window
 				// opens.
-				if (_param.GetProjectData().TryApply(null))
+				if (_param.Project().TryApply(null))
 				{
 					OpenProjectWindow(MainWindow, _param, fileName);
 					return true;

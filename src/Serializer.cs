@@ -75,7 +75,7 @@ internal static class Serializer
     {
         byte[] b = ku(address, item);
         Channel zone = item as Channel;
-        return zone == null ? b : b.Concat(ByteConverter.bhb((short)zone.cyd().Count)).ToArray();
+        return zone == null ? b : b.Concat(ByteConverter.bhb((short)zone.GetEntries().Count)).ToArray();
     }
 
     /// <summary>The values of an item that the codec keeps, from the base type down, in

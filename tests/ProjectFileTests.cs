@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using Xunit;
 
@@ -7,7 +8,7 @@ public class ProjectFileTests
     {
         ModelDescriptor model = ModelCatalog.SortedGroups()[1];
         ConfigDocument doc = ConfigDocument.Create(model, model.GetRanges()[1], true);
-        doc.GetProjectData().GetContent().SetPassword(password);
+        doc.Project().Identity().SetPassword(password);
         return doc;
     }
 
@@ -15,15 +16,22 @@ public class ProjectFileTests
     public void SavedProjectOpensWithItsPasswordModelBandAndValues()
     {
         ConfigDocument saved = NewProject("1234");
+        saved.Project().Identity().SetSerial("0123456789ABCDEF0123456789ABCDEF");
+        saved.Project().GeneralSettings().DeviceName = "Base";
+        ChannelEntry channel = saved.Project().Zones().First().GetEntries()[2];
+        channel.SetAmount04(438.125m);
+        channel.SetText08("67.0");
         byte[] file;
         Assert.True(ProjectFile.TryExportProject(saved, out file));
 
         ConfigDocument opened;
         Assert.True(ProjectFile.TryOpenProject(null, "1234", file, out opened));
-        DeviceIdentity a = saved.GetProjectData().GetContent(), b = opened.GetProjectData().GetContent();
-        Assert.Same(a.GetModel(), b.GetModel());
-        Assert.Equal(a.GetRange(), b.GetRange());
+        DeviceIdentity a = saved.Project().Identity(), b = opened.Project().Identity();
+        Assert.Same(a.GetBackend(), b.GetBackend());
+        Assert.Equal(a.GetPolicy(), b.GetPolicy());
         Assert.Equal("1234", b.GetPassword());
+        Assert.Equal(a.GetSerial(), b.GetSerial());
+        Assert.Equal(438.125m, opened.Project().Zones().First().GetEntries()[2].GetAmount04());
         Assert.Equal(ProjectFile.SerializeProject(saved), ProjectFile.SerializeProject(opened));
     }
 
