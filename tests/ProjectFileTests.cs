@@ -1,0 +1,59 @@
+using System.Linq;
+using System.Reflection;
+using Xunit;
+
+public class ProjectFileTests
+{
+    private static ConfigDocument NewProject(string password)
+    {
+        ModelDescriptor model = ModelCatalog.SortedGroups()[1];
+        ConfigDocument doc = ConfigDocument.Create(model, model.GetRanges()[1], true);
+        doc.Project().Identity().SetPassword(password);
+        return doc;
+    }
+
+    [Fact]
+    public void SavedProjectOpensWithItsPasswordModelBandAndValues()
+    {
+        ConfigDocument saved = NewProject("1234");
+        saved.Project().Identity().SetSerial("0123456789ABCDEF0123456789ABCDEF");
+        saved.Project().GeneralSettings().DeviceName = "Base";
+        ChannelEntry channel = saved.Project().Zones().First().GetEntries()[2];
+        channel.SetAmount04(438.125m);
+        channel.SetText08("67.0");
+        byte[] file;
+        Assert.True(ProjectFile.TryExportProject(saved, out file));
+
+        ConfigDocument opened;
+        Assert.True(ProjectFile.TryOpenProject(null, "1234", file, out opened));
+        DeviceIdentity a = saved.Project().Identity(), b = opened.Project().Identity();
+        Assert.Same(a.GetBackend(), b.GetBackend());
+        Assert.Equal(a.GetPolicy(), b.GetPolicy());
+        Assert.Equal("1234", b.GetPassword());
+        Assert.Equal(a.GetSerial(), b.GetSerial());
+        Assert.Equal(438.125m, opened.Project().Zones().First().GetEntries()[2].GetAmount04());
+        Assert.Equal(ProjectFile.SerializeProject(saved), ProjectFile.SerializeProject(opened));
+    }
+
+    [Fact]
+    public void WrongPasswordDoesNotDecrypt()
+    {
+        CodeplugProtocol.SetEncryptionKey("1234");
+        byte[] sealedData = CodeplugProtocol.EncryptPayload(new byte[40]);
+        CodeplugProtocol.SetEncryptionKey("4321");
+        Assert.Null(CodeplugProtocol.DecryptPayload(sealedData));
+    }
+
+    [Fact]
+    public void DamagedRecordIsRejected()
+    {
+        ConfigDocument doc = NewProject(string.Empty);
+        byte[] records = ProjectFile.SerializeProject(doc);
+        byte[] data = new byte[16 + records.Length];
+        records.CopyTo(data, 16);
+        MethodInfo validate = typeof(ProjectFile).GetMethod("ValidateRecords", BindingFlags.NonPublic | BindingFlags.Static);
+        Assert.True((bool)validate.Invoke(null, new object[] { data, NewProject(string.Empty) }));
+        data[data.Length - 1] ^= 0xFF;
+        Assert.False((bool)validate.Invoke(null, new object[] { data, NewProject(string.Empty) }));
+    }
+}
