@@ -20,6 +20,7 @@ public sealed class MainForm : Form
         Height = 720;
         fileMenu.DropDownItems.Add("&New...", null, (s, e) => ProjectFile.CreateNewProject(this));
         fileMenu.DropDownItems.Add("&Open...", null, (s, e) => ProjectFile.OpenProjectFile(this));
+        fileMenu.DropDownItems.Add("&Save", null, (s, e) => ProjectFile.SaveActiveMdiChild(this));
         fileMenu.DropDownItems.Add("&Import...", null, (s, e) =>
         {
             string message;
