@@ -27,7 +27,7 @@ internal static class KeyStore
     }
 
     /// <summary>The identity from its 16-byte key: a catalogue model with that code and one of
-    /// its bands.</summary>
+    /// its bands (also its frequency limits, as in a new document).</summary>
     public static bool bff(byte[] key, out DeviceIdentity identity)
     {
         identity = null;
@@ -53,6 +53,7 @@ internal static class KeyStore
         }
         identity = new DeviceIdentity(model);
         identity.SetPolicy(band);
+        identity.SetFallbackPolicy(band);
         return true;
     }
 

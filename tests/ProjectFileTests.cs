@@ -29,6 +29,7 @@ public class ProjectFileTests
         DeviceIdentity a = saved.Project().Identity(), b = opened.Project().Identity();
         Assert.Same(a.GetBackend(), b.GetBackend());
         Assert.Equal(a.GetPolicy(), b.GetPolicy());
+        Assert.Equal(a.GetFallbackPolicy(), b.GetFallbackPolicy());
         Assert.Equal("1234", b.GetPassword());
         Assert.Equal(a.GetSerial(), b.GetSerial());
         Assert.Equal(438.125m, opened.Project().Zones().First().GetEntries()[2].GetAmount04());
