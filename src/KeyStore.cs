@@ -73,7 +73,8 @@ internal static class KeyStore
             else if (address == p.ShortMessageAddress())
             {
                 ShortMessageEntry read = Fill(new ShortMessageEntry(), data);
-                Fill(p.ShortMessages().GetEntry(read.ID), data);
+                ShortMessageEntry item = p.ShortMessages().GetEntry(read.ID);
+                if (item == null) p.ShortMessages().des().Add(read); else Fill(item, data);
             }
             else if (address == p.RxGroupAddress())
             {
