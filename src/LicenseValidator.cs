@@ -7,7 +7,7 @@ using System.Windows.Forms;
 /// </summary>
 internal static class LicenseValidator
 {
-	private static BFDX.Cryptography.RSAsvr publicKey;
+	private static RSAsvr publicKey;
 
 	/// <summary>
 	/// The static constructor runs once, before the first member of this class is used.
