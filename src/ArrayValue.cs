@@ -54,18 +54,18 @@ internal sealed class ArrayValue : ch
     }
 
     [SpecialName]
-    public override gk GetKind()
+    public override ValueKind GetKind()
     {
-        return gk.ArrayElement;
+        return ValueKind.ArrayElement;
     }
 
-    public override ValueHolder2 CopyFrom(ValueHolder2 source)
+    public override ValueHolder2 Merge(ValueHolder2 source)
     {
         kr(source.kr());
-        gk kind = source.GetKind();
+        ValueKind kind = source.GetKind();
         checked
         {
-            if (kind != gk.ArrayElement)
+            if (kind != ValueKind.ArrayElement)
             {
                 // Only array-element values can be copied in; kr is set before this check.
                 throw new ArgumentOutOfRangeException();

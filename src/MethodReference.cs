@@ -3,7 +3,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 
 /// <summary>
-/// Holds a method reference as a value; the kind it reports is always gk.Method.
+/// Holds a method reference as a value; the kind it reports is always ValueKind.Method.
 /// </summary>
 internal sealed class MethodReference : ValueHolder2
 {
@@ -26,7 +26,7 @@ internal sealed class MethodReference : ValueHolder2
     }
 
     [SpecialName]
-    public override object GetValue()
+    public override object GetObjectValue()
     {
         return Method();
     }
@@ -38,9 +38,9 @@ internal sealed class MethodReference : ValueHolder2
     }
 
     [SpecialName]
-    public override gk GetKind()
+    public override ValueKind GetKind()
     {
-        return gk.Method;
+        return ValueKind.Method;
     }
 
     public override ValueHolder2 Merge(ValueHolder2 source)
@@ -48,10 +48,10 @@ internal sealed class MethodReference : ValueHolder2
         // The kr value is taken from the source before the kind check, so it is overwritten even
         // when the merge then throws.
         kr(source.kr());
-        gk kind = source.GetKind();
+        ValueKind kind = source.GetKind();
         checked
         {
-            if (kind != gk.Method)
+            if (kind != ValueKind.Method)
             {
                 // Only another method reference can be merged in; any other kind is rejected.
                 throw new ArgumentOutOfRangeException();

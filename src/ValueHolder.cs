@@ -1,5 +1,5 @@
 /// <summary>
-/// Holds a reference to another ValueHolder2; its kind is gk.Holder.
+/// Holds a reference to another ValueHolder2; its kind is ValueKind.Holder.
 /// </summary>
 internal sealed class ValueHolder : i
 {
@@ -16,18 +16,18 @@ internal sealed class ValueHolder : i
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override gk GetKind()
+    public override ValueKind GetKind()
     {
-        return gk.Holder;
+        return ValueKind.Holder;
     }
 
-    public override ValueHolder2 CopyFrom(ValueHolder2 source)
+    public override ValueHolder2 Merge(ValueHolder2 source)
     {
         kr(source.kr());
-        gk kind = source.GetKind();
+        ValueKind kind = source.GetKind();
         checked
         {
-            if (kind != gk.Holder)
+            if (kind != ValueKind.Holder)
             {
                 // Only holder values can be copied in, but kr has already been taken from the
                 // source.
