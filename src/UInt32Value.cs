@@ -71,7 +71,7 @@ internal sealed class UInt32Value : ValueHolder2
 	{
 		UInt32Value copy = new UInt32Value();
 		copy.SetValue(this.value);
-		copy.SetTag(GetTag());
+		copy.kr(kr());
 		return copy;
 	}
 
@@ -88,7 +88,7 @@ internal sealed class UInt32Value : ValueHolder2
 	{
 		// The tag is replaced before conversion, so a case that throws still leaves the new tag in
 		// place.
-		SetTag(other.GetTag());
+		kr(other.kr());
 		switch (other.GetKind())
 		{
 			case ValueKind.BoolHolder:
