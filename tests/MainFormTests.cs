@@ -2,6 +2,10 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
+// The program keeps its cipher and its forms' state in statics, as a desktop program may: the
+// tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class MainFormTests
 {
     [Fact]
