@@ -136,9 +136,9 @@ public sealed class CounterPanel : UserControl
 	public void Bind(ConfigDocument document)
 	{
 		this.document = document;
-		this.initialCounter = document.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().__n3545b2a27492775c905f4d94();
+		this.initialCounter = document.Project().Identity().GetCounter();
 		this.ApplyCounter(this.initialCounter);
-		this.counter = document.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().__n3545b2a27492775c905f4d94();
+		this.counter = document.Project().Identity().GetCounter();
 	}
 
 	public void Increment()
@@ -241,7 +241,7 @@ public sealed class CounterPanel : UserControl
 		this.counter = value;
 		// Example: with the prefix text and counter 5, the label shows the prefix followed by 5.
 		this.nextNumberLabel.Text = this.nextPrefix + this.counter.ToString();
-		this.document.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().__n3545b2a27492775c905f4d94(this.counter);
+		this.document.Project().Identity().SetCounter(this.counter);
 	}
 
 	private void ValueComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -263,9 +263,9 @@ public sealed class CounterPanel : UserControl
 			// The selected text is written to the document only in file mode; otherwise the
 			// selection is stored as an empty string.
 			text = this.valueComboBox.Text;
-			this.document.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().__n6f0f4f102ca651539ffb222d(text);
+			this.document.Project().Identity().SetDescription(text);
 		}
-		this.document.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().__n3545b2a27492775c905f4d94(this.counter);
+		this.document.Project().Identity().SetCounter(this.counter);
 		this.nextNumberLabel.Text = string.Format("{0}{1}", this.nextPrefix, this.counter);
 		this.selectedValue = text;
 	}

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using BFDX.Windows.Forms;
 
 /// <summary>
 /// Sign-in dialog with two modes: PASSWORD checks the radio against the open document and writes
@@ -163,8 +162,8 @@ public sealed class LoginForm : Form
             Close();
             return;
         }
-        m_Document.oi().__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e();
-        m_CounterPanel.Bind(m_Document.oi());
+        m_Document.GetDocument().Project().Identity();
+        m_CounterPanel.Bind(m_Document.GetDocument());
     }
 
     /// <summary>
@@ -185,7 +184,7 @@ public sealed class LoginForm : Form
 
         if (this.Mode == ConnectionMode.PASSWORD && m_PrompTimeOutBackup != 0)
         {
-            this.m_Document.oi().__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().__n3545b2a27492775c905f4d94(m_PrompTimeOutBackup);
+            this.m_Document.GetDocument().Project().Identity().SetCounter(m_PrompTimeOutBackup);
         }
 
         // Releases the link held since ReadCounterFromDevice and clears the flag, so the next
@@ -228,7 +227,7 @@ public sealed class LoginForm : Form
                     break;
             }
 
-            if (BFDX.DP104.Properties.Settings.Default.Compatible)
+            if (Settings.Default.Compatible)
             {
                 Text += String.Format(" - [{0}]", DeviceFinder.cdy(542));
             }
@@ -267,7 +266,7 @@ public sealed class LoginForm : Form
                         ErrorReporter.arg(this, DeviceFinder.cdy(5710));
                         return;
                     }
-                    m_Document.oi().__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().__n6f0f4f102ca651539ffb222d(m_CounterPanel.GetSelectedValue());
+                    m_Document.GetDocument().Project().Identity().SetDescription(m_CounterPanel.GetSelectedValue());
                 }
                 else
                 {
@@ -276,12 +275,12 @@ public sealed class LoginForm : Form
                         ErrorReporter.arg(this, DeviceFinder.cdy(5710));
                         return;
                     }
-                    m_Document.oi().__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().__n6f0f4f102ca651539ffb222d(m_CounterPanel.GetValueText());
+                    m_Document.GetDocument().Project().Identity().SetDescription(m_CounterPanel.GetValueText());
                 }
             }
             else
             {
-                m_Document.oi().__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().__n6f0f4f102ca651539ffb222d(m_CounterPanel.GetValueText());
+                m_Document.GetDocument().Project().Identity().SetDescription(m_CounterPanel.GetValueText());
             }
         }
         // The button is turned off while the worker runs, so a second click during a session does
@@ -359,7 +358,7 @@ public sealed class LoginForm : Form
                         {
                             ErrorReporter.arg(this, DeviceFinder.cdy(5638));
                         }
-                        else if (!ModelCatalog.ContainsCode(_identity.bzm().ModelCode))
+                        else if (!ModelCatalog.ContainsCode(_identity.GetBackend().ModelCode))
                         {
                             CodeplugProtocol.SendAbortCommand(m_Link);
                             ErrorReporter.arg(this, DeviceFinder.cdy(5668));
@@ -375,7 +374,7 @@ public sealed class LoginForm : Form
                         {
                             // PASSWORD mode writes only to a radio whose product name matches the
                             // open document.
-                            if (_identity.bzm().ProductName == m_Document.oi().__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().bzm().ProductName)
+                            if (_identity.GetBackend().ProductName == m_Document.GetDocument().Project().Identity().GetBackend().ProductName)
                             {
                                 e.Result = VerifyAndWrite(_identity);
                             }
@@ -418,9 +417,9 @@ public sealed class LoginForm : Form
     {
         try
         {
-            if (m_Document.oi().__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().bzn().Equals(_identity.bzn()))
+            if (m_Document.GetDocument().Project().Identity().GetFallbackPolicy().Equals(_identity.GetFallbackPolicy()))
             {
-                if (!CodeplugProtocol.WriteAllSections(this, m_Document.oi(), _identity, m_Link, false))
+                if (!CodeplugProtocol.WriteAllSections(this, m_Document.GetDocument(), _identity, m_Link, false))
                 {
                     ErrorReporter.arg(this, DeviceFinder.cdy(5633));
                 }
@@ -450,8 +449,8 @@ public sealed class LoginForm : Form
     {
         try
         {
-            ModelDescriptor _model = _identity.bzm();
-            if (!_model.cxt(_identity.dfo().czt(), _identity.dfo().uh()))
+            ModelDescriptor _model = _identity.GetBackend();
+            if (!_model.cxt(_identity.GetPolicy().czt(), _identity.GetPolicy().uh()))
             {
                 CodeplugProtocol.SendAbortCommand(m_Link);
                 ErrorReporter.arg(this, DeviceFinder.cdy(5665));
@@ -464,47 +463,47 @@ public sealed class LoginForm : Form
             {
                 m_bCreateNew = true;
             }
-            else if (ForceNewSession || _identity.bzm().ProductName != m_Document.oi().__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().bzm().ProductName)
+            else if (ForceNewSession || _identity.GetBackend().ProductName != m_Document.GetDocument().Project().Identity().GetBackend().ProductName)
             {
                 m_bCreateNew = true;
                 ForceNewSession = false;
             }
 
-            m_Config = ConfigDocument.arn(_model, _identity.dfo(), true);
-            SaveOptions _options = m_Config.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e(_identity.dfo());
+            m_Config = ConfigDocument.Create(_model, _identity.GetPolicy(), true);
+            SaveOptions _options = m_Config.Project().CreateSaveOptions(_identity.GetPolicy());
             // The three product kinds replace the identity with the matching catalogue group and
             // write the kind back. Other kinds keep the identity read from the radio.
-            if (m_Config.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dfo().Equals(ProductKinds.akg()))
+            if (m_Config.Project().Identity().GetPolicy().Equals(ProductKinds.akg()))
             {
-                _options.__n7bd91ee1bc6c22f0eba1c52e().__n3545b2a27492775c905f4d94(ModelCatalog.GetFirstGroup().ProductName);
+                _options.__n7bd91ee1bc6c22f0eba1c52e().SetName(ModelCatalog.GetFirstGroup().ProductName);
                 _options.__n7bd91ee1bc6c22f0eba1c52e(new DeviceIdentity(ModelCatalog.GetFirstGroup()));
-                _options.__n7bd91ee1bc6c22f0eba1c52e().bzm(ProductKinds.akg());
+                _options.__n7bd91ee1bc6c22f0eba1c52e().SetPolicy(ProductKinds.akg());
             }
-            else if (m_Config.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dfo().Equals(ProductKinds.akk()))
+            else if (m_Config.Project().Identity().GetPolicy().Equals(ProductKinds.akk()))
             {
-                _options.__n7bd91ee1bc6c22f0eba1c52e().__n3545b2a27492775c905f4d94(ModelCatalog.GetSecondGroup().ProductName);
+                _options.__n7bd91ee1bc6c22f0eba1c52e().SetName(ModelCatalog.GetSecondGroup().ProductName);
                 _options.__n7bd91ee1bc6c22f0eba1c52e(new DeviceIdentity(ModelCatalog.GetSecondGroup()));
-                _options.__n7bd91ee1bc6c22f0eba1c52e().bzm(ProductKinds.akk());
+                _options.__n7bd91ee1bc6c22f0eba1c52e().SetPolicy(ProductKinds.akk());
             }
-            else if (m_Config.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e().dfo().Equals(ProductKinds.akj()))
+            else if (m_Config.Project().Identity().GetPolicy().Equals(ProductKinds.akj()))
             {
-                _options.__n7bd91ee1bc6c22f0eba1c52e().__n3545b2a27492775c905f4d94(ModelCatalog.GetThirdGroup().ProductName);
+                _options.__n7bd91ee1bc6c22f0eba1c52e().SetName(ModelCatalog.GetThirdGroup().ProductName);
                 _options.__n7bd91ee1bc6c22f0eba1c52e(new DeviceIdentity(ModelCatalog.GetThirdGroup()));
-                _options.__n7bd91ee1bc6c22f0eba1c52e().bzm(ProductKinds.akj());
+                _options.__n7bd91ee1bc6c22f0eba1c52e().SetPolicy(ProductKinds.akj());
             }
 
             // These run after the group swap, so the radio's own values and password override the
             // catalogue defaults.
-            _options.__n7bd91ee1bc6c22f0eba1c52e().bzn(_identity.bzn());
-            _options.__n7bd91ee1bc6c22f0eba1c52e().__n38092f7c49c65c2c69f691ad(m_Password);
-            _options.__n7bd91ee1bc6c22f0eba1c52e().bzm(_identity.dfq());
+            _options.__n7bd91ee1bc6c22f0eba1c52e().SetFallbackPolicy(_identity.GetFallbackPolicy());
+            _options.__n7bd91ee1bc6c22f0eba1c52e().SetPassword(m_Password);
+            _options.__n7bd91ee1bc6c22f0eba1c52e().SetPolicy(_identity.GetPolicy());
 
             string _serial;
             // Settings are written only after the serial number reads back; otherwise an error is
             // reported and false returned.
             if (CodeplugProtocol.TryReadSerialNumber(m_Link, out _serial, true))
             {
-                _options.__n7bd91ee1bc6c22f0eba1c52e().bzm(_serial);
+                _options.__n7bd91ee1bc6c22f0eba1c52e().SetSerial(_serial);
                 return CodeplugProtocol.WriteDeviceSettings(this, m_Config, _options, m_Link);
             }
             ErrorReporter.arg(this, DeviceFinder.cdy(5667));
@@ -537,16 +536,16 @@ public sealed class LoginForm : Form
                         _identity = CodeplugProtocol.ReadIdentityA(m_Link);
                         // Here the identity is used without a null check, unlike the worker path;
                         // a null identity ends in the catch below.
-                        ModelDescriptor _model = ModelCatalog.FindByCode(_identity.bzm().ModelCode);
-                        m_Config = ConfigDocument.arn(_model, _identity.dfo(), true);
-                        SaveOptions _options = m_Config.__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e(_identity.dfo());
+                        ModelDescriptor _model = ModelCatalog.FindByCode(_identity.GetBackend().ModelCode);
+                        m_Config = ConfigDocument.Create(_model, _identity.GetPolicy(), true);
+                        SaveOptions _options = m_Config.Project().CreateSaveOptions(_identity.GetPolicy());
                         string _serial;
                         if (CodeplugProtocol.TryReadSerialNumber(m_Link, out _serial, true))
                         {
-                            _options.__n7bd91ee1bc6c22f0eba1c52e().bzm(_serial);
+                            _options.__n7bd91ee1bc6c22f0eba1c52e().SetSerial(_serial);
                             if (CodeplugProtocol.WriteDeviceSettingsOnce(this, m_Config, _options, m_Link))
                             {
-                                m_CounterPanel.SetValueText(_options.__n7bd91ee1bc6c22f0eba1c52e().__n6f0f4f102ca651539ffb222d());
+                                m_CounterPanel.SetValueText(_options.__n7bd91ee1bc6c22f0eba1c52e().GetDescription());
                             }
                         }
                         else
@@ -598,7 +597,7 @@ public sealed class LoginForm : Form
                 }
                 else
                 {
-                    m_Document.oi().__nd9ea7ee1a27c130ec8f901d2().__n7bd91ee1bc6c22f0eba1c52e(m_Config.__nd9ea7ee1a27c130ec8f901d2());
+                    m_Document.GetDocument().Project().TryApply(m_Config.Project());
                 }
 
                 Close();
@@ -618,7 +617,7 @@ public sealed class LoginForm : Form
     private System.ComponentModel.IContainer components = null;
     private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
     private System.Windows.Forms.Label PasswordLabel;
-    private BFDX.Windows.Forms.PasswordBox PasswordTextBox;
+    private PasswordBox PasswordTextBox;
     private System.Windows.Forms.Button OkButton;
     private System.Windows.Forms.Button CancelBtn;
     private System.Windows.Forms.ProgressBar ProgressBar1;
@@ -627,7 +626,7 @@ public sealed class LoginForm : Form
 	{
 		tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
 		ProgressBar1 = new System.Windows.Forms.ProgressBar();
-		PasswordTextBox = new BFDX.Windows.Forms.PasswordBox();
+		PasswordTextBox = new PasswordBox();
 		PasswordLabel = new System.Windows.Forms.Label();
 		OkButton = new System.Windows.Forms.Button();
 		CancelBtn = new System.Windows.Forms.Button();
@@ -678,7 +677,7 @@ public sealed class LoginForm : Form
 		this.PasswordTextBox.MaxLength = 8;
 		this.PasswordTextBox.Name = "PasswordTextBox";
 		this.PasswordTextBox.PasswordFixedLength = false;
-		this.PasswordTextBox.PasswordType = BFDX.Windows.Forms.PasswordTypes.Numeric;
+		this.PasswordTextBox.PasswordType = PasswordTypes.Numeric;
 		this.PasswordTextBox.ShortcutsEnabled = false;
 		this.PasswordTextBox.Size = new System.Drawing.Size(100, 21);
 		this.PasswordTextBox.TabIndex = 0;

@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.IO;
 using System.Windows.Forms;
 
 /// <summary>
@@ -30,10 +32,58 @@ public sealed class MainForm : Form
         fileMenu.DropDownItems.Add("&Export...", null, (s, e) => ProjectFile.ExportActiveMdiChild(this));
         fileMenu.DropDownItems.Add(new ToolStripSeparator());
         fileMenu.DropDownItems.Add("E&xit", null, (s, e) => Close());
+        radioMenu.DropDownItems.Add("&Read from radio...", null, (s, e) =>
+        {
+            using (LoginForm login = new LoginForm() { Mode = ConnectionMode.SETPASSWORD })
+            {
+                login.AddSessionReadyHandler(document => ProjectFile.ShowProjectWindow(this, document));
+                login.ShowDialog(this);
+            }
+        });
+        radioMenu.DropDownItems.Add("&Write to radio...", null, (s, e) =>
+        {
+            using (LoginForm login = new LoginForm() { Mode = ConnectionMode.PASSWORD })
+                login.ShowDialog(this);
+        });
+        radioMenu.DropDownItems.Add("&Check connection...", null, (s, e) =>
+        {
+            using (ProgressForm check = new ProgressForm())
+                check.ShowDialog(this);
+        });
+        radioMenu.DropDownItems.Add("&Upgrade firmware...", null, (s, e) => UpgradeFirmware());
         menu.Items.AddRange(new ToolStripItem[] { fileMenu, radioMenu, windowMenu });
         menu.MdiWindowListItem = windowMenu;
         windowMenu.Visible = false;
         MainMenuStrip = menu;
         Controls.Add(menu);
+    }
+
+    /// <summary>
+    /// Sends the picked firmware image to the radio with CodeplugProtocol.UploadFirmwareImage, on a
+    /// worker that reports its progress; the link is closed when the worker ends.
+    /// </summary>
+    private void UpgradeFirmware()
+    {
+        IRadioLink link;
+        using (OpenFileDialog dialog = new OpenFileDialog())
+        {
+            if (dialog.ShowDialog(this) != DialogResult.OK)
+                return;
+            if (!LicenseValidator.CheckLicense())
+            {
+                ErrorReporter.arg(this, DeviceFinder.cdy(5662));
+                return;
+            }
+            if (!CodeplugProtocol.OpenSerialPort(out link))
+            {
+                ErrorReporter.arg(this, DeviceFinder.cdy(5659));
+                return;
+            }
+            byte[] image = File.ReadAllBytes(dialog.FileName);
+            BackgroundWorker worker = new BackgroundWorker() { WorkerReportsProgress = true };
+            worker.DoWork += (s, e) => e.Result = LicenseValidator.CheckFormAccess(this, link) && CodeplugProtocol.UploadFirmwareImage(this, image, link, worker);
+            worker.RunWorkerCompleted += (s, e) => link.IsReady();
+            worker.RunWorkerAsync();
+        }
     }
 }

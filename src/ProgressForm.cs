@@ -15,8 +15,8 @@ public partial class ProgressForm : Form
     private void WaitForSelfTestForm_Load(object sender, EventArgs e)
     {
         // Overwrites the designer placeholder texts with localised strings at load time.
-        this.Text = DeviceFinder.GetString(1822);
-        this.buttonStop.Text = DeviceFinder.GetString(1822);
+        this.Text = DeviceFinder.cdy(1822);
+        this.buttonStop.Text = DeviceFinder.cdy(1822);
     }
 
     /// <summary>
@@ -37,12 +37,12 @@ public partial class ProgressForm : Form
                     byte[] recv;
                     // The check is tried once and then retried after each failure; the sixth
                     // failure gives up, so it runs at most six times, one second apart.
-                    while (!this.link.RequestCheckClientSoftware(out recv, 0, false))
+                    while (!this.link.Receive(out recv, 0, false))
                     {
                         failureCount++;
                         if (failureCount > 5)
                         {
-                            ErrorReporter.Show(this, DeviceFinder.GetString(5445));
+                            ErrorReporter.arg(this, DeviceFinder.cdy(5445));
                             return;
                         }
                         Thread.Sleep(1000);
@@ -54,29 +54,29 @@ public partial class ProgressForm : Form
                         if (recv[0] == FieldTags.ProgramFileGene())
                         {
                             e.Result = true;
-                            ErrorReporter.Show(this, DeviceFinder.GetString(5455));
+                            ErrorReporter.arg(this, DeviceFinder.cdy(5455));
                         }
                         else
                         {
-                            ErrorReporter.Show(this, DeviceFinder.GetString(5679));
+                            ErrorReporter.arg(this, DeviceFinder.cdy(5679));
                         }
                     }
                     else
                     {
-                        ErrorReporter.Show(this, DeviceFinder.GetString(5445));
+                        ErrorReporter.arg(this, DeviceFinder.cdy(5445));
                     }
                 }
             }
             else
             {
-                ErrorReporter.Show(this, DeviceFinder.GetString(5659));
+                ErrorReporter.arg(this, DeviceFinder.cdy(5659));
             }
         }
         catch
         {
             // Any exception from opening, licence check, greeting or the model check lands here
             // with e.Result left false.
-            ErrorReporter.Show(this, DeviceFinder.GetString(5673), DeviceFinder.GetString(5674));
+            ErrorReporter.arg(this, DeviceFinder.cdy(5673), DeviceFinder.cdy(5674));
         }
     }
 
@@ -119,12 +119,12 @@ public partial class ProgressForm : Form
             }
             else
             {
-                ErrorReporter.Show(this, DeviceFinder.GetString(5659));
+                ErrorReporter.arg(this, DeviceFinder.cdy(5659));
             }
         }
         else
         {
-            ErrorReporter.Show(this, DeviceFinder.GetString(5662));
+            ErrorReporter.arg(this, DeviceFinder.cdy(5662));
         }
     }
 }
