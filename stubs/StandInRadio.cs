@@ -181,7 +181,10 @@ internal sealed class StandInRadio : IRadioLink
     private void OnFrame(byte[] frame)
     {
         int length = ByteConverter.bhb(frame, 2);
-        if (frame.Length != length + 6 || frame[frame.Length - 2] != CodeplugProtocol.ComputeChecksum(frame))
+        byte check = frame[frame.Length - 2];
+        // The check byte is the sum of the data as the frame is built, before the check is set.
+        frame[frame.Length - 2] = 0;
+        if (frame.Length != length + 6 || check != CodeplugProtocol.ComputeChecksum(frame))
         {
             output.Add(FieldTags.bgq());
             return;

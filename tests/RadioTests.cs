@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+// The radio jobs behind the licence check (whose stand-in refuses every check): each test calls
+// what the job's worker calls after the check, with the stand-in radio as the link.
+public class RadioTests
+{
+    private const string Password = "1234";
+    private const string Serial = "0123456789ABCDEF0123456789ABCDEF";
+
+    private static ConfigDocument NewProject(int model, int band)
+    {
+        ModelDescriptor descriptor = ModelCatalog.SortedGroups()[model];
+        ConfigDocument doc = ConfigDocument.Create(descriptor, descriptor.GetRanges()[band], true);
+        doc.Project().Identity().SetPassword(Password);
+        return doc;
+    }
+
+    private static StandInRadio Connect(ConfigDocument model)
+    {
+        if (!CodeplugProtocol.IsPortNameSet())
+            Settings.Default.PortName = "stand-in";
+        StandInRadio radio = new StandInRadio(model.Project().Identity(), Serial, Password, FieldTags.ProgramFileGene());
+        radio.Close();
+        CodeplugProtocol.SetEncryptionKey(Password);
+        return radio;
+    }
+
+    // Runs a job that ends with the program's message box, closing each box as it opens and
+    // keeping its text (a modal box would wait for a click forever).
+    private static List<string> WithMessagesClosed(Action job)
+    {
+        List<string> shown = new List<string>();
+        using (Timer timer = new Timer() { Interval = 50 })
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    box.Close();
+                }
+            };
+            timer.Start();
+            job();
+        }
+        return shown;
+    }
+
+    private static object Call(LoginForm login, string method, params object[] args)
+    {
+        return typeof(LoginForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, args);
+    }
+
+    private static FieldInfo Field(Type type, string name)
+    {
+        return type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+    }
+
+    // The write worker after the check: session B, the radio's identity, then VerifyAndWrite.
+    private static bool Write(LoginForm login, ChildDocument window, StandInRadio radio)
+    {
+        Field(typeof(LoginForm), "m_Document").SetValue(login, window);
+        Field(typeof(LoginForm), "m_Link").SetValue(login, radio);
+        Assert.True(CodeplugProtocol.CheckSessionB(radio));
+        DeviceIdentity identity = CodeplugProtocol.ReadIdentityA(radio);
+        bool written = false;
+        WithMessagesClosed(() => written = (bool)Call(login, "VerifyAndWrite", identity));
+        return written;
+    }
+
+    [Fact]
+    public void DocumentWrittenToTheRadioReadsBackWithTheSameValues()
+    {
+        ConfigDocument saved = NewProject(1, 1);
+        saved.Project().GeneralSettings().DeviceName = "Base";
+        saved.Project().ShortMessages().des().Add(new ShortMessageEntry { ID = 1, Text = "On my way" });
+        saved.Project().Zones().First().GetEntries()[2].SetAmount04(438.125m);
+        StandInRadio radio = Connect(saved);
+        using (ChildDocument window = new ChildDocument(saved))
+        using (LoginForm login = new LoginForm() { Mode = ConnectionMode.PASSWORD })
+            Assert.True(Write(login, window, radio));
+
+        using (LoginForm login = new LoginForm() { Mode = ConnectionMode.SETPASSWORD })
+        {
+            Field(typeof(LoginForm), "m_Link").SetValue(login, radio);
+            Field(typeof(LoginForm), "m_Password").SetValue(login, Password);
+            Assert.True(CodeplugProtocol.CheckSessionA(radio));
+            DeviceIdentity identity = CodeplugProtocol.ReadIdentityA(radio);
+            Assert.True(ModelCatalog.ContainsCode(identity.GetBackend().ModelCode));
+            bool read = false;
+            WithMessagesClosed(() => read = (bool)Call(login, "CreateSession", identity));
+            Assert.True(read);
+            ConfigDocument opened = (ConfigDocument)Field(typeof(LoginForm), "m_Config").GetValue(login);
+            Assert.Equal(Serial, opened.Project().Identity().GetSerial());
+            Assert.Equal(438.125m, opened.Project().Zones().First().GetEntries()[2].GetAmount04());
+            saved.Project().Identity().SetSerial(Serial);
+            Assert.Equal(ProjectFile.SerializeProject(saved), ProjectFile.SerializeProject(opened));
+        }
+    }
+
+    [Fact]
+    public void CounterAdvancesAfterEachRadioWritten()
+    {
+        ConfigDocument doc = NewProject(1, 1);
+        StandInRadio radio = Connect(doc);
+        using (ChildDocument window = new ChildDocument(doc))
+        using (LoginForm login = new LoginForm() { Mode = ConnectionMode.PASSWORD })
+        {
+            CounterPanel panel = (CounterPanel)Field(typeof(LoginForm), "m_CounterPanel").GetValue(login);
+            panel.Bind(doc);
+            ((CheckBox)Field(typeof(CounterPanel), "autoNumberCheckBox").GetValue(panel)).Checked = true;
+            int before = doc.Project().Identity().GetCounter();
+            bool written = Write(login, window, radio);
+            Call(login, "BackgroundWorkerRunWorkerCompleted", login, new RunWorkerCompletedEventArgs(written, null, false));
+            Assert.True(radio.RecordCount > 0);
+            Assert.Equal(before + 1, doc.Project().Identity().GetCounter());
+        }
+    }
+
+    [Fact]
+    public void RadioOfAnotherModelIsRefusedWithTheAbort()
+    {
+        ConfigDocument doc = NewProject(1, 1);
+        StandInRadio radio = Connect(NewProject(2, 0));
+        using (ChildDocument window = new ChildDocument(doc))
+        using (LoginForm login = new LoginForm() { Mode = ConnectionMode.PASSWORD })
+            Assert.False(Write(login, window, radio));
+        Assert.True(radio.Aborted);
+        Assert.Equal(0, radio.RecordCount);
+    }
+
+    [Fact]
+    public void SelfTestGetsTheRadiosAnswer()
+    {
+        StandInRadio radio = Connect(NewProject(1, 1));
+        Assert.True(CodeplugProtocol.SendAsciiHello(radio));
+        byte[] answer;
+        Assert.True(radio.Receive(out answer, 0, false));
+        Assert.Equal(new[] { FieldTags.ProgramFileGene() }, answer);
+    }
+
+    [Fact]
+    public void FirmwareImageReachesTheRadioWhole()
+    {
+        StandInRadio radio = Connect(NewProject(1, 1));
+        byte[] image = new byte[1000];
+        new Random(5).NextBytes(image);
+        bool sent = false;
+        WithMessagesClosed(() => sent = CodeplugProtocol.UploadFirmwareImage(null, image, radio, new BackgroundWorker() { WorkerReportsProgress = true }));
+        Assert.True(sent);
+        Assert.Equal(image, radio.FirmwareImage);
+    }
+
+    [Fact]
+    public void FirmwareInLargerBlocksReachesTheRadioWhole()
+    {
+        StandInRadio radio = Connect(NewProject(1, 1));
+        byte[] image = new byte[2500];
+        new Random(6).NextBytes(image);
+        Assert.True(CodeplugProtocol.UploadBlocks(image, 0, radio, new BackgroundWorker() { WorkerReportsProgress = true }, 0, image.Length, true));
+        Assert.Equal(image, radio.FirmwareImage);
+    }
+}
