@@ -6,9 +6,8 @@ internal sealed partial class ProjectFile
     /// <summary>
     /// Writes one channel-settings element for a port. The port attribute is always written, and
     /// each other attribute only when its capability flag is set, so a reader must treat every
-    /// attribute except the port as optional. Several attribute names take their value from the
-    /// same settings member; for example, Value01 is written under three names and Value12 under
-    /// three. On any exception the element may be left open with part of its attributes written.
+    /// attribute except the port as optional. On any exception the element may be left open with
+    /// part of its attributes written.
     /// The method then returns false, and the caller has to discard or abandon the writer, because
     /// the XML stream is no longer well formed at that point.
     /// </summary>
@@ -527,8 +526,6 @@ internal sealed partial class ProjectFile
                 WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902818), catalog.Flag2().ToString());
             if (options.IsSealed())
                 WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902745), catalog.Flag3().ToString());
-            // Both this flag and the one before it take their value from Flag3, so the file
-            // records the same value under two attribute names.
             if (options.IsTemporary())
                 WriteAttribute(XmlFileName, ResourceStringLoader.LookupString(-833902783), catalog.LockLevel().ToString());
             return true;

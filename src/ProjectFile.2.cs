@@ -212,7 +212,7 @@ internal sealed partial class ProjectFile
 									XmlElement verElement = nhDeviceNetAddress[ResourceStringLoader.LookupString(-833888328)];
 									string verValue = verElement.InnerText;
 									// Same all-or-nothing version rule as for the communication
-									// section, here checked against ItemVersionOut.
+									// section, here checked against ScanAddress().
 									if (newUnit.Project().ScanAddress().ToString() != verValue)
 									{
 										pass = DeviceFinder.cdy(5681);

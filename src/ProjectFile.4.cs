@@ -101,7 +101,7 @@ internal sealed partial class ProjectFile
             WriteAttribute(w, ResourceStringLoader.LookupString(-833904274), u.Enabled.ToString());
             w.WriteStartElement(ResourceStringLoader.LookupString(-833904329));
             // Each entry contributes only the value the entry writers put under the ID key. The
-            // group lists its entries by that value, in the order cyd() yields them.
+            // group lists its entries by that value, in the order GetEntries() yields them.
             foreach (ChannelEntry o in u.GetEntries())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904378), o.GetId().ToString());
             w.WriteEndElement();
@@ -188,7 +188,7 @@ internal sealed partial class ProjectFile
             // Four values hang on one flag and appear together or not at all.
             if (a.__n62f932923a5e16c49f340081())
             {
-                // These two go in without ToString, so a WriteNamedValue overload for their type
+                // These two go in without ToString, so a WriteAttribute overload for their type
                 // does the formatting.
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903826), v.GetText08());
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903811), v.GetText02());
