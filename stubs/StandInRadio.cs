@@ -16,7 +16,6 @@ internal sealed class StandInRadio : IRadioLink
     private readonly List<byte[]> records = new List<byte[]>();
     private readonly List<byte> output = new List<byte>();
     private readonly AesCipher cipher = new AesCipher() { IV = Convert.FromBase64String(ResourceStringLoader.LookupString(-833902373)) };
-    private string password;
     private bool open;
     private bool newWrite;
     private int readIndex = -1;
@@ -32,8 +31,6 @@ internal sealed class StandInRadio : IRadioLink
         SetPassword(radioPassword);
     }
 
-    public string Password { get { return password; } }
-
     public int RecordCount { get { return records.Count; } }
 
     public byte[] FirmwareImage { get { return firmware; } }
@@ -42,8 +39,7 @@ internal sealed class StandInRadio : IRadioLink
 
     private void SetPassword(string value)
     {
-        password = value ?? string.Empty;
-        cipher.Key = new MD5CryptoServiceProvider().ComputeHash(Encoding.ASCII.GetBytes(password));
+        cipher.Key = new MD5CryptoServiceProvider().ComputeHash(Encoding.ASCII.GetBytes(value));
     }
 
     // As on the serial port: Close opens the link, IsReady closes it, Open tells whether it is open.
