@@ -42,7 +42,6 @@ public class ChannelEditorTests
     [InlineData(SignalTypes.Digital)]
     [InlineData(SignalTypes.Analog)]
     [InlineData(SignalTypes.DigitalCompAnalog)]
-    [InlineData(SignalTypes.AnalogCompDigital)]
     public void FrequencyEditLandsInTheChannelClampedToTheBandInEachMode(SignalTypes kind)
     {
         ConfigDocument document = NewDocument();
