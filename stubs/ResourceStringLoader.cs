@@ -1,8 +1,9 @@
 // Stand-in for the program's hidden string table. The real table is encoded in the build that
 // this source came from and is not decoded here: every id returns a placeholder made from its
 // number ("S" and the digits), which is a valid XML name, file-name part, short header and format
-// string without holes. Only the ids whose callers cannot run on that form get the plainest value
-// of the form the caller needs, carrying no text.
+// string without holes. Only the two ids whose callers cannot run on that form get the plainest
+// value of the form the caller needs, carrying no text: the AES IV gets Base64 of 16 zero bytes,
+// and the number format string gets the empty string (the default format).
 internal static class ResourceStringLoader
 {
     public static string LookupString(int id)
