@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -9,13 +8,16 @@ using Xunit;
 public class MainFormTests
 {
     [Fact]
-    public void MainWindowHoldsProjectWindowsAndListsThemInItsWindowMenu()
+    public void ProjectWindowsOpenInTheMainWindowWhoseWindowMenuListsThemFromTheSecond()
     {
+        ModelDescriptor model = ModelCatalog.GetFirstGroup();
         using (var form = new MainForm())
         {
-            Assert.True(form.IsMdiContainer);
-            Assert.NotNull(form.MainMenuStrip.MdiWindowListItem);
-            Assert.Contains(form.MainMenuStrip.MdiWindowListItem, form.MainMenuStrip.Items.Cast<ToolStripItem>());
+            ProjectFile.ShowProjectWindow(form, new ChildDocument(ConfigDocument.Create(model, model.GetRanges()[0], true)));
+            Assert.False(form.MainMenuStrip.MdiWindowListItem.Enabled);
+            ProjectFile.ShowProjectWindow(form, new ChildDocument(ConfigDocument.Create(model, model.GetRanges()[0], true)));
+            Assert.Equal(2, form.MdiChildren.Length);
+            Assert.True(form.MainMenuStrip.MdiWindowListItem.Enabled);
         }
     }
 }
