@@ -14,7 +14,7 @@ internal sealed class FileDialogSettings
 	private static string csLogPath;
 
 	#region GetPath
-	public static string GetPersonalFolder()
+	public static string DefaultDirectory()
 	{
 		// The path is built only while the cache is blank, so later changes to the company or
 		// product name are not picked up.
@@ -35,7 +35,7 @@ internal sealed class FileDialogSettings
 			Directory.CreateDirectory(csIDPath);
 		return csIDPath;
 	}
-	public static string GetCommonFolder()
+	public static string GetInitialDirectory()
 	{
 		if (String.IsNullOrWhiteSpace(csCommonAppDataPath))
 		{
@@ -61,7 +61,7 @@ internal sealed class FileDialogSettings
 		// The log folder is derived from the per-user folder, so it moves with it.
 		if (String.IsNullOrWhiteSpace(csLogPath))
 		{
-			csLogPath = GetPersonalFolder();
+			csLogPath = DefaultDirectory();
 			csLogPath += ResourceStringLoader.LookupString(-833901341);
 		}
 		if (!Directory.Exists(csLogPath))
@@ -89,11 +89,6 @@ internal sealed class FileDialogSettings
 	}
 	#endregion
 
-	/// <summary>The folder where project files are kept.</summary>
-	public static string DefaultDirectory()
-	{
-		return GetPersonalFolder();
-	}
 	public static string FileExtension()
 	{
 		return "." + GetDataFileName();
@@ -101,10 +96,6 @@ internal sealed class FileDialogSettings
 	public static string OpenFilter()
 	{
 		return "*" + FileExtension() + "|*" + FileExtension() + "|*.*|*.*";
-	}
-	public static string GetInitialDirectory()
-	{
-		return GetCommonFolder();
 	}
 	public static string GetFilter()
 	{
