@@ -2,19 +2,17 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// A model of the catalogue: its product name, model code, description and the frequency bands
-/// it can be ordered in.
+/// A model of the catalogue: its product name, model code and the frequency bands it can be
+/// ordered in.
 /// </summary>
 public sealed class ModelDescriptor
 {
-    private string description;
     private Dimensions[] ranges;
 
     public ModelDescriptor(string productName, string modelCode, string description, Dimensions[] ranges)
     {
         this.ProductName = productName;
         this.ModelCode = modelCode;
-        this.description = description;
         this.ranges = ranges;
     }
 
