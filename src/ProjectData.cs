@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 
 /// <summary>
@@ -121,10 +120,7 @@ public sealed class ProjectData
     /// </summary>
     public bool Commit(SaveOptions options)
     {
-        if (!this.TryApply(options.Document().Project()))
-        {
-            return false;
-        }
+        this.TryApply(options.Document().Project());
         this.identity = options.__n7bd91ee1bc6c22f0eba1c52e();
         return true;
     }
