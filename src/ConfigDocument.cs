@@ -1,4 +1,3 @@
-using System;
 
 /// <summary>
 /// A project document: the project data of one model in one band.
