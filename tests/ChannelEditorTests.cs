@@ -33,11 +33,6 @@ public class ChannelEditorTests
         return panel;
     }
 
-    private static void Validate(SignalConfigPanel panel, string control)
-    {
-        Call(panel, control == "textBox3" ? "textBox3_Validating" : "frequencyTextBox_Validating", Get<TextBox>(panel, control), new CancelEventArgs());
-    }
-
     [Theory]
     [InlineData(SignalTypes.Digital)]
     [InlineData(SignalTypes.Analog)]
@@ -45,13 +40,13 @@ public class ChannelEditorTests
     public void FrequencyEditLandsInTheChannelClampedToTheBandInEachMode(SignalTypes kind)
     {
         ConfigDocument document = NewDocument();
-        ChannelEntry entry = document.Project().Zones().First().GetEntries()[0];
-        entry.Type = kind;
+        ChannelEntry entry = NewChannel(document, kind);
         using (Form host = new Form())
         {
             SignalConfigPanel panel = Open(document, entry, host);
-            Get<TextBox>(panel, "textBox1").Text = "9999";
-            Validate(panel, "textBox1");
+            TextBox frequency = Get<TextBox>(panel, "textBox1");
+            frequency.Text = "9999";
+            Call(panel, "frequencyTextBox_Validating", frequency, new CancelEventArgs());
             Call(panel, "OnValidated", EventArgs.Empty);
             Assert.Equal((decimal)document.Project().Identity().GetFallbackPolicy().uh(), entry.GetAmount04());
             Assert.Equal(kind, entry.Type);
