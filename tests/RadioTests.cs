@@ -156,4 +156,14 @@ public class RadioTests
         Assert.True(sent);
         Assert.Equal(image, radio.FirmwareImage);
     }
+
+    [Fact]
+    public void FirmwareInLargerBlocksReachesTheRadioWhole()
+    {
+        StandInRadio radio = Connect(NewProject(1, 1));
+        byte[] image = new byte[2500];
+        new Random(6).NextBytes(image);
+        Assert.True(CodeplugProtocol.UploadBlocks(image, 0, radio, new BackgroundWorker() { WorkerReportsProgress = true }, 0, image.Length, true));
+        Assert.Equal(image, radio.FirmwareImage);
+    }
 }
