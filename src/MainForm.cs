@@ -59,7 +59,8 @@ public sealed class MainForm : Form
 
     /// <summary>
     /// Sends the picked firmware image to the radio with CodeplugProtocol.UploadFirmwareImage, on a
-    /// worker that reports its progress; the link is closed when the worker ends.
+    /// worker that reports its progress and sets the link's key from the radio's password first;
+    /// the link is closed when the worker ends, and a failed upload is reported.
     /// </summary>
     private void UpgradeFirmware()
     {
@@ -73,6 +74,13 @@ public sealed class MainForm : Form
                 ErrorReporter.arg(this, DeviceFinder.cdy(5662));
                 return;
             }
+            string password;
+            using (PasswordDialog passwordDialog = new PasswordDialog())
+            {
+                if (passwordDialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                password = passwordDialog.GetPassword();
+            }
             if (!CodeplugProtocol.OpenSerialPort(out link))
             {
                 ErrorReporter.arg(this, DeviceFinder.cdy(5659));
@@ -80,8 +88,17 @@ public sealed class MainForm : Form
             }
             byte[] image = File.ReadAllBytes(dialog.FileName);
             BackgroundWorker worker = new BackgroundWorker() { WorkerReportsProgress = true };
-            worker.DoWork += (s, e) => e.Result = LicenseValidator.CheckFormAccess(this, link) && CodeplugProtocol.UploadFirmwareImage(this, image, link, worker);
-            worker.RunWorkerCompleted += (s, e) => link.IsReady();
+            worker.DoWork += (s, e) =>
+            {
+                CodeplugProtocol.SetEncryptionKey(password);
+                e.Result = LicenseValidator.CheckFormAccess(this, link) && CodeplugProtocol.UploadFirmwareImage(this, image, link, worker);
+            };
+            worker.RunWorkerCompleted += (s, e) =>
+            {
+                link.IsReady();
+                if (e.Error != null || !(bool)e.Result)
+                    ErrorReporter.arg(this, DeviceFinder.cdy(5673));
+            };
             worker.RunWorkerAsync();
         }
     }
