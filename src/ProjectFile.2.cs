@@ -272,7 +272,7 @@ internal sealed partial class ProjectFile
 	{
 		try
 		{
-			FileStream strmRpd = new FileStream(fileName, FileMode.Open);
+			FileStream strmRpd = new FileStream(fileName, FileMode.Open, FileAccess.Read);
 			byte[] bytes = new byte[strmRpd.Length];
 			byte[] buffXml = null;
 			strmRpd.Read(bytes, 0, (int)strmRpd.Length);
@@ -291,7 +291,7 @@ internal sealed partial class ProjectFile
 				buffXml = new byte[bytes.Length - 16];
 				Buffer.BlockCopy(bytes, 16, buffXml, 0, bytes.Length - 16);
 			}
-			PasswordDialog dlgSnInput = new PasswordDialog();
+			using PasswordDialog dlgSnInput = new PasswordDialog();
 			bool inputCompleted = false;
 			// Password order: first the caller's password, then the empty password, then whatever
 			// the user types. Once the empty password has been tried, inputCompleted stays true,
@@ -458,6 +458,7 @@ internal sealed partial class ProjectFile
 			if (capabilities.AllEnableSupported)
 			{
 				value = GetChildText(node, ResourceStringLoader.LookupString(-833889856));
+				settings.TouchScreenEnable = Convert.ToBoolean(value);
 			}
 			if (capabilities.LimitFlowSupported)
 			{

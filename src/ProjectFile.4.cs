@@ -394,6 +394,7 @@ internal sealed partial class ProjectFile
         {
             WriteAttribute(w, ResourceStringLoader.LookupString(-833889736), f.Primary().ToString());
             WriteAttribute(w, ResourceStringLoader.LookupString(-833889781), f.Secondary().ToString());
+            return true;
         }
         catch(Exception)
         {
@@ -410,6 +411,7 @@ internal sealed partial class ProjectFile
             WriteAttribute(w, ResourceStringLoader.LookupString(-833889550), o.are().ToString());
             WriteAttribute(w, ResourceStringLoader.LookupString(-833903317), o.arf().ToString());
             WriteAttribute(w, ResourceStringLoader.LookupString(-833889598), o.dct().ToString());
+            return true;
         }
         catch(Exception)
         {

@@ -13,6 +13,7 @@ internal sealed partial class ProjectFile
 		{
 			WriteAttribute(writer, ResourceStringLoader.LookupString(-833885957), entry.ID.ToString());
 			WriteAttribute(writer, ResourceStringLoader.LookupString(-833885310), entry.Text);
+			return true;
 		}
 		catch (Exception ex)
 		{

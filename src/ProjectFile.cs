@@ -98,7 +98,7 @@ internal sealed partial class ProjectFile
 					// exactly 32 encrypted bytes there; the record payload is taken to start at
 					// offset 48.
 					Array.Copy(Source, 16, _key, 0, _key.Length);
-					PasswordDialog _cryptor = new PasswordDialog();
+					using PasswordDialog _cryptor = new PasswordDialog();
 					bool _isEmptyPsd = false;
 					// Retry order: the supplied password first, then an empty password, then the
 					// dialog repeatedly until it decrypts or the user cancels. A null or empty
@@ -822,10 +822,9 @@ internal sealed partial class ProjectFile
 				//Check referred child form.
 				foreach (Form _form in MainWindow.MdiChildren)
 				{
-					// A direct cast here throws if any MDI child is not a ChildDocument.
-					_dataForm = (ChildDocument)_form;
+					_dataForm = _form as ChildDocument;
 					//Used the first checked data form with specified name, and update the target data.
-					if (_dataForm.GetFileName() == fileName &&
+					if (_dataForm != null && _dataForm.GetFileName() == fileName &&
 						_dataForm.GetDocument().Project().Identity().GetBackend().ModelCode == _param.Project().Identity().GetBackend().ModelCode && 
 						_dataForm.GetDocument().Project().Identity().GetVersion().Equals(_param.Project().Identity().GetVersion()))
 					{

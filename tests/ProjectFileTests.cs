@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 public class ProjectFileTests
@@ -35,6 +36,20 @@ public class ProjectFileTests
         Assert.Equal(a.GetSerial(), b.GetSerial());
         Assert.Equal(438.125m, opened.Project().Zones().First().GetEntries()[2].GetAmount04());
         Assert.Equal(ProjectFile.SerializeProject(saved), ProjectFile.SerializeProject(opened));
+    }
+
+    [Fact]
+    public void ProjectOpensBesideAWindowThatIsNotAProject()
+    {
+        byte[] file;
+        Assert.True(ProjectFile.TryExportProject(NewProject(string.Empty), out file));
+        using (MainForm form = new MainForm())
+        {
+            new Form { MdiParent = form }.Show();
+            MethodInfo open = typeof(ProjectFile).GetMethod("TryActivateOrLoadProject", BindingFlags.NonPublic | BindingFlags.Static);
+            Assert.True((bool)open.Invoke(null, new object[] { form, file, "opened" }));
+            Assert.Equal(2, form.MdiChildren.Length);
+        }
     }
 
     [Fact]

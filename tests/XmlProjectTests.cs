@@ -100,7 +100,11 @@ public class XmlProjectTests
         list.AddCode(4);
         p.ScanLists().dby().Add(list);
 
-        ConfigDocument imported = Import(ExportToFile(document), "secret");
+        // The file is held open for reading elsewhere, as a viewer may: the import only reads it.
+        string file = ExportToFile(document);
+        ConfigDocument imported;
+        using (File.OpenRead(file))
+            imported = Import(file, "secret");
 
         ProjectData q = imported.Project();
         Assert.Equal(model.ModelCode, q.Identity().GetBackend().ModelCode);
