@@ -259,7 +259,7 @@ public sealed class DeviceProfile : IComparable
             return 1;
         }
 
-        // Throws when this profile's name is null, which it is by default.
-        return Name.CompareTo(other.Name);
+        // A profile with no name, as a new one starts, sorts first.
+        return string.Compare(Name, other.Name);
     }
 }

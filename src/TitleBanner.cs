@@ -82,7 +82,7 @@ public sealed class TitleBanner : UserControl
         // 
         this.sectionLb.BackColor = System.Drawing.Color.Silver;
         this.sectionLb.Dock = System.Windows.Forms.DockStyle.Top;
-        this.sectionLb.Font = new System.Drawing.Font("ＭＳ ゴシック", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+        this.sectionLb.Font = new System.Drawing.Font("ＭＳ ゴシック", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
         this.sectionLb.Location = new System.Drawing.Point(0, 0);
         this.sectionLb.Name = "sectionLb";
         this.sectionLb.Size = new System.Drawing.Size(263, 21);

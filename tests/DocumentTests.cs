@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;
 using Xunit;
@@ -42,5 +43,13 @@ public class DocumentTests
         Assert.Equal(2, document.Project().Zones().Single().ID);
         Assert.Equal("12345678", document.Project().Identity().GetSerial());
         Assert.Equal(ProductKinds.akk(), document.Project().Identity().GetPolicy());
+    }
+
+    [Fact]
+    public void ScanListsSortByNameWithANewUnnamedListFirst()
+    {
+        List<DeviceProfile> lists = new List<DeviceProfile> { new DeviceProfile { Name = "B" }, new DeviceProfile(), new DeviceProfile { Name = "A" } };
+        lists.Sort();
+        Assert.Equal(new[] { null, "A", "B" }, lists.Select(list => list.Name));
     }
 }
