@@ -630,7 +630,8 @@ internal static class CodeplugProtocol
         if (SendBytes(port, controlCode, true))
         {
             byte[] rec;
-            if (ReceivePacket(port, true, out rec))
+            // A one-byte control reply holds no serial number.
+            if (ReceivePacket(port, true, out rec) && rec.Length >= 24)
             {
                 byte[] plain = new byte[16];
                 Array.Copy(rec, 8, plain, 0, plain.Length);
@@ -1614,7 +1615,7 @@ internal static class CodeplugProtocol
 
         ConsoleLog.bfl(ResourceStringLoader.LookupString(-833901842), ConsoleColor.White);
 
-        if (BlockMode.ajm)
+        if (BlockMode.ajm && bl != null)
         {
             bl.Clear();
             cnt = 0;

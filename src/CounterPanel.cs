@@ -159,7 +159,8 @@ public sealed class CounterPanel : UserControl
 			this.valueIndex++;
 			if (this.fileModeCheckBox.Checked)
 			{
-				this.valueComboBox.SelectedIndex = this.valueIndex;
+				// Past the last loaded value nothing is selected, so no value is used twice.
+				this.valueComboBox.SelectedIndex = this.valueIndex < this.valueComboBox.Items.Count ? this.valueIndex : -1;
 			}
 			this.updating = false;
 			this.UpdateSelection(false);
@@ -194,7 +195,7 @@ public sealed class CounterPanel : UserControl
 				if (DialogResult.OK == openFileDialog.ShowDialog())
 				{
 					string fileName = openFileDialog.FileName;
-					fileStream = new FileStream(fileName, FileMode.Open);
+					fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
 					streamReader = new System.IO.StreamReader(fileStream);
 					string item = streamReader.ReadLine();
 					// Blank lines are skipped; the last line is added after the loop because the

@@ -167,8 +167,7 @@ public sealed class LoginForm : Form
     }
 
     /// <summary>
-    /// Closing is refused with a beep while the worker runs, yet the lines below still run even
-    /// when the close is cancelled.
+    /// Closing is refused with a beep while the worker runs; the link is then left to the worker.
     /// </summary>
     private void PasswordDlgFormClosing(object sender, FormClosingEventArgs e)
     {
@@ -189,7 +188,7 @@ public sealed class LoginForm : Form
 
         // Releases the link held since ReadCounterFromDevice and clears the flag, so the next
         // attempt reopens the port.
-        if (m_Link != null)
+        if (m_Link != null && !e.Cancel)
         {
             m_Link.IsReady();
             m_bInitialized = false;
@@ -362,8 +361,6 @@ public sealed class LoginForm : Form
                         {
                             CodeplugProtocol.SendAbortCommand(m_Link);
                             ErrorReporter.arg(this, DeviceFinder.cdy(5668));
-                            // This early return skips the release below, so the link stays held
-                            // until the form closes.
                             return;
                         }
                         else if (Mode == ConnectionMode.SETPASSWORD)
@@ -390,13 +387,6 @@ public sealed class LoginForm : Form
                         ErrorReporter.arg(this, DeviceFinder.cdy(5637));
                     }
                 }
-
-                // The link is released after every attempt, successful or not.
-                if (m_Link != null)
-                {
-                    m_Link.IsReady();
-                    m_bInitialized = false;
-                }
             }
             else
             {
@@ -406,6 +396,15 @@ public sealed class LoginForm : Form
         catch
         {
             ErrorReporter.arg(this, DeviceFinder.cdy(5673), DeviceFinder.cdy(5674));
+        }
+        finally
+        {
+            // The link is released after every attempt, successful or not.
+            if (m_Link != null)
+            {
+                m_Link.IsReady();
+                m_bInitialized = false;
+            }
         }
     }
 

@@ -92,9 +92,8 @@ public partial class ProgressForm : Form
     {
         this.buttonStop.Enabled = true;
         this.progressBar.Style = ProgressBarStyle.Blocks;
-        // Uses the link that DoWork assigned, so this assumes DoWork set this.link before
-        // finishing.
-        if (this.link.Open())
+        // Closes the link that DoWork opened; there is none when the port could not be set up.
+        if (this.link != null && this.link.Open())
         {
             this.link.IsReady();
         }

@@ -121,7 +121,7 @@ internal sealed class ReliableSerialPort : SerialPort, IRadioLink
             if (Settings.Default.Compatible || fixed_size)
             {
                 // With ReadTimeout 1000 and a 10 ms poll this gives 300 tries, about 3 s; an
-                // infinite timeout (-1) gives no tries, and overflow throws in checked context.
+                // infinite timeout (-1) waits with no limit, and overflow throws in checked context.
                 maxTries = ReadTimeout * 3 / pollInterval;
             }
             else
@@ -132,7 +132,7 @@ internal sealed class ReliableSerialPort : SerialPort, IRadioLink
             while (BytesToRead < size)
             {
                 tries++;
-                if (tries > maxTries)
+                if (tries > maxTries && ReadTimeout != InfiniteTimeout)
                 {
                     ConsoleLog.bfl(string.Format(ResourceStringLoader.LookupString(-833898509), (DateTime.Now - now).TotalMilliseconds), ConsoleColor.Red);
                     return false;

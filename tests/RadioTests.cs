@@ -115,11 +115,67 @@ public class RadioTests
             CounterPanel panel = (CounterPanel)Field(typeof(LoginForm), "m_CounterPanel").GetValue(login);
             panel.Bind(doc);
             ((CheckBox)Field(typeof(CounterPanel), "autoNumberCheckBox").GetValue(panel)).Checked = true;
+            // File mode with one value loaded: this radio takes it, and the list then runs out.
+            Field(typeof(CounterPanel), "valueList").SetValue(panel, new List<string> { "Unit 1" });
+            ((CheckBox)Field(typeof(CounterPanel), "fileModeCheckBox").GetValue(panel)).Checked = true;
+            Assert.Equal("Unit 1", doc.Project().Identity().GetDescription());
             int before = doc.Project().Identity().GetCounter();
             bool written = Write(login, window, radio);
             Call(login, "BackgroundWorkerRunWorkerCompleted", login, new RunWorkerCompletedEventArgs(written, null, false));
             Assert.True(radio.RecordCount > 0);
             Assert.Equal(before + 1, doc.Project().Identity().GetCounter());
+            Assert.Equal(string.Empty, panel.GetSelectedValue());
+        }
+    }
+
+    [Fact]
+    public void ProjectWithoutZonesIsWrittenToTheRadio()
+    {
+        ModelDescriptor model = ModelCatalog.SortedGroups()[1];
+        ConfigDocument doc = ConfigDocument.Create(model, model.GetRanges()[1], false);
+        StandInRadio radio = Connect(doc);
+        using (ChildDocument window = new ChildDocument(doc))
+        using (LoginForm login = new LoginForm() { Mode = ConnectionMode.PASSWORD })
+            Assert.True(Write(login, window, radio));
+    }
+
+    [Fact]
+    public void SerialRequestRefusedByTheRadioReadsNoSerial()
+    {
+        StandInRadio radio = Connect(NewProject(1, 1));
+        CodeplugProtocol.SetEncryptionKey("4321");
+        string serial;
+        Assert.False(CodeplugProtocol.TryReadSerialNumber(radio, out serial, true));
+        Assert.Equal(string.Empty, serial);
+    }
+
+    [Fact]
+    public void LinkIsKeptWhileATransferRunsAndClosedWhenACheckEnds()
+    {
+        StandInRadio radio = Connect(NewProject(1, 1));
+        using (System.Threading.ManualResetEvent transfer = new System.Threading.ManualResetEvent(false))
+        using (LoginForm login = new LoginForm() { Mode = ConnectionMode.SETPASSWORD })
+        {
+            BackgroundWorker worker = new BackgroundWorker();
+            worker.DoWork += (s, e) => transfer.WaitOne();
+            Field(typeof(LoginForm), "m_BackgroundWorker").SetValue(login, worker);
+            Field(typeof(LoginForm), "m_Link").SetValue(login, radio);
+            worker.RunWorkerAsync();
+            FormClosingEventArgs closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+            Call(login, "PasswordDlgFormClosing", login, closing);
+            Assert.True(closing.Cancel);
+            Assert.True(radio.Open());
+            transfer.Set();
+        }
+
+        MethodInfo completed = typeof(ProgressForm).GetMethod("backgroundWorker_RunWorkerCompleted", BindingFlags.NonPublic | BindingFlags.Instance);
+        using (ProgressForm check = new ProgressForm())
+        {
+            // The port could not be set up, so the check ends with no link.
+            completed.Invoke(check, new object[] { check, new RunWorkerCompletedEventArgs(false, null, false) });
+            Field(typeof(ProgressForm), "link").SetValue(check, radio);
+            completed.Invoke(check, new object[] { check, new RunWorkerCompletedEventArgs(true, null, false) });
+            Assert.False(radio.Open());
         }
     }
 
