@@ -6,35 +6,35 @@ using System.Collections.Generic;
 /// </summary>
 internal static class BlockEncoder
 {
-    public static byte[] akn(byte tag)
+    public static byte[] Pack(byte tag)
     {
-        return akn(tag, new byte[0]);
+        return Pack(tag, new byte[0]);
     }
 
-    public static byte[] akn(byte tag, byte[] data)
+    public static byte[] Pack(byte tag, byte[] data)
     {
         byte[] frame = new byte[data.Length + 6];
-        frame[0] = FieldTags.bgm();
+        frame[0] = FieldTags.RecordStart();
         frame[1] = tag;
-        ByteConverter.bhb((short)data.Length).CopyTo(frame, 2);
+        ByteConverter.Convert((short)data.Length).CopyTo(frame, 2);
         data.CopyTo(frame, 4);
-        frame[frame.Length - 1] = FieldTags.bgn();
+        frame[frame.Length - 1] = FieldTags.RecordEnd();
         frame[frame.Length - 2] = CodeplugProtocol.ComputeChecksum(frame);
         return frame;
     }
 
     /// <summary>A section body that holds no item.</summary>
-    public static byte[] akn(ConfigSection section)
+    public static byte[] Pack(ConfigSection section)
     {
-        return akn(section, 0, new byte[0], 0);
+        return Pack(section, 0, new byte[0], 0);
     }
 
-    public static byte[] akn(ConfigSection section, byte address, byte[] items, int count)
+    public static byte[] Pack(ConfigSection section, byte address, byte[] items, int count)
     {
         List<byte> body = new List<byte>(items.Length + 4);
         body.Add((byte)section);
         body.Add(address);
-        body.AddRange(ByteConverter.bhb((short)count));
+        body.AddRange(ByteConverter.Convert((short)count));
         body.AddRange(items);
         return body.ToArray();
     }

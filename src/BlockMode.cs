@@ -4,28 +4,28 @@
 /// </summary>
 internal static class BlockMode
 {
-    public static bool ajm = true;
+    public static bool Batched = true;
 
-    public static readonly Limits ajn = new Limits();
+    public static readonly Limits PerRecord = new Limits();
 
     internal sealed class Limits
     {
         /// <summary>Digital red alert entries a record.</summary>
-        public readonly int ajp = 16;
+        public readonly int DigitalRedAlerts = 16;
 
         /// <summary>Digital addresses a record.</summary>
-        public readonly int ajq = 16;
+        public readonly int DigitalAddresses = 16;
 
         /// <summary>Receive groups a record.</summary>
-        public readonly int ajr = 16;
+        public readonly int RxGroups = 16;
 
         /// <summary>Zones a record.</summary>
-        public readonly int ajs = 16;
+        public readonly int Zones = 16;
 
         /// <summary>Channels a record.</summary>
-        public readonly int ajt = 16;
+        public readonly int Channels = 16;
 
         /// <summary>Scan lists a record.</summary>
-        public readonly int aju = 16;
+        public readonly int ScanLists = 16;
     }
 }

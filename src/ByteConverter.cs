@@ -4,23 +4,23 @@ using System.Text;
 internal static class ByteConverter
 {
     /// <summary>The 16-bit number at the index.</summary>
-    public static int bhb(byte[] data, int index)
+    public static int Convert(byte[] data, int index)
     {
         return data[index] | (data[index + 1] << 8);
     }
 
-    public static byte[] bhb(int value)
+    public static byte[] Convert(int value)
     {
         return new byte[] { (byte)value, (byte)(value >> 8), (byte)(value >> 16), (byte)(value >> 24) };
     }
 
-    public static byte[] bhb(short value)
+    public static byte[] Convert(short value)
     {
         return new byte[] { (byte)value, (byte)(value >> 8) };
     }
 
     /// <summary>A 16-byte key as 32 hex digits.</summary>
-    public static string bhb(byte[] key)
+    public static string Convert(byte[] key)
     {
         StringBuilder sb = new StringBuilder(32);
         foreach (byte b in key)

@@ -14,22 +14,22 @@ internal static class CodeplugProtocol
     /// <summary>
     /// 短命令。
     /// </summary>
-    private static readonly byte[] ShortCommand1 = new byte[] { FieldTags.bgo() };
+    private static readonly byte[] ShortCommand1 = new byte[] { FieldTags.Ack() };
 
     /// <summary>
     /// 短命令。
     /// </summary>
-    private static readonly byte[] ShortCommand2 = new byte[] { FieldTags.bgp() };
+    private static readonly byte[] ShortCommand2 = new byte[] { FieldTags.Nak() };
 
     /// <summary>
     /// 短命令。
     /// </summary>
-    private static readonly byte[] ShortCommand3 = new byte[] { FieldTags.bgr() };
+    private static readonly byte[] ShortCommand3 = new byte[] { FieldTags.EndOfData() };
 
     /// <summary>
     /// 短命令。
     /// </summary>
-    private static readonly byte[] ShortCommand4 = new byte[] { FieldTags.bgx() };
+    private static readonly byte[] ShortCommand4 = new byte[] { FieldTags.Ready() };
     #region 加密解密 Encryption And Decryption
     /// <summary>
     /// 恒等的IV。
@@ -222,7 +222,7 @@ internal static class CodeplugProtocol
         {
             if (IsPortNameSet() && port.Receive(out back, 1, false))
             {
-                hs = back[0] == FieldTags.bgo();
+                hs = back[0] == FieldTags.Ack();
                 return hs;
             }
         }
@@ -248,16 +248,16 @@ internal static class CodeplugProtocol
             {
                 if (port.Receive(out back, 1, true))
                 {
-                    if (back[0] == FieldTags.bgq())
+                    if (back[0] == FieldTags.Resend())
                     {
                         string fmt = ResourceStringLoader.LookupString(-833901717);
                         ConsoleLog.bfl(fmt, ConsoleColor.White);
-                        r = FieldTags.bgq();
+                        r = FieldTags.Resend();
                         return r;
                     }
                     else
                     {
-                        r = back[0] == FieldTags.bgo() ? FieldTags.bgo() : 0;
+                        r = back[0] == FieldTags.Ack() ? FieldTags.Ack() : 0;
                         return r;
                     }
                 }
@@ -266,7 +266,7 @@ internal static class CodeplugProtocol
         catch
         { }
 
-        r = FieldTags.bgp();
+        r = FieldTags.Nak();
         return r;
     }
 
@@ -291,7 +291,7 @@ internal static class CodeplugProtocol
                     byte[] back;
                     if (port.Receive(out back, 1, false))
                     {
-                        if (back[0] == FieldTags.bgo())
+                        if (back[0] == FieldTags.Ack())
                         {
                             hs = true;
                             return hs;
@@ -331,7 +331,7 @@ internal static class CodeplugProtocol
         {
             if (IsPortNameSet() && port.Receive(out back, 1, false))
             {
-                hs = back[0] == FieldTags.bgp();
+                hs = back[0] == FieldTags.Nak();
                 return hs;
             }
         }
@@ -586,7 +586,7 @@ internal static class CodeplugProtocol
             {
                 if (back.Length == 1)
                 {
-                    if (back[0] == FieldTags.bgo() || back[0] == FieldTags.bgp() || back[0] == FieldTags.bgw() || back[0] == FieldTags.bgr())
+                    if (back[0] == FieldTags.Ack() || back[0] == FieldTags.Nak() || back[0] == FieldTags.Status() || back[0] == FieldTags.EndOfData())
                     {
                         return true;
                     }
@@ -626,7 +626,7 @@ internal static class CodeplugProtocol
     {
         byte[] controlCode = new byte[2];
         controlCode[0] = 2;
-        controlCode = BlockEncoder.akn(FieldTags.bgs(), controlCode);
+        controlCode = BlockEncoder.Pack(FieldTags.ReadTag(), controlCode);
         if (SendBytes(port, controlCode, true))
         {
             byte[] rec;
@@ -636,10 +636,10 @@ internal static class CodeplugProtocol
                 byte[] plain = new byte[16];
                 Array.Copy(rec, 8, plain, 0, plain.Length);
 
-                cnote = ByteConverter.bhb(plain);
+                cnote = ByteConverter.Convert(plain);
                 if (validate)
                 {
-                    if (KeyValidator.akq(cnote))
+                    if (KeyValidator.IsValid(cnote))
                     {
                         return true;
                     }
@@ -706,7 +706,7 @@ internal static class CodeplugProtocol
         {
             pusd = new byte[2];
             pusd[0] = 1;
-            pusd = BlockEncoder.akn(FieldTags.bgs(), pusd);
+            pusd = BlockEncoder.Pack(FieldTags.ReadTag(), pusd);
             ConsoleLog.bfl(ResourceStringLoader.LookupString(-833901736), ConsoleColor.White);
             if (SendBytes(port, pusd, true))
             {
@@ -717,7 +717,7 @@ internal static class CodeplugProtocol
                     byte[] info = new byte[16];
                     Array.Copy(buffer, 8, info, 0, info.Length);
                     DeviceIdentity ei;
-                    if (KeyStore.bff(info, out ei))
+                    if (KeyStore.Decode(info, out ei))
                     {
                         return ei;
                     }
@@ -742,7 +742,7 @@ internal static class CodeplugProtocol
         {
             pusd = new byte[2];
             pusd[0] = 1;
-            pusd = BlockEncoder.akn(FieldTags.bgs(), pusd);
+            pusd = BlockEncoder.Pack(FieldTags.ReadTag(), pusd);
             ConsoleLog.bfl(ResourceStringLoader.LookupString(-833901736), ConsoleColor.White);
             if (SendBytes(port, pusd, true))
             {
@@ -753,7 +753,7 @@ internal static class CodeplugProtocol
                     byte[] info = new byte[16];
                     Array.Copy(buffer, 8, info, 0, info.Length);
                     DeviceIdentity ei;
-                    if (KeyStore.bff(info, out ei))
+                    if (KeyStore.Decode(info, out ei))
                     {
                         return ei;
                     }
@@ -770,8 +770,8 @@ internal static class CodeplugProtocol
                                 ProductKinds.akl()
                             });
 
-                        int addr1 = ByteConverter.bhb(info, 8);
-                        int addr2 = ByteConverter.bhb(info, 10);
+                        int addr1 = ByteConverter.Convert(info, 8);
+                        int addr2 = ByteConverter.Convert(info, 10);
                         ei = new DeviceIdentity(exMode);
                         ei.SetPolicy(new Dimensions(addr1, addr2));
                         return ei;
@@ -805,7 +805,7 @@ internal static class CodeplugProtocol
                     ErrorReporter.arg(form, DeviceFinder.cdy(5640));
                     return false;
                 }
-                if (buf.Length == 1 && buf[0] == FieldTags.bgr())
+                if (buf.Length == 1 && buf[0] == FieldTags.EndOfData())
                 {
                     ConsoleLog.bfq();
                     if (env.Project().Commit(options))
@@ -866,7 +866,7 @@ internal static class CodeplugProtocol
                     ErrorReporter.arg(form, DeviceFinder.cdy(5640));
                     return false;
                 }
-                if (buff.Length == 1 && buff[0] == FieldTags.bgr())
+                if (buff.Length == 1 && buff[0] == FieldTags.EndOfData())
                 {
                     ConsoleLog.bfq();
                     if (env.Project().Commit(options))
@@ -919,7 +919,7 @@ internal static class CodeplugProtocol
     /// <returns>是否发送成功。</returns>
     private static bool SendReadRequest(IRadioLink port)
     {
-        byte[] test = BlockEncoder.akn(FieldTags.bgs());
+        byte[] test = BlockEncoder.Pack(FieldTags.ReadTag());
         try
         {
             if (SendBytes(port, test, true))
@@ -951,9 +951,9 @@ internal static class CodeplugProtocol
             ConsoleLog.bfl(data);
             return false;
         }
-        else if (data[0] == FieldTags.bgm() && data[1] == FieldTags.bgv() && data[data.Length - 1] == FieldTags.bgn())
+        else if (data[0] == FieldTags.RecordStart() && data[1] == FieldTags.DataTag() && data[data.Length - 1] == FieldTags.RecordEnd())
         {
-            int length = ByteConverter.bhb(data, 2);//数据域长度。
+            int length = ByteConverter.Convert(data, 2);//数据域长度。
             if (data.Length == length + 6)
             {
                 if (length == 0)
@@ -967,7 +967,7 @@ internal static class CodeplugProtocol
                 return false;
             }
 
-            int number = ByteConverter.bhb(data, 6);//数据项数。
+            int number = ByteConverter.Convert(data, 6);//数据项数。
             if (number == 0)
             {
                 ConsoleLog.bfl(string.Format(ResourceStringLoader.LookupString(-833902039), data.Length), ConsoleColor.DarkYellow);
@@ -996,15 +996,15 @@ internal static class CodeplugProtocol
                     case ConfigSection.IdentityInfo:
                         byte[] info = new byte[16];
                         Array.Copy(data, 8, info, 0, 16);
-                        string str = ByteConverter.bhb(info);
-                        if (!KeyValidator.akq(str))
+                        string str = ByteConverter.Convert(info);
+                        if (!KeyValidator.IsValid(str))
                         {
                             str = string.Empty;
                         }
                         options.__n7bd91ee1bc6c22f0eba1c52e().SetSerial(str);
                         return true;
                     case ConfigSection.GeneralSettings:
-                        if (KeyStore.bff(project.GeneralSettingsAddress(), pac, options.Document()))
+                        if (KeyStore.Decode(project.GeneralSettingsAddress(), pac, options.Document()))
                         {
                             return true;
                         }
@@ -1013,7 +1013,7 @@ internal static class CodeplugProtocol
                             return false;
                         }
                     case ConfigSection.ButtonSettings:
-                        if (KeyStore.bff(project.ButtonSettingsAddress(), pac, options.Document()))
+                        if (KeyStore.Decode(project.ButtonSettingsAddress(), pac, options.Document()))
                         {
                             return true;
                         }
@@ -1022,13 +1022,13 @@ internal static class CodeplugProtocol
                             return false;
                         }
                     case ConfigSection.ShortMessage:
-                        if (!KeyStore.bff(project.ShortMessageAddress(), pac, options.Document()))
+                        if (!KeyStore.Decode(project.ShortMessageAddress(), pac, options.Document()))
                         {
                             return false;
                         }
                         break;
                     case ConfigSection.MenuSettings:
-                        if (KeyStore.bff(project.MenuSettingsAddress(), pac, options.Document()))
+                        if (KeyStore.Decode(project.MenuSettingsAddress(), pac, options.Document()))
                         {
                             return true;
                         }
@@ -1037,7 +1037,7 @@ internal static class CodeplugProtocol
                             return false;
                         }
                     case ConfigSection.GPSSettings:
-                        if (KeyStore.bff(project.GpsSettingsAddress(), pac, options.Document()))
+                        if (KeyStore.Decode(project.GpsSettingsAddress(), pac, options.Document()))
                         {
                             return true;
                         }
@@ -1046,7 +1046,7 @@ internal static class CodeplugProtocol
                             return false;
                         }
                     case ConfigSection.SignalingSystem:
-                        if (KeyStore.bff(project.SignalingSystemAddress(), pac, options.Document()))
+                        if (KeyStore.Decode(project.SignalingSystemAddress(), pac, options.Document()))
                         {
                             return true;
                         }
@@ -1055,49 +1055,49 @@ internal static class CodeplugProtocol
                             return false;
                         }
                     case ConfigSection.MDC:
-                        if (!KeyStore.bfg(project.MdcAddress(), pac, options.Document()))
+                        if (!KeyStore.DecodeMdcOrChannel(project.MdcAddress(), pac, options.Document()))
                         {
                             return false;
                         }
                         break;
                     case ConfigSection.DigitalRedAlert:
-                        if (!KeyStore.bfh(project.DigitalRedAlertAddress(), pac, options.Document()))
+                        if (!KeyStore.DecodeDigitalRedAlert(project.DigitalRedAlertAddress(), pac, options.Document()))
                         {
                             return false;
                         }
                         break;
                     case ConfigSection.AnalogAddress:
-                        if (!KeyStore.bff(project.AnalogAddressAddress(), pac, SignalTypes.Analog, options.Document()))
+                        if (!KeyStore.Decode(project.AnalogAddressAddress(), pac, SignalTypes.Analog, options.Document()))
                         {
                             return false;
                         }
                         break;
                     case ConfigSection.DigitalAddress:
-                        if (!KeyStore.bff(project.DigitalAddressAddress(), pac, SignalTypes.Digital, options.Document()))
+                        if (!KeyStore.Decode(project.DigitalAddressAddress(), pac, SignalTypes.Digital, options.Document()))
                         {
                             return false;
                         }
                         break;
                     case ConfigSection.RxGroup:
-                        if (!KeyStore.bff(project.RxGroupAddress(), pac, options.Document()))
+                        if (!KeyStore.Decode(project.RxGroupAddress(), pac, options.Document()))
                         {
                             return false;
                         }
                         break;
                     case ConfigSection.Zone:
-                        if (!KeyStore.bff(project.ZoneAddress(), pac, options.Document()))
+                        if (!KeyStore.Decode(project.ZoneAddress(), pac, options.Document()))
                         {
                             return false;
                         }
                         break;
                     case ConfigSection.Channel:
-                        if (!KeyStore.bfg(project.ChannelAddress(), pac, options.Document()))
+                        if (!KeyStore.DecodeMdcOrChannel(project.ChannelAddress(), pac, options.Document()))
                         {
                             return false;
                         }
                         break;
                     case ConfigSection.ScanSettings:
-                        if (KeyStore.bff(project.ScanSettingsAddress(), pac, options.Document()))
+                        if (KeyStore.Decode(project.ScanSettingsAddress(), pac, options.Document()))
                         {
                             return true;
                         }
@@ -1106,7 +1106,7 @@ internal static class CodeplugProtocol
                             return false;
                         }
                     case ConfigSection.Scan:
-                        if (!KeyStore.bff(project.ScanAddress(), pac, options.Document()))
+                        if (!KeyStore.Decode(project.ScanAddress(), pac, options.Document()))
                         {
                             return false;
                         }
@@ -1136,9 +1136,9 @@ internal static class CodeplugProtocol
             ConsoleLog.bfl(data);
             return 0;
         }
-        else if (data[0] == FieldTags.bgm() && data[1] == FieldTags.bgv() && data[data.Length - 1] == FieldTags.bgn())
+        else if (data[0] == FieldTags.RecordStart() && data[1] == FieldTags.DataTag() && data[data.Length - 1] == FieldTags.RecordEnd())
         {
-            int length = ByteConverter.bhb(data, 2);//数据域长度。
+            int length = ByteConverter.Convert(data, 2);//数据域长度。
             if (data.Length == length + 6)
             {
                 if (length == 0)
@@ -1152,7 +1152,7 @@ internal static class CodeplugProtocol
                 return 0;
             }
 
-            int number = ByteConverter.bhb(data, 6);//数据项数。
+            int number = ByteConverter.Convert(data, 6);//数据项数。
             if (number == 0)
             {
                 ConsoleLog.bfl(string.Format(ResourceStringLoader.LookupString(-833902039), data.Length), ConsoleColor.DarkYellow);
@@ -1181,15 +1181,15 @@ internal static class CodeplugProtocol
                     case ConfigSection.IdentityInfo:
                         byte[] info = new byte[16];
                         Array.Copy(data, 8, info, 0, 16);
-                        string str = ByteConverter.bhb(info);
-                        if (!KeyValidator.akq(str))
+                        string str = ByteConverter.Convert(info);
+                        if (!KeyValidator.IsValid(str))
                         {
                             str = string.Empty;
                         }
                         options.__n7bd91ee1bc6c22f0eba1c52e().SetSerial(str);
                         return 1;
                     case ConfigSection.GeneralSettings:
-                        if (KeyStore.bff(project.GeneralSettingsAddress(), pac, options.Document()))
+                        if (KeyStore.Decode(project.GeneralSettingsAddress(), pac, options.Document()))
                         {
                             return 2;
                         }
@@ -1222,8 +1222,8 @@ internal static class CodeplugProtocol
     /// <returns>是否写入成功。</returns>
     private static bool WriteSection(ConfigDocument env, ChannelSettingsWriter tgs, IRadioLink port)
     {
-        byte[] t1 = Serializer.ku(env.Project().GeneralSettingsAddress(), tgs);
-        byte[] t0 = BlockEncoder.akn(ConfigSection.GeneralSettings, env.Project().GeneralSettingsAddress(), t1, 1);
+        byte[] t1 = Serializer.Serialize(env.Project().GeneralSettingsAddress(), tgs);
+        byte[] t0 = BlockEncoder.Pack(ConfigSection.GeneralSettings, env.Project().GeneralSettingsAddress(), t1, 1);
         return SendFrame(t0, port);
     }
     #endregion
@@ -1238,8 +1238,8 @@ internal static class CodeplugProtocol
     /// <returns>是否写入成功。</returns>
     private static bool WriteSection(ConfigDocument env, DeviceSettings pbs, IRadioLink port)
     {
-        byte[] t1 = Serializer.ku(env.Project().ButtonSettingsAddress(), pbs, env);
-        byte[] t0 = BlockEncoder.akn(ConfigSection.ButtonSettings, env.Project().ButtonSettingsAddress(), t1, 1);
+        byte[] t1 = Serializer.Serialize(env.Project().ButtonSettingsAddress(), pbs, env);
+        byte[] t0 = BlockEncoder.Pack(ConfigSection.ButtonSettings, env.Project().ButtonSettingsAddress(), t1, 1);
         return SendFrame(t0, port);
     }
     #endregion
@@ -1261,8 +1261,8 @@ internal static class CodeplugProtocol
         {
             foreach (ShortMessageEntry dmg in lst)
             {
-                t1 = Serializer.ku(env.Project().ShortMessageAddress(), dmg);
-                t0 = BlockEncoder.akn(ConfigSection.ShortMessage, env.Project().ShortMessageAddress(), t1, 1);
+                t1 = Serializer.Serialize(env.Project().ShortMessageAddress(), dmg);
+                t0 = BlockEncoder.Pack(ConfigSection.ShortMessage, env.Project().ShortMessageAddress(), t1, 1);
                 if (!SendFrame(t0, port))
                 {
                     return false;
@@ -1271,7 +1271,7 @@ internal static class CodeplugProtocol
         }
         else
         {
-            t0 = BlockEncoder.akn(ConfigSection.ShortMessage);
+            t0 = BlockEncoder.Pack(ConfigSection.ShortMessage);
             if (!SendFrame(t0, port))
             {
                 return false;
@@ -1291,8 +1291,8 @@ internal static class CodeplugProtocol
     /// <returns>是否写入成功。</returns>
     private static bool WriteSection(ConfigDocument env, ToggleSettings vms, IRadioLink port)
     {
-        byte[] t1 = Serializer.ku(env.Project().MenuSettingsAddress(), vms);
-        byte[] t0 = BlockEncoder.akn(ConfigSection.MenuSettings, env.Project().MenuSettingsAddress(), t1, 1);
+        byte[] t1 = Serializer.Serialize(env.Project().MenuSettingsAddress(), vms);
+        byte[] t0 = BlockEncoder.Pack(ConfigSection.MenuSettings, env.Project().MenuSettingsAddress(), t1, 1);
         return SendFrame(t0, port);
     }
     #endregion
@@ -1307,8 +1307,8 @@ internal static class CodeplugProtocol
     /// <returns>是否写入成功。</returns>
     private static bool WriteSection(ConfigDocument env, SpeedSettings gts, IRadioLink port)
     {
-        byte[] t1 = Serializer.ku(env.Project().GpsSettingsAddress(), gts);
-        byte[] t0 = BlockEncoder.akn(ConfigSection.GPSSettings, env.Project().GpsSettingsAddress(), t1, 1);
+        byte[] t1 = Serializer.Serialize(env.Project().GpsSettingsAddress(), gts);
+        byte[] t0 = BlockEncoder.Pack(ConfigSection.GPSSettings, env.Project().GpsSettingsAddress(), t1, 1);
         return SendFrame(t0, port);
     }
     #endregion
@@ -1323,8 +1323,8 @@ internal static class CodeplugProtocol
     /// <returns>是否写入成功。</returns>
     private static bool WriteSection(ConfigDocument env, ItemCatalog bsbs, IRadioLink port)
     {
-        byte[] t1 = Serializer.ku(env.Project().SignalingSystemAddress(), bsbs);
-        byte[] t0 = BlockEncoder.akn(ConfigSection.SignalingSystem, env.Project().SignalingSystemAddress(), t1, 1);
+        byte[] t1 = Serializer.Serialize(env.Project().SignalingSystemAddress(), bsbs);
+        byte[] t0 = BlockEncoder.Pack(ConfigSection.SignalingSystem, env.Project().SignalingSystemAddress(), t1, 1);
         if (SendFrame(t0, port))
         {
             if (env.Project().Features().MdcEnabled())
@@ -1332,8 +1332,8 @@ internal static class CodeplugProtocol
                 List<CatalogItem> mdcList = bsbs.dgi();
                 foreach (CatalogItem mdc in mdcList)
                 {
-                    t1 = Serializer.ku(env.Project().MdcAddress(), mdc);
-                    t0 = BlockEncoder.akn(ConfigSection.MDC, env.Project().MdcAddress(), t1, 1);
+                    t1 = Serializer.Serialize(env.Project().MdcAddress(), mdc);
+                    t0 = BlockEncoder.Pack(ConfigSection.MDC, env.Project().MdcAddress(), t1, 1);
                     if (!SendFrame(t0, port))
                     {
                         return false;
@@ -1350,8 +1350,8 @@ internal static class CodeplugProtocol
 
                 foreach (NamedEntry dar in lst)
                 {
-                    t1 = Serializer.ku(digA, dar);
-                    if (BlockMode.ajm)
+                    t1 = Serializer.Serialize(digA, dar);
+                    if (BlockMode.Batched)
                     {
                         if (rd == null)
                         {
@@ -1362,9 +1362,9 @@ internal static class CodeplugProtocol
                             rd.AddRange(t1);
                         }
                         cnt++;
-                        if (cnt >= BlockMode.ajn.ajp)
+                        if (cnt >= BlockMode.PerRecord.DigitalRedAlerts)
                         {
-                            t0 = BlockEncoder.akn(section, digA, rd.ToArray(), cnt);
+                            t0 = BlockEncoder.Pack(section, digA, rd.ToArray(), cnt);
                             if (!SendFrame(t0, port))
                             {
                                 return false;
@@ -1375,16 +1375,16 @@ internal static class CodeplugProtocol
                     }
                     else
                     {
-                        t0 = BlockEncoder.akn(section, digA, t1, 1);
+                        t0 = BlockEncoder.Pack(section, digA, t1, 1);
                         if (!SendFrame(t0, port))
                         {
                             return false;
                         }
                     }
                 }
-                if (BlockMode.ajm && cnt > 0)
+                if (BlockMode.Batched && cnt > 0)
                 {
-                    t0 = BlockEncoder.akn(section, digA, rd.ToArray(), cnt);
+                    t0 = BlockEncoder.Pack(section, digA, rd.ToArray(), cnt);
                     if (!SendFrame(t0, port))
                     {
                         return false;
@@ -1417,8 +1417,8 @@ internal static class CodeplugProtocol
             List<AnalogAddressEntry> lst = bas.dbn();
             foreach (AnalogAddressEntry lir in lst)
             {
-                t1 = Serializer.ku(env.Project().AnalogAddressAddress(), lir);
-                t0 = BlockEncoder.akn(ConfigSection.AnalogAddress, env.Project().AnalogAddressAddress(), t1, 1);
+                t1 = Serializer.Serialize(env.Project().AnalogAddressAddress(), lir);
+                t0 = BlockEncoder.Pack(ConfigSection.AnalogAddress, env.Project().AnalogAddressAddress(), t1, 1);
                 if (!SendFrame(t0, port))
                 {
                     return false;
@@ -1435,8 +1435,8 @@ internal static class CodeplugProtocol
 
             foreach (AnalogAddressEntry lir in lst)
             {
-                t1 = Serializer.ku(addr, lir);
-                if (BlockMode.ajm)
+                t1 = Serializer.Serialize(addr, lir);
+                if (BlockMode.Batched)
                 {
                     if (bl == null)
                     {
@@ -1448,9 +1448,9 @@ internal static class CodeplugProtocol
                     }
 
                     cnt++;
-                    if (cnt >= BlockMode.ajn.ajq)
+                    if (cnt >= BlockMode.PerRecord.DigitalAddresses)
                     {
-                        t0 = BlockEncoder.akn(section, addr, bl.ToArray(), cnt);
+                        t0 = BlockEncoder.Pack(section, addr, bl.ToArray(), cnt);
                         if (!SendFrame(t0, port))
                         {
                             return false;
@@ -1461,16 +1461,16 @@ internal static class CodeplugProtocol
                 }
                 else
                 {
-                    t0 = BlockEncoder.akn(section, addr, t1, 1);
+                    t0 = BlockEncoder.Pack(section, addr, t1, 1);
                     if (!SendFrame(t0, port))
                     {
                         return false;
                     }
                 }
             }
-            if (BlockMode.ajm && cnt > 0)
+            if (BlockMode.Batched && cnt > 0)
             {
-                t0 = BlockEncoder.akn(section, addr, bl.ToArray(), cnt);
+                t0 = BlockEncoder.Pack(section, addr, bl.ToArray(), cnt);
                 if (!SendFrame(t0, port))
                 {
                     return false;
@@ -1503,8 +1503,8 @@ internal static class CodeplugProtocol
         List<CurveItem> lst = das.cxv();
         foreach (CurveItem drt in lst)
         {
-            bf = Serializer.ku(env.Project().RxGroupAddress(), drt);
-            if (BlockMode.ajm)
+            bf = Serializer.Serialize(env.Project().RxGroupAddress(), drt);
+            if (BlockMode.Batched)
             {
                 if (bl == null)
                 {
@@ -1516,9 +1516,9 @@ internal static class CodeplugProtocol
                 }
 
                 cnt++;
-                if (cnt >= BlockMode.ajn.ajr)
+                if (cnt >= BlockMode.PerRecord.RxGroups)
                 {
-                    b0 = BlockEncoder.akn(section, addr, bl.ToArray(), cnt);
+                    b0 = BlockEncoder.Pack(section, addr, bl.ToArray(), cnt);
                     if (!SendFrame(b0, port))
                     {
                         return false;
@@ -1529,16 +1529,16 @@ internal static class CodeplugProtocol
             }
             else
             {
-                b0 = BlockEncoder.akn(ConfigSection.RxGroup, env.Project().RxGroupAddress(), bf, 1);
+                b0 = BlockEncoder.Pack(ConfigSection.RxGroup, env.Project().RxGroupAddress(), bf, 1);
                 if (!SendFrame(b0, port))
                 {
                     return false;
                 }
             }
         }
-        if (BlockMode.ajm && cnt > 0)
+        if (BlockMode.Batched && cnt > 0)
         {
-            b0 = BlockEncoder.akn(section, addr, bl.ToArray(), cnt);
+            b0 = BlockEncoder.Pack(section, addr, bl.ToArray(), cnt);
             if (!SendFrame(b0, port))
             {
                 return false;
@@ -1569,8 +1569,8 @@ internal static class CodeplugProtocol
 
         foreach (Channel zc in zones)
         {
-            bf = Serializer.ku(addr, zc, env);
-            if (BlockMode.ajm)
+            bf = Serializer.Serialize(addr, zc, env);
+            if (BlockMode.Batched)
             {
                 if (bl == null)
                 {
@@ -1582,9 +1582,9 @@ internal static class CodeplugProtocol
                 }
 
                 cnt++;
-                if (cnt >= BlockMode.ajn.ajs)
+                if (cnt >= BlockMode.PerRecord.Zones)
                 {
-                    b0 = BlockEncoder.akn(section, addr, bl.ToArray(), cnt);
+                    b0 = BlockEncoder.Pack(section, addr, bl.ToArray(), cnt);
                     if (!SendFrame(b0, port))
                     {
                         return false;
@@ -1595,16 +1595,16 @@ internal static class CodeplugProtocol
             }
             else
             {
-                b0 = BlockEncoder.akn(section, addr, bf, 1);
+                b0 = BlockEncoder.Pack(section, addr, bf, 1);
                 if (!SendFrame(b0, port))
                 {
                     return false;
                 }
             }
         }
-        if (BlockMode.ajm && cnt > 0)
+        if (BlockMode.Batched && cnt > 0)
         {
-            b0 = BlockEncoder.akn(section, addr, bl.ToArray(), cnt);
+            b0 = BlockEncoder.Pack(section, addr, bl.ToArray(), cnt);
             if (!SendFrame(b0, port))
             {
                 return false;
@@ -1615,7 +1615,7 @@ internal static class CodeplugProtocol
 
         ConsoleLog.bfl(ResourceStringLoader.LookupString(-833901842), ConsoleColor.White);
 
-        if (BlockMode.ajm && bl != null)
+        if (BlockMode.Batched && bl != null)
         {
             bl.Clear();
             cnt = 0;
@@ -1627,8 +1627,8 @@ internal static class CodeplugProtocol
         {
             foreach (ChannelEntry ac in zc.GetEntries())
             {
-                bf = Serializer.ku(addr, ac);
-                if (BlockMode.ajm)
+                bf = Serializer.Serialize(addr, ac);
+                if (BlockMode.Batched)
                 {
                     if (bl == null)
                     {
@@ -1640,9 +1640,9 @@ internal static class CodeplugProtocol
                     }
 
                     cnt++;
-                    if (cnt >= BlockMode.ajn.ajt)
+                    if (cnt >= BlockMode.PerRecord.Channels)
                     {
-                        b0 = BlockEncoder.akn(section, addr, bl.ToArray(), cnt);
+                        b0 = BlockEncoder.Pack(section, addr, bl.ToArray(), cnt);
                         if (!SendFrame(b0, port))
                         {
                             return false;
@@ -1653,16 +1653,16 @@ internal static class CodeplugProtocol
                 }
                 else
                 {
-                    b0 = BlockEncoder.akn(section, addr, bf, 1);
+                    b0 = BlockEncoder.Pack(section, addr, bf, 1);
                     if (!SendFrame(b0, port))
                     {
                         return false;
                     }
                 }
             }
-            if (BlockMode.ajm && cnt > 0)
+            if (BlockMode.Batched && cnt > 0)
             {
-                b0 = BlockEncoder.akn(section, addr, bl.ToArray(), cnt);
+                b0 = BlockEncoder.Pack(section, addr, bl.ToArray(), cnt);
                 if (!SendFrame(b0, port))
                 {
                     return false;
@@ -1685,8 +1685,8 @@ internal static class CodeplugProtocol
     /// <returns>是否写入成功。</returns>
     private static bool WriteSection(ConfigDocument env, ItemRegistry hss, IRadioLink port)
     {
-        byte[] t1 = Serializer.ku(env.Project().ScanSettingsAddress(), hss);
-        byte[] t0 = BlockEncoder.akn(ConfigSection.ScanSettings, env.Project().ScanSettingsAddress(), t1, 1);
+        byte[] t1 = Serializer.Serialize(env.Project().ScanSettingsAddress(), hss);
+        byte[] t0 = BlockEncoder.Pack(ConfigSection.ScanSettings, env.Project().ScanSettingsAddress(), t1, 1);
         return SendFrame(t0, port);
     }
     #endregion
@@ -1711,9 +1711,9 @@ internal static class CodeplugProtocol
         List<DeviceProfile> lst = tas.dby();
         foreach (DeviceProfile lty in lst)
         {
-            bf = Serializer.ku(addr, lty);
+            bf = Serializer.Serialize(addr, lty);
 
-            if (BlockMode.ajm)
+            if (BlockMode.Batched)
             {
                 if (bl == null)
                 {
@@ -1725,9 +1725,9 @@ internal static class CodeplugProtocol
                 }
 
                 cnt++;
-                if (cnt >= BlockMode.ajn.aju)
+                if (cnt >= BlockMode.PerRecord.ScanLists)
                 {
-                    b0 = BlockEncoder.akn(section, addr, bl.ToArray(), cnt);
+                    b0 = BlockEncoder.Pack(section, addr, bl.ToArray(), cnt);
                     if (!SendFrame(b0, port))
                     {
                         return false;
@@ -1738,16 +1738,16 @@ internal static class CodeplugProtocol
             }
             else
             {
-                b0 = BlockEncoder.akn(section, addr, bf, 1);
+                b0 = BlockEncoder.Pack(section, addr, bf, 1);
                 if (!SendFrame(b0, port))
                 {
                     return false;
                 }
             }
         }
-        if (BlockMode.ajm && cnt > 0)
+        if (BlockMode.Batched && cnt > 0)
         {
-            b0 = BlockEncoder.akn(section, addr, bl.ToArray(), cnt);
+            b0 = BlockEncoder.Pack(section, addr, bl.ToArray(), cnt);
             if (!SendFrame(b0, port))
             {
                 return false;
@@ -1772,9 +1772,9 @@ internal static class CodeplugProtocol
     {
         try
         {
-            byte[] p1 = Serializer.kv(pwd);
-            byte[] t0 = BlockEncoder.akn(ConfigSection.Password, (byte)0, p1, 1);
-            byte[] t1 = BlockEncoder.akn(FieldTags.bgt(), t0);
+            byte[] p1 = Serializer.SerializePassword(pwd);
+            byte[] t0 = BlockEncoder.Pack(ConfigSection.Password, (byte)0, p1, 1);
+            byte[] t1 = BlockEncoder.Pack(FieldTags.WriteTag(), t0);
             if (SendBytes(port, t1, true))
             {
                 Thread.Sleep(500);
@@ -1802,17 +1802,17 @@ internal static class CodeplugProtocol
         {
             if (buffer != null)
             {
-                byte[] b0 = BlockEncoder.akn(FieldTags.bgt(), buffer);
+                byte[] b0 = BlockEncoder.Pack(FieldTags.WriteTag(), buffer);
                 for (int n = 0; n < 2; n++)
                 {
                     if (SendBytes(port, b0, true))
                     {
                         int rc = ReadWriteResult(port);
-                        if (rc == FieldTags.bgq())
+                        if (rc == FieldTags.Resend())
                         {
                             continue;
                         }
-                        else if (rc == FieldTags.bgo())
+                        else if (rc == FieldTags.Ack())
                         {
                             return true;
                         }
@@ -2000,7 +2000,7 @@ internal static class CodeplugProtocol
     internal static bool UploadFirmwareImage(Form form, byte[] bytes, IRadioLink port, BackgroundWorker bgw)
     {
         byte[] lenBytes = new byte[4];
-        byte[] bLength = ByteConverter.bhb(bytes.Length);
+        byte[] bLength = ByteConverter.Convert(bytes.Length);
         bLength.CopyTo(lenBytes, 0);
         if (SendBytes(port, lenBytes, true) && ReadAck(port))
         {
@@ -2017,7 +2017,7 @@ internal static class CodeplugProtocol
                     len = 256;
                 }
                 lenBytes = new byte[len + 2];
-                bLength = ByteConverter.bhb((short)len);
+                bLength = ByteConverter.Convert((short)len);
                 bLength.CopyTo(lenBytes, 0);
 
                 Array.Copy(bytes, pos, lenBytes, 2, len);
@@ -2074,7 +2074,7 @@ internal static class CodeplugProtocol
         }
 
         byte[] lenBytes = new byte[4];
-        byte[] bLength = ByteConverter.bhb(bytes.Length);
+        byte[] bLength = ByteConverter.Convert(bytes.Length);
         bLength.CopyTo(lenBytes, 0);
         bool r = SendBytes(port, lenBytes, true);
         if (r && ReadAck(port))
@@ -2093,7 +2093,7 @@ internal static class CodeplugProtocol
                     len = release3;
                 }
                 lenBytes = new byte[len + 2];
-                bLength = ByteConverter.bhb((short)len);
+                bLength = ByteConverter.Convert((short)len);
                 bLength.CopyTo(lenBytes, 0);
 
                 Array.Copy(bytes, pos, lenBytes, 2, len);

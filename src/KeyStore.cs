@@ -28,7 +28,7 @@ internal static class KeyStore
 
     /// <summary>The identity from its 16-byte key: a catalogue model with that code and one of
     /// its bands (also its frequency limits, as in a new document).</summary>
-    public static bool bff(byte[] key, out DeviceIdentity identity)
+    public static bool Decode(byte[] key, out DeviceIdentity identity)
     {
         identity = null;
         ModelDescriptor[] models = Models();
@@ -37,7 +37,7 @@ internal static class KeyStore
             return false;
         }
         ModelDescriptor model = models[key[12]];
-        Dimensions band = new Dimensions(ByteConverter.bhb(key, 8), ByteConverter.bhb(key, 10));
+        Dimensions band = new Dimensions(ByteConverter.Convert(key, 8), ByteConverter.Convert(key, 10));
         byte[] code = new byte[8];
         Array.Copy(Encoding.ASCII.GetBytes(model.ModelCode), code, Math.Min(8, model.ModelCode.Length));
         for (int n = 0; n < 8; n++)
@@ -59,7 +59,7 @@ internal static class KeyStore
 
     /// <summary>General, button, menu, GPS, signaling and scan settings; a short message, a
     /// receive group, a zone or a scan list.</summary>
-    public static bool bff(byte address, byte[] data, ConfigDocument document)
+    public static bool Decode(byte address, byte[] data, ConfigDocument document)
     {
         try
         {
@@ -86,7 +86,7 @@ internal static class KeyStore
             {
                 Channel zone = Fill(new Channel(), data);
                 p.Zones().Add(zone);
-                zoneSizes.Add(zone, new StrongBox<int>(ByteConverter.bhb(data, data.Length - 2)));
+                zoneSizes.Add(zone, new StrongBox<int>(ByteConverter.Convert(data, data.Length - 2)));
             }
             else if (address == p.ScanAddress())
             {
@@ -104,7 +104,7 @@ internal static class KeyStore
     }
 
     /// <summary>An analog or a digital address.</summary>
-    public static bool bff(byte address, byte[] data, SignalTypes type, ConfigDocument document)
+    public static bool Decode(byte address, byte[] data, SignalTypes type, ConfigDocument document)
     {
         try
         {
@@ -120,7 +120,7 @@ internal static class KeyStore
     }
 
     /// <summary>An MDC item, or a channel (into the first zone read that is not yet full).</summary>
-    public static bool bfg(byte address, byte[] data, ConfigDocument document)
+    public static bool DecodeMdcOrChannel(byte address, byte[] data, ConfigDocument document)
     {
         try
         {
@@ -149,7 +149,7 @@ internal static class KeyStore
     }
 
     /// <summary>A digital red alert entry.</summary>
-    public static bool bfh(byte address, byte[] data, ConfigDocument document)
+    public static bool DecodeDigitalRedAlert(byte address, byte[] data, ConfigDocument document)
     {
         try
         {

@@ -41,9 +41,9 @@ internal sealed partial class ProjectFile
 
 				Parameter.Project();
 				lstTmpBuffer.AddRange(Header);
-				_Temp = Serializer.ku(Parameter.Project().Identity());
-				_Temp = BlockEncoder.akn(ConfigSection.DeviceInfo, (byte)0, _Temp, 1);
-				_Temp = BlockEncoder.akn(FieldTags.bgv(), _Temp);
+				_Temp = Serializer.Serialize(Parameter.Project().Identity());
+				_Temp = BlockEncoder.Pack(ConfigSection.DeviceInfo, (byte)0, _Temp, 1);
+				_Temp = BlockEncoder.Pack(FieldTags.DataTag(), _Temp);
 				_Temp = CodeplugProtocol.EncryptPayload(_Temp);
 				lstTmpBuffer.AddRange(_Temp);
 				// A fresh random 16-byte prefix goes in front of the records on every save, which
@@ -149,7 +149,7 @@ internal sealed partial class ProjectFile
 					// block just fails this lookup and the open returns false without asking
 					// again.
 					Array.Copy(_data, 8, _check, 0, 16);
-					if (KeyStore.bff(_check, out DeviceIdentity _package))
+					if (KeyStore.Decode(_check, out DeviceIdentity _package))
 					{
 						//	Create the target object
 						Target = ConfigDocument.Create(_package.GetBackend(), _package.GetPolicy(), false);
@@ -193,12 +193,12 @@ internal sealed partial class ProjectFile
 			// of 10, for example, gives a 16-byte record whose end tag sits at +15.
 			while (_pos + 6 < Data.Length)
 			{
-				if ((Data[_pos] == FieldTags.bgm()) && Data[_pos + 1] == FieldTags.bgv())
+				if ((Data[_pos] == FieldTags.RecordStart()) && Data[_pos + 1] == FieldTags.DataTag())
 				{
-					_l = ByteConverter.bhb(Data, _pos + 2);
+					_l = ByteConverter.Convert(Data, _pos + 2);
 					// This index is not bounds-checked here; an oversized length throws, and the
 					// caller's catch turns that into a failed open.
-					if (Data[_pos + 5 + _l] == FieldTags.bgn())
+					if (Data[_pos + 5 + _l] == FieldTags.RecordEnd())
 					{
 						_temp = new byte[6 + _l];
 						Array.Copy(Data, _pos, _temp, 0, _temp.Length);
@@ -259,52 +259,52 @@ internal sealed partial class ProjectFile
 			{
 				//Insert Identity Info
 				_DevInfo = Source.Project();
-				_result = Serializer.ku(Source.Project().Identity().GetSerial());
-				_result = BlockEncoder.akn(ConfigSection.IdentityInfo, (byte)0, _result, 1);
-				_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+				_result = Serializer.Serialize(Source.Project().Identity().GetSerial());
+				_result = BlockEncoder.Pack(ConfigSection.IdentityInfo, (byte)0, _result, 1);
+				_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 				_ToAddress.AddRange(_result);
 				//Insert General Settings
-				_result = Serializer.ku(_DevInfo.GeneralSettingsAddress(), _DevInfo.GeneralSettings());
-				_result = BlockEncoder.akn(ConfigSection.GeneralSettings, _DevInfo.GeneralSettingsAddress(), _result, 1);
-				_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+				_result = Serializer.Serialize(_DevInfo.GeneralSettingsAddress(), _DevInfo.GeneralSettings());
+				_result = BlockEncoder.Pack(ConfigSection.GeneralSettings, _DevInfo.GeneralSettingsAddress(), _result, 1);
+				_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 				_ToAddress.AddRange(_result);
 				//Insert Button Settings
-				_result = Serializer.ku(_DevInfo.ButtonSettingsAddress(), _DevInfo.ButtonSettings(), Source);
-				_result = BlockEncoder.akn(ConfigSection.ButtonSettings, _DevInfo.ButtonSettingsAddress(), _result, 1);
-				_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+				_result = Serializer.Serialize(_DevInfo.ButtonSettingsAddress(), _DevInfo.ButtonSettings(), Source);
+				_result = BlockEncoder.Pack(ConfigSection.ButtonSettings, _DevInfo.ButtonSettingsAddress(), _result, 1);
+				_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 				_ToAddress.AddRange(_result);
 
 				//Insert Short Messages
 				foreach (ShortMessageEntry _sItem in _DevInfo.ShortMessages().des())
 				{
-					_result = Serializer.ku(_DevInfo.ShortMessageAddress(), _sItem);
-					_result = BlockEncoder.akn(ConfigSection.ShortMessage, _DevInfo.ShortMessageAddress(), _result, 1);
-					_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+					_result = Serializer.Serialize(_DevInfo.ShortMessageAddress(), _sItem);
+					_result = BlockEncoder.Pack(ConfigSection.ShortMessage, _DevInfo.ShortMessageAddress(), _result, 1);
+					_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 					_ToAddress.AddRange(_result);
 				}
 
 				//Insert Menu Settings
 				if (Source.Project().Features().MenuEnabled())
 				{
-					_result = Serializer.ku(_DevInfo.MenuSettingsAddress(), _DevInfo.MenuSettings());
-					_result = BlockEncoder.akn(ConfigSection.MenuSettings, _DevInfo.MenuSettingsAddress(), _result, 1);
-					_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+					_result = Serializer.Serialize(_DevInfo.MenuSettingsAddress(), _DevInfo.MenuSettings());
+					_result = BlockEncoder.Pack(ConfigSection.MenuSettings, _DevInfo.MenuSettingsAddress(), _result, 1);
+					_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 					_ToAddress.AddRange(_result);
 				}
 
 				//Insert GPS Settings
 				if (Source.Project().Features().GpsEnabled())
 				{
-					_result = Serializer.ku(_DevInfo.GpsSettingsAddress(), _DevInfo.GpsSettings());
-					_result = BlockEncoder.akn(ConfigSection.GPSSettings, _DevInfo.GpsSettingsAddress(), _result, 1);
-					_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+					_result = Serializer.Serialize(_DevInfo.GpsSettingsAddress(), _DevInfo.GpsSettings());
+					_result = BlockEncoder.Pack(ConfigSection.GPSSettings, _DevInfo.GpsSettingsAddress(), _result, 1);
+					_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 					_ToAddress.AddRange(_result);
 				}
 
 				//Insert Alert Settings
-				_result = Serializer.ku(_DevInfo.SignalingSystemAddress(), _DevInfo.SignalingSystem());
-				_result = BlockEncoder.akn(ConfigSection.SignalingSystem, _DevInfo.SignalingSystemAddress(), _result, 1);
-				_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+				_result = Serializer.Serialize(_DevInfo.SignalingSystemAddress(), _DevInfo.SignalingSystem());
+				_result = BlockEncoder.Pack(ConfigSection.SignalingSystem, _DevInfo.SignalingSystemAddress(), _result, 1);
+				_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 				_ToAddress.AddRange(_result);
 
 				//Insert MDC Information
@@ -312,9 +312,9 @@ internal sealed partial class ProjectFile
 				{
 					foreach (CatalogItem _mdcInfo in _DevInfo.SignalingSystem().dgi())
 					{
-						_result = Serializer.ku(_DevInfo.MdcAddress(), _mdcInfo);
-						_result = BlockEncoder.akn(ConfigSection.MDC, _DevInfo.MdcAddress(), _result, 1);
-						_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+						_result = Serializer.Serialize(_DevInfo.MdcAddress(), _mdcInfo);
+						_result = BlockEncoder.Pack(ConfigSection.MDC, _DevInfo.MdcAddress(), _result, 1);
+						_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 						_ToAddress.AddRange(_result);
 					}
 				}
@@ -326,11 +326,11 @@ internal sealed partial class ProjectFile
 					_numTags = _DevInfo.DigitalRedAlertAddress();
 					foreach (NamedEntry _addr in _DevInfo.SignalingSystem().dgk())
 					{
-						_result = Serializer.ku(_numTags, _addr);
+						_result = Serializer.Serialize(_numTags, _addr);
 						// In sample mode, entries are concatenated and written as a single record
 						// that carries their count; otherwise each entry gets a record of its own
 						// with a count of 1.
-						if (BlockMode.ajm)
+						if (BlockMode.Batched)
 						{
 							if (_t == null)
 							{
@@ -344,15 +344,15 @@ internal sealed partial class ProjectFile
 						}
 						else
 						{
-							_result = BlockEncoder.akn(_rootTag, _numTags, _result, 1);
-							_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+							_result = BlockEncoder.Pack(_rootTag, _numTags, _result, 1);
+							_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 							_ToAddress.AddRange(_result);
 						}
 					}
-					if (BlockMode.ajm && _n > 0)
+					if (BlockMode.Batched && _n > 0)
 					{
-						_result = BlockEncoder.akn(_rootTag, _numTags, _t.ToArray(), _n);
-						_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+						_result = BlockEncoder.Pack(_rootTag, _numTags, _t.ToArray(), _n);
+						_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 						_ToAddress.AddRange(_result);
 						// _t and _n are shared from one section to the next, so they are reset
 						// after every batched section.
@@ -366,9 +366,9 @@ internal sealed partial class ProjectFile
 				{
 					foreach (AnalogAddressEntry _addr in _DevInfo.Signals().dbn())
 					{
-						_result = Serializer.ku(_DevInfo.AnalogAddressAddress(), _addr);
-						_result = BlockEncoder.akn(ConfigSection.AnalogAddress, _DevInfo.AnalogAddressAddress(), _result, 1);
-						_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+						_result = Serializer.Serialize(_DevInfo.AnalogAddressAddress(), _addr);
+						_result = BlockEncoder.Pack(ConfigSection.AnalogAddress, _DevInfo.AnalogAddressAddress(), _result, 1);
+						_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 						_ToAddress.AddRange(_result);
 					}
 				}
@@ -380,8 +380,8 @@ internal sealed partial class ProjectFile
 					_numTags = _DevInfo.DigitalAddressAddress();
 					foreach (AnalogAddressEntry _addr in _DevInfo.Signals().dbp())
 					{
-						_result = Serializer.ku(_numTags, _addr);
-						if (BlockMode.ajm)
+						_result = Serializer.Serialize(_numTags, _addr);
+						if (BlockMode.Batched)
 						{
 							if (_t == null)
 							{
@@ -395,15 +395,15 @@ internal sealed partial class ProjectFile
 						}
 						else
 						{
-							_result = BlockEncoder.akn(_rootTag, _numTags, _result, 1);
-							_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+							_result = BlockEncoder.Pack(_rootTag, _numTags, _result, 1);
+							_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 							_ToAddress.AddRange(_result);
 						}
 					}
-					if (BlockMode.ajm && _n > 0)
+					if (BlockMode.Batched && _n > 0)
 					{
-						_result = BlockEncoder.akn(_rootTag, _numTags, _t.ToArray(), _n);
-						_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+						_result = BlockEncoder.Pack(_rootTag, _numTags, _t.ToArray(), _n);
+						_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 						_ToAddress.AddRange(_result);
 						_t.Clear();
 						_n = 0;
@@ -415,8 +415,8 @@ internal sealed partial class ProjectFile
 				_numTags = _DevInfo.RxGroupAddress();
 				foreach (CurveItem _addr in _DevInfo.RxGroups().cxv())
 				{
-					_result = Serializer.ku(_numTags, _addr);
-					if (BlockMode.ajm)
+					_result = Serializer.Serialize(_numTags, _addr);
+					if (BlockMode.Batched)
 					{
 						if (_t == null)
 						{
@@ -430,15 +430,15 @@ internal sealed partial class ProjectFile
 					}
 					else
 					{
-						_result = BlockEncoder.akn(_rootTag, _numTags, _result, 1);
-						_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+						_result = BlockEncoder.Pack(_rootTag, _numTags, _result, 1);
+						_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 						_ToAddress.AddRange(_result);
 					}
 				}
-				if (BlockMode.ajm && _n > 0)
+				if (BlockMode.Batched && _n > 0)
 				{
-					_result = BlockEncoder.akn(_rootTag, _numTags, _t.ToArray(), _n);
-					_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+					_result = BlockEncoder.Pack(_rootTag, _numTags, _t.ToArray(), _n);
+					_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 					_ToAddress.AddRange(_result);
 					_t.Clear();
 					_n = 0;
@@ -451,8 +451,8 @@ internal sealed partial class ProjectFile
 				// each Channel group, and a channel record for each entry inside it.
 				foreach (Channel _addr in _DevInfo.Zones())
 				{
-					_result = Serializer.ku(_numTags, _addr, Source);
-					if (BlockMode.ajm)
+					_result = Serializer.Serialize(_numTags, _addr, Source);
+					if (BlockMode.Batched)
 					{
 						if (_t == null)
 						{
@@ -466,15 +466,15 @@ internal sealed partial class ProjectFile
 					}
 					else
 					{
-						_result = BlockEncoder.akn(_rootTag, _numTags, _result, 1);
-						_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+						_result = BlockEncoder.Pack(_rootTag, _numTags, _result, 1);
+						_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 						_ToAddress.AddRange(_result);
 					}
 				}
-				if (BlockMode.ajm && _n > 0)
+				if (BlockMode.Batched && _n > 0)
 				{
-					_result = BlockEncoder.akn(_rootTag, _numTags, _t.ToArray(), _n);
-					_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+					_result = BlockEncoder.Pack(_rootTag, _numTags, _t.ToArray(), _n);
+					_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 					_ToAddress.AddRange(_result);
 					_t.Clear();
 					_n = 0;
@@ -487,8 +487,8 @@ internal sealed partial class ProjectFile
 				{
 					foreach (ChannelEntry _ch in _addr.GetEntries())
 					{
-						_result = Serializer.ku(_numTags, _ch);
-						if (BlockMode.ajm)
+						_result = Serializer.Serialize(_numTags, _ch);
+						if (BlockMode.Batched)
 						{
 							if (_t == null)
 							{
@@ -502,18 +502,18 @@ internal sealed partial class ProjectFile
 						}
 						else
 						{
-							_result = BlockEncoder.akn(_rootTag, _numTags, _result, 1);
-							_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+							_result = BlockEncoder.Pack(_rootTag, _numTags, _result, 1);
+							_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 							_ToAddress.AddRange(_result);
 						}
 					}
 				}
-				if (BlockMode.ajm)
+				if (BlockMode.Batched)
 				{
 					if (_n > 0)
 					{
-						_result = BlockEncoder.akn(_rootTag, _numTags, _t.ToArray(), _n);
-						_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+						_result = BlockEncoder.Pack(_rootTag, _numTags, _t.ToArray(), _n);
+						_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 						_ToAddress.AddRange(_result);
 						_t.Clear();
 						_n = 0;
@@ -521,17 +521,17 @@ internal sealed partial class ProjectFile
 				}
 
 				//Insert Scan Settings
-				_result = Serializer.ku(_DevInfo.ScanSettingsAddress(), _DevInfo.ScanSettings());
-				_result = BlockEncoder.akn(ConfigSection.ScanSettings, _DevInfo.ScanSettingsAddress(), _result, 1);
-				_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+				_result = Serializer.Serialize(_DevInfo.ScanSettingsAddress(), _DevInfo.ScanSettings());
+				_result = BlockEncoder.Pack(ConfigSection.ScanSettings, _DevInfo.ScanSettingsAddress(), _result, 1);
+				_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 				_ToAddress.AddRange(_result);
 				//Insert Scan
 				_rootTag = ConfigSection.Scan;
 				_numTags = _DevInfo.ScanAddress();
 				foreach (DeviceProfile _addr in _DevInfo.ScanLists().dby())
 				{
-					_result = Serializer.ku(_numTags, _addr);
-					if (BlockMode.ajm)
+					_result = Serializer.Serialize(_numTags, _addr);
+					if (BlockMode.Batched)
 					{
 						if (_t == null)
 						{
@@ -545,15 +545,15 @@ internal sealed partial class ProjectFile
 					}
 					else
 					{
-						_result = BlockEncoder.akn(_rootTag, _numTags, _result, 1);
-						_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+						_result = BlockEncoder.Pack(_rootTag, _numTags, _result, 1);
+						_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 						_ToAddress.AddRange(_result);
 					}
 				}
-				if (BlockMode.ajm && _n > 0)
+				if (BlockMode.Batched && _n > 0)
 				{
-					_result = BlockEncoder.akn(_rootTag, _numTags, _t.ToArray(), _n);
-					_result = BlockEncoder.akn(FieldTags.bgv(), _result);
+					_result = BlockEncoder.Pack(_rootTag, _numTags, _t.ToArray(), _n);
+					_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
 					_ToAddress.AddRange(_result);
 					_t.Clear();
 					_n = 0;

@@ -27,20 +27,20 @@ internal static class Serializer
 
     /// <summary>The 16-byte key of an identity: the model's code (8 bytes), its band (lower and
     /// upper, 16 bits each) and the model's place in the catalogue.</summary>
-    public static byte[] ku(DeviceIdentity identity)
+    public static byte[] Serialize(DeviceIdentity identity)
     {
         byte[] key = new byte[16];
         ModelDescriptor model = identity.GetBackend();
         byte[] code = Encoding.ASCII.GetBytes(model.ModelCode);
         Array.Copy(code, key, Math.Min(8, code.Length));
-        ByteConverter.bhb((short)identity.GetPolicy().czt()).CopyTo(key, 8);
-        ByteConverter.bhb((short)identity.GetPolicy().uh()).CopyTo(key, 10);
+        ByteConverter.Convert((short)identity.GetPolicy().czt()).CopyTo(key, 8);
+        ByteConverter.Convert((short)identity.GetPolicy().uh()).CopyTo(key, 10);
         key[12] = (byte)Array.IndexOf(KeyStore.Models(), model);
         return key;
     }
 
     /// <summary>The radio's serial (32 hex digits) as its 16 bytes; no serial gives 16 zeros.</summary>
-    public static byte[] ku(string serial)
+    public static byte[] Serialize(string serial)
     {
         byte[] key = new byte[16];
         for (int n = 0; !string.IsNullOrEmpty(serial) && n < 16; n++)
@@ -51,14 +51,14 @@ internal static class Serializer
     }
 
     /// <summary>A password in 8 bytes.</summary>
-    public static byte[] kv(string password)
+    public static byte[] SerializePassword(string password)
     {
         byte[] p = new byte[8];
         Encoding.ASCII.GetBytes(password ?? string.Empty).CopyTo(p, 0);
         return p;
     }
 
-    public static byte[] ku(byte address, object item)
+    public static byte[] Serialize(byte address, object item)
     {
         MemoryStream m = new MemoryStream();
         BinaryWriter w = new BinaryWriter(m);
@@ -71,11 +71,11 @@ internal static class Serializer
 
     /// <summary>An item that needs the document: a zone also holds its channel count (the
     /// channels follow in their own records, zone by zone).</summary>
-    public static byte[] ku(byte address, object item, ConfigDocument document)
+    public static byte[] Serialize(byte address, object item, ConfigDocument document)
     {
-        byte[] b = ku(address, item);
+        byte[] b = Serialize(address, item);
         Channel zone = item as Channel;
-        return zone == null ? b : b.Concat(ByteConverter.bhb((short)zone.GetEntries().Count)).ToArray();
+        return zone == null ? b : b.Concat(ByteConverter.Convert((short)zone.GetEntries().Count)).ToArray();
     }
 
     /// <summary>The values of an item that the codec keeps, from the base type down, in

@@ -25,8 +25,8 @@ internal sealed class StandInRadio : IRadioLink
 
     public StandInRadio(DeviceIdentity identity, string serialNumber, string radioPassword, byte greeting)
     {
-        identityKey = Serializer.ku(identity);
-        serial = Serializer.ku(serialNumber);
+        identityKey = Serializer.Serialize(identity);
+        serial = Serializer.Serialize(serialNumber);
         greetingReply = greeting;
         SetPassword(radioPassword);
     }
@@ -103,7 +103,7 @@ internal sealed class StandInRadio : IRadioLink
         byte[] plain = cipher.Decrypt(packet);
         if (plain == null)
         {
-            output.Add(FieldTags.bgp());
+            output.Add(FieldTags.Nak());
         }
         else if (upload != null)
         {
@@ -111,9 +111,9 @@ internal sealed class StandInRadio : IRadioLink
         }
         else if (IsSessionText(Encoding.ASCII.GetString(plain)))
         {
-            output.Add(FieldTags.bgo());
+            output.Add(FieldTags.Ack());
         }
-        else if (plain.Length > 5 && plain[0] == FieldTags.bgm() && plain[plain.Length - 1] == FieldTags.bgn())
+        else if (plain.Length > 5 && plain[0] == FieldTags.RecordStart() && plain[plain.Length - 1] == FieldTags.RecordEnd())
         {
             OnFrame(plain);
         }
@@ -121,11 +121,11 @@ internal sealed class StandInRadio : IRadioLink
         {
             uploadLength = BitConverter.ToInt32(plain, 0);
             upload = new List<byte>(uploadLength);
-            output.Add(FieldTags.bgo());
+            output.Add(FieldTags.Ack());
         }
         else
         {
-            output.Add(FieldTags.bgp());
+            output.Add(FieldTags.Nak());
         }
         return true;
     }
@@ -155,49 +155,49 @@ internal sealed class StandInRadio : IRadioLink
 
     private void OnCommand(byte command)
     {
-        if (command == FieldTags.bgo() && readIndex >= 0)
+        if (command == FieldTags.Ack() && readIndex >= 0)
         {
             SendNextRecord();
         }
-        else if (command == FieldTags.bgp())
+        else if (command == FieldTags.Nak())
         {
             Aborted = true;
             readIndex = -1;
         }
-        else if (command == FieldTags.bgr())
+        else if (command == FieldTags.EndOfData())
         {
             readIndex = -1;
         }
-        else if (command == FieldTags.bgx())
+        else if (command == FieldTags.Ready())
         {
-            output.Add(FieldTags.bgo());
+            output.Add(FieldTags.Ack());
         }
     }
 
     private void OnFrame(byte[] frame)
     {
-        int length = ByteConverter.bhb(frame, 2);
+        int length = ByteConverter.Convert(frame, 2);
         byte check = frame[frame.Length - 2];
         // The check byte is the sum of the data as the frame is built, before the check is set.
         frame[frame.Length - 2] = 0;
         if (frame.Length != length + 6 || check != CodeplugProtocol.ComputeChecksum(frame))
         {
-            output.Add(FieldTags.bgq());
+            output.Add(FieldTags.Resend());
             return;
         }
         byte[] body = new byte[length];
         Array.Copy(frame, 4, body, 0, length);
-        if (frame[1] == FieldTags.bgs())
+        if (frame[1] == FieldTags.ReadTag())
         {
             OnRequest(body);
         }
-        else if (frame[1] == FieldTags.bgt() && body.Length >= 4)
+        else if (frame[1] == FieldTags.WriteTag() && body.Length >= 4)
         {
             OnWrite(body);
         }
         else
         {
-            output.Add(FieldTags.bgp());
+            output.Add(FieldTags.Nak());
         }
     }
 
@@ -212,15 +212,15 @@ internal sealed class StandInRadio : IRadioLink
         }
         else if (body[0] == 1)
         {
-            SendPacket(BlockEncoder.akn(FieldTags.bgv(), BlockEncoder.akn(ConfigSection.DeviceInfo, 0, identityKey, 1)));
+            SendPacket(BlockEncoder.Pack(FieldTags.DataTag(), BlockEncoder.Pack(ConfigSection.DeviceInfo, 0, identityKey, 1)));
         }
         else if (body[0] == 2)
         {
-            SendPacket(BlockEncoder.akn(FieldTags.bgv(), BlockEncoder.akn(ConfigSection.IdentityInfo, 0, serial, 1)));
+            SendPacket(BlockEncoder.Pack(FieldTags.DataTag(), BlockEncoder.Pack(ConfigSection.IdentityInfo, 0, serial, 1)));
         }
         else
         {
-            output.Add(FieldTags.bgp());
+            output.Add(FieldTags.Nak());
         }
     }
 
@@ -239,19 +239,19 @@ internal sealed class StandInRadio : IRadioLink
             }
             records.Add(body);
         }
-        output.Add(FieldTags.bgo());
+        output.Add(FieldTags.Ack());
     }
 
     private void SendNextRecord()
     {
         if (readIndex < records.Count)
         {
-            SendPacket(BlockEncoder.akn(FieldTags.bgv(), records[readIndex++]));
+            SendPacket(BlockEncoder.Pack(FieldTags.DataTag(), records[readIndex++]));
         }
         else
         {
             readIndex = -1;
-            output.Add(FieldTags.bgr());
+            output.Add(FieldTags.EndOfData());
         }
     }
 
@@ -263,10 +263,10 @@ internal sealed class StandInRadio : IRadioLink
     /// <summary>A firmware chunk: its length (16 bits) and its bytes.</summary>
     private void OnChunk(byte[] chunk)
     {
-        int length = ByteConverter.bhb(chunk, 0);
+        int length = ByteConverter.Convert(chunk, 0);
         if (chunk.Length != length + 2)
         {
-            output.Add(FieldTags.bgp());
+            output.Add(FieldTags.Nak());
             return;
         }
         for (int n = 2; n < chunk.Length; n++)
@@ -278,6 +278,6 @@ internal sealed class StandInRadio : IRadioLink
             firmware = upload.ToArray();
             upload = null;
         }
-        output.Add(FieldTags.bgo());
+        output.Add(FieldTags.Ack());
     }
 }
