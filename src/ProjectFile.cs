@@ -24,39 +24,37 @@ internal sealed partial class ProjectFile
 		_headerText.CopyTo(Header, 0);
 	}
 
-	internal static bool TryExportProject(ConfigDocument Parameter, out byte[] Target)
+	internal static bool TryExportProject(ConfigDocument Document, out byte[] Target)
 	{
-		List<byte> lstTmpBuffer = new List<byte>();
-		List<byte> lstTmpCheck = new List<byte>() ;
-		byte[] _Temp;
+		List<byte> _file = new List<byte>();
+		List<byte> _payload = new List<byte>() ;
+		byte[] _block;
 
-		if (Parameter != null)
+		if (Document != null)
 		{
 			try
 			{
-				string strWorkRoot = Parameter.Project().Identity().GetPassword();
 				// The key has to be set before both EncryptPayload calls below, and TryOpenProject
 				// must set the same password before decrypting.
-				CodeplugProtocol.SetEncryptionKey(strWorkRoot);
+				CodeplugProtocol.SetEncryptionKey(Document.Project().Identity().GetPassword());
 
-				Parameter.Project();
-				lstTmpBuffer.AddRange(Header);
-				_Temp = Serializer.Serialize(Parameter.Project().Identity());
-				_Temp = BlockEncoder.Pack(ConfigSection.DeviceInfo, (byte)0, _Temp, 1);
-				_Temp = BlockEncoder.Pack(FieldTags.DataTag(), _Temp);
-				_Temp = CodeplugProtocol.EncryptPayload(_Temp);
-				lstTmpBuffer.AddRange(_Temp);
+				_file.AddRange(Header);
+				_block = Serializer.Serialize(Document.Project().Identity());
+				_block = BlockEncoder.Pack(ConfigSection.DeviceInfo, 0, _block, 1);
+				_block = BlockEncoder.Pack(FieldTags.DataTag(), _block);
+				_block = CodeplugProtocol.EncryptPayload(_block);
+				_file.AddRange(_block);
 				// A fresh random 16-byte prefix goes in front of the records on every save, which
 				// means two saves of the same project produce different ciphertext.
 				// ValidateRecords skips these bytes.
-				lstTmpCheck.AddRange(Guid.NewGuid().ToByteArray());
+				_payload.AddRange(Guid.NewGuid().ToByteArray());
 				// If SerializeProject fails it returns null, AddRange then throws, and the export
 				// as a whole reports false.
-				lstTmpCheck.AddRange(SerializeProject(Parameter));
-				_Temp = CodeplugProtocol.EncryptPayload(lstTmpCheck.ToArray());
-				lstTmpBuffer.AddRange(_Temp);
+				_payload.AddRange(SerializeProject(Document));
+				_block = CodeplugProtocol.EncryptPayload(_payload.ToArray());
+				_file.AddRange(_block);
 
-				Target = lstTmpBuffer.ToArray();
+				Target = _file.ToArray();
 
 				return true;
 			}
@@ -75,10 +73,10 @@ internal sealed partial class ProjectFile
 
 	internal static bool TryOpenProject(Form MainWindow, string Password, byte[] Source, out ConfigDocument Target)
 	{
-		byte[] _vector;
-		byte[] _key;
+		byte[] _signature;
+		byte[] _identityBlock;
 		byte[] _data;
-		byte[] _source;
+		byte[] _records;
 
 		try
 		{
@@ -87,19 +85,19 @@ internal sealed partial class ProjectFile
 			if ((Source != null) && (Source.Length > 48))
 			{
 				//Prepare encryption parameters
-				_vector = new byte[16];
-				Array.Copy(Source, _vector, 16);
+				_signature = new byte[16];
+				Array.Copy(Source, _signature, 16);
 				//Check encryption header
-				if (ArraysEqual(_vector, Header))
+				if (ArraysEqual(_signature, Header))
 				{
 					//Prepare encryption parameters
-					_key = new byte[32];
+					_identityBlock = new byte[32];
 					// The identity block is read at a fixed 32 bytes, so export must produce
 					// exactly 32 encrypted bytes there; the record payload is taken to start at
 					// offset 48.
-					Array.Copy(Source, 16, _key, 0, _key.Length);
-					using PasswordDialog _cryptor = new PasswordDialog();
-					bool _isEmptyPsd = false;
+					Array.Copy(Source, 16, _identityBlock, 0, _identityBlock.Length);
+					using PasswordDialog _passwordDialog = new PasswordDialog();
+					bool _triedEmptyPassword = false;
 					// Retry order: the supplied password first, then an empty password, then the
 					// dialog repeatedly until it decrypts or the user cancels. A null or empty
 					// first password goes straight to the dialog after one failure.
@@ -107,11 +105,11 @@ internal sealed partial class ProjectFile
 					{
 						//Try decode
 						CodeplugProtocol.SetEncryptionKey(Password);
-						_data = CodeplugProtocol.DecryptPayload(_key);
+						_data = CodeplugProtocol.DecryptPayload(_identityBlock);
 
 						if (string.IsNullOrEmpty(Password))
 						{
-							_isEmptyPsd = true;
+							_triedEmptyPassword = true;
 						}
 						if (_data != null)
 						{
@@ -121,16 +119,16 @@ internal sealed partial class ProjectFile
 						{
 							// Falling back to an empty password once lets files saved without a
 							// password open without prompting.
-							if (!_isEmptyPsd)
+							if (!_triedEmptyPassword)
 							{
 								Password = string.Empty ;
 							}
 							else
 							{
 								Console.Beep();
-								if (_cryptor.ShowDialog(MainWindow) == DialogResult.OK)
+								if (_passwordDialog.ShowDialog(MainWindow) == DialogResult.OK)
 								{
-									Password = _cryptor.GetPassword();
+									Password = _passwordDialog.GetPassword();
 								}
 								else
 								{
@@ -143,21 +141,21 @@ internal sealed partial class ProjectFile
 						}
 					}
 					//Check the checksum
-					byte[] _check = new byte[16];
+					byte[] _identityKey = new byte[16];
 					// The 16 bytes at offset 8 of the decrypted 32-byte block are the lookup key
 					// for the device identity; a password that decrypts to a non-null but wrong
 					// block just fails this lookup and the open returns false without asking
 					// again.
-					Array.Copy(_data, 8, _check, 0, 16);
-					if (KeyStore.Decode(_check, out DeviceIdentity _package))
+					Array.Copy(_data, 8, _identityKey, 0, 16);
+					if (KeyStore.Decode(_identityKey, out DeviceIdentity _identity))
 					{
 						//	Create the target object
-						Target = ConfigDocument.Create(_package.GetBackend(), _package.GetPolicy(), false);
-						Target.Project().SetIdentity(_package);
+						Target = ConfigDocument.Create(_identity.GetBackend(), _identity.GetPolicy(), false);
+						Target.Project().SetIdentity(_identity);
 						//	Unpack the whole data
-						_source = new byte[Source.Length - 48];
-						Array.Copy(Source, 48, _source, 0, _source.Length);
-						_data = CodeplugProtocol.DecryptPayload(_source);
+						_records = new byte[Source.Length - 48];
+						Array.Copy(Source, 48, _records, 0, _records.Length);
+						_data = CodeplugProtocol.DecryptPayload(_records);
 						if (ValidateRecords(_data, Target))
 						{
 							// The password is only stored after the records apply, so a failed
@@ -183,8 +181,8 @@ internal sealed partial class ProjectFile
 	{
 		// Skips the 16-byte random prefix that export places in front of the records.
 		int _pos = 16;
-		int _l = 0;
-		byte[] _temp;
+		int _length = 0;
+		byte[] _record;
 
 		if (Data.Length >= 6)
 		{
@@ -195,19 +193,19 @@ internal sealed partial class ProjectFile
 			{
 				if ((Data[_pos] == FieldTags.RecordStart()) && Data[_pos + 1] == FieldTags.DataTag())
 				{
-					_l = ByteConverter.Convert(Data, _pos + 2);
+					_length = ByteConverter.Convert(Data, _pos + 2);
 					// This index is not bounds-checked here; an oversized length throws, and the
 					// caller's catch turns that into a failed open.
-					if (Data[_pos + 5 + _l] == FieldTags.RecordEnd())
+					if (Data[_pos + 5 + _length] == FieldTags.RecordEnd())
 					{
-						_temp = new byte[6 + _l];
-						Array.Copy(Data, _pos, _temp, 0, _temp.Length);
-						if (CodeplugProtocol.ApplyDataBlock(_temp, new SaveOptions(Target, Target.Project().Identity())))
+						_record = new byte[6 + _length];
+						Array.Copy(Data, _pos, _record, 0, _record.Length);
+						if (CodeplugProtocol.ApplyDataBlock(_record, new SaveOptions(Target, Target.Project().Identity())))
 						{
 							// Advancing by the whole record keeps the scan aligned, and any byte
 							// that is not a record start rejects the entire payload instead of
 							// being skipped.
-							_pos += _temp.Length;
+							_pos += _record.Length;
 						}
 						else
 						{
@@ -245,322 +243,322 @@ internal sealed partial class ProjectFile
 	/// </summary>
 	internal static byte[] SerializeProject(ConfigDocument Source)
 	{
-		List<byte> _t = null;
-		int _n = 0;
-		ProjectData _DevInfo;
-		List<byte> _ToAddress = new List<byte>();
+		List<byte> _batch = null;
+		int _batchCount = 0;
+		ProjectData _project;
+		List<byte> _records = new List<byte>();
 		byte[] _result;
-		ConfigSection _rootTag;
-		byte _numTags;
+		ConfigSection _section;
+		byte _address;
 
 		if (Source != null)
 		{
 			try
 			{
 				//Insert Identity Info
-				_DevInfo = Source.Project();
+				_project = Source.Project();
 				_result = Serializer.Serialize(Source.Project().Identity().GetSerial());
-				_result = BlockEncoder.Pack(ConfigSection.IdentityInfo, (byte)0, _result, 1);
+				_result = BlockEncoder.Pack(ConfigSection.IdentityInfo, 0, _result, 1);
 				_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-				_ToAddress.AddRange(_result);
+				_records.AddRange(_result);
 				//Insert General Settings
-				_result = Serializer.Serialize(_DevInfo.GeneralSettingsAddress(), _DevInfo.GeneralSettings());
-				_result = BlockEncoder.Pack(ConfigSection.GeneralSettings, _DevInfo.GeneralSettingsAddress(), _result, 1);
+				_result = Serializer.Serialize(_project.GeneralSettingsAddress(), _project.GeneralSettings());
+				_result = BlockEncoder.Pack(ConfigSection.GeneralSettings, _project.GeneralSettingsAddress(), _result, 1);
 				_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-				_ToAddress.AddRange(_result);
+				_records.AddRange(_result);
 				//Insert Button Settings
-				_result = Serializer.Serialize(_DevInfo.ButtonSettingsAddress(), _DevInfo.ButtonSettings(), Source);
-				_result = BlockEncoder.Pack(ConfigSection.ButtonSettings, _DevInfo.ButtonSettingsAddress(), _result, 1);
+				_result = Serializer.Serialize(_project.ButtonSettingsAddress(), _project.ButtonSettings(), Source);
+				_result = BlockEncoder.Pack(ConfigSection.ButtonSettings, _project.ButtonSettingsAddress(), _result, 1);
 				_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-				_ToAddress.AddRange(_result);
+				_records.AddRange(_result);
 
 				//Insert Short Messages
-				foreach (ShortMessageEntry _sItem in _DevInfo.ShortMessages().des())
+				foreach (ShortMessageEntry _message in _project.ShortMessages().des())
 				{
-					_result = Serializer.Serialize(_DevInfo.ShortMessageAddress(), _sItem);
-					_result = BlockEncoder.Pack(ConfigSection.ShortMessage, _DevInfo.ShortMessageAddress(), _result, 1);
+					_result = Serializer.Serialize(_project.ShortMessageAddress(), _message);
+					_result = BlockEncoder.Pack(ConfigSection.ShortMessage, _project.ShortMessageAddress(), _result, 1);
 					_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-					_ToAddress.AddRange(_result);
+					_records.AddRange(_result);
 				}
 
 				//Insert Menu Settings
 				if (Source.Project().Features().MenuEnabled())
 				{
-					_result = Serializer.Serialize(_DevInfo.MenuSettingsAddress(), _DevInfo.MenuSettings());
-					_result = BlockEncoder.Pack(ConfigSection.MenuSettings, _DevInfo.MenuSettingsAddress(), _result, 1);
+					_result = Serializer.Serialize(_project.MenuSettingsAddress(), _project.MenuSettings());
+					_result = BlockEncoder.Pack(ConfigSection.MenuSettings, _project.MenuSettingsAddress(), _result, 1);
 					_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-					_ToAddress.AddRange(_result);
+					_records.AddRange(_result);
 				}
 
 				//Insert GPS Settings
 				if (Source.Project().Features().GpsEnabled())
 				{
-					_result = Serializer.Serialize(_DevInfo.GpsSettingsAddress(), _DevInfo.GpsSettings());
-					_result = BlockEncoder.Pack(ConfigSection.GPSSettings, _DevInfo.GpsSettingsAddress(), _result, 1);
+					_result = Serializer.Serialize(_project.GpsSettingsAddress(), _project.GpsSettings());
+					_result = BlockEncoder.Pack(ConfigSection.GPSSettings, _project.GpsSettingsAddress(), _result, 1);
 					_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-					_ToAddress.AddRange(_result);
+					_records.AddRange(_result);
 				}
 
 				//Insert Alert Settings
-				_result = Serializer.Serialize(_DevInfo.SignalingSystemAddress(), _DevInfo.SignalingSystem());
-				_result = BlockEncoder.Pack(ConfigSection.SignalingSystem, _DevInfo.SignalingSystemAddress(), _result, 1);
+				_result = Serializer.Serialize(_project.SignalingSystemAddress(), _project.SignalingSystem());
+				_result = BlockEncoder.Pack(ConfigSection.SignalingSystem, _project.SignalingSystemAddress(), _result, 1);
 				_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-				_ToAddress.AddRange(_result);
+				_records.AddRange(_result);
 
 				//Insert MDC Information
 				if (Source.Project().Features().MdcEnabled())
 				{
-					foreach (CatalogItem _mdcInfo in _DevInfo.SignalingSystem().dgi())
+					foreach (CatalogItem _mdcInfo in _project.SignalingSystem().dgi())
 					{
-						_result = Serializer.Serialize(_DevInfo.MdcAddress(), _mdcInfo);
-						_result = BlockEncoder.Pack(ConfigSection.MDC, _DevInfo.MdcAddress(), _result, 1);
+						_result = Serializer.Serialize(_project.MdcAddress(), _mdcInfo);
+						_result = BlockEncoder.Pack(ConfigSection.MDC, _project.MdcAddress(), _result, 1);
 						_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-						_ToAddress.AddRange(_result);
+						_records.AddRange(_result);
 					}
 				}
 
 				//Insert Digital Red Alert
 				if (Source.Project().Features().DigitalRedAlertEnabled())
 				{
-					_rootTag = ConfigSection.DigitalRedAlert;
-					_numTags = _DevInfo.DigitalRedAlertAddress();
-					foreach (NamedEntry _addr in _DevInfo.SignalingSystem().dgk())
+					_section = ConfigSection.DigitalRedAlert;
+					_address = _project.DigitalRedAlertAddress();
+					foreach (NamedEntry _item in _project.SignalingSystem().dgk())
 					{
-						_result = Serializer.Serialize(_numTags, _addr);
-						// In sample mode, entries are concatenated and written as a single record
+						_result = Serializer.Serialize(_address, _item);
+						// In batch mode, entries are concatenated and written as a single record
 						// that carries their count; otherwise each entry gets a record of its own
 						// with a count of 1.
 						if (BlockMode.Batched)
 						{
-							if (_t == null)
+							if (_batch == null)
 							{
-								_t = new List<byte>(_result);
+								_batch = new List<byte>(_result);
 							}
 							else
 							{
-								_t.AddRange(_result);
+								_batch.AddRange(_result);
 							}
-							_n++;
+							_batchCount++;
 						}
 						else
 						{
-							_result = BlockEncoder.Pack(_rootTag, _numTags, _result, 1);
+							_result = BlockEncoder.Pack(_section, _address, _result, 1);
 							_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-							_ToAddress.AddRange(_result);
+							_records.AddRange(_result);
 						}
 					}
-					if (BlockMode.Batched && _n > 0)
+					if (BlockMode.Batched && _batchCount > 0)
 					{
-						_result = BlockEncoder.Pack(_rootTag, _numTags, _t.ToArray(), _n);
+						_result = BlockEncoder.Pack(_section, _address, _batch.ToArray(), _batchCount);
 						_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-						_ToAddress.AddRange(_result);
-						// _t and _n are shared from one section to the next, so they are reset
-						// after every batched section.
-						_t.Clear();
-						_n = 0;
+						_records.AddRange(_result);
+						// _batch and _batchCount are shared from one section to the next, so they are
+						// reset after every batched section.
+						_batch.Clear();
+						_batchCount = 0;
 					}
 				}
 
 				//Insert Analog Address
 				if (Source.Project().Features().AnalogAddressEnabled())
 				{
-					foreach (AnalogAddressEntry _addr in _DevInfo.Signals().dbn())
+					foreach (AnalogAddressEntry _item in _project.Signals().dbn())
 					{
-						_result = Serializer.Serialize(_DevInfo.AnalogAddressAddress(), _addr);
-						_result = BlockEncoder.Pack(ConfigSection.AnalogAddress, _DevInfo.AnalogAddressAddress(), _result, 1);
+						_result = Serializer.Serialize(_project.AnalogAddressAddress(), _item);
+						_result = BlockEncoder.Pack(ConfigSection.AnalogAddress, _project.AnalogAddressAddress(), _result, 1);
 						_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-						_ToAddress.AddRange(_result);
+						_records.AddRange(_result);
 					}
 				}
 
 				//Insert Digital Address
 				if (Source.Project().Features().DigitalAddressEnabled())
 				{
-					_rootTag = ConfigSection.DigitalAddress;
-					_numTags = _DevInfo.DigitalAddressAddress();
-					foreach (AnalogAddressEntry _addr in _DevInfo.Signals().dbp())
+					_section = ConfigSection.DigitalAddress;
+					_address = _project.DigitalAddressAddress();
+					foreach (AnalogAddressEntry _item in _project.Signals().dbp())
 					{
-						_result = Serializer.Serialize(_numTags, _addr);
+						_result = Serializer.Serialize(_address, _item);
 						if (BlockMode.Batched)
 						{
-							if (_t == null)
+							if (_batch == null)
 							{
-								_t = new List<byte>(_result);
+								_batch = new List<byte>(_result);
 							}
 							else
 							{
-								_t.AddRange(_result);
+								_batch.AddRange(_result);
 							}
-							_n++;
+							_batchCount++;
 						}
 						else
 						{
-							_result = BlockEncoder.Pack(_rootTag, _numTags, _result, 1);
+							_result = BlockEncoder.Pack(_section, _address, _result, 1);
 							_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-							_ToAddress.AddRange(_result);
+							_records.AddRange(_result);
 						}
 					}
-					if (BlockMode.Batched && _n > 0)
+					if (BlockMode.Batched && _batchCount > 0)
 					{
-						_result = BlockEncoder.Pack(_rootTag, _numTags, _t.ToArray(), _n);
+						_result = BlockEncoder.Pack(_section, _address, _batch.ToArray(), _batchCount);
 						_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-						_ToAddress.AddRange(_result);
-						_t.Clear();
-						_n = 0;
+						_records.AddRange(_result);
+						_batch.Clear();
+						_batchCount = 0;
 					}
 				}
 
 				//Insert Rx Groups
-				_rootTag = ConfigSection.RxGroup;
-				_numTags = _DevInfo.RxGroupAddress();
-				foreach (CurveItem _addr in _DevInfo.RxGroups().cxv())
+				_section = ConfigSection.RxGroup;
+				_address = _project.RxGroupAddress();
+				foreach (CurveItem _item in _project.RxGroups().cxv())
 				{
-					_result = Serializer.Serialize(_numTags, _addr);
+					_result = Serializer.Serialize(_address, _item);
 					if (BlockMode.Batched)
 					{
-						if (_t == null)
+						if (_batch == null)
 						{
-							_t = new List<byte>(_result);
+							_batch = new List<byte>(_result);
 						}
 						else
 						{
-							_t.AddRange(_result);
+							_batch.AddRange(_result);
 						}
-						_n++;
+						_batchCount++;
 					}
 					else
 					{
-						_result = BlockEncoder.Pack(_rootTag, _numTags, _result, 1);
+						_result = BlockEncoder.Pack(_section, _address, _result, 1);
 						_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-						_ToAddress.AddRange(_result);
+						_records.AddRange(_result);
 					}
 				}
-				if (BlockMode.Batched && _n > 0)
+				if (BlockMode.Batched && _batchCount > 0)
 				{
-					_result = BlockEncoder.Pack(_rootTag, _numTags, _t.ToArray(), _n);
+					_result = BlockEncoder.Pack(_section, _address, _batch.ToArray(), _batchCount);
 					_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-					_ToAddress.AddRange(_result);
-					_t.Clear();
-					_n = 0;
+					_records.AddRange(_result);
+					_batch.Clear();
+					_batchCount = 0;
 				}
 
 				//Insert Zone
-				_rootTag = ConfigSection.Zone;
-				_numTags = _DevInfo.ZoneAddress();
+				_section = ConfigSection.Zone;
+				_address = _project.ZoneAddress();
 				// Zones and channels both iterate the content itself; a zone record is written for
 				// each Channel group, and a channel record for each entry inside it.
-				foreach (Channel _addr in _DevInfo.Zones())
+				foreach (Channel _zone in _project.Zones())
 				{
-					_result = Serializer.Serialize(_numTags, _addr, Source);
+					_result = Serializer.Serialize(_address, _zone, Source);
 					if (BlockMode.Batched)
 					{
-						if (_t == null)
+						if (_batch == null)
 						{
-							_t = new List<byte>(_result);
+							_batch = new List<byte>(_result);
 						}
 						else
 						{
-							_t.AddRange(_result);
+							_batch.AddRange(_result);
 						}
-						_n++;
+						_batchCount++;
 					}
 					else
 					{
-						_result = BlockEncoder.Pack(_rootTag, _numTags, _result, 1);
+						_result = BlockEncoder.Pack(_section, _address, _result, 1);
 						_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-						_ToAddress.AddRange(_result);
+						_records.AddRange(_result);
 					}
 				}
-				if (BlockMode.Batched && _n > 0)
+				if (BlockMode.Batched && _batchCount > 0)
 				{
-					_result = BlockEncoder.Pack(_rootTag, _numTags, _t.ToArray(), _n);
+					_result = BlockEncoder.Pack(_section, _address, _batch.ToArray(), _batchCount);
 					_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-					_ToAddress.AddRange(_result);
-					_t.Clear();
-					_n = 0;
+					_records.AddRange(_result);
+					_batch.Clear();
+					_batchCount = 0;
 				}
 
 				//Insert Channel
-				_rootTag = ConfigSection.Channel;
-				_numTags = _DevInfo.ChannelAddress();
-				foreach (Channel _addr in _DevInfo.Zones())
+				_section = ConfigSection.Channel;
+				_address = _project.ChannelAddress();
+				foreach (Channel _zone in _project.Zones())
 				{
-					foreach (ChannelEntry _ch in _addr.GetEntries())
+					foreach (ChannelEntry _ch in _zone.GetEntries())
 					{
-						_result = Serializer.Serialize(_numTags, _ch);
+						_result = Serializer.Serialize(_address, _ch);
 						if (BlockMode.Batched)
 						{
-							if (_t == null)
+							if (_batch == null)
 							{
-								_t = new List<byte>(_result);
+								_batch = new List<byte>(_result);
 							}
 							else
 							{
-								_t.AddRange(_result);
+								_batch.AddRange(_result);
 							}
-							_n++;
+							_batchCount++;
 						}
 						else
 						{
-							_result = BlockEncoder.Pack(_rootTag, _numTags, _result, 1);
+							_result = BlockEncoder.Pack(_section, _address, _result, 1);
 							_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-							_ToAddress.AddRange(_result);
+							_records.AddRange(_result);
 						}
 					}
 				}
 				if (BlockMode.Batched)
 				{
-					if (_n > 0)
+					if (_batchCount > 0)
 					{
-						_result = BlockEncoder.Pack(_rootTag, _numTags, _t.ToArray(), _n);
+						_result = BlockEncoder.Pack(_section, _address, _batch.ToArray(), _batchCount);
 						_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-						_ToAddress.AddRange(_result);
-						_t.Clear();
-						_n = 0;
+						_records.AddRange(_result);
+						_batch.Clear();
+						_batchCount = 0;
 					}
 				}
 
 				//Insert Scan Settings
-				_result = Serializer.Serialize(_DevInfo.ScanSettingsAddress(), _DevInfo.ScanSettings());
-				_result = BlockEncoder.Pack(ConfigSection.ScanSettings, _DevInfo.ScanSettingsAddress(), _result, 1);
+				_result = Serializer.Serialize(_project.ScanSettingsAddress(), _project.ScanSettings());
+				_result = BlockEncoder.Pack(ConfigSection.ScanSettings, _project.ScanSettingsAddress(), _result, 1);
 				_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-				_ToAddress.AddRange(_result);
+				_records.AddRange(_result);
 				//Insert Scan
-				_rootTag = ConfigSection.Scan;
-				_numTags = _DevInfo.ScanAddress();
-				foreach (DeviceProfile _addr in _DevInfo.ScanLists().dby())
+				_section = ConfigSection.Scan;
+				_address = _project.ScanAddress();
+				foreach (DeviceProfile _item in _project.ScanLists().dby())
 				{
-					_result = Serializer.Serialize(_numTags, _addr);
+					_result = Serializer.Serialize(_address, _item);
 					if (BlockMode.Batched)
 					{
-						if (_t == null)
+						if (_batch == null)
 						{
-							_t = new List<byte>(_result);
+							_batch = new List<byte>(_result);
 						}
 						else
 						{
-							_t.AddRange(_result);
+							_batch.AddRange(_result);
 						}
-						_n++;
+						_batchCount++;
 					}
 					else
 					{
-						_result = BlockEncoder.Pack(_rootTag, _numTags, _result, 1);
+						_result = BlockEncoder.Pack(_section, _address, _result, 1);
 						_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-						_ToAddress.AddRange(_result);
+						_records.AddRange(_result);
 					}
 				}
-				if (BlockMode.Batched && _n > 0)
+				if (BlockMode.Batched && _batchCount > 0)
 				{
-					_result = BlockEncoder.Pack(_rootTag, _numTags, _t.ToArray(), _n);
+					_result = BlockEncoder.Pack(_section, _address, _batch.ToArray(), _batchCount);
 					_result = BlockEncoder.Pack(FieldTags.DataTag(), _result);
-					_ToAddress.AddRange(_result);
-					_t.Clear();
-					_n = 0;
+					_records.AddRange(_result);
+					_batch.Clear();
+					_batchCount = 0;
 				}
 
-				//Return final binary data from _ToAddress
-				return _ToAddress.ToArray();
+				//Return final binary data from _records
+				return _records.ToArray();
 			}
 			catch
 			{
@@ -629,44 +627,44 @@ internal sealed partial class ProjectFile
 	private static string GenerateUniqueFileName(Form MainWindow, string ProductName)
 	{
 		int i = 0;
-		string _st ;
+		string _fileName ;
 		do
 		{
 			i++;
 			// Numbering starts at 1. An example name is DefaultDirectory + "Model-1" + extension,
 			// trying -2, -3 and onward until a name is neither on disk nor open in a window.
-			_st = FileDialogSettings.DefaultDirectory() + ProductName + '-' + i + FileDialogSettings.FileExtension();
-			if (!File.Exists(_st))
+			_fileName = FileDialogSettings.DefaultDirectory() + ProductName + '-' + i + FileDialogSettings.FileExtension();
+			if (!File.Exists(_fileName))
 			{
-				if (!IsProjectOpen(MainWindow, _st))
+				if (!IsProjectOpen(MainWindow, _fileName))
 				{
 					break;
 				}
 			}
 		}
 		while (true);
-		return _st;
+		return _fileName;
 	}
 
 	private static bool IsProjectOpen(Form MainWindow, string fileName)
 	{
 		if ((MainWindow != null) && MainWindow.IsMdiContainer)
 		{
-			ChildDocument _tmpEditor;
+			ChildDocument _editor;
 			foreach (Form _form in MainWindow.MdiChildren)
 			{
-				_tmpEditor = null;
+				_editor = null;
 				try
 				{
-					_tmpEditor = (ChildDocument)_form;
+					_editor = (ChildDocument)_form;
 				}
 				catch
 				{
 					continue;
 				}
-				if (_tmpEditor != null) 
+				if (_editor != null) 
 				{
-					if (_tmpEditor.GetFileName() == fileName)
+					if (_editor.GetFileName() == fileName)
 					{
 						return true;
 					}
@@ -677,11 +675,11 @@ internal sealed partial class ProjectFile
 		return false;
 	}
 
-	private static void OpenProjectWindow(Form MainWindow, ConfigDocument Parameter, string fileName)
+	private static void OpenProjectWindow(Form MainWindow, ConfigDocument Document, string fileName)
 	{
 		if ((MainWindow != null) && MainWindow.IsMdiContainer)
 		{
-			ChildDocument _dataForm = new ChildDocument(Parameter);
+			ChildDocument _dataForm = new ChildDocument(Document);
 			if (_dataForm.IsDisposed)
 			{
 				return;
@@ -698,40 +696,35 @@ internal sealed partial class ProjectFile
 	//Change the menu list item state for MDI supporting when child form closed or opened.
 	private static void OnProjectWindowClosed(object sender, FormClosedEventArgs e)
 	{
-		ChildDocument _setter = null;
-		ChildDocument _sender = sender as ChildDocument;
-		if (_sender != null)
-		{
-			_setter = _sender;
-		}
-		if (_setter != null)
+		ChildDocument _window = sender as ChildDocument;
+		if (_window != null)
 		{
 			if (e == null)
 			{
 				//When opening...
-				if (_setter.MdiParent.MdiChildren.Length > 1)
+				if (_window.MdiParent.MdiChildren.Length > 1)
 				{
-					_setter.MdiParent.MainMenuStrip.MdiWindowListItem.Enabled = true;
-					_setter.MdiParent.MainMenuStrip.MdiWindowListItem.Visible = true;
+					_window.MdiParent.MainMenuStrip.MdiWindowListItem.Enabled = true;
+					_window.MdiParent.MainMenuStrip.MdiWindowListItem.Visible = true;
 				}
 				else
 				{
-					_setter.MdiParent.MainMenuStrip.MdiWindowListItem.Enabled = false;
-					_setter.MdiParent.MainMenuStrip.MdiWindowListItem.Visible = false;
+					_window.MdiParent.MainMenuStrip.MdiWindowListItem.Enabled = false;
+					_window.MdiParent.MainMenuStrip.MdiWindowListItem.Visible = false;
 				}
 			}
 			else
 			{
 				//When closing
-				if (_setter.MdiParent.MdiChildren.Length > 2)
+				if (_window.MdiParent.MdiChildren.Length > 2)
 				{
-					_setter.MdiParent.MainMenuStrip.MdiWindowListItem.Enabled = true;
-					_setter.MdiParent.MainMenuStrip.MdiWindowListItem.Visible = true;
+					_window.MdiParent.MainMenuStrip.MdiWindowListItem.Enabled = true;
+					_window.MdiParent.MainMenuStrip.MdiWindowListItem.Visible = true;
 				}
 				else
 				{
-					_setter.MdiParent.MainMenuStrip.MdiWindowListItem.Enabled = false;
-					_setter.MdiParent.MainMenuStrip.MdiWindowListItem.Visible = false;
+					_window.MdiParent.MainMenuStrip.MdiWindowListItem.Enabled = false;
+					_window.MdiParent.MainMenuStrip.MdiWindowListItem.Visible = false;
 				}
 			}
 		}
@@ -792,32 +785,30 @@ internal sealed partial class ProjectFile
 	//Critical unpacking function
 	private static bool TryActivateOrLoadProject(Form MainWindow, byte[] Data, string fileName)
 	{
-		ChildDocument _setter = null;
 		ChildDocument _dataForm;
-		ConfigDocument _param;
-		string _sampleCode;
+		ConfigDocument _document;
+		string _password;
 
 		if ((MainWindow != null) && MainWindow.IsMdiContainer)
 		{
 			//Get current password
-			_sampleCode = string.Empty;
+			_password = string.Empty;
 			// The stored password is reused only when the active window already holds this same
 			// file. Otherwise the empty string is tried first.
 			if (MainWindow.ActiveMdiChild != null)
 			{
 				if (MainWindow.ActiveMdiChild is ChildDocument)
 				{
-					ChildDocument _tmp = MainWindow.ActiveMdiChild as ChildDocument;
-					if (_tmp.GetFileName() == fileName)
+					ChildDocument _active = MainWindow.ActiveMdiChild as ChildDocument;
+					if (_active.GetFileName() == fileName)
 					{
-						_setter = _tmp;
-						_sampleCode = _setter.GetDocument().Project().Identity().GetPassword();
+						_password = _active.GetDocument().Project().Identity().GetPassword();
 					}
 				}
 			}
 
 			//Create target data
-			if (TryOpenProject(MainWindow, _sampleCode, Data, out _param))
+			if (TryOpenProject(MainWindow, _password, Data, out _document))
 			{
 				//Check referred child form.
 				foreach (Form _form in MainWindow.MdiChildren)
@@ -825,12 +816,12 @@ internal sealed partial class ProjectFile
 					_dataForm = _form as ChildDocument;
 					//Used the first checked data form with specified name, and update the target data.
 					if (_dataForm != null && _dataForm.GetFileName() == fileName &&
-						_dataForm.GetDocument().Project().Identity().GetBackend().ModelCode == _param.Project().Identity().GetBackend().ModelCode && 
-						_dataForm.GetDocument().Project().Identity().GetVersion().Equals(_param.Project().Identity().GetVersion()))
+						_dataForm.GetDocument().Project().Identity().GetBackend().ModelCode == _document.Project().Identity().GetBackend().ModelCode && 
+						_dataForm.GetDocument().Project().Identity().GetVersion().Equals(_document.Project().Identity().GetVersion()))
 					{
-						if (_dataForm.GetDocument().Project().TryApply(_param.Project()))
+						if (_dataForm.GetDocument().Project().TryApply(_document.Project()))
 						{
-							_dataForm.GetDocument().Project().Identity().SetPassword(_param.Project().Identity().GetPassword());
+							_dataForm.GetDocument().Project().Identity().SetPassword(_document.Project().Identity().GetPassword());
 							_dataForm.Select();
 							_dataForm.SetPresenter();
 							return true;
@@ -844,9 +835,9 @@ internal sealed partial class ProjectFile
 				}
 				// A freshly loaded document must pass TryApply with no base before its window
 				// opens.
-				if (_param.Project().TryApply(null))
+				if (_document.Project().TryApply(null))
 				{
-					OpenProjectWindow(MainWindow, _param, fileName);
+					OpenProjectWindow(MainWindow, _document, fileName);
 					return true;
 				}
 				else
