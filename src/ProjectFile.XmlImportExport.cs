@@ -5,11 +5,11 @@ using System.Xml;
 
 internal sealed partial class ProjectFile
 {
-	public static bool ImportProjectFile(Form activeWindow, out string pass)
+	public static bool ImportProjectFile(Form activeWindow, out string message)
 	{
-		// pass is not a password on return. It carries a message for the caller: message 5680 by
-		// default, or 5681 when a section's version does not match the chosen model.
-		pass = DeviceFinder.cdy(5680);
+		// message carries text for the caller: message 5680 by default, or 5681 when a section's
+		// version does not match the chosen model.
+		message = DeviceFinder.cdy(5680);
 		if (activeWindow != null && activeWindow.IsMdiContainer)
 		{
 			OpenFileDialog dlg = new OpenFileDialog();
@@ -23,7 +23,7 @@ internal sealed partial class ProjectFile
 				string fileName = dlg.FileName;
 				// Stays empty unless the active child window already has this same file open. In
 				// that case its stored password is tried first, so the user is not asked again.
-				string oldPass = string.Empty;
+				string password = string.Empty;
 				if (activeWindow.ActiveMdiChild != null)
 				{
 					if (activeWindow.ActiveMdiChild is ChildDocument)
@@ -31,14 +31,14 @@ internal sealed partial class ProjectFile
 						ChildDocument unit = activeWindow.ActiveMdiChild as ChildDocument;
 						if (unit.GetFileName() == fileName)
 						{
-							oldPass = unit.GetDocument().Project().GeneralSettings().ProductPassword;
+							password = unit.GetDocument().Project().GeneralSettings().ProductPassword;
 						}
 					}
 				}
 				byte[] binData = null;
-				// oldPass is passed by ref: after this call it holds the password that decrypted
+				// password is passed by ref: after this call it holds the password that decrypted
 				// the file. That value is written into ProductPassword further down.
-				if (!DecryptProjectFile(activeWindow, ref oldPass, fileName, ref binData))
+				if (!DecryptProjectFile(activeWindow, ref password, fileName, ref binData))
 				{
 					return false;
 				}
@@ -67,7 +67,7 @@ internal sealed partial class ProjectFile
 								// Set before the channel settings are read, so a ProductPassword
 								// element in the file, when the model supports it, overwrites the
 								// decryption password.
-								newUnit.Project().GeneralSettings().ProductPassword = oldPass;
+								newUnit.Project().GeneralSettings().ProductPassword = password;
 								if (!ReadChannelSettings(ref doc, newUnit.Project().GeneralSettings(), new ChannelCapabilities(), newUnit.Project().GeneralSettingsAddress()))
 								{
 									ConsoleLog.bfl(ResourceStringLoader.LookupString(-833889068));
@@ -96,10 +96,10 @@ internal sealed partial class ProjectFile
 							}
 							{
 								XmlNode parent = doc.SelectSingleNode(ResourceStringLoader.LookupString(-833888423));
-								XmlNode mgConfigNode = parent.SelectSingleNode(ResourceStringLoader.LookupString(-833888430));
-								if (mgConfigNode != null)
+								XmlNode signalingNode = parent.SelectSingleNode(ResourceStringLoader.LookupString(-833888430));
+								if (signalingNode != null)
 								{
-									XmlElement verElement = mgConfigNode[ResourceStringLoader.LookupString(-833888328)];
+									XmlElement verElement = signalingNode[ResourceStringLoader.LookupString(-833888328)];
 									string verValue = verElement.InnerText;
 									// The version element in the file must equal the model's
 									// expected version as text (for example "3" against 3). Any
@@ -107,16 +107,16 @@ internal sealed partial class ProjectFile
 									// section.
 									if (newUnit.Project().SignalingSystemAddress().ToString() != verValue)
 									{
-										pass = DeviceFinder.cdy(5681);
+										message = DeviceFinder.cdy(5681);
 										return false;
 									}
-									LoadBoolOptions(mgConfigNode, newUnit.Project().SignalingSystem(), new BoolOptions());
-									if (newUnit.Project().Features().DigitalRedAlertEnabled() && !LoadItemEntries(mgConfigNode, newUnit.Project().SignalingSystem(), new EntryReader(), newUnit.Project().DigitalRedAlertAddress()))
+									LoadBoolOptions(signalingNode, newUnit.Project().SignalingSystem(), new BoolOptions());
+									if (newUnit.Project().Features().DigitalRedAlertEnabled() && !LoadItemEntries(signalingNode, newUnit.Project().SignalingSystem(), new EntryReader(), newUnit.Project().DigitalRedAlertAddress()))
 									{
 										ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888334));
 										return false;
 									}
-									if (newUnit.Project().Features().MdcEnabled() && !LoadItemCatalog(mgConfigNode, newUnit.Project().SignalingSystem(), new FeatureFlags(), newUnit.Project().MdcAddress()))
+									if (newUnit.Project().Features().MdcEnabled() && !LoadItemCatalog(signalingNode, newUnit.Project().SignalingSystem(), new FeatureFlags(), newUnit.Project().MdcAddress()))
 									{
 										ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888380));
 										return false;
@@ -139,8 +139,8 @@ internal sealed partial class ProjectFile
 									}
 									if (newUnit.Project().Features().DigitalAddressEnabled())
 									{
-										XmlNode pulseNode = signalNode.SelectSingleNode(ResourceStringLoader.LookupString(-833888730));
-										if (!ReadSignals(pulseNode, newUnit.Project().Signals(), new CallTypeRules(), newUnit.Project().DigitalAddressAddress(), true))
+										XmlNode digitalNode = signalNode.SelectSingleNode(ResourceStringLoader.LookupString(-833888730));
+										if (!ReadSignals(digitalNode, newUnit.Project().Signals(), new CallTypeRules(), newUnit.Project().DigitalAddressAddress(), true))
 										{
 											ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888755));
 											return false;
@@ -206,33 +206,33 @@ internal sealed partial class ProjectFile
 							}
 							{
 								XmlNode rootDeviceNode = doc.SelectSingleNode(ResourceStringLoader.LookupString(-833888423));
-								XmlNode nhDeviceNetAddress = rootDeviceNode.SelectSingleNode(ResourceStringLoader.LookupString(-833888537));
-								if (nhDeviceNetAddress != null)
+								XmlNode scanListsNode = rootDeviceNode.SelectSingleNode(ResourceStringLoader.LookupString(-833888537));
+								if (scanListsNode != null)
 								{
-									XmlElement verElement = nhDeviceNetAddress[ResourceStringLoader.LookupString(-833888328)];
+									XmlElement verElement = scanListsNode[ResourceStringLoader.LookupString(-833888328)];
 									string verValue = verElement.InnerText;
 									// Same all-or-nothing version rule as for the communication
 									// section, here checked against ScanAddress().
 									if (newUnit.Project().ScanAddress().ToString() != verValue)
 									{
-										pass = DeviceFinder.cdy(5681);
+										message = DeviceFinder.cdy(5681);
 										return false;
 									}
 									string inner = null;
-									XmlNodeList nlNetAddressConfig = nhDeviceNetAddress.SelectNodes(ResourceStringLoader.LookupString(-833888566));
-									foreach (XmlNode childNode in nlNetAddressConfig)
+									XmlNodeList scanListNodes = scanListsNode.SelectNodes(ResourceStringLoader.LookupString(-833888566));
+									foreach (XmlNode childNode in scanListNodes)
 									{
 										inner = GetChildText(childNode, ResourceStringLoader.LookupString(-833885957));
-										// Net address entries not already in the configuration are
+										// Scan lists not already in the configuration are
 										// created and added, so the file can extend the list
 										// rather than only update it.
-										DeviceProfile netAddress = newUnit.Project().ScanLists().dby().Find(e => e.ID == Convert.ToInt32(inner));
-										if (netAddress == null)
+										DeviceProfile scanList = newUnit.Project().ScanLists().dby().Find(e => e.ID == Convert.ToInt32(inner));
+										if (scanList == null)
 										{
-											netAddress = new DeviceProfile();
-											newUnit.Project().ScanLists().dby().Add(netAddress);
+											scanList = new DeviceProfile();
+											newUnit.Project().ScanLists().dby().Add(scanList);
 										}
-										if (!ReadDevice(childNode, netAddress, new BaseCapabilities()))
+										if (!ReadDevice(childNode, scanList, new BaseCapabilities()))
 										{
 											ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888569));
 											return false;
@@ -242,21 +242,20 @@ internal sealed partial class ProjectFile
 							}
 							// The window name is derived from the chosen model's product name and
 							// made unique among the open windows.
-							string activeMdi = GenerateUniqueFileName(activeWindow, xmlConfig.GetModel().ProductName);
+							string newFileName = GenerateUniqueFileName(activeWindow, xmlConfig.GetModel().ProductName);
 							// The project window opens only when this check passes. Otherwise the
 							// import returns false after all sections have been read.
 							if (newUnit.Project().TryApply(null))
 							{
-								OpenProjectWindow(activeWindow, newUnit, activeMdi);
+								OpenProjectWindow(activeWindow, newUnit, newFileName);
 								return true;
 							}
 							return false;
 						}
 					}
 				}
-				catch (Exception e)
+				catch (Exception)
 				{
-					e.ToString();
 				}
 			}
 		}
@@ -264,46 +263,46 @@ internal sealed partial class ProjectFile
 	}
 	/// <summary>
 	/// Reads the whole file, checks the fixed 16-byte header and hands the rest to CodeplugProtocol
-	/// to decrypt. Returns true only with binData set to the decrypted bytes. On success, pass
+	/// to decrypt. Returns true only with binData set to the decrypted bytes. On success, password
 	/// holds the password that worked, so the caller can store it in the new project. Any I/O or
 	/// decryption exception is reported as false.
 	/// </summary>
-	private static bool DecryptProjectFile(Form activeWindow, ref string pass, string fileName, ref byte[] binData)
+	private static bool DecryptProjectFile(Form activeWindow, ref string password, string fileName, ref byte[] binData)
 	{
 		try
 		{
-			FileStream strmRpd = new FileStream(fileName, FileMode.Open, FileAccess.Read);
-			byte[] bytes = new byte[strmRpd.Length];
-			byte[] buffXml = null;
-			strmRpd.Read(bytes, 0, (int)strmRpd.Length);
-			strmRpd.Close();
+			FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
+			byte[] bytes = new byte[stream.Length];
+			byte[] encryptedXml = null;
+			stream.Read(bytes, 0, (int)stream.Length);
+			stream.Close();
 			// The header check only runs for files longer than 48 bytes. For such a file, the
 			// first 16 bytes must match Header exactly, or the import stops without asking for a
 			// password.
 			if (bytes != null && bytes.Length > 48)
 			{
-				byte[] csnbuff = new byte[16];
-				Array.Copy(bytes, csnbuff, 16);
-				if (!ArraysEqual(csnbuff, Header))
+				byte[] signature = new byte[16];
+				Array.Copy(bytes, signature, 16);
+				if (!ArraysEqual(signature, Header))
 				{
 					return false;
 				}
-				buffXml = new byte[bytes.Length - 16];
-				Buffer.BlockCopy(bytes, 16, buffXml, 0, bytes.Length - 16);
+				encryptedXml = new byte[bytes.Length - 16];
+				Buffer.BlockCopy(bytes, 16, encryptedXml, 0, bytes.Length - 16);
 			}
-			using PasswordDialog dlgSnInput = new PasswordDialog();
-			bool inputCompleted = false;
+			using PasswordDialog passwordDialog = new PasswordDialog();
+			bool triedEmptyPassword = false;
 			// Password order: first the caller's password, then the empty password, then whatever
-			// the user types. Once the empty password has been tried, inputCompleted stays true,
-			// so every later failure shows the dialog again. Only Cancel on that dialog ends the
-			// loop.
+			// the user types. Once the empty password has been tried, triedEmptyPassword stays
+			// true, so every later failure shows the dialog again. Only Cancel on that dialog ends
+			// the loop.
 			while (true)
 			{
-				CodeplugProtocol.SetEncryptionKey(pass);
-				binData = CodeplugProtocol.DecryptPayload(buffXml);
-				if (string.IsNullOrEmpty(pass))
+				CodeplugProtocol.SetEncryptionKey(password);
+				binData = CodeplugProtocol.DecryptPayload(encryptedXml);
+				if (string.IsNullOrEmpty(password))
 				{
-					inputCompleted = true;
+					triedEmptyPassword = true;
 				}
 				if (binData != null)
 				{
@@ -311,18 +310,18 @@ internal sealed partial class ProjectFile
 				}
 				// A non-empty password that failed is cleared, so the next pass of the loop tries
 				// the empty password before asking the user.
-				if (!inputCompleted)
+				if (!triedEmptyPassword)
 				{
-					pass = string.Empty;
+					password = string.Empty;
 				}
 				else
 				{
 					System.Console.Beep();
-					if (dlgSnInput.ShowDialog(activeWindow) != DialogResult.OK)
+					if (passwordDialog.ShowDialog(activeWindow) != DialogResult.OK)
 					{
 						break;
 					}
-					pass = dlgSnInput.GetPassword();
+					password = passwordDialog.GetPassword();
 				}
 			}
 			return false;
@@ -336,8 +335,7 @@ internal sealed partial class ProjectFile
 	{
 		try
 		{
-			string inner = element.InnerText;
-			return inner;
+			return element.InnerText;
 		}
 		catch
 		{
@@ -348,8 +346,7 @@ internal sealed partial class ProjectFile
 	{
 		try
 		{
-			string inner = node.InnerText;
-			return inner;
+			return node.InnerText;
 		}
 		catch
 		{
@@ -365,8 +362,7 @@ internal sealed partial class ProjectFile
 		try
 		{
 			XmlElement child = node[name];
-			string inner = GetElementText(child);
-			return inner;
+			return GetElementText(child);
 		}
 		catch
 		{
@@ -385,22 +381,21 @@ internal sealed partial class ProjectFile
 			XmlNode productNode = root.SelectSingleNode(ResourceStringLoader.LookupString(-833890002));
 			XmlElement versionElement = productNode[ResourceStringLoader.LookupString(-833888328)];
 			string verValue = versionElement.InnerText;
-			XmlNode cpuModuleInfo = productNode.SelectSingleNode(ResourceStringLoader.LookupString(-833889999));
-			versionElement = cpuModuleInfo[ResourceStringLoader.LookupString(-833890035)];
+			XmlNode infoNode = productNode.SelectSingleNode(ResourceStringLoader.LookupString(-833889999));
+			versionElement = infoNode[ResourceStringLoader.LookupString(-833890035)];
 			string modelCode = versionElement.InnerText;
 			// May yield null for an unknown code. It is passed on to the selection form as is.
 			model = ModelCatalog.FindByCode(modelCode);
-			cpuModuleInfo = productNode.SelectSingleNode(ResourceStringLoader.LookupString(-833890019));
-			versionElement = cpuModuleInfo[ResourceStringLoader.LookupString(-833889952)];
-			int moduleCateType = int.Parse(versionElement.InnerText);
-			versionElement = cpuModuleInfo[ResourceStringLoader.LookupString(-833889922)];
-			int moduleRequestCategory = int.Parse(versionElement.InnerText);
-			dimensions = new Dimensions(moduleCateType, moduleRequestCategory);
+			infoNode = productNode.SelectSingleNode(ResourceStringLoader.LookupString(-833890019));
+			versionElement = infoNode[ResourceStringLoader.LookupString(-833889952)];
+			int lower = int.Parse(versionElement.InnerText);
+			versionElement = infoNode[ResourceStringLoader.LookupString(-833889922)];
+			int upper = int.Parse(versionElement.InnerText);
+			dimensions = new Dimensions(lower, upper);
 			return true;
 		}
-		catch (Exception e)
+		catch (Exception)
 		{
-			e.ToString();
 		}
 		return false;
 	}
@@ -584,9 +579,8 @@ internal sealed partial class ProjectFile
 			}
 			return true;
 		}
-		catch (Exception e)
+		catch (Exception)
 		{
-			e.ToString();
 		}
 		return false;
 	}
@@ -707,9 +701,8 @@ internal sealed partial class ProjectFile
 			xml.CopyTo(data, Header.Length);
 			return true;
 		}
-		catch (Exception e)
+		catch (Exception)
 		{
-			e.ToString();
 		}
 		return false;
 	}

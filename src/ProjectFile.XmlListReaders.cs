@@ -137,9 +137,8 @@ internal sealed partial class ProjectFile
             }
             return true;
         }
-        catch (Exception err)
+        catch (Exception)
         {
-            err.ToString();
         }
         return false;
     }
@@ -213,9 +212,8 @@ internal sealed partial class ProjectFile
 
             return true;
         }
-        catch (Exception err)
+        catch (Exception)
         {
-            err.ToString();
         }
         return false;
     }
@@ -339,9 +337,8 @@ internal sealed partial class ProjectFile
 
             return true;
         }
-        catch (Exception err)
+        catch (Exception)
         {
-            err.ToString();
         }
         return false;
     }
@@ -444,9 +441,8 @@ internal sealed partial class ProjectFile
 
             return true;
         }
-        catch (Exception err)
+        catch (Exception)
         {
-            err.ToString();
         }
         return false;
     }
@@ -519,9 +515,8 @@ internal sealed partial class ProjectFile
 
             return true;
         }
-        catch (Exception err)
+        catch (Exception)
         {
-            err.ToString();
         }
         return false;
     }
@@ -678,9 +673,8 @@ internal sealed partial class ProjectFile
 
             return true;
         }
-        catch (Exception err)
+        catch (Exception)
         {
-            err.ToString();
         }
         return false;
     }
@@ -722,9 +716,8 @@ internal sealed partial class ProjectFile
 
             return true;
         }
-        catch (Exception err)
+        catch (Exception)
         {
-            err.ToString();
         }
         return false;
     }
@@ -797,9 +790,8 @@ internal sealed partial class ProjectFile
 
             return true;
         }
-        catch (Exception err)
+        catch (Exception)
         {
-            err.ToString();
         }
         return false;
     }
