@@ -15,15 +15,15 @@ public class BaseCapabilities
     {
         return false;
     }
-    public virtual bool IsCapability04()
+    public virtual bool HasEnabled()
     {
         return false;
     }
-    public virtual bool IsCapability05()
+    public virtual bool HasLocked()
     {
         return false;
     }
-    public virtual bool IsCapability06()
+    public virtual bool HasScanDelay()
     {
         return false;
     }
@@ -39,20 +39,20 @@ public class BaseCapabilities
     {
         return false;
     }
-    public virtual bool IsCapability10()
+    public virtual bool HasLimit()
     {
         return false;
     }
 
-    public virtual bool IsCapability21()
+    public virtual bool HasPauseMs()
     {
         return false;
     }
-    public virtual bool IsCapability22()
+    public virtual bool HasRepeatCount()
     {
         return false;
     }
-    public virtual bool IsCapability23()
+    public virtual bool HasMaxTotal()
     {
         return false;
     }

@@ -615,7 +615,7 @@ internal sealed partial class ProjectFile
 				&& WriteElement(w, project.ShortMessages(), project.ShortMessageAddress())
 				&& (!project.Features().MenuEnabled() || WriteElement(w, project.MenuSettings(), new ToggleFeatures(), project.MenuSettingsAddress()));
 			w.WriteStartElement(ResourceStringLoader.LookupString(-833904014));
-			done = done && WriteHeader(w, project.ScanSettings(), new ItemSet(), project.ScanSettingsAddress());
+			done = done && WriteScanSettings(w, project.ScanSettings(), new ItemSet(), project.ScanSettingsAddress());
 			w.WriteEndElement();
 			w.WriteStartElement(ResourceStringLoader.LookupString(-833888430));
 			done = done && WriteElement(w, project.SignalingSystem(), new BoolOptions(), project.SignalingSystemAddress());
@@ -624,7 +624,7 @@ internal sealed partial class ProjectFile
 				w.WriteStartElement(ResourceStringLoader.LookupString(-833902941));
 				WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.DigitalRedAlertAddress().ToString());
 				foreach (NamedEntry entry in project.SignalingSystem().dgk())
-					done = done && WriteRecordWithOptions(w, entry, new EntryReader());
+					done = done && WriteRedAlertEntry(w, entry, new EntryReader());
 				w.WriteEndElement();
 			}
 			if (project.Features().MdcEnabled())
@@ -642,7 +642,7 @@ internal sealed partial class ProjectFile
 				w.WriteStartElement(ResourceStringLoader.LookupString(-833888266));
 				WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.AnalogAddressAddress().ToString());
 				foreach (AnalogAddressEntry entry in project.Signals().dbn())
-					done = done && WriteSummary(w, entry);
+					done = done && WriteAddress(w, entry);
 				w.WriteEndElement();
 			}
 			if (project.Features().DigitalAddressEnabled())
@@ -650,20 +650,20 @@ internal sealed partial class ProjectFile
 				w.WriteStartElement(ResourceStringLoader.LookupString(-833888730));
 				WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.DigitalAddressAddress().ToString());
 				foreach (AnalogAddressEntry entry in project.Signals().dbp())
-					done = done && WriteSummary(w, entry);
+					done = done && WriteAddress(w, entry);
 				w.WriteEndElement();
 			}
 			w.WriteEndElement();
 			w.WriteStartElement(ResourceStringLoader.LookupString(-833902895));
 			WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.RxGroupAddress().ToString());
 			foreach (CurveItem item in project.RxGroups().cxv())
-				done = done && WriteItemList(w, item);
+				done = done && WriteRxGroup(w, item);
 			w.WriteEndElement();
 			w.WriteStartElement(ResourceStringLoader.LookupString(-833888646));
 			foreach (Channel zone in project.Zones())
 			{
 				w.WriteStartElement(ResourceStringLoader.LookupString(-833904363));
-				done = done && WriteGroup(w, zone, project.ZoneAddress());
+				done = done && WriteZone(w, zone, project.ZoneAddress());
 				w.WriteEndElement();
 			}
 			w.WriteEndElement();
@@ -686,7 +686,7 @@ internal sealed partial class ProjectFile
 			w.WriteStartElement(ResourceStringLoader.LookupString(-833888537));
 			WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.ScanAddress().ToString());
 			foreach (DeviceProfile list in project.ScanLists().dby())
-				done = done && WriteNode(w, list, new BaseCapabilities());
+				done = done && WriteScanList(w, list, new BaseCapabilities());
 			w.WriteEndElement();
 			w.WriteEndElement();
 			w.Close();

@@ -14,16 +14,16 @@ internal sealed partial class ProjectFile
         {
             XmlElement xmlGroupId = root[ResourceStringLoader.LookupString(-833888328)];
 
-            string v = xmlGroupId.InnerText;
+            string groupText = xmlGroupId.InnerText;
             // A group id that does not match is a skip, not a failure, so the method returns true
             // with nothing changed. A missing group element makes InnerText throw, and the method
             // then returns false.
-            if (groupID.ToString() != v)
+            if (groupID.ToString() != groupText)
             {
                 return true;
             }
 
-            string str = null;
+            string text = null;
             SignalTypes signalType;
             XmlNodeList signalNodes;
             if (digital)
@@ -37,38 +37,38 @@ internal sealed partial class ProjectFile
                 signalNodes = root.SelectNodes(ResourceStringLoader.LookupString(-833887570));
             }
 
-            foreach (XmlNode rea in signalNodes)
+            foreach (XmlNode signalNode in signalNodes)
             {
-                str = GetChildText(rea, ResourceStringLoader.LookupString(-833885957));
+                text = GetChildText(signalNode, ResourceStringLoader.LookupString(-833885957));
 
                 // This is a find-or-create step. An entry that already has this id is updated in
                 // place, so loading merges into the repository rather than replacing it. Only new
                 // ids are added.
-                AnalogAddressEntry entry = repository.Find(signalType, Convert.ToInt32(str));
+                AnalogAddressEntry entry = repository.Find(signalType, Convert.ToInt32(text));
                 if (entry == null)
                 {
                     entry = new AnalogAddressEntry();
-                    entry.ID = Convert.ToInt32(str);
+                    entry.ID = Convert.ToInt32(text);
                     repository.Add(entry);
                 }
 
                 entry.SetType(signalType);
-                entry.Name = GetChildText(rea, ResourceStringLoader.LookupString(-833885970));
+                entry.Name = GetChildText(signalNode, ResourceStringLoader.LookupString(-833885970));
 
-                str = GetChildText(rea, ResourceStringLoader.LookupString(-833894361));
-                entry.SetDataUnit(Convert.ToInt32(str));
+                text = GetChildText(signalNode, ResourceStringLoader.LookupString(-833894361));
+                entry.SetDataUnit(Convert.ToInt32(text));
 
-                str = GetChildText(rea, ResourceStringLoader.LookupString(-833902876));
-                entry.SetDataType(Convert.ToInt32(str));
+                text = GetChildText(signalNode, ResourceStringLoader.LookupString(-833902876));
+                entry.SetDataType(Convert.ToInt32(text));
 
-                str = GetChildText(rea, ResourceStringLoader.LookupString(-833902861));
+                text = GetChildText(signalNode, ResourceStringLoader.LookupString(-833902861));
                 // Enum.Parse accepts a member name or a numeric string and is case-sensitive. An
                 // unknown name throws, and the catch turns that into false. Entries already
                 // updated earlier in the loop keep their changes.
-                entry.SetCallType((CallTypes)Enum.Parse(typeof(CallTypes), str));
+                entry.SetCallType((CallTypes)Enum.Parse(typeof(CallTypes), text));
 
-                str = GetChildText(rea, ResourceStringLoader.LookupString(-833902912));
-                entry.SetMsduType(Convert.ToInt32(str));
+                text = GetChildText(signalNode, ResourceStringLoader.LookupString(-833902912));
+                entry.SetMsduType(Convert.ToInt32(text));
             }
 
             return true;
@@ -80,13 +80,13 @@ internal sealed partial class ProjectFile
         return false;
     }
 
-    private static bool ReadModules(ref XmlDocument mDoc, ModuleCollection modules, byte groupID)
+    private static bool ReadModules(ref XmlDocument doc, ModuleCollection modules, byte groupID)
     {
         try
         {
             XmlNode node = null;
-            XmlNode Temp = mDoc.SelectSingleNode(ResourceStringLoader.LookupString(-833888423));
-            node = Temp.SelectSingleNode(ResourceStringLoader.LookupString(-833902895));
+            XmlNode root = doc.SelectSingleNode(ResourceStringLoader.LookupString(-833888423));
+            node = root.SelectSingleNode(ResourceStringLoader.LookupString(-833902895));
             if (null == node)
             {
                 return true;
@@ -94,45 +94,45 @@ internal sealed partial class ProjectFile
 
             XmlElement xmlGroupId = node[ResourceStringLoader.LookupString(-833888328)];
 
-            string v = xmlGroupId.InnerText;
+            string groupText = xmlGroupId.InnerText;
             // As in ReadSignals, a mismatched group is reported as success. Only a missing module
             // node or a missing group element changes the outcome: the first returns true, the
             // second returns false.
-            if (groupID.ToString() != v)
+            if (groupID.ToString() != groupText)
             {
                 return true;
             }
 
-            string str = null;
-            foreach (XmlNode rea in node.SelectNodes(ResourceStringLoader.LookupString(-833904327)))
+            string text = null;
+            foreach (XmlNode moduleNode in node.SelectNodes(ResourceStringLoader.LookupString(-833904327)))
             {
-                str = GetChildText(rea, ResourceStringLoader.LookupString(-833885957));
+                text = GetChildText(moduleNode, ResourceStringLoader.LookupString(-833885957));
 
                 // The id is parsed twice, once for lookup and once for creation. Both parses use
                 // the same text, so they always agree.
-                CurveItem item = modules.Find(Convert.ToInt32(str));
+                CurveItem item = modules.Find(Convert.ToInt32(text));
                 if (item == null)
                 {
                     item = new CurveItem();
-                    item.ID = Convert.ToInt32(str);
+                    item.ID = Convert.ToInt32(text);
                     modules.Add(item);
                 }
 
-                str = GetChildText(rea, ResourceStringLoader.LookupString(-833885970));
-                item.Name = str;
+                text = GetChildText(moduleNode, ResourceStringLoader.LookupString(-833885970));
+                item.Name = text;
 
                 // If the list node is missing, SelectSingleNode returns null and the next line
                 // throws, so the whole read fails. Any modules read before this point keep their
                 // changes.
-                XmlNode xmlNodeItemList = rea.SelectSingleNode(ResourceStringLoader.LookupString(-833904329));
+                XmlNode xmlNodeItemList = moduleNode.SelectSingleNode(ResourceStringLoader.LookupString(-833904329));
                 XmlNodeList xmlNodeItemListNodes = xmlNodeItemList.SelectNodes(ResourceStringLoader.LookupString(-833904378));
                 int count = 0;
                 // Values are passed to AddValue in document order, so the order in the file is the
                 // order AddValue receives them.
                 for (count = 0; count < xmlNodeItemListNodes.Count; count++)
                 {
-                    str = GetNodeText(xmlNodeItemListNodes[count]);
-                    item.AddValue(Convert.ToInt32(str));
+                    text = GetNodeText(xmlNodeItemListNodes[count]);
+                    item.AddValue(Convert.ToInt32(text));
                 }
             }
             return true;
@@ -151,24 +151,24 @@ internal sealed partial class ProjectFile
     {
         try
         {
-            string str = null;
+            string text = null;
             XmlNodeList channelNodes = root.SelectNodes(ResourceStringLoader.LookupString(-833904363));
             int enabledCount = 0;
 
-            foreach (XmlNode item in channelNodes)
+            foreach (XmlNode channelNode in channelNodes)
             {
-                str = GetChildText(item, ResourceStringLoader.LookupString(-833885957));
+                text = GetChildText(channelNode, ResourceStringLoader.LookupString(-833885957));
 
-                Channel channel = channels.Find(Convert.ToInt32(str));
+                Channel channel = channels.Find(Convert.ToInt32(text));
                 if (channel == null)
                 {
                     channel = new Channel();
-                    channel.ID = Convert.ToInt32(str);
+                    channel.ID = Convert.ToInt32(text);
                     channels.Add(channel);
                 }
 
-                str = GetChildText(item, ResourceStringLoader.LookupString(-833885970));
-                channel.Name = str;
+                text = GetChildText(channelNode, ResourceStringLoader.LookupString(-833885970));
+                channel.Name = text;
 
                 // Only the first maxEnabled channels whose flag is true stay enabled, counted in
                 // document order. For example, with maxEnabled 2 and flags true, false, true,
@@ -177,8 +177,8 @@ internal sealed partial class ProjectFile
                 // less disables every channel.
                 if (enabledCount < maxEnabled)
                 {
-                    str = GetChildText(item, ResourceStringLoader.LookupString(-833904274));
-                    bool enabled = Convert.ToBoolean(str);
+                    text = GetChildText(channelNode, ResourceStringLoader.LookupString(-833904274));
+                    bool enabled = Convert.ToBoolean(text);
                     if (enabled)
                     {
                         enabledCount++;
@@ -190,21 +190,21 @@ internal sealed partial class ProjectFile
                     channel.Enabled = false;
                 }
 
-                XmlNode entryListNode = item.SelectSingleNode(ResourceStringLoader.LookupString(-833904329));
+                XmlNode entryListNode = channelNode.SelectSingleNode(ResourceStringLoader.LookupString(-833904329));
                 // An entry list node is required for every channel. If it is missing, this line
                 // throws and no further channels are read.
                 XmlNodeList entryNodes = entryListNode.SelectNodes(ResourceStringLoader.LookupString(-833904378));
                 foreach (XmlNode entryNode in entryNodes)
                 {
-                    str = GetNodeText(entryNode);
+                    text = GetNodeText(entryNode);
                     // Entries are looked up across the whole collection, not just this channel. An
                     // id that already exists under any channel is left where it is and is not
                     // added to this one, so an id appears only once across all channels.
-                    ChannelEntry entry = channels.FindEntry(Convert.ToInt32(str));
+                    ChannelEntry entry = channels.FindEntry(Convert.ToInt32(text));
                     if (entry == null)
                     {
                         entry = new ChannelEntry();
-                        entry.SetId(Convert.ToInt32(str));
+                        entry.SetId(Convert.ToInt32(text));
                         channel.GetEntries().Add(entry);
                     }
                 }
@@ -222,40 +222,40 @@ internal sealed partial class ProjectFile
     {
         try
         {
-            string str = null;
-            str = GetChildText(root, ResourceStringLoader.LookupString(-833904259));
+            string text = null;
+            text = GetChildText(root, ResourceStringLoader.LookupString(-833904259));
             // Convert.ToInt32(string) parses with the current culture and throws on empty or
             // non-numeric text. Any throw here ends the read with false and leaves the fields
             // already set on the entry.
-            entry.SetValue01(Convert.ToInt32(str));
+            entry.SetValue01(Convert.ToInt32(text));
 
             if (rules.__n221f13ae1bf848aaac9efa7b())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904319));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904319));
                 // Convert.ToBoolean(string) accepts only "True" or "False" in any letter case,
                 // with surrounding whitespace allowed. Text such as "1" or "yes" throws.
-                entry.SetFlag02(Convert.ToBoolean(str));
+                entry.SetFlag02(Convert.ToBoolean(text));
 
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904297));
-                entry.SetFlag03(Convert.ToBoolean(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904297));
+                entry.SetFlag03(Convert.ToBoolean(text));
             }
 
             if (rules.__n45fe78d4a7396ee433e4cca1())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904206));
-                entry.SetFlag04(Convert.ToBoolean(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904206));
+                entry.SetFlag04(Convert.ToBoolean(text));
             }
 
             // These three flags are read unconditionally, before Prepare. Every entry element must
             // carry all of them, or the read fails here.
-            str = GetChildText(root, ResourceStringLoader.LookupString(-833904253));
-            entry.SetFlag05(Convert.ToBoolean(str));
+            text = GetChildText(root, ResourceStringLoader.LookupString(-833904253));
+            entry.SetFlag05(Convert.ToBoolean(text));
 
-            str = GetChildText(root, ResourceStringLoader.LookupString(-833904238));
-            entry.SetFlag06(Convert.ToBoolean(str));
+            text = GetChildText(root, ResourceStringLoader.LookupString(-833904238));
+            entry.SetFlag06(Convert.ToBoolean(text));
 
-            str = GetChildText(root, ResourceStringLoader.LookupString(-833904134));
-            entry.SetFlag07(Convert.ToBoolean(str));
+            text = GetChildText(root, ResourceStringLoader.LookupString(-833904134));
+            entry.SetFlag07(Convert.ToBoolean(text));
 
             // Prepare runs after the fields read above it and before every SupportsField03 to
             // SupportsField13 check below it. Keep reads on the correct side of this call, because
@@ -264,75 +264,75 @@ internal sealed partial class ProjectFile
 
             if (rules.__nb3c32c1f61fba29c99ed44b8())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904189));
-                entry.SetFlag08(Convert.ToBoolean(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904189));
+                entry.SetFlag08(Convert.ToBoolean(text));
             }
 
             if (rules.__ne7824179b14939196c124cfb())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904173));
-                entry.SetValue07(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904173));
+                entry.SetValue07(Convert.ToInt32(text));
             }
 
             if (rules.__nd3a4b1373d0397a7ad17ad7b())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904608));
-                entry.SetFlag09(Convert.ToBoolean(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904608));
+                entry.SetFlag09(Convert.ToBoolean(text));
             }
 
             if (rules.__n9096f1cf09046ce518fe2525())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904590));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904590));
                 // Convert.ToDecimal(string) uses the current culture's decimal separator. The same
                 // file can therefore parse differently, or fail, on a machine with other regional
                 // settings.
-                entry.SetAmount04(Convert.ToDecimal(str));
+                entry.SetAmount04(Convert.ToDecimal(text));
             }
 
             if (rules.__n37592a7f3cd8cad0d8f9a681())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904636));
-                entry.SetValue06(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904636));
+                entry.SetValue06(Convert.ToInt32(text));
             }
 
             if (rules.__n4b76ec15c44481c13424d158())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904533));
-                entry.SetValue02(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904533));
+                entry.SetValue02(Convert.ToInt32(text));
             }
 
             if (rules.__n391dbf44a8c62c62666d545d())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904520));
-                entry.SetValue09(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904520));
+                entry.SetValue09(Convert.ToInt32(text));
             }
 
             // This field is read whatever the rules allow, so every entry element must carry it.
-            str = GetChildText(root, ResourceStringLoader.LookupString(-833904566));
-            entry.SetValue03(Convert.ToInt32(str));
+            text = GetChildText(root, ResourceStringLoader.LookupString(-833904566));
+            entry.SetValue03(Convert.ToInt32(text));
 
             if (rules.__nd7d4e310d49103f7568d9205())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904559));
-                entry.SetValue10(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904559));
+                entry.SetValue10(Convert.ToInt32(text));
             }
 
             if (rules.__n6c51524eebb2fdf0cc74b612())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904469));
-                entry.SetValue11(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904469));
+                entry.SetValue11(Convert.ToInt32(text));
             }
 
             if (rules.__n33e3fe46d31e16ef11be2777())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904449));
-                entry.SetAmount08(Convert.ToDecimal(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904449));
+                entry.SetAmount08(Convert.ToDecimal(text));
             }
 
             if (rules.__naced42c1323370cc26bd96cc())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904511));
-                entry.SetValue05(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904511));
+                entry.SetValue05(Convert.ToInt32(text));
             }
 
             return true;
@@ -350,36 +350,36 @@ internal sealed partial class ProjectFile
             // The bool result of ReadSettingsBase is not checked. If the base read stops partway,
             // the feature fields below are still read, and this method can still return true.
             ReadSettingsBase(root, entry, features);
-            string str = null;
+            string text = null;
 
             if (features.__n57bc1938abf15d1e326ddb56())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904492));
-                entry.__n37e128280f666bfb59bef52b(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904492));
+                entry.__n37e128280f666bfb59bef52b(Convert.ToInt32(text));
             }
 
             if (features.HasFeature02())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904391));
-                entry.__nc59c51dbeb8b5be8fb88fb9c(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904391));
+                entry.__nc59c51dbeb8b5be8fb88fb9c(Convert.ToInt32(text));
             }
 
             if (features.__ne9419825fe6ac68a50ad1b77())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904439));
-                entry.__neef40646b886aef66c7b5743(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904439));
+                entry.__neef40646b886aef66c7b5743(Convert.ToInt32(text));
             }
 
             if (features.__n6c000e32633b94945f5940e5())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904445));
-                entry.SetFlag15(Convert.ToBoolean(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904445));
+                entry.SetFlag15(Convert.ToBoolean(text));
             }
 
             if (features.__nfa8842d87b2233096cd48166())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904429));
-                entry.SetFlag16(Convert.ToBoolean(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904429));
+                entry.SetFlag16(Convert.ToBoolean(text));
             }
 
             if (features.__n62f932923a5e16c49f340081())
@@ -388,55 +388,55 @@ internal sealed partial class ProjectFile
                 // read after them can fail, in which case the texts are already set.
                 entry.SetText08(GetChildText(root, ResourceStringLoader.LookupString(-833903826)));
                 entry.SetText02(GetChildText(root, ResourceStringLoader.LookupString(-833903811)));
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903864));
-                entry.__n2a680809140c3cdcb5a365b8(Convert.ToInt32(str));
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903846));
-                entry.__n69d7f5c518c0bab398babc65(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903864));
+                entry.__n2a680809140c3cdcb5a365b8(Convert.ToInt32(text));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903846));
+                entry.__n69d7f5c518c0bab398babc65(Convert.ToInt32(text));
             }
 
             if (features.__n5ccd0bfafd89aecea4c07e06())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903768));
-                entry.__n115888384d3b4288b9fbbaee(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903768));
+                entry.__n115888384d3b4288b9fbbaee(Convert.ToInt32(text));
             }
 
             if (features.__n91a64c79af0900a18dfd7284())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903752));
-                entry.__n3243bf22ad980937e2ba83a6(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903752));
+                entry.__n3243bf22ad980937e2ba83a6(Convert.ToInt32(text));
             }
 
             // Both values in this pair are read together under one feature. Dropping either read
             // would leave the pair inconsistent in the entry.
             if (features.__n6576021d2b93c2d5f868176c())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903808));
-                entry.SetFlag21(Convert.ToBoolean(str));
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903786));
-                entry.__n45ef375b5f65a7e1bc18766d(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903808));
+                entry.SetFlag21(Convert.ToBoolean(text));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903786));
+                entry.__n45ef375b5f65a7e1bc18766d(Convert.ToInt32(text));
             }
 
             if (features.__n5a314cd7369e6c866eaff94a())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903683));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903683));
             }
 
             if (features.__n0776d2ad9d16bd79f0bbb75c())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903735));
-                entry.__n3d6f2648bc88ee715bc1ee7d(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903735));
+                entry.__n3d6f2648bc88ee715bc1ee7d(Convert.ToInt32(text));
             }
 
             if (features.__n56f6744fa41eeca95759cf1d())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903737));
-                entry.__ne9106b8badfd955f03a3a6e3(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903737));
+                entry.__ne9106b8badfd955f03a3a6e3(Convert.ToInt32(text));
             }
 
             if (features.__nf360efffc57781722a305e9e())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903633));
-                entry.SetFlag25(Convert.ToBoolean(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903633));
+                entry.SetFlag25(Convert.ToBoolean(text));
             }
 
             return true;
@@ -454,63 +454,63 @@ internal sealed partial class ProjectFile
             // The base result is ignored here as well, so a partial base read does not stop the
             // fields below from being read.
             ReadSettingsBase(root, entry, features);
-            string str = null;
+            string text = null;
 
             // The order of these checks does not follow the feature numbers. Each check guards
             // only its own field, so reordering them changes only which fields are set before a
             // failure.
             if (features.__nfde702878a1dcc8c32211fbf())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833880997));
-                entry.SetFlag01(Convert.ToBoolean(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833880997));
+                entry.SetFlag01(Convert.ToBoolean(text));
             }
 
             if (features.__ncced557b51192c1c91857fb9())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903618));
-                entry.SetValue26(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903618));
+                entry.SetValue26(Convert.ToInt32(text));
             }
 
             if (features.__n9fefd639bc7c733e0c49a456())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903666));
-                entry.__n8d5a0d91b885640b03c6b4ce(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903666));
+                entry.__n8d5a0d91b885640b03c6b4ce(Convert.ToInt32(text));
             }
 
             if (features.__n694e6c0ccae81a70246ece0b())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833889793));
-                entry.SetFlag10(Convert.ToBoolean(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833889793));
+                entry.SetFlag10(Convert.ToBoolean(text));
             }
 
             if (features.IsFeature18Enabled())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903659));
-                entry.__n6334d2596e3ad8b621b6a0b8(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903659));
+                entry.__n6334d2596e3ad8b621b6a0b8(Convert.ToInt32(text));
             }
 
             if (features.__n23fd8ccad8007a563f50bce9())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904091));
-                entry.SetFlag29(Convert.ToBoolean(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904091));
+                entry.SetFlag29(Convert.ToBoolean(text));
             }
 
             if (features.IsFeature17Enabled())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904120));
-                entry.__n80e91c056b9071ca81b45e38(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904120));
+                entry.__n80e91c056b9071ca81b45e38(Convert.ToInt32(text));
             }
 
             if (features.IsFeature02Enabled())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904097));
-                entry.SetValue29(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904097));
+                entry.SetValue29(Convert.ToInt32(text));
             }
 
             if (features.IsFeature12Enabled())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904032));
-                entry.SetValue25(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904032));
+                entry.SetValue25(Convert.ToInt32(text));
             }
 
             return true;
@@ -529,146 +529,146 @@ internal sealed partial class ProjectFile
             // FieldRules for the base fields, and the AllowsSetting checks below then gate the
             // extra fields.
             ReadSettingsBase(root, entry, rules);
-            string str = null;
+            string text = null;
 
             // Settings 01 to 09 read the same elements as ReadCompactSettings, and settings 10 to
             // 22 read the same elements as ReadExtendedSettings. Keep the element keys in step
             // with those two methods.
             if (rules.__nfe562f8e5d67f920b6cdf081())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833880997));
-                entry.SetFlag01(Convert.ToBoolean(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833880997));
+                entry.SetFlag01(Convert.ToBoolean(text));
             }
 
             if (rules.__n36a0de0a94a854165e58aea8())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903618));
-                entry.SetValue26(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903618));
+                entry.SetValue26(Convert.ToInt32(text));
             }
 
             if (rules.__n4dc9b69c26976e9bc80304b6())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903666));
-                entry.__n8d5a0d91b885640b03c6b4ce(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903666));
+                entry.__n8d5a0d91b885640b03c6b4ce(Convert.ToInt32(text));
             }
 
             if (rules.__n3ade7c8932162f16f061a94f())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833889793));
-                entry.SetFlag10(Convert.ToBoolean(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833889793));
+                entry.SetFlag10(Convert.ToBoolean(text));
             }
 
             if (rules.__n7d490061d587f25460d5ba50())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903659));
-                entry.__n6334d2596e3ad8b621b6a0b8(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903659));
+                entry.__n6334d2596e3ad8b621b6a0b8(Convert.ToInt32(text));
             }
 
             if (rules.__nd1bf43011f4b54f3afa84d5b())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904091));
-                entry.SetFlag29(Convert.ToBoolean(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904091));
+                entry.SetFlag29(Convert.ToBoolean(text));
             }
 
             if (rules.__n5be0d3a2dc29cb251bea8fa1())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904120));
-                entry.__n80e91c056b9071ca81b45e38(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904120));
+                entry.__n80e91c056b9071ca81b45e38(Convert.ToInt32(text));
             }
 
             if (rules.__n93ccdebcab3578f7796c1231())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904097));
-                entry.SetValue29(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904097));
+                entry.SetValue29(Convert.ToInt32(text));
             }
 
             if (rules.__nab8925d37371cd617de6f298())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904032));
-                entry.SetValue25(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904032));
+                entry.SetValue25(Convert.ToInt32(text));
             }
 
             if (rules.__n2d8b99d4bcab429eeabeff47())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904492));
-                entry.__n37e128280f666bfb59bef52b(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904492));
+                entry.__n37e128280f666bfb59bef52b(Convert.ToInt32(text));
             }
 
             if (rules.AllowsSetting11())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904391));
-                entry.__nc59c51dbeb8b5be8fb88fb9c(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904391));
+                entry.__nc59c51dbeb8b5be8fb88fb9c(Convert.ToInt32(text));
             }
 
             if (rules.__n229573225629e1ed9d104a56())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904439));
-                entry.__neef40646b886aef66c7b5743(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904439));
+                entry.__neef40646b886aef66c7b5743(Convert.ToInt32(text));
             }
 
             if (rules.__ndaf42ee6eb21637e1eaffe37())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904445));
-                entry.SetFlag15(Convert.ToBoolean(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904445));
+                entry.SetFlag15(Convert.ToBoolean(text));
             }
 
             if (rules.__n952617645d2a0c8a69aa5bd2())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833904429));
-                entry.SetFlag16(Convert.ToBoolean(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833904429));
+                entry.SetFlag16(Convert.ToBoolean(text));
             }
 
             if (rules.__n85f1daf23f0aa59174738a13())
             {
                 entry.SetText08(GetChildText(root, ResourceStringLoader.LookupString(-833903826)));
                 entry.SetText02(GetChildText(root, ResourceStringLoader.LookupString(-833903811)));
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903864));
-                entry.__n2a680809140c3cdcb5a365b8(Convert.ToInt32(str));
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903846));
-                entry.__n69d7f5c518c0bab398babc65(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903864));
+                entry.__n2a680809140c3cdcb5a365b8(Convert.ToInt32(text));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903846));
+                entry.__n69d7f5c518c0bab398babc65(Convert.ToInt32(text));
             }
 
             if (rules.__n1ebef03fb72f381cceb2cd67())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903768));
-                entry.__n115888384d3b4288b9fbbaee(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903768));
+                entry.__n115888384d3b4288b9fbbaee(Convert.ToInt32(text));
             }
 
             if (rules.__ne4d652ebf4e418c06201836f())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903752));
-                entry.__n3243bf22ad980937e2ba83a6(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903752));
+                entry.__n3243bf22ad980937e2ba83a6(Convert.ToInt32(text));
             }
 
             if (rules.__nd3930a56f824bd59fe4c363f())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903808));
-                entry.SetFlag21(Convert.ToBoolean(str));
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903786));
-                entry.__n45ef375b5f65a7e1bc18766d(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903808));
+                entry.SetFlag21(Convert.ToBoolean(text));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903786));
+                entry.__n45ef375b5f65a7e1bc18766d(Convert.ToInt32(text));
             }
 
             if (rules.__ne917a6269819213879baaa33())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903683));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903683));
             }
 
             if (rules.__n3d98223863d4870b9adac71d())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903735));
-                entry.__n3d6f2648bc88ee715bc1ee7d(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903735));
+                entry.__n3d6f2648bc88ee715bc1ee7d(Convert.ToInt32(text));
             }
 
             if (rules.__na997f7e66e840c1b2defce4b())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903737));
-                entry.__ne9106b8badfd955f03a3a6e3(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903737));
+                entry.__ne9106b8badfd955f03a3a6e3(Convert.ToInt32(text));
             }
 
             if (rules.__n29eb9b7c409d9235b3b6a782())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903633));
-                entry.SetFlag25(Convert.ToBoolean(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903633));
+                entry.SetFlag25(Convert.ToBoolean(text));
             }
 
             return true;
@@ -679,12 +679,12 @@ internal sealed partial class ProjectFile
         return false;
     }
 
-    private static bool ReadItems(ref XmlDocument mDoc, ItemRegistry registry, ItemSet items, byte groupID)
+    private static bool ReadItems(ref XmlDocument doc, ItemRegistry registry, ItemSet items, byte groupID)
     {
         try
         {
-            XmlNode Temp = mDoc.SelectSingleNode(ResourceStringLoader.LookupString(-833888423));
-            XmlNode node = Temp.SelectSingleNode(ResourceStringLoader.LookupString(-833904014));
+            XmlNode root = doc.SelectSingleNode(ResourceStringLoader.LookupString(-833888423));
+            XmlNode node = root.SelectSingleNode(ResourceStringLoader.LookupString(-833904014));
             // A project without this node is treated as having nothing to read, and the method
             // returns true.
             if (null == node)
@@ -692,26 +692,26 @@ internal sealed partial class ProjectFile
                 return true;
             }
 
-            string str;
+            string text;
             XmlElement xmlGroupId = node[ResourceStringLoader.LookupString(-833888328)];
-            string v = xmlGroupId.InnerText;
-            if (groupID.ToString() != v)
+            string groupText = xmlGroupId.InnerText;
+            if (groupID.ToString() != groupText)
             {
                 return true;
             }
 
             // Each registry value is written only when the item set reports the matching option.
             // Otherwise the registry keeps its previous value.
-            if (items.HasOption01())
+            if (items.HasLimit())
             {
-                str = GetChildText(node, ResourceStringLoader.LookupString(-833904057));
-                registry.SetLimit(Convert.ToInt32(str));
+                text = GetChildText(node, ResourceStringLoader.LookupString(-833904057));
+                registry.SetLimit(Convert.ToInt32(text));
             }
 
-            if (items.HasOption02())
+            if (items.HasEnabled())
             {
-                str = GetChildText(node, ResourceStringLoader.LookupString(-833904044));
-                registry.SetEnabled(Convert.ToBoolean(str));
+                text = GetChildText(node, ResourceStringLoader.LookupString(-833904044));
+                registry.SetEnabled(Convert.ToBoolean(text));
             }
 
             return true;
@@ -730,50 +730,50 @@ internal sealed partial class ProjectFile
     {
         try
         {
-            string str = GetChildText(root, ResourceStringLoader.LookupString(-833885957));
-            device.ID = Convert.ToInt32(str);
+            string text = GetChildText(root, ResourceStringLoader.LookupString(-833885957));
+            device.ID = Convert.ToInt32(text);
             device.Name = GetChildText(root, ResourceStringLoader.LookupString(-833885970));
 
-            if (capabilities.IsCapability05())
+            if (capabilities.HasLocked())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903944));
-                device.SetLocked(Convert.ToBoolean(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903944));
+                device.SetLocked(Convert.ToBoolean(text));
             }
 
-            if (capabilities.IsCapability06())
+            if (capabilities.HasScanDelay())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903988));
-                device.SetScanDelay(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903988));
+                device.SetScanDelay(Convert.ToInt32(text));
             }
 
-            if (capabilities.IsCapability21())
+            if (capabilities.HasPauseMs())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903982));
-                device.SetPauseMs(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903982));
+                device.SetPauseMs(Convert.ToInt32(text));
             }
 
-            if (capabilities.IsCapability10())
+            if (capabilities.HasLimit())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903903));
-                device.SetLimit(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903903));
+                device.SetLimit(Convert.ToInt32(text));
             }
 
-            if (capabilities.IsCapability22())
+            if (capabilities.HasRepeatCount())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903883));
-                device.SetRepeatCount(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903883));
+                device.SetRepeatCount(Convert.ToInt32(text));
             }
 
-            if (capabilities.IsCapability04())
+            if (capabilities.HasEnabled())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833903910));
-                device.SetEnabled(Convert.ToBoolean(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833903910));
+                device.SetEnabled(Convert.ToBoolean(text));
             }
 
-            if (capabilities.IsCapability23())
+            if (capabilities.HasMaxTotal())
             {
-                str = GetChildText(root, ResourceStringLoader.LookupString(-833901269));
-                device.SetMaxTotal(Convert.ToInt32(str));
+                text = GetChildText(root, ResourceStringLoader.LookupString(-833901269));
+                device.SetMaxTotal(Convert.ToInt32(text));
             }
 
             // The code list node is required. If it is missing, the read throws after the device
@@ -784,8 +784,8 @@ internal sealed partial class ProjectFile
             // are not cleared first.
             foreach (XmlNode codeNode in codeNodes)
             {
-                str = GetNodeText(codeNode);
-                device.AddCode(Convert.ToInt32(str));
+                text = GetNodeText(codeNode);
+                device.AddCode(Convert.ToInt32(text));
             }
 
             return true;

@@ -4,11 +4,11 @@ using System.Xml;
 internal sealed partial class ProjectFile
 {
     /// <summary>
-    /// Writes one record as its own element: ID and Name always, then each option only when k
-    /// reports it enabled. Returns false if anything throws, and the element opened here is then
+    /// Writes one record as its own element: ID and Name always, then each option only when
+    /// options reports it enabled. Returns false if anything throws, and the element opened here is then
     /// left open.
     /// </summary>
-    private static bool WriteRecordWithOptions(XmlWriter w, NamedEntry t, EntryReader k)
+    private static bool WriteRedAlertEntry(XmlWriter w, NamedEntry entry, EntryReader options)
     {
         // Any exception, including one from a null member, is caught and turned into false.
         // Nothing is rethrown, so the result is the only sign of failure. Values written before
@@ -19,16 +19,16 @@ internal sealed partial class ProjectFile
             // Concatenating with "" yields an empty string if ID is a null reference instead of
             // throwing. Name.ToString() below throws on a null Name, which makes the method return
             // false.
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), "" + t.ID);
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), t.Name.ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), "" + entry.ID);
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), entry.Name.ToString());
             // Each flag is checked on its own, so any subset of the six options can appear, and a
             // reader must treat every one as optional.
-            if (k.HasPriority()) WriteAttribute(w, ResourceStringLoader.LookupString(-833902671), t.GetPriority().ToString());
-            if (k.HasCapacity()) WriteAttribute(w, ResourceStringLoader.LookupString(-833902959), t.GetCapacity().ToString());
-            if (k.HasRetries()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903066), t.GetRetries().ToString());
-            if (k.HasOffset()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903379), t.GetOffset().ToString());
-            if (k.HasThreshold()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903077), t.GetThreshold().ToString());
-            if (k.HasTimeout()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903009), t.GetTimeout().ToString());
+            if (options.HasPriority()) WriteAttribute(w, ResourceStringLoader.LookupString(-833902671), entry.GetPriority().ToString());
+            if (options.HasCapacity()) WriteAttribute(w, ResourceStringLoader.LookupString(-833902959), entry.GetCapacity().ToString());
+            if (options.HasRetries()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903066), entry.GetRetries().ToString());
+            if (options.HasOffset()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903379), entry.GetOffset().ToString());
+            if (options.HasThreshold()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903077), entry.GetThreshold().ToString());
+            if (options.HasTimeout()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903009), entry.GetTimeout().ToString());
             w.WriteEndElement(); return true;
         }
         catch (Exception)
@@ -37,23 +37,23 @@ internal sealed partial class ProjectFile
         }
     }
     /// <summary>
-    /// Writes a summary as one element with five values after ID and Name. None of them is gated by
+    /// Writes an address as one element with five values after ID and Name. None of them is gated by
     /// a flag.
     /// </summary>
-    private static bool WriteSummary(XmlWriter w, AnalogAddressEntry r)
+    private static bool WriteAddress(XmlWriter w, AnalogAddressEntry address)
     {
         try
         {
             w.WriteStartElement(ResourceStringLoader.LookupString(-833887570));
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), "" + r.ID);
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), r.Name.ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833894361), r.__n0aabb5dedd27e045c09d86f1().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833902876), r.__ncea283901578039daa81f248().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833902861), r.czh().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), "" + address.ID);
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), address.Name.ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833894361), address.__n0aabb5dedd27e045c09d86f1().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833902876), address.__ncea283901578039daa81f248().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833902861), address.czh().ToString());
             // The value written two lines above goes out again here, under the key the channel
             // entry writers use for their third value.
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), r.__ncea283901578039daa81f248().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833902912), r.te().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), address.__ncea283901578039daa81f248().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833902912), address.te().ToString());
             w.WriteEndElement(); return true;
         }
         catch (Exception)
@@ -62,22 +62,22 @@ internal sealed partial class ProjectFile
         }
     }
     /// <summary>
-    /// Writes a curve as an element holding ID, Name and a child container with one value per item,
+    /// Writes an RX group as an element holding ID, Name and a child container with one value per item,
     /// in index order.
     /// </summary>
-    private static bool WriteItemList(XmlWriter w, CurveItem d) 
+    private static bool WriteRxGroup(XmlWriter w, CurveItem group) 
     {
         try
         {
             w.WriteStartElement(ResourceStringLoader.LookupString(-833904327));
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), "" + d.ID);
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), d.Name.ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), "" + group.ID);
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), group.Name.ToString());
             w.WriteStartElement(ResourceStringLoader.LookupString(-833904329));
             // dgc() is re-evaluated on every pass. With a count of zero the container element is
-            // still written, empty. For example, a count of 3 writes d[0], d[1] and d[2] under the
+            // still written, empty. For example, a count of 3 writes group[0], group[1] and group[2] under the
             // same key.
-            for (int i = 0; i < d.dgc(); i++)
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904378), d[i].ToString());
+            for (int i = 0; i < group.dgc(); i++)
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904378), group[i].ToString());
             w.WriteEndElement();
             w.WriteEndElement();
             return true;
@@ -88,22 +88,22 @@ internal sealed partial class ProjectFile
         return false;
     }
     /// <summary>
-    /// Writes a channel group's values into the element the caller has already opened, so the
+    /// Writes a zone's values into the element the caller has already opened, so the
     /// caller must start and end that element. Only the child container opened here is also closed
     /// here.
     /// </summary>
-    private static bool WriteGroup(XmlWriter w, Channel u, byte n)
+    private static bool WriteZone(XmlWriter w, Channel zone, byte version)
     {
         try 
         {
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), ""+u.ID);
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), u.Name.ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833904274), u.Enabled.ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), ""+zone.ID);
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), zone.Name.ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904274), zone.Enabled.ToString());
             w.WriteStartElement(ResourceStringLoader.LookupString(-833904329));
             // Each entry contributes only the value the entry writers put under the ID key. The
             // group lists its entries by that value, in the order GetEntries() yields them.
-            foreach (ChannelEntry o in u.GetEntries())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904378), o.GetId().ToString());
+            foreach (ChannelEntry entry in zone.GetEntries())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904378), entry.GetId().ToString());
             w.WriteEndElement();
             return true;
         }
@@ -117,48 +117,48 @@ internal sealed partial class ProjectFile
     /// three entry writers call this after their first three values and before their own gated
     /// fields, which fixes where these fields appear.
     /// </summary>
-    private static bool WriteEntryWithFlags(XmlWriter w, ChannelEntry v, FieldRules a)
+    private static bool WriteEntryWithFlags(XmlWriter w, ChannelEntry entry, FieldRules rules)
     {
         try
         {
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833904259), v.GetValue01().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904259), entry.GetValue01().ToString());
             // This flag gates two values together, so they are either both present or both absent.
-            if (a.__n221f13ae1bf848aaac9efa7b())
+            if (rules.__n221f13ae1bf848aaac9efa7b())
             {
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904319), v.GetFlag02().ToString());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904297), v.GetFlag03().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904319), entry.GetFlag02().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904297), entry.GetFlag03().ToString());
             }
-            if (a.__n45fe78d4a7396ee433e4cca1())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904206), v.GetFlag04().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833904253), v.GetFlag05().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833904238), v.GetFlag06().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833904134), v.GetFlag07().ToString());
-            a.__nc0e8405ec075a097d000721e();
-            if (a.__nb3c32c1f61fba29c99ed44b8())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904189), v.GetFlag08().ToString());
-            if (a.__ne7824179b14939196c124cfb())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904173), v.GetValue07().ToString());
-            if (a.__nd3a4b1373d0397a7ad17ad7b())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904608), v.GetFlag09().ToString());
-            if (a.__n9096f1cf09046ce518fe2525())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904590), v.GetAmount04().ToString());
-            if (a.__n37592a7f3cd8cad0d8f9a681())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904636), v.GetValue06().ToString());
-            if (a.__n4b76ec15c44481c13424d158())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904533), v.GetValue02().ToString());
-            if (a.__n391dbf44a8c62c62666d545d())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904520), v.GetValue09().ToString());
+            if (rules.__n45fe78d4a7396ee433e4cca1())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904206), entry.GetFlag04().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904253), entry.GetFlag05().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904238), entry.GetFlag06().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904134), entry.GetFlag07().ToString());
+            rules.__nc0e8405ec075a097d000721e();
+            if (rules.__nb3c32c1f61fba29c99ed44b8())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904189), entry.GetFlag08().ToString());
+            if (rules.__ne7824179b14939196c124cfb())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904173), entry.GetValue07().ToString());
+            if (rules.__nd3a4b1373d0397a7ad17ad7b())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904608), entry.GetFlag09().ToString());
+            if (rules.__n9096f1cf09046ce518fe2525())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904590), entry.GetAmount04().ToString());
+            if (rules.__n37592a7f3cd8cad0d8f9a681())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904636), entry.GetValue06().ToString());
+            if (rules.__n4b76ec15c44481c13424d158())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904533), entry.GetValue02().ToString());
+            if (rules.__n391dbf44a8c62c62666d545d())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904520), entry.GetValue09().ToString());
             // This is written whatever the flags say, in the middle of the gated run, so its
             // position in the output depends on which flags before it are set.
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833904566), v.GetValue03().ToString());
-            if (a.__nd7d4e310d49103f7568d9205())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904559), v.GetValue10().ToString());
-            if (a.__n6c51524eebb2fdf0cc74b612())
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833904469), v.GetValue11().ToString());
-            if (a.__n33e3fe46d31e16ef11be2777())
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833904449), v.GetAmount08().ToString());
-            if (a.__naced42c1323370cc26bd96cc())
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833904511), v.GetValue05().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904566), entry.GetValue03().ToString());
+            if (rules.__nd7d4e310d49103f7568d9205())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904559), entry.GetValue10().ToString());
+            if (rules.__n6c51524eebb2fdf0cc74b612())
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904469), entry.GetValue11().ToString());
+            if (rules.__n33e3fe46d31e16ef11be2777())
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904449), entry.GetAmount08().ToString());
+            if (rules.__naced42c1323370cc26bd96cc())
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904511), entry.GetValue05().ToString());
             return true;
         }
         catch(Exception)
@@ -168,50 +168,50 @@ internal sealed partial class ProjectFile
     }
     /// <summary>
     /// Writes a full-options channel entry into the caller's open element. It writes the same value
-    /// under three keys, then the shared fields, then the fields gated by a.
+    /// under three keys, then the shared fields, then the fields gated by features.
     /// </summary>
-    private static bool WriteEntryFullOptions(XmlWriter w, ChannelEntry v, FeatureFlagsBase a)
+    private static bool WriteEntryFullOptions(XmlWriter w, ChannelEntry entry, FeatureFlagsBase features)
     {
         try
         {
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), v.GetId().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), ""+v.Tag);
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), ""+v.Type);
-            // a is passed where FieldRules is expected, so the shared fields and the fields below
-            // are gated by the same flags object.
-            WriteEntryWithFlags(w, v, a);
-            if (a.__n57bc1938abf15d1e326ddb56()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904492), v.__n37e128280f666bfb59bef52b().ToString());
-            if (a.HasFeature02()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904391), ""+v.__nc59c51dbeb8b5be8fb88fb9c());
-            if (a.__ne9419825fe6ac68a50ad1b77()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904439), v.__neef40646b886aef66c7b5743().ToString());
-            if (a.__n6c000e32633b94945f5940e5()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904445), v.GetFlag15().ToString());
-            if (a.__nfa8842d87b2233096cd48166()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904429), v.GetFlag16().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), entry.GetId().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), ""+entry.Tag);
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), ""+entry.Type);
+            // features is passed where FieldRules is expected, so the shared fields and the
+            // fields below are gated by the same flags object.
+            WriteEntryWithFlags(w, entry, features);
+            if (features.__n57bc1938abf15d1e326ddb56()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904492), entry.__n37e128280f666bfb59bef52b().ToString());
+            if (features.HasFeature02()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904391), ""+entry.__nc59c51dbeb8b5be8fb88fb9c());
+            if (features.__ne9419825fe6ac68a50ad1b77()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904439), entry.__neef40646b886aef66c7b5743().ToString());
+            if (features.__n6c000e32633b94945f5940e5()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904445), entry.GetFlag15().ToString());
+            if (features.__nfa8842d87b2233096cd48166()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904429), entry.GetFlag16().ToString());
             // Four values hang on one flag and appear together or not at all.
-            if (a.__n62f932923a5e16c49f340081())
+            if (features.__n62f932923a5e16c49f340081())
             {
                 // These two go in without ToString, so a WriteAttribute overload for their type
                 // does the formatting.
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903826), v.GetText08());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903811), v.GetText02());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903864), v.__n2a680809140c3cdcb5a365b8().ToString());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903846), v.__n69d7f5c518c0bab398babc65().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903826), entry.GetText08());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903811), entry.GetText02());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903864), entry.__n2a680809140c3cdcb5a365b8().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903846), entry.__n69d7f5c518c0bab398babc65().ToString());
             }
-            if (a.__n5ccd0bfafd89aecea4c07e06())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903768), v.__n115888384d3b4288b9fbbaee().ToString());
-            if (a.__n91a64c79af0900a18dfd7284())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903752), v.__n3243bf22ad980937e2ba83a6().ToString());
-            if (a.__n6576021d2b93c2d5f868176c())
+            if (features.__n5ccd0bfafd89aecea4c07e06())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903768), entry.__n115888384d3b4288b9fbbaee().ToString());
+            if (features.__n91a64c79af0900a18dfd7284())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903752), entry.__n3243bf22ad980937e2ba83a6().ToString());
+            if (features.__n6576021d2b93c2d5f868176c())
             {
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903808), v.GetFlag21().ToString());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903786), v.__n45ef375b5f65a7e1bc18766d().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903808), entry.GetFlag21().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903786), entry.__n45ef375b5f65a7e1bc18766d().ToString());
             }
-            if (a.__n5a314cd7369e6c866eaff94a())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903683), v.__nd577a70d137ff9c4bfb5d955().ToString());
-            if (a.__n0776d2ad9d16bd79f0bbb75c())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903735), v.__n3d6f2648bc88ee715bc1ee7d().ToString());
-            if (a.__n56f6744fa41eeca95759cf1d())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903737), v.__ne9106b8badfd955f03a3a6e3().ToString());
-            if (a.__nf360efffc57781722a305e9e())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903633), v.GetFlag25().ToString());
+            if (features.__n5a314cd7369e6c866eaff94a())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903683), entry.__nd577a70d137ff9c4bfb5d955().ToString());
+            if (features.__n0776d2ad9d16bd79f0bbb75c())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903735), entry.__n3d6f2648bc88ee715bc1ee7d().ToString());
+            if (features.__n56f6744fa41eeca95759cf1d())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903737), entry.__ne9106b8badfd955f03a3a6e3().ToString());
+            if (features.__nf360efffc57781722a305e9e())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903633), entry.GetFlag25().ToString());
             return true;
         }
         catch (Exception)
@@ -223,32 +223,32 @@ internal sealed partial class ProjectFile
     /// Same layout as the full-options writer, with a shorter set of flag-gated fields after the
     /// shared ones.
     /// </summary>
-    private static bool WriteEntryShortOptions(XmlWriter w, ChannelEntry v, DefaultFeatures a)
+    private static bool WriteEntryShortOptions(XmlWriter w, ChannelEntry entry, DefaultFeatures features)
     {
         try
         {
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), v.GetId().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), ""+v.Tag);
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), ""+v.Type);
-            WriteEntryWithFlags(w, v, a);
-            if (a.__nfde702878a1dcc8c32211fbf())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833880997), v.GetFlag01().ToString());
-            if (a.__ncced557b51192c1c91857fb9())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903618), v.GetValue26().ToString());
-            if (a.__n9fefd639bc7c733e0c49a456())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903666), v.__n8d5a0d91b885640b03c6b4ce().ToString());
-            if (a.__n694e6c0ccae81a70246ece0b())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833889793), v.GetFlag10().ToString());
-            if (a.IsFeature18Enabled())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903659), v.__n6334d2596e3ad8b621b6a0b8().ToString());
-            if (a.__n23fd8ccad8007a563f50bce9())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904091), v.GetFlag29().ToString());
-            if (a.IsFeature17Enabled())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904120), v.__n80e91c056b9071ca81b45e38().ToString());
-            if (a.IsFeature02Enabled())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904097), v.GetValue29().ToString());
-            if (a.IsFeature12Enabled())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904032), v.GetValue25().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), entry.GetId().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), ""+entry.Tag);
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), ""+entry.Type);
+            WriteEntryWithFlags(w, entry, features);
+            if (features.__nfde702878a1dcc8c32211fbf())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833880997), entry.GetFlag01().ToString());
+            if (features.__ncced557b51192c1c91857fb9())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903618), entry.GetValue26().ToString());
+            if (features.__n9fefd639bc7c733e0c49a456())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903666), entry.__n8d5a0d91b885640b03c6b4ce().ToString());
+            if (features.__n694e6c0ccae81a70246ece0b())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833889793), entry.GetFlag10().ToString());
+            if (features.IsFeature18Enabled())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903659), entry.__n6334d2596e3ad8b621b6a0b8().ToString());
+            if (features.__n23fd8ccad8007a563f50bce9())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904091), entry.GetFlag29().ToString());
+            if (features.IsFeature17Enabled())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904120), entry.__n80e91c056b9071ca81b45e38().ToString());
+            if (features.IsFeature02Enabled())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904097), entry.GetValue29().ToString());
+            if (features.IsFeature12Enabled())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904032), entry.GetValue25().ToString());
             return true;
         }
         catch (Exception)
@@ -258,70 +258,70 @@ internal sealed partial class ProjectFile
     }
     /// <summary>
     /// Writes the short-option fields first, then the full-option ones, each behind its own flag on
-    /// a.
+    /// rules.
     /// </summary>
-    private static bool WriteEntryExtendedOptions(XmlWriter w, ChannelEntry v, MixedRules a)
+    private static bool WriteEntryExtendedOptions(XmlWriter w, ChannelEntry entry, MixedRules rules)
     {
         try
         {
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), v.GetId().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), ""+v.Tag);
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), ""+v.Type);
-            WriteEntryWithFlags(w, v, a);
-            if (a.__nfe562f8e5d67f920b6cdf081())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833880997), v.GetFlag01().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), entry.GetId().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), ""+entry.Tag);
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), ""+entry.Type);
+            WriteEntryWithFlags(w, entry, rules);
+            if (rules.__nfe562f8e5d67f920b6cdf081())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833880997), entry.GetFlag01().ToString());
             // If the getter returns a null reference, ""+ gives an empty string here, where the
             // short writer's ToString would throw and make it return false.
-            if (a.__n36a0de0a94a854165e58aea8())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903618), ""+v.GetValue26());
-            if (a.__n4dc9b69c26976e9bc80304b6())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903666), ""+v.__n8d5a0d91b885640b03c6b4ce());
-            if (a.__n3ade7c8932162f16f061a94f())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833889793), v.GetFlag10().ToString());
-            if (a.__n7d490061d587f25460d5ba50())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903659), v.__n6334d2596e3ad8b621b6a0b8().ToString());
-            if (a.__nd1bf43011f4b54f3afa84d5b())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904091), v.GetFlag29().ToString());
-            if (a.__n5be0d3a2dc29cb251bea8fa1())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904120), v.__n80e91c056b9071ca81b45e38().ToString());
-            if (a.__n93ccdebcab3578f7796c1231())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904097), v.GetValue29().ToString());
-            if (a.__nab8925d37371cd617de6f298())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904032), v.GetValue25().ToString());
-            if (a.__n2d8b99d4bcab429eeabeff47())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904492), ""+v.__n37e128280f666bfb59bef52b());
-            if (a.AllowsSetting11())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904391), ""+v.__nc59c51dbeb8b5be8fb88fb9c());
-            if (a.__n229573225629e1ed9d104a56())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904439), ""+v.__neef40646b886aef66c7b5743());
-            if (a.__ndaf42ee6eb21637e1eaffe37())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904445), v.GetFlag15().ToString());
-            if (a.__n952617645d2a0c8a69aa5bd2())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904429), v.GetFlag16().ToString());
-            if (a.__n85f1daf23f0aa59174738a13())
+            if (rules.__n36a0de0a94a854165e58aea8())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903618), ""+entry.GetValue26());
+            if (rules.__n4dc9b69c26976e9bc80304b6())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903666), ""+entry.__n8d5a0d91b885640b03c6b4ce());
+            if (rules.__n3ade7c8932162f16f061a94f())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833889793), entry.GetFlag10().ToString());
+            if (rules.__n7d490061d587f25460d5ba50())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903659), entry.__n6334d2596e3ad8b621b6a0b8().ToString());
+            if (rules.__nd1bf43011f4b54f3afa84d5b())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904091), entry.GetFlag29().ToString());
+            if (rules.__n5be0d3a2dc29cb251bea8fa1())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904120), entry.__n80e91c056b9071ca81b45e38().ToString());
+            if (rules.__n93ccdebcab3578f7796c1231())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904097), entry.GetValue29().ToString());
+            if (rules.__nab8925d37371cd617de6f298())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904032), entry.GetValue25().ToString());
+            if (rules.__n2d8b99d4bcab429eeabeff47())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904492), ""+entry.__n37e128280f666bfb59bef52b());
+            if (rules.AllowsSetting11())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904391), ""+entry.__nc59c51dbeb8b5be8fb88fb9c());
+            if (rules.__n229573225629e1ed9d104a56())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904439), ""+entry.__neef40646b886aef66c7b5743());
+            if (rules.__ndaf42ee6eb21637e1eaffe37())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904445), entry.GetFlag15().ToString());
+            if (rules.__n952617645d2a0c8a69aa5bd2())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904429), entry.GetFlag16().ToString());
+            if (rules.__n85f1daf23f0aa59174738a13())
             {
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903826), v.GetText08());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903811), v.GetText02());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903864), v.__n2a680809140c3cdcb5a365b8().ToString());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903846), v.__n69d7f5c518c0bab398babc65().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903826), entry.GetText08());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903811), entry.GetText02());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903864), entry.__n2a680809140c3cdcb5a365b8().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903846), entry.__n69d7f5c518c0bab398babc65().ToString());
             }
-            if (a.__n1ebef03fb72f381cceb2cd67())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903768), v.__n115888384d3b4288b9fbbaee().ToString());
-            if (a.__ne4d652ebf4e418c06201836f())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903752), v.__n3243bf22ad980937e2ba83a6().ToString());
-            if (a.__nd3930a56f824bd59fe4c363f())
+            if (rules.__n1ebef03fb72f381cceb2cd67())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903768), entry.__n115888384d3b4288b9fbbaee().ToString());
+            if (rules.__ne4d652ebf4e418c06201836f())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903752), entry.__n3243bf22ad980937e2ba83a6().ToString());
+            if (rules.__nd3930a56f824bd59fe4c363f())
             {
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903808), v.GetFlag21().ToString());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903786), v.__n45ef375b5f65a7e1bc18766d().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903808), entry.GetFlag21().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903786), entry.__n45ef375b5f65a7e1bc18766d().ToString());
             }
-            if (a.__ne917a6269819213879baaa33())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903683), v.__nd577a70d137ff9c4bfb5d955().ToString());
-            if (a.__n3d98223863d4870b9adac71d())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903735), v.__n3d6f2648bc88ee715bc1ee7d().ToString());
-            if (a.__na997f7e66e840c1b2defce4b())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903737), v.__ne9106b8badfd955f03a3a6e3().ToString());
-            if (a.__n29eb9b7c409d9235b3b6a782())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903633), v.GetFlag25().ToString());
+            if (rules.__ne917a6269819213879baaa33())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903683), entry.__nd577a70d137ff9c4bfb5d955().ToString());
+            if (rules.__n3d98223863d4870b9adac71d())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903735), entry.__n3d6f2648bc88ee715bc1ee7d().ToString());
+            if (rules.__na997f7e66e840c1b2defce4b())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903737), entry.__ne9106b8badfd955f03a3a6e3().ToString());
+            if (rules.__n29eb9b7c409d9235b3b6a782())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903633), entry.GetFlag25().ToString());
             return true;
         }
         catch (Exception)
@@ -330,19 +330,19 @@ internal sealed partial class ProjectFile
         return false;
     }
     /// <summary>
-    /// Writes a registry header into the caller's open element. b always goes first, then up to two
-    /// values from i, each gated by a flag on y.
+    /// Writes the scan settings into the caller's open element. version always goes first, then up
+    /// to two values from settings, each gated by a flag on items.
     /// </summary>
-    private static bool WriteHeader(XmlWriter w, ItemRegistry i, ItemSet y, byte b)
+    private static bool WriteScanSettings(XmlWriter w, ItemRegistry settings, ItemSet items, byte version)
     {
         try
         {
             // A byte formats as 0 to 255 in decimal, so 7 becomes "7".
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), b.ToString());
-            if (y.HasOption01())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904057), i.bhm() .ToString());
-            if (y.HasOption02())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904044), i.ddn().ToString()) ;
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), version.ToString());
+            if (items.HasLimit())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904057), settings.bhm() .ToString());
+            if (items.HasEnabled())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904044), settings.ddn().ToString()) ;
             return true;
         }
         catch (Exception)
@@ -351,29 +351,29 @@ internal sealed partial class ProjectFile
         return false;
     }
     /// <summary>
-    /// Writes a device profile as its own element: ID, Name, capability-gated settings in a fixed
+    /// Writes a scan list as its own element: ID, Name, capability-gated settings in a fixed
     /// order, then a container of codes.
     /// </summary>
-    private static bool WriteNode(XmlWriter w, DeviceProfile t, BaseCapabilities y)
+    private static bool WriteScanList(XmlWriter w, DeviceProfile scanList, BaseCapabilities capabilities)
     {
         try
         {
             w.WriteStartElement(ResourceStringLoader.LookupString(-833888566));
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), ""+t.ID);
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), t.Name.ToString());
-            if (y.IsCapability05())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903944), t.IsLocked().ToString());
-            if (y.IsCapability06()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903988), t.GetScanDelay().ToString());
-            if (y.IsCapability21()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903982), t.GetPauseMs().ToString());
-            if (y.IsCapability10()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903903), t.GetLimit().ToString());
-            if (y.IsCapability22()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903883), t.GetRepeatCount().ToString());
-            if (y.IsCapability04()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903910), t.IsEnabled().ToString());
-            if (y.IsCapability23()) WriteAttribute(w, ResourceStringLoader.LookupString(-833901269), t.GetMaxTotal().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), ""+scanList.ID);
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), scanList.Name.ToString());
+            if (capabilities.HasLocked())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903944), scanList.IsLocked().ToString());
+            if (capabilities.HasScanDelay()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903988), scanList.GetScanDelay().ToString());
+            if (capabilities.HasPauseMs()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903982), scanList.GetPauseMs().ToString());
+            if (capabilities.HasLimit()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903903), scanList.GetLimit().ToString());
+            if (capabilities.HasRepeatCount()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903883), scanList.GetRepeatCount().ToString());
+            if (capabilities.HasEnabled()) WriteAttribute(w, ResourceStringLoader.LookupString(-833903910), scanList.IsEnabled().ToString());
+            if (capabilities.HasMaxTotal()) WriteAttribute(w, ResourceStringLoader.LookupString(-833901269), scanList.GetMaxTotal().ToString());
             w.WriteStartElement(ResourceStringLoader.LookupString(-833904329));
             // CodeCount() is re-evaluated on every pass. With zero codes the container is still
             // written, empty.
-            for (int i = 0; i < t.CodeCount(); i++)
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904378), t[i].ToString());
+            for (int i = 0; i < scanList.CodeCount(); i++)
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904378), scanList[i].ToString());
             w.WriteEndElement();
             // Closes the profile element. If anything above throws, this never runs and the
             // profile element stays open in w.
@@ -388,12 +388,12 @@ internal sealed partial class ProjectFile
     /// <summary>
     /// Writes two range bounds into the caller's open element. No element is opened here.
     /// </summary>
-    private static bool WriteRange(XmlWriter w, LevelEntry f)
+    private static bool WriteRange(XmlWriter w, LevelEntry level)
     {
         try
         {
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833889736), f.Primary().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833889781), f.Secondary().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833889736), level.Primary().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833889781), level.Secondary().ToString());
             return true;
         }
         catch(Exception)
@@ -404,13 +404,13 @@ internal sealed partial class ProjectFile
     /// <summary>
     /// Writes three limit values into the caller's open element. No element is opened here.
     /// </summary>
-    private static bool WriteAttributes(XmlWriter w, LevelEntry o)
+    private static bool WriteAttributes(XmlWriter w, LevelEntry level)
     {
         try
         {
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833889550), o.are().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833903317), o.arf().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833889598), o.dct().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833889550), level.are().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833903317), level.arf().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833889598), level.dct().ToString());
             return true;
         }
         catch(Exception)

@@ -163,6 +163,6 @@ public class EntryReader
 /// </summary>
 public class ItemSet
 {
-    public bool HasOption01() { return true; }
-    public bool HasOption02() { return true; }
+    public bool HasLimit() { return true; }
+    public bool HasEnabled() { return true; }
 }
