@@ -33,8 +33,8 @@ public sealed class ChannelEntry
     private int value26;
     private int value29;
     private int value31;
-    private decimal amount04;
-    private decimal amount08;
+    private decimal firstFrequency;
+    private decimal secondFrequency;
     private string text02;
     private string text08;
     private int n37e12828;
@@ -104,8 +104,8 @@ public sealed class ChannelEntry
         value26 = 0;
         value29 = 0;
         value31 = 0;
-        amount04 = 0M;
-        amount08 = 0M;
+        firstFrequency = 0M;
+        secondFrequency = 0M;
         text02 = TextHelper.rq;
         text08 = TextHelper.rq;
         n37e12828 = 0;
@@ -423,24 +423,24 @@ public sealed class ChannelEntry
         value31 = value;
     }
 
-    internal decimal GetAmount04()
+    internal decimal GetFirstFrequency()
     {
-        return amount04;
+        return firstFrequency;
     }
 
-    internal void SetAmount04(decimal value)
+    internal void SetFirstFrequency(decimal value)
     {
-        amount04 = value;
+        firstFrequency = value;
     }
 
-    internal decimal GetAmount08()
+    internal decimal GetSecondFrequency()
     {
-        return amount08;
+        return secondFrequency;
     }
 
-    internal void SetAmount08(decimal value)
+    internal void SetSecondFrequency(decimal value)
     {
-        amount08 = value;
+        secondFrequency = value;
     }
 
     internal string GetText02()

@@ -29,7 +29,7 @@ public class FieldRules
     {
         return true;
     }
-    public virtual bool __n9096f1cf09046ce518fe2525()
+    public virtual bool HasFirstFrequency()
     {
         return true;
     }
@@ -49,7 +49,7 @@ public class FieldRules
     {
         return true;
     }
-    public virtual bool __n33e3fe46d31e16ef11be2777()
+    public virtual bool HasSecondFrequency()
     {
         return true;
     }
@@ -57,7 +57,7 @@ public class FieldRules
     {
         return true;
     }
-    public virtual bool __nc0e8405ec075a097d000721e()
+    public virtual bool HasFrequencyOffset()
     {
         return true;
     }

@@ -262,7 +262,7 @@ internal sealed partial class ProjectFile
             // Prepare runs after the fields read above it and before every SupportsField03 to
             // SupportsField13 check below it. Keep reads on the correct side of this call, because
             // the later checks are evaluated only after Prepare.
-            rules.__nc0e8405ec075a097d000721e();
+            rules.HasFrequencyOffset();
 
             if (rules.__nb3c32c1f61fba29c99ed44b8())
             {
@@ -282,13 +282,13 @@ internal sealed partial class ProjectFile
                 entry.SetFlag09(Convert.ToBoolean(str));
             }
 
-            if (rules.__n9096f1cf09046ce518fe2525())
+            if (rules.HasFirstFrequency())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904590));
                 // Convert.ToDecimal(string) uses the current culture's decimal separator. The same
                 // file can therefore parse differently, or fail, on a machine with other regional
                 // settings.
-                entry.SetAmount04(Convert.ToDecimal(str));
+                entry.SetFirstFrequency(Convert.ToDecimal(str));
             }
 
             if (rules.__n37592a7f3cd8cad0d8f9a681())
@@ -325,10 +325,10 @@ internal sealed partial class ProjectFile
                 entry.SetValue11(Convert.ToInt32(str));
             }
 
-            if (rules.__n33e3fe46d31e16ef11be2777())
+            if (rules.HasSecondFrequency())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904449));
-                entry.SetAmount08(Convert.ToDecimal(str));
+                entry.SetSecondFrequency(Convert.ToDecimal(str));
             }
 
             if (rules.__naced42c1323370cc26bd96cc())

@@ -133,15 +133,15 @@ internal sealed partial class ProjectFile
             WriteAttribute(w, ResourceStringLoader.LookupString(-833904253), v.GetFlag05().ToString());
             WriteAttribute(w, ResourceStringLoader.LookupString(-833904238), v.GetFlag06().ToString());
             WriteAttribute(w, ResourceStringLoader.LookupString(-833904134), v.GetFlag07().ToString());
-            a.__nc0e8405ec075a097d000721e();
+            a.HasFrequencyOffset();
             if (a.__nb3c32c1f61fba29c99ed44b8())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904189), v.GetFlag08().ToString());
             if (a.__ne7824179b14939196c124cfb())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904173), v.GetValue07().ToString());
             if (a.__nd3a4b1373d0397a7ad17ad7b())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904608), v.GetFlag09().ToString());
-            if (a.__n9096f1cf09046ce518fe2525())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904590), v.GetAmount04().ToString());
+            if (a.HasFirstFrequency())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904590), v.GetFirstFrequency().ToString());
             if (a.__n37592a7f3cd8cad0d8f9a681())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904636), v.GetValue06().ToString());
             if (a.__n4b76ec15c44481c13424d158())
@@ -155,8 +155,8 @@ internal sealed partial class ProjectFile
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904559), v.GetValue10().ToString());
             if (a.__n6c51524eebb2fdf0cc74b612())
             WriteAttribute(w, ResourceStringLoader.LookupString(-833904469), v.GetValue11().ToString());
-            if (a.__n33e3fe46d31e16ef11be2777())
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833904449), v.GetAmount08().ToString());
+            if (a.HasSecondFrequency())
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904449), v.GetSecondFrequency().ToString());
             if (a.__naced42c1323370cc26bd96cc())
             WriteAttribute(w, ResourceStringLoader.LookupString(-833904511), v.GetValue05().ToString());
             return true;

@@ -42,9 +42,9 @@ public sealed class SignalConfigPanel : UserControl
     private Label label3;
     private Label label4;
     private Label label5;
-    private Button button1;
-    private Label label6;
-    private Label label7;
+    private Button applyOffsetButton;
+    private Label firstFrequencyLabel;
+    private Label secondFrequencyLabel;
     private Label label8;
     private Label label9;
     private Label label10;
@@ -69,15 +69,15 @@ public sealed class SignalConfigPanel : UserControl
     private CheckBox checkBox4;
     private CheckBox checkBox5;
     private CheckBox checkBox6;
-    private Label label17;
-    private TextBox textBox1;
-    private TextBox textBox2;
+    private Label offsetLabel;
+    private TextBox firstFrequencyTextBox;
+    private TextBox secondFrequencyTextBox;
     private ExNumericUpDown numericUpDown1;
     private ExNumericUpDown numericUpDown2;
     private ExNumericUpDown numericUpDown3;
     private Label label18;
     private ComboBox comboBox10;
-    private TextBox textBox3;
+    private TextBox offsetTextBox;
     private CheckBox checkBox7;
     private CheckBox checkBox8;
     private Label label19;
@@ -260,8 +260,8 @@ public sealed class SignalConfigPanel : UserControl
         {
             tableLayoutPanel1.SuspendLayout();
             SuspendLayout();
-            label17.Text = DeviceFinder.cdy(3598);
-            button1.Text = DeviceFinder.cdy(3599);
+            offsetLabel.Text = DeviceFinder.cdy(3598);
+            applyOffsetButton.Text = DeviceFinder.cdy(3599);
             label29.Text = DeviceFinder.cdy(3663);
             label18.Text = DeviceFinder.cdy(3618);
             label1.Text = DeviceFinder.cdy(3584);
@@ -319,7 +319,7 @@ public sealed class SignalConfigPanel : UserControl
                 DeviceFinder.cdy(3679)
                 });
             label4.Text = DeviceFinder.cdy(3591);
-            label6.Text = DeviceFinder.cdy(3592);
+            firstFrequencyLabel.Text = DeviceFinder.cdy(3592);
             label21.Text = DeviceFinder.cdy(3640);
             label22.Text = DeviceFinder.cdy(3645);
             label8.Text = DeviceFinder.cdy(3593);
@@ -330,7 +330,7 @@ public sealed class SignalConfigPanel : UserControl
             checkBox3.Text = DeviceFinder.cdy(3597);
             checkBox9.Text = DeviceFinder.cdy(3650);
             label5.Text = DeviceFinder.cdy(3600);
-            label7.Text = DeviceFinder.cdy(3601);
+            secondFrequencyLabel.Text = DeviceFinder.cdy(3601);
             label23.Text = DeviceFinder.cdy(3641);
             label24.Text = DeviceFinder.cdy(3645);
             label10.Text = DeviceFinder.cdy(3602);
@@ -532,9 +532,9 @@ public sealed class SignalConfigPanel : UserControl
         }
 
         checkBox4.Visible = digitalRules.__n221f13ae1bf848aaac9efa7b();
-        label6.Visible = textBox1.Visible = activeRules.__n9096f1cf09046ce518fe2525();
+        firstFrequencyLabel.Visible = firstFrequencyTextBox.Visible = activeRules.HasFirstFrequency();
         label8.Visible = comboBox1.Visible = activeRules.__n37592a7f3cd8cad0d8f9a681();
-        label7.Visible = textBox2.Visible = activeRules.__n33e3fe46d31e16ef11be2777();
+        secondFrequencyLabel.Visible = secondFrequencyTextBox.Visible = activeRules.HasSecondFrequency();
         label10.Visible = comboBox3.Visible = activeRules.__naced42c1323370cc26bd96cc();
         label14.Visible = numericUpDown2.Visible = activeRules.__nd7d4e310d49103f7568d9205();
         label15.Visible = numericUpDown3.Visible = activeRules.__n6c51524eebb2fdf0cc74b612();
@@ -796,19 +796,19 @@ public sealed class SignalConfigPanel : UserControl
         {
             checkBox4.Checked = settings.GetFlag02();
         }
-        if (activeRules.__n9096f1cf09046ce518fe2525())
+        if (activeRules.HasFirstFrequency())
         {
-            firstFrequency = settings.GetAmount04();
-            textBox1.Text = firstFrequency.ToString(ResourceStringLoader.LookupString(-833882577));
+            firstFrequency = settings.GetFirstFrequency();
+            firstFrequencyTextBox.Text = firstFrequency.ToString(ResourceStringLoader.LookupString(-833882577));
         }
         if (activeRules.__n37592a7f3cd8cad0d8f9a681())
         {
             comboBox1.SelectedIndex = settings.GetValue06();
         }
-        if (activeRules.__n33e3fe46d31e16ef11be2777())
+        if (activeRules.HasSecondFrequency())
         {
-            secondFrequency = settings.GetAmount08();
-            textBox2.Text = secondFrequency.ToString(ResourceStringLoader.LookupString(-833882577));
+            secondFrequency = settings.GetSecondFrequency();
+            secondFrequencyTextBox.Text = secondFrequency.ToString(ResourceStringLoader.LookupString(-833882577));
         }
         if (activeRules.__naced42c1323370cc26bd96cc())
         {
@@ -838,9 +838,9 @@ public sealed class SignalConfigPanel : UserControl
         {
             numericUpDown3.Value = (decimal)settings.GetValue11();
         }
-        if (activeRules.__nc0e8405ec075a097d000721e())
+        if (activeRules.HasFrequencyOffset())
         {
-            textBox3.Text = Settings.Default.FrequencyOffset.ToString(ResourceStringLoader.LookupString(-833882577));
+            offsetTextBox.Text = Settings.Default.FrequencyOffset.ToString(ResourceStringLoader.LookupString(-833882577));
         }
         // This is the same rule as in the frequency handlers: checkBox4 is usable only when the
         // two frequencies differ.
@@ -1460,17 +1460,17 @@ public sealed class SignalConfigPanel : UserControl
         {
             settings.SetFlag02(checkBox4.Checked);
         }
-        if (activeRules.__n9096f1cf09046ce518fe2525())
+        if (activeRules.HasFirstFrequency())
         {
-            settings.SetAmount04(firstFrequency);
+            settings.SetFirstFrequency(firstFrequency);
         }
         if (activeRules.__n37592a7f3cd8cad0d8f9a681())
         {
             settings.SetValue06(comboBox1.SelectedIndex);
         }
-        if (activeRules.__n33e3fe46d31e16ef11be2777())
+        if (activeRules.HasSecondFrequency())
         {
-            settings.SetAmount08(secondFrequency);
+            settings.SetSecondFrequency(secondFrequency);
         }
         if (activeRules.__naced42c1323370cc26bd96cc())
         {
@@ -1491,12 +1491,12 @@ public sealed class SignalConfigPanel : UserControl
         {
             settings.SetValue11((int)numericUpDown3.Value);
         }
-        if (activeRules.__nc0e8405ec075a097d000721e())
+        if (activeRules.HasFrequencyOffset())
         {
             decimal offset = 0M;
             // The offset is a user-wide preference stored in application settings, not in the
             // channel. Text that fails to parse leaves the saved offset unchanged.
-            if (decimal.TryParse(textBox3.Text, out offset))
+            if (decimal.TryParse(offsetTextBox.Text, out offset))
             {
                 Settings.Default.FrequencyOffset = offset;
                 Settings.Default.Save();
@@ -1961,9 +1961,9 @@ public sealed class SignalConfigPanel : UserControl
         {
             checkBox14.Checked = false;
         }
-        textBox3.Enabled = enabled;
-        button1.Enabled = enabled;
-        textBox2.Enabled = enabled;
+        offsetTextBox.Enabled = enabled;
+        applyOffsetButton.Enabled = enabled;
+        secondFrequencyTextBox.Enabled = enabled;
         comboBox15.Enabled = enabled;
         comboBox16.Enabled = enabled;
         comboBox3.Enabled = enabled;
@@ -2056,7 +2056,7 @@ public sealed class SignalConfigPanel : UserControl
         }
     }
 
-    private void textBox3_Validating(object sender, CancelEventArgs e)
+    private void offsetTextBox_Validating(object sender, CancelEventArgs e)
     {
         TextBox textBox = sender as TextBox;
         if (textBox == null)
@@ -2083,22 +2083,22 @@ public sealed class SignalConfigPanel : UserControl
         textBox.Text = offset.ToString(ResourceStringLoader.LookupString(-833882577));
     }
 
-    private void button1_Click(object sender, EventArgs e)
+    private void applyOffsetButton_Click(object sender, EventArgs e)
     {
         decimal offset;
-        if (!decimal.TryParse(textBox3.Text, out offset))
+        if (!decimal.TryParse(offsetTextBox.Text, out offset))
         {
             offset = 0M;
         }
         // The second frequency is derived as first plus offset, then clamped to the device range.
         secondFrequency = firstFrequency + offset;
         secondFrequency = clampFrequency(secondFrequency.ToString(ResourceStringLoader.LookupString(-833882577)));
-        textBox2.Text = secondFrequency.ToString(ResourceStringLoader.LookupString(-833882577));
+        secondFrequencyTextBox.Text = secondFrequency.ToString(ResourceStringLoader.LookupString(-833882577));
         // The offset box is recomputed from the clamped result. The shown offset therefore always
         // matches what was actually applied. For example, with a top limit of 480, a first
         // frequency of 470 and an offset of 20, the second frequency becomes 480 and the offset
         // box shows 10.
-        textBox3.Text = (secondFrequency - firstFrequency).ToString(ResourceStringLoader.LookupString(-833882577));
+        offsetTextBox.Text = (secondFrequency - firstFrequency).ToString(ResourceStringLoader.LookupString(-833882577));
         if (secondFrequency == firstFrequency)
         {
             checkBox4.Enabled = false;
@@ -2110,8 +2110,8 @@ public sealed class SignalConfigPanel : UserControl
         // Both frequencies are written straight into the channel here rather than waiting for
         // saveSettings. updateCheckBox16 below compares the stored values, so they must be current
         // before it runs.
-        settings.SetAmount08(secondFrequency);
-        settings.SetAmount04(firstFrequency);
+        settings.SetSecondFrequency(secondFrequency);
+        settings.SetFirstFrequency(firstFrequency);
         updateCheckBox16(false);
         if (getSignalType() == SignalTypes.Analog ? analogRules.__n62f932923a5e16c49f340081() : getSignalType() != SignalTypes.Digital && mixedRules.__n85f1daf23f0aa59174738a13())
         {
@@ -2156,9 +2156,9 @@ public sealed class SignalConfigPanel : UserControl
         }
         decimal value = clampFrequency(textBox.Text);
         textBox.Text = value.ToString(ResourceStringLoader.LookupString(-833882577));
-        // The same handler serves both frequency boxes. Any sender other than textBox1 is taken to
+        // The same handler serves both frequency boxes. Any sender other than firstFrequencyTextBox is taken to
         // be the second frequency.
-        if (textBox == textBox1)
+        if (textBox == firstFrequencyTextBox)
         {
             firstFrequency = value;
         }
@@ -2178,8 +2178,8 @@ public sealed class SignalConfigPanel : UserControl
         }
         // The channel is updated at once so that updateCheckBox16 sees the new pair. The order
         // matters: the frequencies must be written before the call.
-        settings.SetAmount08(secondFrequency);
-        settings.SetAmount04(firstFrequency);
+        settings.SetSecondFrequency(secondFrequency);
+        settings.SetFirstFrequency(firstFrequency);
         updateCheckBox16(false);
     }
 
@@ -2247,7 +2247,7 @@ public sealed class SignalConfigPanel : UserControl
         if (ActiveControl is TextBox)
         {
             TextBox textBox = ActiveControl as TextBox;
-            if (textBox == null || (textBox != textBox1 && textBox != textBox2 && textBox != textBox3))
+            if (textBox == null || (textBox != firstFrequencyTextBox && textBox != secondFrequencyTextBox && textBox != offsetTextBox))
             {
                 return base.ProcessCmdKey(ref msg, keyData);
             }
@@ -2284,7 +2284,7 @@ public sealed class SignalConfigPanel : UserControl
             {
                 // Only the offset box may take a minus sign, because an offset can be negative.
                 // The two frequency boxes are absolute values and reject it.
-                if (textBox == textBox3)
+                if (textBox == offsetTextBox)
                 {
                     return base.ProcessCmdKey(ref msg, keyData);
                 }
@@ -2449,7 +2449,7 @@ public sealed class SignalConfigPanel : UserControl
             checkBox16.Checked = settings.__n7e0242418c46b2d90be6af1c();
             return;
         }
-        if (settings.GetAmount04() == settings.GetAmount08())
+        if (settings.GetFirstFrequency() == settings.GetSecondFrequency())
         {
             updateNumericUpDown1Maximum(resetValue);
             checkBox16.Enabled = true;
@@ -2518,12 +2518,12 @@ public sealed class SignalConfigPanel : UserControl
         label1 = new Label();
         comboBox15 = new ComboBox();
         comboBox14 = new ComboBox();
-        label7 = new Label();
+        secondFrequencyLabel = new Label();
         comboBox13 = new ComboBox();
-        textBox2 = new TextBox();
-        label6 = new Label();
+        secondFrequencyTextBox = new TextBox();
+        firstFrequencyLabel = new Label();
         label2 = new Label();
-        textBox1 = new TextBox();
+        firstFrequencyTextBox = new TextBox();
         label3 = new Label();
         label4 = new Label();
         label5 = new Label();
@@ -2539,9 +2539,9 @@ public sealed class SignalConfigPanel : UserControl
         comboBox12 = new ComboBox();
         label21 = new Label();
         label22 = new Label();
-        label17 = new Label();
-        textBox3 = new TextBox();
-        button1 = new Button();
+        offsetLabel = new Label();
+        offsetTextBox = new TextBox();
+        applyOffsetButton = new Button();
         comboBox6 = new ComboBox();
         checkBox14 = new CheckBox();
         numericUpDown2 = new ExNumericUpDown();
@@ -2623,12 +2623,12 @@ public sealed class SignalConfigPanel : UserControl
         tableLayoutPanel1.Controls.Add(label1, 2, 3);
         tableLayoutPanel1.Controls.Add(comboBox15, 5, 29);
         tableLayoutPanel1.Controls.Add(comboBox14, 2, 31);
-        tableLayoutPanel1.Controls.Add(label7, 4, 28);
+        tableLayoutPanel1.Controls.Add(secondFrequencyLabel, 4, 28);
         tableLayoutPanel1.Controls.Add(comboBox13, 2, 29);
-        tableLayoutPanel1.Controls.Add(textBox2, 5, 28);
-        tableLayoutPanel1.Controls.Add(label6, 1, 28);
+        tableLayoutPanel1.Controls.Add(secondFrequencyTextBox, 5, 28);
+        tableLayoutPanel1.Controls.Add(firstFrequencyLabel, 1, 28);
         tableLayoutPanel1.Controls.Add(label2, 2, 5);
-        tableLayoutPanel1.Controls.Add(textBox1, 2, 28);
+        tableLayoutPanel1.Controls.Add(firstFrequencyTextBox, 2, 28);
         tableLayoutPanel1.Controls.Add(label3, 2, 6);
         tableLayoutPanel1.Controls.Add(label4, 1, 27);
         tableLayoutPanel1.Controls.Add(label5, 4, 27);
@@ -2644,9 +2644,9 @@ public sealed class SignalConfigPanel : UserControl
         tableLayoutPanel1.Controls.Add(comboBox12, 4, 7);
         tableLayoutPanel1.Controls.Add(label21, 1, 29);
         tableLayoutPanel1.Controls.Add(label22, 1, 31);
-        tableLayoutPanel1.Controls.Add(label17, 3, 27);
-        tableLayoutPanel1.Controls.Add(textBox3, 3, 28);
-        tableLayoutPanel1.Controls.Add(button1, 3, 29);
+        tableLayoutPanel1.Controls.Add(offsetLabel, 3, 27);
+        tableLayoutPanel1.Controls.Add(offsetTextBox, 3, 28);
+        tableLayoutPanel1.Controls.Add(applyOffsetButton, 3, 29);
         tableLayoutPanel1.Controls.Add(comboBox6, 5, 37);
         tableLayoutPanel1.Controls.Add(checkBox14, 3, 13);
         tableLayoutPanel1.Controls.Add(numericUpDown2, 5, 38);
@@ -2869,14 +2869,14 @@ public sealed class SignalConfigPanel : UserControl
         comboBox14.Size = new Size(150, 20);
         comboBox14.TabIndex = 6;
         comboBox14.SelectedValueChanged += new EventHandler(comboBox14_SelectedValueChanged);
-        label7.Anchor = AnchorStyles.Right;
-        label7.AutoSize = true;
-        label7.Font = new Font(ResourceStringLoader.LookupString(-833885330), 10.5F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
-        label7.Location = new Point(523, 605);
-        label7.Name = ResourceStringLoader.LookupString(-833884049);
-        label7.Size = new Size(107, 14);
-        label7.TabIndex = 12;
-        label7.Text = ResourceStringLoader.LookupString(-833884046);
+        secondFrequencyLabel.Anchor = AnchorStyles.Right;
+        secondFrequencyLabel.AutoSize = true;
+        secondFrequencyLabel.Font = new Font(ResourceStringLoader.LookupString(-833885330), 10.5F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+        secondFrequencyLabel.Location = new Point(523, 605);
+        secondFrequencyLabel.Name = ResourceStringLoader.LookupString(-833884049);
+        secondFrequencyLabel.Size = new Size(107, 14);
+        secondFrequencyLabel.TabIndex = 12;
+        secondFrequencyLabel.Text = ResourceStringLoader.LookupString(-833884046);
         comboBox13.DropDownStyle = ComboBoxStyle.DropDownList;
         comboBox13.Location = new Point(242, 629);
         comboBox13.MaxLength = 5;
@@ -2886,23 +2886,23 @@ public sealed class SignalConfigPanel : UserControl
         comboBox13.SelectedIndexChanged += new EventHandler(comboBox13_TextChanged);
         comboBox13.TextChanged += new EventHandler(comboBox13_TextChanged);
         comboBox13.Validating += new CancelEventHandler(toneComboBox_Validating);
-        textBox2.Anchor = AnchorStyles.Left;
-        textBox2.ImeMode = ImeMode.Disable;
-        textBox2.Location = new Point(636, 602);
-        textBox2.MaxLength = 10;
-        textBox2.Name = ResourceStringLoader.LookupString(-833883987);
-        textBox2.ShortcutsEnabled = false;
-        textBox2.Size = new Size(100, 21);
-        textBox2.TabIndex = 0;
-        textBox2.Validating += new CancelEventHandler(frequencyTextBox_Validating);
-        label6.Anchor = AnchorStyles.Right;
-        label6.AutoSize = true;
-        label6.Font = new Font(ResourceStringLoader.LookupString(-833885330), 10.5F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
-        label6.Location = new Point(129, 605);
-        label6.Name = ResourceStringLoader.LookupString(-833883984);
-        label6.Size = new Size(107, 14);
-        label6.TabIndex = 11;
-        label6.Text = ResourceStringLoader.LookupString(-833884025);
+        secondFrequencyTextBox.Anchor = AnchorStyles.Left;
+        secondFrequencyTextBox.ImeMode = ImeMode.Disable;
+        secondFrequencyTextBox.Location = new Point(636, 602);
+        secondFrequencyTextBox.MaxLength = 10;
+        secondFrequencyTextBox.Name = ResourceStringLoader.LookupString(-833883987);
+        secondFrequencyTextBox.ShortcutsEnabled = false;
+        secondFrequencyTextBox.Size = new Size(100, 21);
+        secondFrequencyTextBox.TabIndex = 0;
+        secondFrequencyTextBox.Validating += new CancelEventHandler(frequencyTextBox_Validating);
+        firstFrequencyLabel.Anchor = AnchorStyles.Right;
+        firstFrequencyLabel.AutoSize = true;
+        firstFrequencyLabel.Font = new Font(ResourceStringLoader.LookupString(-833885330), 10.5F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
+        firstFrequencyLabel.Location = new Point(129, 605);
+        firstFrequencyLabel.Name = ResourceStringLoader.LookupString(-833883984);
+        firstFrequencyLabel.Size = new Size(107, 14);
+        firstFrequencyLabel.TabIndex = 11;
+        firstFrequencyLabel.Text = ResourceStringLoader.LookupString(-833884025);
         label2.Anchor = AnchorStyles.Right;
         label2.AutoSize = true;
         tableLayoutPanel1.SetColumnSpan(label2, 2);
@@ -2911,15 +2911,15 @@ public sealed class SignalConfigPanel : UserControl
         label2.Size = new Size(41, 12);
         label2.TabIndex = 2;
         label2.Text = ResourceStringLoader.LookupString(-833883917);
-        textBox1.Anchor = AnchorStyles.Left;
-        textBox1.ImeMode = ImeMode.Disable;
-        textBox1.Location = new Point(242, 602);
-        textBox1.MaxLength = 10;
-        textBox1.Name = ResourceStringLoader.LookupString(-833883954);
-        textBox1.ShortcutsEnabled = false;
-        textBox1.Size = new Size(100, 21);
-        textBox1.TabIndex = 0;
-        textBox1.Validating += new CancelEventHandler(frequencyTextBox_Validating);
+        firstFrequencyTextBox.Anchor = AnchorStyles.Left;
+        firstFrequencyTextBox.ImeMode = ImeMode.Disable;
+        firstFrequencyTextBox.Location = new Point(242, 602);
+        firstFrequencyTextBox.MaxLength = 10;
+        firstFrequencyTextBox.Name = ResourceStringLoader.LookupString(-833883954);
+        firstFrequencyTextBox.ShortcutsEnabled = false;
+        firstFrequencyTextBox.Size = new Size(100, 21);
+        firstFrequencyTextBox.TabIndex = 0;
+        firstFrequencyTextBox.Validating += new CancelEventHandler(frequencyTextBox_Validating);
         label3.Anchor = AnchorStyles.Right;
         label3.AutoSize = true;
         tableLayoutPanel1.SetColumnSpan(label3, 2);
@@ -3048,32 +3048,32 @@ public sealed class SignalConfigPanel : UserControl
         label22.Size = new Size(53, 12);
         label22.TabIndex = 76;
         label22.Text = ResourceStringLoader.LookupString(-833883808);
-        label17.Anchor = AnchorStyles.Bottom;
-        label17.AutoSize = true;
-        label17.Location = new Point(419, 587);
-        label17.Name = ResourceStringLoader.LookupString(-833883477);
-        label17.Size = new Size(59, 12);
-        label17.TabIndex = 45;
-        label17.Text = ResourceStringLoader.LookupString(-833883461);
-        textBox3.Anchor = AnchorStyles.Top;
-        textBox3.ImeMode = ImeMode.Disable;
-        textBox3.Location = new Point(398, 602);
-        textBox3.MaxLength = 10;
-        textBox3.Name = ResourceStringLoader.LookupString(-833883506);
-        textBox3.ShortcutsEnabled = false;
-        textBox3.Size = new Size(100, 21);
-        textBox3.TabIndex = 15;
-        textBox3.Validating += new CancelEventHandler(textBox3_Validating);
-        button1.Anchor = AnchorStyles.Top;
-        button1.AutoSize = true;
-        button1.Location = new Point(411, 629);
-        button1.Name = ResourceStringLoader.LookupString(-833883490);
-        tableLayoutPanel1.SetRowSpan(button1, 5);
-        button1.Size = new Size(75, 22);
-        button1.TabIndex = 16;
-        button1.Text = ResourceStringLoader.LookupString(-833883423);
-        button1.UseVisualStyleBackColor = true;
-        button1.Click += new EventHandler(button1_Click);
+        offsetLabel.Anchor = AnchorStyles.Bottom;
+        offsetLabel.AutoSize = true;
+        offsetLabel.Location = new Point(419, 587);
+        offsetLabel.Name = ResourceStringLoader.LookupString(-833883477);
+        offsetLabel.Size = new Size(59, 12);
+        offsetLabel.TabIndex = 45;
+        offsetLabel.Text = ResourceStringLoader.LookupString(-833883461);
+        offsetTextBox.Anchor = AnchorStyles.Top;
+        offsetTextBox.ImeMode = ImeMode.Disable;
+        offsetTextBox.Location = new Point(398, 602);
+        offsetTextBox.MaxLength = 10;
+        offsetTextBox.Name = ResourceStringLoader.LookupString(-833883506);
+        offsetTextBox.ShortcutsEnabled = false;
+        offsetTextBox.Size = new Size(100, 21);
+        offsetTextBox.TabIndex = 15;
+        offsetTextBox.Validating += new CancelEventHandler(offsetTextBox_Validating);
+        applyOffsetButton.Anchor = AnchorStyles.Top;
+        applyOffsetButton.AutoSize = true;
+        applyOffsetButton.Location = new Point(411, 629);
+        applyOffsetButton.Name = ResourceStringLoader.LookupString(-833883490);
+        tableLayoutPanel1.SetRowSpan(applyOffsetButton, 5);
+        applyOffsetButton.Size = new Size(75, 22);
+        applyOffsetButton.TabIndex = 16;
+        applyOffsetButton.Text = ResourceStringLoader.LookupString(-833883423);
+        applyOffsetButton.UseVisualStyleBackColor = true;
+        applyOffsetButton.Click += new EventHandler(applyOffsetButton_Click);
         comboBox6.DropDownStyle = ComboBoxStyle.DropDownList;
         comboBox6.FormattingEnabled = true;
         comboBox6.Location = new Point(636, 785);

@@ -44,11 +44,11 @@ public class ChannelEditorTests
         using (Form host = new Form())
         {
             SignalConfigPanel panel = Open(document, entry, host);
-            TextBox frequency = Get<TextBox>(panel, "textBox1");
+            TextBox frequency = Get<TextBox>(panel, "firstFrequencyTextBox");
             frequency.Text = "9999";
             Call(panel, "frequencyTextBox_Validating", frequency, new CancelEventArgs());
             Call(panel, "OnValidated", EventArgs.Empty);
-            Assert.Equal((decimal)document.Project().Identity().GetFallbackPolicy().uh(), entry.GetAmount04());
+            Assert.Equal((decimal)document.Project().Identity().GetFallbackPolicy().uh(), entry.GetFirstFrequency());
             Assert.Equal(kind, entry.Type);
         }
     }
@@ -139,7 +139,7 @@ public class ChannelEditorTests
             firstTone.Text = "d23n";
             Call(panel, "toneComboBox_Validating", firstTone, new CancelEventArgs());
             Assert.Equal("D023N", firstTone.Text);
-            Call(panel, "button1_Click", null, EventArgs.Empty);
+            Call(panel, "applyOffsetButton_Click", null, EventArgs.Empty);
             Assert.Equal("D023N", Get<ComboBox>(panel, "comboBox15").Text);
         }
     }

@@ -21,7 +21,7 @@ public class ProjectFileTests
         saved.Project().GeneralSettings().DeviceName = "Base";
         saved.Project().ShortMessages().des().Add(new ShortMessageEntry { ID = 1, Text = "On my way" });
         ChannelEntry channel = saved.Project().Zones().First().GetEntries()[2];
-        channel.SetAmount04(438.125m);
+        channel.SetFirstFrequency(438.125m);
         channel.SetText08("67.0");
         byte[] file;
         Assert.True(ProjectFile.TryExportProject(saved, out file));
@@ -34,7 +34,7 @@ public class ProjectFileTests
         Assert.Equal(a.GetFallbackPolicy(), b.GetFallbackPolicy());
         Assert.Equal("1234", b.GetPassword());
         Assert.Equal(a.GetSerial(), b.GetSerial());
-        Assert.Equal(438.125m, opened.Project().Zones().First().GetEntries()[2].GetAmount04());
+        Assert.Equal(438.125m, opened.Project().Zones().First().GetEntries()[2].GetFirstFrequency());
         Assert.Equal(ProjectFile.SerializeProject(saved), ProjectFile.SerializeProject(opened));
     }
 

@@ -80,7 +80,7 @@ public class RadioTests
         ConfigDocument saved = NewProject(1, 1);
         saved.Project().GeneralSettings().DeviceName = "Base";
         saved.Project().ShortMessages().des().Add(new ShortMessageEntry { ID = 1, Text = "On my way" });
-        saved.Project().Zones().First().GetEntries()[2].SetAmount04(438.125m);
+        saved.Project().Zones().First().GetEntries()[2].SetFirstFrequency(438.125m);
         StandInRadio radio = Connect(saved);
         using (ChildDocument window = new ChildDocument(saved))
         using (LoginForm login = new LoginForm() { Mode = ConnectionMode.PASSWORD })
@@ -98,7 +98,7 @@ public class RadioTests
             Assert.True(read);
             ConfigDocument opened = (ConfigDocument)Field(typeof(LoginForm), "m_Config").GetValue(login);
             Assert.Equal(Serial, opened.Project().Identity().GetSerial());
-            Assert.Equal(438.125m, opened.Project().Zones().First().GetEntries()[2].GetAmount04());
+            Assert.Equal(438.125m, opened.Project().Zones().First().GetEntries()[2].GetFirstFrequency());
             saved.Project().Identity().SetSerial(Serial);
             Assert.Equal(ProjectFile.SerializeProject(saved), ProjectFile.SerializeProject(opened));
         }
