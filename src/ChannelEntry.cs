@@ -35,13 +35,13 @@ public sealed class ChannelEntry
     private int value31;
     private decimal firstFrequency;
     private decimal secondFrequency;
-    private string text02;
-    private string text08;
+    private string secondTone;
+    private string firstTone;
     private int n37e12828;
     private int nc59c51db;
     private int neef40646;
-    private int n2a680809;
-    private int n69d7f5c5;
+    private int firstToneType;
+    private int secondToneType;
     private int n11588838;
     private int n3243bf22;
     private int n45ef375b;
@@ -106,13 +106,13 @@ public sealed class ChannelEntry
         value31 = 0;
         firstFrequency = 0M;
         secondFrequency = 0M;
-        text02 = TextHelper.rq;
-        text08 = TextHelper.rq;
+        secondTone = TextHelper.NoTone;
+        firstTone = TextHelper.NoTone;
         n37e12828 = 0;
         nc59c51db = 0;
         neef40646 = 0;
-        n2a680809 = 0;
-        n69d7f5c5 = 0;
+        firstToneType = 0;
+        secondToneType = 0;
         n11588838 = 0;
         n3243bf22 = 0;
         n45ef375b = 0;
@@ -443,24 +443,24 @@ public sealed class ChannelEntry
         secondFrequency = value;
     }
 
-    internal string GetText02()
+    internal string GetSecondTone()
     {
-        return text02;
+        return secondTone;
     }
 
-    internal void SetText02(string value)
+    internal void SetSecondTone(string value)
     {
-        text02 = value;
+        secondTone = value;
     }
 
-    internal string GetText08()
+    internal string GetFirstTone()
     {
-        return text08;
+        return firstTone;
     }
 
-    internal void SetText08(string value)
+    internal void SetFirstTone(string value)
     {
-        text08 = value;
+        firstTone = value;
     }
 
     internal int __n37e128280f666bfb59bef52b()
@@ -493,24 +493,24 @@ public sealed class ChannelEntry
         neef40646 = value;
     }
 
-    internal int __n2a680809140c3cdcb5a365b8()
+    internal int GetFirstToneType()
     {
-        return n2a680809;
+        return firstToneType;
     }
 
-    internal void __n2a680809140c3cdcb5a365b8(int value)
+    internal void SetFirstToneType(int value)
     {
-        n2a680809 = value;
+        firstToneType = value;
     }
 
-    internal int __n69d7f5c518c0bab398babc65()
+    internal int GetSecondToneType()
     {
-        return n69d7f5c5;
+        return secondToneType;
     }
 
-    internal void __n69d7f5c518c0bab398babc65(int value)
+    internal void SetSecondToneType(int value)
     {
-        n69d7f5c5 = value;
+        secondToneType = value;
     }
 
     internal int __n115888384d3b4288b9fbbaee()

@@ -23,7 +23,7 @@ public class FeatureFlagsBase : FieldRules
     {
         return false;
     }
-    public virtual bool __n62f932923a5e16c49f340081()
+    public virtual bool HasTones()
     {
         return false;
     }

@@ -87,7 +87,7 @@ public class MixedRules : FieldRules
     {
         return true;
     }
-    public virtual bool __n85f1daf23f0aa59174738a13()
+    public virtual bool HasTones()
     {
         return true;
     }

@@ -385,16 +385,16 @@ internal sealed partial class ProjectFile
                 entry.SetFlag16(Convert.ToBoolean(str));
             }
 
-            if (features.__n62f932923a5e16c49f340081())
+            if (features.HasTones())
             {
                 // These two texts are stored without parsing, so they cannot fail. The two numbers
                 // read after them can fail, in which case the texts are already set.
-                entry.SetText08(GetChildText(root, ResourceStringLoader.LookupString(-833903826)));
-                entry.SetText02(GetChildText(root, ResourceStringLoader.LookupString(-833903811)));
+                entry.SetFirstTone(GetChildText(root, ResourceStringLoader.LookupString(-833903826)));
+                entry.SetSecondTone(GetChildText(root, ResourceStringLoader.LookupString(-833903811)));
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903864));
-                entry.__n2a680809140c3cdcb5a365b8(Convert.ToInt32(str));
+                entry.SetFirstToneType(Convert.ToInt32(str));
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903846));
-                entry.__n69d7f5c518c0bab398babc65(Convert.ToInt32(str));
+                entry.SetSecondToneType(Convert.ToInt32(str));
             }
 
             if (features.__n5ccd0bfafd89aecea4c07e06())
@@ -623,14 +623,14 @@ internal sealed partial class ProjectFile
                 entry.SetFlag16(Convert.ToBoolean(str));
             }
 
-            if (rules.__n85f1daf23f0aa59174738a13())
+            if (rules.HasTones())
             {
-                entry.SetText08(GetChildText(root, ResourceStringLoader.LookupString(-833903826)));
-                entry.SetText02(GetChildText(root, ResourceStringLoader.LookupString(-833903811)));
+                entry.SetFirstTone(GetChildText(root, ResourceStringLoader.LookupString(-833903826)));
+                entry.SetSecondTone(GetChildText(root, ResourceStringLoader.LookupString(-833903811)));
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903864));
-                entry.__n2a680809140c3cdcb5a365b8(Convert.ToInt32(str));
+                entry.SetFirstToneType(Convert.ToInt32(str));
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903846));
-                entry.__n69d7f5c518c0bab398babc65(Convert.ToInt32(str));
+                entry.SetSecondToneType(Convert.ToInt32(str));
             }
 
             if (rules.__n1ebef03fb72f381cceb2cd67())

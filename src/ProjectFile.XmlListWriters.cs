@@ -186,14 +186,14 @@ internal sealed partial class ProjectFile
             if (a.__n6c000e32633b94945f5940e5()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904445), v.GetFlag15().ToString());
             if (a.__nfa8842d87b2233096cd48166()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904429), v.GetFlag16().ToString());
             // Four values hang on one flag and appear together or not at all.
-            if (a.__n62f932923a5e16c49f340081())
+            if (a.HasTones())
             {
                 // These two go in without ToString, so a WriteAttribute overload for their type
                 // does the formatting.
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903826), v.GetText08());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903811), v.GetText02());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903864), v.__n2a680809140c3cdcb5a365b8().ToString());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903846), v.__n69d7f5c518c0bab398babc65().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903826), v.GetFirstTone());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903811), v.GetSecondTone());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903864), v.GetFirstToneType().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903846), v.GetSecondToneType().ToString());
             }
             if (a.__n5ccd0bfafd89aecea4c07e06())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903768), v.__n115888384d3b4288b9fbbaee().ToString());
@@ -298,12 +298,12 @@ internal sealed partial class ProjectFile
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904445), v.GetFlag15().ToString());
             if (a.__n952617645d2a0c8a69aa5bd2())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904429), v.GetFlag16().ToString());
-            if (a.__n85f1daf23f0aa59174738a13())
+            if (a.HasTones())
             {
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903826), v.GetText08());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903811), v.GetText02());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903864), v.__n2a680809140c3cdcb5a365b8().ToString());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903846), v.__n69d7f5c518c0bab398babc65().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903826), v.GetFirstTone());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903811), v.GetSecondTone());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903864), v.GetFirstToneType().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903846), v.GetSecondToneType().ToString());
             }
             if (a.__n1ebef03fb72f381cceb2cd67())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903768), v.__n115888384d3b4288b9fbbaee().ToString());

@@ -33,7 +33,7 @@ public sealed class SignalConfigPanel : UserControl
     private decimal firstFrequency;
     private decimal secondFrequency;
     private List<KeyValueEntry> codeEntries;
-    private bool secondTypeEnabled;
+    private bool secondToneTypeEnabled;
     private IContainer components;
     private TableLayoutPanel tableLayoutPanel1;
     private Label titleLabel;
@@ -84,12 +84,12 @@ public sealed class SignalConfigPanel : UserControl
     private Label label20;
     private ComboBox comboBox11;
     private ComboBox comboBox12;
-    private Label label21;
-    private ComboBox comboBox13;
+    private Label firstToneLabel;
+    private ComboBox firstToneComboBox;
     private Label label22;
     private ComboBox comboBox14;
-    private Label label23;
-    private ComboBox comboBox15;
+    private Label secondToneLabel;
+    private ComboBox secondToneComboBox;
     private Label label24;
     private ComboBox comboBox16;
     private Label label25;
@@ -109,10 +109,10 @@ public sealed class SignalConfigPanel : UserControl
     private ComboBox comboBox20;
     private Label label29;
     private ComboBox comboBox21;
-    private Label label30;
-    private Label label31;
-    private ComboBox comboBox22;
-    private ComboBox comboBox23;
+    private Label firstToneTypeLabel;
+    private Label secondToneTypeLabel;
+    private ComboBox firstToneTypeComboBox;
+    private ComboBox secondToneTypeComboBox;
     private CheckBox checkBox15;
     private CheckBox checkBox16;
     private Label label32;
@@ -320,7 +320,7 @@ public sealed class SignalConfigPanel : UserControl
                 });
             label4.Text = DeviceFinder.cdy(3591);
             firstFrequencyLabel.Text = DeviceFinder.cdy(3592);
-            label21.Text = DeviceFinder.cdy(3640);
+            firstToneLabel.Text = DeviceFinder.cdy(3640);
             label22.Text = DeviceFinder.cdy(3645);
             label8.Text = DeviceFinder.cdy(3593);
             label9.Text = DeviceFinder.cdy(3594);
@@ -331,7 +331,7 @@ public sealed class SignalConfigPanel : UserControl
             checkBox9.Text = DeviceFinder.cdy(3650);
             label5.Text = DeviceFinder.cdy(3600);
             secondFrequencyLabel.Text = DeviceFinder.cdy(3601);
-            label23.Text = DeviceFinder.cdy(3641);
+            secondToneLabel.Text = DeviceFinder.cdy(3641);
             label24.Text = DeviceFinder.cdy(3645);
             label10.Text = DeviceFinder.cdy(3602);
             label11.Text = DeviceFinder.cdy(3603);
@@ -465,22 +465,22 @@ public sealed class SignalConfigPanel : UserControl
             comboBox6.Items.AddRange(items);
             comboBox18.DisplayMember = displayMember;
             comboBox18.ValueMember = valueMember;
-            label30.Text = DeviceFinder.cdy(3664);
+            firstToneTypeLabel.Text = DeviceFinder.cdy(3664);
             items = new object[]
             {
             DeviceFinder.cdy(3666),
             DeviceFinder.cdy(3668),
             DeviceFinder.cdy(3669)
             };
-            comboBox22.Items.AddRange(items);
-            label31.Text = DeviceFinder.cdy(3665);
+            firstToneTypeComboBox.Items.AddRange(items);
+            secondToneTypeLabel.Text = DeviceFinder.cdy(3665);
             items = new object[]
             {
             DeviceFinder.cdy(3667),
             DeviceFinder.cdy(3668),
             DeviceFinder.cdy(3669)
             };
-            comboBox23.Items.AddRange(items);
+            secondToneTypeComboBox.Items.AddRange(items);
             tableLayoutPanel1.ResumeLayout(false);
             tableLayoutPanel1.PerformLayout();
             ResumeLayout(false);
@@ -603,32 +603,32 @@ public sealed class SignalConfigPanel : UserControl
         checkBox11.Visible = analogRules.__n6c000e32633b94945f5940e5() & isAnalog;
         checkBox17.Visible = analogRules.__n5a314cd7369e6c866eaff94a() & isAnalog;
         label28.Visible = comboBox20.Visible = analogRules.__ne9419825fe6ac68a50ad1b77() & isAnalog;
-        label21.Visible = comboBox13.Visible = analogRules.__n62f932923a5e16c49f340081() & isAnalog;
+        firstToneLabel.Visible = firstToneComboBox.Visible = analogRules.HasTones() & isAnalog;
         label22.Visible = comboBox14.Visible = analogRules.__n91a64c79af0900a18dfd7284() & isAnalog;
         label25.Visible = comboBox17.Visible = analogRules.__n5ccd0bfafd89aecea4c07e06() & isAnalog;
         checkBox9.Visible = analogRules.__nfa8842d87b2233096cd48166() & isAnalog;
-        label30.Visible = comboBox22.Visible = analogRules.__n62f932923a5e16c49f340081() & isAnalog;
-        label23.Visible = comboBox15.Visible = analogRules.__n62f932923a5e16c49f340081() & isAnalog;
+        firstToneTypeLabel.Visible = firstToneTypeComboBox.Visible = analogRules.HasTones() & isAnalog;
+        secondToneLabel.Visible = secondToneComboBox.Visible = analogRules.HasTones() & isAnalog;
         label24.Visible = comboBox16.Visible = analogRules.__n56f6744fa41eeca95759cf1d() & isAnalog;
         checkBox10.Visible = analogRules.__nf360efffc57781722a305e9e() & isAnalog;
-        label31.Visible = comboBox23.Visible = analogRules.__n62f932923a5e16c49f340081() & isAnalog;
+        secondToneTypeLabel.Visible = secondToneTypeComboBox.Visible = analogRules.HasTones() & isAnalog;
         // Both tone combos are refilled from the rules' item list on every update. Customizable
         // rules allow free text by using DropDown instead of DropDownList.
-        if (analogRules.__n62f932923a5e16c49f340081())
+        if (analogRules.HasTones())
         {
-            comboBox13.Items.Clear();
-            comboBox13.Items.AddRange(analogRules.GetTextHelper().rr());
-            comboBox15.Items.Clear();
-            comboBox15.Items.AddRange(analogRules.GetTextHelper().rr());
+            firstToneComboBox.Items.Clear();
+            firstToneComboBox.Items.AddRange(analogRules.GetTextHelper().ToneItems());
+            secondToneComboBox.Items.Clear();
+            secondToneComboBox.Items.AddRange(analogRules.GetTextHelper().ToneItems());
             if (analogRules.GetTextHelper().CustomizeEnable)
             {
-                comboBox13.DropDownStyle = ComboBoxStyle.DropDown;
-                comboBox15.DropDownStyle = ComboBoxStyle.DropDown;
+                firstToneComboBox.DropDownStyle = ComboBoxStyle.DropDown;
+                secondToneComboBox.DropDownStyle = ComboBoxStyle.DropDown;
             }
             else
             {
-                comboBox13.DropDownStyle = ComboBoxStyle.DropDownList;
-                comboBox15.DropDownStyle = ComboBoxStyle.DropDownList;
+                firstToneComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+                secondToneComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             }
         }
     }
@@ -662,30 +662,30 @@ public sealed class SignalConfigPanel : UserControl
         checkBox11.Visible = mixedRules.__ndaf42ee6eb21637e1eaffe37();
         checkBox17.Visible = mixedRules.__ne917a6269819213879baaa33();
         label28.Visible = comboBox20.Visible = mixedRules.__n229573225629e1ed9d104a56();
-        label21.Visible = comboBox13.Visible = mixedRules.__n85f1daf23f0aa59174738a13();
+        firstToneLabel.Visible = firstToneComboBox.Visible = mixedRules.HasTones();
         label22.Visible = comboBox14.Visible = mixedRules.__ne4d652ebf4e418c06201836f();
         label25.Visible = comboBox17.Visible = mixedRules.__n1ebef03fb72f381cceb2cd67();
         checkBox9.Visible = mixedRules.__n952617645d2a0c8a69aa5bd2();
-        label30.Visible = comboBox22.Visible = mixedRules.__n85f1daf23f0aa59174738a13();
-        label23.Visible = comboBox15.Visible = mixedRules.__n85f1daf23f0aa59174738a13();
+        firstToneTypeLabel.Visible = firstToneTypeComboBox.Visible = mixedRules.HasTones();
+        secondToneLabel.Visible = secondToneComboBox.Visible = mixedRules.HasTones();
         label24.Visible = comboBox16.Visible = mixedRules.__na997f7e66e840c1b2defce4b();
         checkBox10.Visible = mixedRules.__n29eb9b7c409d9235b3b6a782();
-        label31.Visible = comboBox23.Visible = mixedRules.__n85f1daf23f0aa59174738a13();
-        if (mixedRules.__n85f1daf23f0aa59174738a13())
+        secondToneTypeLabel.Visible = secondToneTypeComboBox.Visible = mixedRules.HasTones();
+        if (mixedRules.HasTones())
         {
-            comboBox13.Items.Clear();
-            comboBox13.Items.AddRange(mixedRules.GetTextHelper().rr());
-            comboBox15.Items.Clear();
-            comboBox15.Items.AddRange(mixedRules.GetTextHelper().rr());
+            firstToneComboBox.Items.Clear();
+            firstToneComboBox.Items.AddRange(mixedRules.GetTextHelper().ToneItems());
+            secondToneComboBox.Items.Clear();
+            secondToneComboBox.Items.AddRange(mixedRules.GetTextHelper().ToneItems());
             if (mixedRules.GetTextHelper().CustomizeEnable)
             {
-                comboBox13.DropDownStyle = ComboBoxStyle.DropDown;
-                comboBox15.DropDownStyle = ComboBoxStyle.DropDown;
+                firstToneComboBox.DropDownStyle = ComboBoxStyle.DropDown;
+                secondToneComboBox.DropDownStyle = ComboBoxStyle.DropDown;
             }
             else
             {
-                comboBox13.DropDownStyle = ComboBoxStyle.DropDownList;
-                comboBox15.DropDownStyle = ComboBoxStyle.DropDownList;
+                firstToneComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+                secondToneComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             }
         }
     }
@@ -695,7 +695,7 @@ public sealed class SignalConfigPanel : UserControl
         codeEntries.Clear();
         if (getSignalType() == SignalTypes.Analog)
         {
-            if (analogRules.__n62f932923a5e16c49f340081())
+            if (analogRules.HasTones())
             {
                 // In analog mode, key 0 exists only when the tone feature is on. Without it the
                 // list starts at key 1.
@@ -1072,21 +1072,21 @@ public sealed class SignalConfigPanel : UserControl
         {
             comboBox20.SelectedIndex = settings.__neef40646b886aef66c7b5743();
         }
-        if (analogRules.__n62f932923a5e16c49f340081())
+        if (analogRules.HasTones())
         {
             if (analogRules.GetTextHelper().CustomizeEnable)
             {
-                comboBox13.Text = analogRules.GetTextHelper().rr(settings.GetText08());
+                firstToneComboBox.Text = analogRules.GetTextHelper().NormalizeTone(settings.GetFirstTone());
             }
-            else if (string.IsNullOrWhiteSpace(settings.GetText08()) || !comboBox13.Items.Contains(settings.GetText08()))
+            else if (string.IsNullOrWhiteSpace(settings.GetFirstTone()) || !firstToneComboBox.Items.Contains(settings.GetFirstTone()))
             {
-                comboBox13.Text = TextHelper.rq;
+                firstToneComboBox.Text = TextHelper.NoTone;
             }
             else
             {
-                comboBox13.Text = settings.GetText08();
+                firstToneComboBox.Text = settings.GetFirstTone();
             }
-            comboBox22.SelectedIndex = settings.__n2a680809140c3cdcb5a365b8();
+            firstToneTypeComboBox.SelectedIndex = settings.GetFirstToneType();
             updateComboBox17Enabled();
         }
         if (analogRules.__n5ccd0bfafd89aecea4c07e06())
@@ -1097,21 +1097,21 @@ public sealed class SignalConfigPanel : UserControl
         {
             checkBox9.Checked = settings.GetFlag16();
         }
-        if (analogRules.__n62f932923a5e16c49f340081())
+        if (analogRules.HasTones())
         {
             if (analogRules.GetTextHelper().CustomizeEnable)
             {
-                comboBox15.Text = analogRules.GetTextHelper().rr(settings.GetText02());
+                secondToneComboBox.Text = analogRules.GetTextHelper().NormalizeTone(settings.GetSecondTone());
             }
-            else if (string.IsNullOrWhiteSpace(settings.GetText02()) || !comboBox15.Items.Contains(settings.GetText02()))
+            else if (string.IsNullOrWhiteSpace(settings.GetSecondTone()) || !secondToneComboBox.Items.Contains(settings.GetSecondTone()))
             {
-                comboBox15.Text = TextHelper.rq;
+                secondToneComboBox.Text = TextHelper.NoTone;
             }
             else
             {
-                comboBox15.Text = settings.GetText02();
+                secondToneComboBox.Text = settings.GetSecondTone();
             }
-            comboBox23.SelectedIndex = settings.__n69d7f5c518c0bab398babc65();
+            secondToneTypeComboBox.SelectedIndex = settings.GetSecondToneType();
         }
         if (analogRules.__nf360efffc57781722a305e9e())
         {
@@ -1121,12 +1121,12 @@ public sealed class SignalConfigPanel : UserControl
         // the channel stored.
         if (isSRCDevice)
         {
-            label21.Visible = comboBox13.Visible = label23.Visible = comboBox15.Visible = false;
-            label30.Visible = comboBox22.Visible = label31.Visible = comboBox23.Visible = false;
-            comboBox13.Text = TextHelper.rq;
-            comboBox15.Text = TextHelper.rq;
-            comboBox22.SelectedIndex = 0;
-            comboBox23.SelectedIndex = 0;
+            firstToneLabel.Visible = firstToneComboBox.Visible = secondToneLabel.Visible = secondToneComboBox.Visible = false;
+            firstToneTypeLabel.Visible = firstToneTypeComboBox.Visible = secondToneTypeLabel.Visible = secondToneTypeComboBox.Visible = false;
+            firstToneComboBox.Text = TextHelper.NoTone;
+            secondToneComboBox.Text = TextHelper.NoTone;
+            firstToneTypeComboBox.SelectedIndex = 0;
+            secondToneTypeComboBox.SelectedIndex = 0;
         }
     }
 
@@ -1334,28 +1334,28 @@ public sealed class SignalConfigPanel : UserControl
         {
             comboBox20.SelectedIndex = settings.__neef40646b886aef66c7b5743();
         }
-        if (mixedRules.__n85f1daf23f0aa59174738a13())
+        if (mixedRules.HasTones())
         {
             if (mixedRules.GetTextHelper().CustomizeEnable)
             {
                 // In mixed mode, a blank first tone, or one equal to the placeholder, is
                 // replaced in the channel with a default string before it is shown. Display
                 // therefore modifies the settings.
-                if (string.IsNullOrWhiteSpace(settings.GetText08()) || settings.GetText08() == TextHelper.rq)
+                if (string.IsNullOrWhiteSpace(settings.GetFirstTone()) || settings.GetFirstTone() == TextHelper.NoTone)
                 {
-                    settings.SetText08(ResourceStringLoader.LookupString(-833882564));
+                    settings.SetFirstTone(ResourceStringLoader.LookupString(-833882564));
                 }
-                comboBox13.Text = mixedRules.GetTextHelper().rr(settings.GetText08());
+                firstToneComboBox.Text = mixedRules.GetTextHelper().NormalizeTone(settings.GetFirstTone());
             }
             else
             {
-                if (string.IsNullOrWhiteSpace(settings.GetText08()) || !comboBox13.Items.Contains(settings.GetText08()) || settings.GetText08() == TextHelper.rq)
+                if (string.IsNullOrWhiteSpace(settings.GetFirstTone()) || !firstToneComboBox.Items.Contains(settings.GetFirstTone()) || settings.GetFirstTone() == TextHelper.NoTone)
                 {
-                    settings.SetText08(ResourceStringLoader.LookupString(-833882564));
+                    settings.SetFirstTone(ResourceStringLoader.LookupString(-833882564));
                 }
-                comboBox13.Text = settings.GetText08();
+                firstToneComboBox.Text = settings.GetFirstTone();
             }
-            comboBox22.SelectedIndex = settings.__n2a680809140c3cdcb5a365b8();
+            firstToneTypeComboBox.SelectedIndex = settings.GetFirstToneType();
             updateComboBox17Enabled();
         }
         if (mixedRules.__n1ebef03fb72f381cceb2cd67())
@@ -1366,25 +1366,25 @@ public sealed class SignalConfigPanel : UserControl
         {
             checkBox9.Checked = settings.GetFlag16();
         }
-        if (mixedRules.__n85f1daf23f0aa59174738a13())
+        if (mixedRules.HasTones())
         {
             if (mixedRules.GetTextHelper().CustomizeEnable)
             {
-                if (string.IsNullOrWhiteSpace(settings.GetText02()) || settings.GetText02() == TextHelper.rq)
+                if (string.IsNullOrWhiteSpace(settings.GetSecondTone()) || settings.GetSecondTone() == TextHelper.NoTone)
                 {
-                    settings.SetText02(ResourceStringLoader.LookupString(-833882564));
+                    settings.SetSecondTone(ResourceStringLoader.LookupString(-833882564));
                 }
-                comboBox15.Text = mixedRules.GetTextHelper().rr(settings.GetText02());
+                secondToneComboBox.Text = mixedRules.GetTextHelper().NormalizeTone(settings.GetSecondTone());
             }
             else
             {
-                if (string.IsNullOrWhiteSpace(settings.GetText02()) || !comboBox15.Items.Contains(settings.GetText02()) || settings.GetText02() == TextHelper.rq)
+                if (string.IsNullOrWhiteSpace(settings.GetSecondTone()) || !secondToneComboBox.Items.Contains(settings.GetSecondTone()) || settings.GetSecondTone() == TextHelper.NoTone)
                 {
-                    settings.SetText02(ResourceStringLoader.LookupString(-833882564));
+                    settings.SetSecondTone(ResourceStringLoader.LookupString(-833882564));
                 }
-                comboBox15.Text = settings.GetText02();
+                secondToneComboBox.Text = settings.GetSecondTone();
             }
-            comboBox23.SelectedIndex = settings.__n69d7f5c518c0bab398babc65();
+            secondToneTypeComboBox.SelectedIndex = settings.GetSecondToneType();
         }
         if (mixedRules.__n29eb9b7c409d9235b3b6a782())
         {
@@ -1690,11 +1690,11 @@ public sealed class SignalConfigPanel : UserControl
         {
             settings.__neef40646b886aef66c7b5743(comboBox20.SelectedIndex);
         }
-        if (analogRules.__n62f932923a5e16c49f340081())
+        if (analogRules.HasTones())
         {
             // Tone text is saved exactly as shown, including the placeholder when no tone is set.
-            settings.SetText08(comboBox13.Text);
-            settings.__n2a680809140c3cdcb5a365b8(comboBox22.SelectedIndex);
+            settings.SetFirstTone(firstToneComboBox.Text);
+            settings.SetFirstToneType(firstToneTypeComboBox.SelectedIndex);
         }
         if (analogRules.__n5ccd0bfafd89aecea4c07e06())
         {
@@ -1704,10 +1704,10 @@ public sealed class SignalConfigPanel : UserControl
         {
             settings.SetFlag16(checkBox9.Checked);
         }
-        if (analogRules.__n62f932923a5e16c49f340081())
+        if (analogRules.HasTones())
         {
-            settings.SetText02(comboBox15.Text);
-            settings.__n69d7f5c518c0bab398babc65(comboBox23.SelectedIndex);
+            settings.SetSecondTone(secondToneComboBox.Text);
+            settings.SetSecondToneType(secondToneTypeComboBox.SelectedIndex);
         }
         if (analogRules.__nf360efffc57781722a305e9e())
         {
@@ -1886,10 +1886,10 @@ public sealed class SignalConfigPanel : UserControl
         {
             settings.__neef40646b886aef66c7b5743(comboBox20.SelectedIndex);
         }
-        if (mixedRules.__n85f1daf23f0aa59174738a13())
+        if (mixedRules.HasTones())
         {
-            settings.SetText08(comboBox13.Text);
-            settings.__n2a680809140c3cdcb5a365b8(comboBox22.SelectedIndex);
+            settings.SetFirstTone(firstToneComboBox.Text);
+            settings.SetFirstToneType(firstToneTypeComboBox.SelectedIndex);
         }
         if (mixedRules.__n1ebef03fb72f381cceb2cd67())
         {
@@ -1899,10 +1899,10 @@ public sealed class SignalConfigPanel : UserControl
         {
             settings.SetFlag16(checkBox9.Checked);
         }
-        if (mixedRules.__n85f1daf23f0aa59174738a13())
+        if (mixedRules.HasTones())
         {
-            settings.SetText02(comboBox15.Text);
-            settings.__n69d7f5c518c0bab398babc65(comboBox23.SelectedIndex);
+            settings.SetSecondTone(secondToneComboBox.Text);
+            settings.SetSecondToneType(secondToneTypeComboBox.SelectedIndex);
         }
         if (mixedRules.__n29eb9b7c409d9235b3b6a782())
         {
@@ -1964,7 +1964,7 @@ public sealed class SignalConfigPanel : UserControl
         offsetTextBox.Enabled = enabled;
         applyOffsetButton.Enabled = enabled;
         secondFrequencyTextBox.Enabled = enabled;
-        comboBox15.Enabled = enabled;
+        secondToneComboBox.Enabled = enabled;
         comboBox16.Enabled = enabled;
         comboBox3.Enabled = enabled;
         comboBox20.Enabled = enabled;
@@ -1977,53 +1977,53 @@ public sealed class SignalConfigPanel : UserControl
         comboBox4.Enabled = enabled;
         comboBox5.Enabled = enabled;
         checkBox13.Enabled = enabled;
-        // comboBox23 is not simply re-enabled. It returns to the state the second tone text last
+        // secondToneTypeComboBox is not simply re-enabled. It returns to the state the second tone text last
         // allowed.
         if (enabled)
         {
-            comboBox23.Enabled = secondTypeEnabled;
+            secondToneTypeComboBox.Enabled = secondToneTypeEnabled;
             return;
         }
-        comboBox23.Enabled = false;
+        secondToneTypeComboBox.Enabled = false;
     }
 
-    private void comboBox13_TextChanged(object sender, EventArgs e)
+    private void firstToneComboBox_TextChanged(object sender, EventArgs e)
     {
         updateComboBox17Enabled();
-        // The first tone's type combo is enabled only for text that TextHelper.rs accepts.
-        if (TextHelper.rs(comboBox13.Text))
+        // The first tone's type combo is enabled only for text that TextHelper.IsTone accepts.
+        if (TextHelper.IsTone(firstToneComboBox.Text))
         {
-            comboBox22.Enabled = true;
+            firstToneTypeComboBox.Enabled = true;
             return;
         }
-        comboBox22.Enabled = false;
+        firstToneTypeComboBox.Enabled = false;
     }
 
-    private void comboBox15_TextChanged(object sender, EventArgs e)
+    private void secondToneComboBox_TextChanged(object sender, EventArgs e)
     {
-        // While checkBox5 is checked, the second type combo stays disabled. secondTypeEnabled is
+        // While checkBox5 is checked, the second type combo stays disabled. secondToneTypeEnabled is
         // left as it is, so the earlier state returns when the box is unchecked.
         if (checkBox5.Checked)
         {
-            comboBox23.Enabled = false;
+            secondToneTypeComboBox.Enabled = false;
             return;
         }
-        if (TextHelper.rs(comboBox15.Text))
+        if (TextHelper.IsTone(secondToneComboBox.Text))
         {
-            comboBox23.Enabled = true;
-            // secondTypeEnabled remembers whether the second tone text allows a type, so that
-            // applyCheckBox5 can restore comboBox23 correctly when checkBox5 is cleared.
-            secondTypeEnabled = true;
+            secondToneTypeComboBox.Enabled = true;
+            // secondToneTypeEnabled remembers whether the second tone text allows a type, so that
+            // applyCheckBox5 can restore secondToneTypeComboBox correctly when checkBox5 is cleared.
+            secondToneTypeEnabled = true;
             return;
         }
-        comboBox23.Enabled = false;
-        secondTypeEnabled = false;
+        secondToneTypeComboBox.Enabled = false;
+        secondToneTypeEnabled = false;
     }
 
     private void updateComboBox17Enabled()
     {
-        // comboBox17 is enabled only when TextHelper.czd rejects the first tone text.
-        comboBox17.Enabled = !TextHelper.czd(comboBox13.Text);
+        // comboBox17 is enabled only when TextHelper.IsNoTone rejects the first tone text.
+        comboBox17.Enabled = !TextHelper.IsNoTone(firstToneComboBox.Text);
     }
 
     private void comboBox14_SelectedValueChanged(object sender, EventArgs e)
@@ -2113,11 +2113,11 @@ public sealed class SignalConfigPanel : UserControl
         settings.SetSecondFrequency(secondFrequency);
         settings.SetFirstFrequency(firstFrequency);
         updateCheckBox16(false);
-        if (getSignalType() == SignalTypes.Analog ? analogRules.__n62f932923a5e16c49f340081() : getSignalType() != SignalTypes.Digital && mixedRules.__n85f1daf23f0aa59174738a13())
+        if (getSignalType() == SignalTypes.Analog ? analogRules.HasTones() : getSignalType() != SignalTypes.Digital && mixedRules.HasTones())
         {
             // In non-digital modes the second tone is copied from the first whenever the offset is
             // applied, so that both directions share one tone.
-            comboBox15.Text = comboBox13.Text;
+            secondToneComboBox.Text = firstToneComboBox.Text;
         }
     }
 
@@ -2212,9 +2212,9 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (comboBox.Visible)
         {
-            // The typed tone text is normalised through the rules' rr conversion on leaving the
+            // The typed tone text is normalised through the rules' NormalizeTone conversion on leaving the
             // box. Hidden boxes are skipped so they keep their stored text.
-            comboBox.Text = (getSignalType() == SignalTypes.Analog ? analogRules.GetTextHelper() : mixedRules.GetTextHelper()).rr(comboBox.Text);
+            comboBox.Text = (getSignalType() == SignalTypes.Analog ? analogRules.GetTextHelper() : mixedRules.GetTextHelper()).NormalizeTone(comboBox.Text);
         }
     }
 
@@ -2298,7 +2298,7 @@ public sealed class SignalConfigPanel : UserControl
             ComboBox comboBox = ActiveControl as ComboBox;
             // Only the two tone combo boxes get this custom key filter. Other combo boxes keep
             // their normal keyboard handling.
-            if (comboBox != null && (comboBox == comboBox13 || comboBox == comboBox15))
+            if (comboBox != null && (comboBox == firstToneComboBox || comboBox == secondToneComboBox))
             {
                 string text = comboBox.Text.Remove(comboBox.SelectionStart, comboBox.SelectionLength);
                 if ((e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9) || (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9))
@@ -2512,14 +2512,14 @@ public sealed class SignalConfigPanel : UserControl
         comboBox5 = new ComboBox();
         label8 = new Label();
         comboBox2 = new ComboBox();
-        label23 = new Label();
+        secondToneLabel = new Label();
         comboBox16 = new ComboBox();
         comboBox1 = new ComboBox();
         label1 = new Label();
-        comboBox15 = new ComboBox();
+        secondToneComboBox = new ComboBox();
         comboBox14 = new ComboBox();
         secondFrequencyLabel = new Label();
-        comboBox13 = new ComboBox();
+        firstToneComboBox = new ComboBox();
         secondFrequencyTextBox = new TextBox();
         firstFrequencyLabel = new Label();
         label2 = new Label();
@@ -2537,7 +2537,7 @@ public sealed class SignalConfigPanel : UserControl
         label20 = new Label();
         comboBox11 = new ComboBox();
         comboBox12 = new ComboBox();
-        label21 = new Label();
+        firstToneLabel = new Label();
         label22 = new Label();
         offsetLabel = new Label();
         offsetTextBox = new TextBox();
@@ -2572,10 +2572,10 @@ public sealed class SignalConfigPanel : UserControl
         checkBox1 = new CheckBox();
         label29 = new Label();
         comboBox21 = new ComboBox();
-        label30 = new Label();
-        label31 = new Label();
-        comboBox22 = new ComboBox();
-        comboBox23 = new ComboBox();
+        firstToneTypeLabel = new Label();
+        secondToneTypeLabel = new Label();
+        firstToneTypeComboBox = new ComboBox();
+        secondToneTypeComboBox = new ComboBox();
         checkBox15 = new CheckBox();
         checkBox16 = new CheckBox();
         label32 = new Label();
@@ -2617,14 +2617,14 @@ public sealed class SignalConfigPanel : UserControl
         tableLayoutPanel1.Controls.Add(comboBox5, 5, 36);
         tableLayoutPanel1.Controls.Add(label8, 1, 34);
         tableLayoutPanel1.Controls.Add(comboBox2, 2, 35);
-        tableLayoutPanel1.Controls.Add(label23, 4, 29);
+        tableLayoutPanel1.Controls.Add(secondToneLabel, 4, 29);
         tableLayoutPanel1.Controls.Add(comboBox16, 5, 31);
         tableLayoutPanel1.Controls.Add(comboBox1, 2, 34);
         tableLayoutPanel1.Controls.Add(label1, 2, 3);
-        tableLayoutPanel1.Controls.Add(comboBox15, 5, 29);
+        tableLayoutPanel1.Controls.Add(secondToneComboBox, 5, 29);
         tableLayoutPanel1.Controls.Add(comboBox14, 2, 31);
         tableLayoutPanel1.Controls.Add(secondFrequencyLabel, 4, 28);
-        tableLayoutPanel1.Controls.Add(comboBox13, 2, 29);
+        tableLayoutPanel1.Controls.Add(firstToneComboBox, 2, 29);
         tableLayoutPanel1.Controls.Add(secondFrequencyTextBox, 5, 28);
         tableLayoutPanel1.Controls.Add(firstFrequencyLabel, 1, 28);
         tableLayoutPanel1.Controls.Add(label2, 2, 5);
@@ -2642,7 +2642,7 @@ public sealed class SignalConfigPanel : UserControl
         tableLayoutPanel1.Controls.Add(label20, 2, 7);
         tableLayoutPanel1.Controls.Add(comboBox11, 4, 8);
         tableLayoutPanel1.Controls.Add(comboBox12, 4, 7);
-        tableLayoutPanel1.Controls.Add(label21, 1, 29);
+        tableLayoutPanel1.Controls.Add(firstToneLabel, 1, 29);
         tableLayoutPanel1.Controls.Add(label22, 1, 31);
         tableLayoutPanel1.Controls.Add(offsetLabel, 3, 27);
         tableLayoutPanel1.Controls.Add(offsetTextBox, 3, 28);
@@ -2677,10 +2677,10 @@ public sealed class SignalConfigPanel : UserControl
         tableLayoutPanel1.Controls.Add(checkBox1, 1, 38);
         tableLayoutPanel1.Controls.Add(label29, 3, 1);
         tableLayoutPanel1.Controls.Add(comboBox21, 4, 1);
-        tableLayoutPanel1.Controls.Add(label30, 1, 30);
-        tableLayoutPanel1.Controls.Add(label31, 4, 30);
-        tableLayoutPanel1.Controls.Add(comboBox22, 2, 30);
-        tableLayoutPanel1.Controls.Add(comboBox23, 5, 30);
+        tableLayoutPanel1.Controls.Add(firstToneTypeLabel, 1, 30);
+        tableLayoutPanel1.Controls.Add(secondToneTypeLabel, 4, 30);
+        tableLayoutPanel1.Controls.Add(firstToneTypeComboBox, 2, 30);
+        tableLayoutPanel1.Controls.Add(secondToneTypeComboBox, 5, 30);
         tableLayoutPanel1.Controls.Add(checkBox15, 3, 19);
         tableLayoutPanel1.Controls.Add(checkBox16, 3, 20);
         tableLayoutPanel1.Controls.Add(label32, 3, 22);
@@ -2826,13 +2826,13 @@ public sealed class SignalConfigPanel : UserControl
         comboBox2.Name = ResourceStringLoader.LookupString(-833883714);
         comboBox2.Size = new Size(100, 20);
         comboBox2.TabIndex = 1;
-        label23.Anchor = AnchorStyles.Right;
-        label23.AutoSize = true;
-        label23.Location = new Point(601, 633);
-        label23.Name = ResourceStringLoader.LookupString(-833883771);
-        label23.Size = new Size(29, 12);
-        label23.TabIndex = 72;
-        label23.Text = ResourceStringLoader.LookupString(-833883755);
+        secondToneLabel.Anchor = AnchorStyles.Right;
+        secondToneLabel.AutoSize = true;
+        secondToneLabel.Location = new Point(601, 633);
+        secondToneLabel.Name = ResourceStringLoader.LookupString(-833883771);
+        secondToneLabel.Size = new Size(29, 12);
+        secondToneLabel.TabIndex = 72;
+        secondToneLabel.Text = ResourceStringLoader.LookupString(-833883755);
         comboBox16.DropDownStyle = ComboBoxStyle.DropDownList;
         comboBox16.FormattingEnabled = true;
         comboBox16.Location = new Point(636, 681);
@@ -2853,15 +2853,15 @@ public sealed class SignalConfigPanel : UserControl
         label1.Size = new Size(53, 12);
         label1.TabIndex = 0;
         label1.Text = ResourceStringLoader.LookupString(-833884123);
-        comboBox15.DropDownStyle = ComboBoxStyle.DropDownList;
-        comboBox15.Location = new Point(636, 629);
-        comboBox15.MaxLength = 5;
-        comboBox15.Name = ResourceStringLoader.LookupString(-833884110);
-        comboBox15.Size = new Size(100, 20);
-        comboBox15.TabIndex = 1;
-        comboBox15.SelectedIndexChanged += new EventHandler(comboBox15_TextChanged);
-        comboBox15.TextChanged += new EventHandler(comboBox15_TextChanged);
-        comboBox15.Validating += new CancelEventHandler(toneComboBox_Validating);
+        secondToneComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+        secondToneComboBox.Location = new Point(636, 629);
+        secondToneComboBox.MaxLength = 5;
+        secondToneComboBox.Name = ResourceStringLoader.LookupString(-833884110);
+        secondToneComboBox.Size = new Size(100, 20);
+        secondToneComboBox.TabIndex = 1;
+        secondToneComboBox.SelectedIndexChanged += new EventHandler(secondToneComboBox_TextChanged);
+        secondToneComboBox.TextChanged += new EventHandler(secondToneComboBox_TextChanged);
+        secondToneComboBox.Validating += new CancelEventHandler(toneComboBox_Validating);
         comboBox14.DropDownStyle = ComboBoxStyle.DropDownList;
         comboBox14.FormattingEnabled = true;
         comboBox14.Location = new Point(242, 681);
@@ -2877,15 +2877,15 @@ public sealed class SignalConfigPanel : UserControl
         secondFrequencyLabel.Size = new Size(107, 14);
         secondFrequencyLabel.TabIndex = 12;
         secondFrequencyLabel.Text = ResourceStringLoader.LookupString(-833884046);
-        comboBox13.DropDownStyle = ComboBoxStyle.DropDownList;
-        comboBox13.Location = new Point(242, 629);
-        comboBox13.MaxLength = 5;
-        comboBox13.Name = ResourceStringLoader.LookupString(-833884067);
-        comboBox13.Size = new Size(100, 20);
-        comboBox13.TabIndex = 1;
-        comboBox13.SelectedIndexChanged += new EventHandler(comboBox13_TextChanged);
-        comboBox13.TextChanged += new EventHandler(comboBox13_TextChanged);
-        comboBox13.Validating += new CancelEventHandler(toneComboBox_Validating);
+        firstToneComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+        firstToneComboBox.Location = new Point(242, 629);
+        firstToneComboBox.MaxLength = 5;
+        firstToneComboBox.Name = ResourceStringLoader.LookupString(-833884067);
+        firstToneComboBox.Size = new Size(100, 20);
+        firstToneComboBox.TabIndex = 1;
+        firstToneComboBox.SelectedIndexChanged += new EventHandler(firstToneComboBox_TextChanged);
+        firstToneComboBox.TextChanged += new EventHandler(firstToneComboBox_TextChanged);
+        firstToneComboBox.Validating += new CancelEventHandler(toneComboBox_Validating);
         secondFrequencyTextBox.Anchor = AnchorStyles.Left;
         secondFrequencyTextBox.ImeMode = ImeMode.Disable;
         secondFrequencyTextBox.Location = new Point(636, 602);
@@ -3034,13 +3034,13 @@ public sealed class SignalConfigPanel : UserControl
         comboBox12.Name = ResourceStringLoader.LookupString(-833883630);
         comboBox12.Size = new Size(100, 20);
         comboBox12.TabIndex = 5;
-        label21.Anchor = AnchorStyles.Right;
-        label21.AutoSize = true;
-        label21.Location = new Point(207, 633);
-        label21.Name = ResourceStringLoader.LookupString(-833883547);
-        label21.Size = new Size(29, 12);
-        label21.TabIndex = 72;
-        label21.Text = ResourceStringLoader.LookupString(-833883531);
+        firstToneLabel.Anchor = AnchorStyles.Right;
+        firstToneLabel.AutoSize = true;
+        firstToneLabel.Location = new Point(207, 633);
+        firstToneLabel.Name = ResourceStringLoader.LookupString(-833883547);
+        firstToneLabel.Size = new Size(29, 12);
+        firstToneLabel.TabIndex = 72;
+        firstToneLabel.Text = ResourceStringLoader.LookupString(-833883531);
         label22.Anchor = AnchorStyles.Right;
         label22.AutoSize = true;
         label22.Location = new Point(183, 685);
@@ -3325,32 +3325,32 @@ public sealed class SignalConfigPanel : UserControl
         comboBox21.Size = new Size(150, 20);
         comboBox21.TabIndex = 82;
         comboBox21.SelectedIndexChanged += new EventHandler(comboBox21_SelectedIndexChanged);
-        label30.Anchor = AnchorStyles.Right;
-        label30.AutoSize = true;
-        label30.Location = new Point(183, 659);
-        label30.Name = ResourceStringLoader.LookupString(-833880416);
-        label30.Size = new Size(53, 12);
-        label30.TabIndex = 83;
-        label30.Text = ResourceStringLoader.LookupString(-833880393);
-        label31.Anchor = AnchorStyles.Right;
-        label31.AutoSize = true;
-        label31.Location = new Point(589, 659);
-        label31.Name = ResourceStringLoader.LookupString(-833880444);
-        label31.Size = new Size(41, 12);
-        label31.TabIndex = 84;
-        label31.Text = ResourceStringLoader.LookupString(-833880425);
-        comboBox22.DropDownStyle = ComboBoxStyle.DropDownList;
-        comboBox22.FormattingEnabled = true;
-        comboBox22.Location = new Point(242, 655);
-        comboBox22.Name = ResourceStringLoader.LookupString(-833880350);
-        comboBox22.Size = new Size(150, 20);
-        comboBox22.TabIndex = 85;
-        comboBox23.DropDownStyle = ComboBoxStyle.DropDownList;
-        comboBox23.FormattingEnabled = true;
-        comboBox23.Location = new Point(636, 655);
-        comboBox23.Name = ResourceStringLoader.LookupString(-833880375);
-        comboBox23.Size = new Size(150, 20);
-        comboBox23.TabIndex = 86;
+        firstToneTypeLabel.Anchor = AnchorStyles.Right;
+        firstToneTypeLabel.AutoSize = true;
+        firstToneTypeLabel.Location = new Point(183, 659);
+        firstToneTypeLabel.Name = ResourceStringLoader.LookupString(-833880416);
+        firstToneTypeLabel.Size = new Size(53, 12);
+        firstToneTypeLabel.TabIndex = 83;
+        firstToneTypeLabel.Text = ResourceStringLoader.LookupString(-833880393);
+        secondToneTypeLabel.Anchor = AnchorStyles.Right;
+        secondToneTypeLabel.AutoSize = true;
+        secondToneTypeLabel.Location = new Point(589, 659);
+        secondToneTypeLabel.Name = ResourceStringLoader.LookupString(-833880444);
+        secondToneTypeLabel.Size = new Size(41, 12);
+        secondToneTypeLabel.TabIndex = 84;
+        secondToneTypeLabel.Text = ResourceStringLoader.LookupString(-833880425);
+        firstToneTypeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+        firstToneTypeComboBox.FormattingEnabled = true;
+        firstToneTypeComboBox.Location = new Point(242, 655);
+        firstToneTypeComboBox.Name = ResourceStringLoader.LookupString(-833880350);
+        firstToneTypeComboBox.Size = new Size(150, 20);
+        firstToneTypeComboBox.TabIndex = 85;
+        secondToneTypeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+        secondToneTypeComboBox.FormattingEnabled = true;
+        secondToneTypeComboBox.Location = new Point(636, 655);
+        secondToneTypeComboBox.Name = ResourceStringLoader.LookupString(-833880375);
+        secondToneTypeComboBox.Size = new Size(150, 20);
+        secondToneTypeComboBox.TabIndex = 86;
         checkBox15.Anchor = AnchorStyles.Right;
         checkBox15.AutoSize = true;
         checkBox15.CheckAlign = ContentAlignment.MiddleRight;

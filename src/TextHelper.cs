@@ -3,12 +3,12 @@ using System.Globalization;
 
 /// <summary>
 /// A model's sub-audio tones: CTCSS frequencies (as "67.0") and DCS codes (as "D023N", or
-/// "D023I" inverted). The tone boxes of the channel editor list rr() and pass typed text through
-/// rr(string); rq stands for no tone.
+/// "D023I" inverted). The tone boxes of the channel editor list ToneItems() and pass typed text through
+/// NormalizeTone(string); NoTone stands for no tone.
 /// </summary>
 public abstract class TextHelper
 {
-    public static readonly string rq = "OFF";
+    public static readonly string NoTone = "OFF";
 
     public abstract SubAudioChipType SubAudioChip { get; }
 
@@ -25,7 +25,7 @@ public abstract class TextHelper
     /// <summary>
     /// True when the text is a CTCSS frequency or a DCS code.
     /// </summary>
-    public static bool rs(string text)
+    public static bool IsTone(string text)
     {
         return ctcs(text) != null || dcs(text) != null;
     }
@@ -33,21 +33,21 @@ public abstract class TextHelper
     /// <summary>
     /// True when the text carries no tone.
     /// </summary>
-    public static bool czd(string text)
+    public static bool IsNoTone(string text)
     {
-        return string.IsNullOrWhiteSpace(text) || text.Trim().ToUpperInvariant() == rq;
+        return string.IsNullOrWhiteSpace(text) || text.Trim().ToUpperInvariant() == NoTone;
     }
 
     /// <summary>
     /// The items of a tone list: no tone when the model offers it, then the model's frequencies and
     /// codes.
     /// </summary>
-    public object[] rr()
+    public object[] ToneItems()
     {
         List<object> items = new List<object>();
         if (NoneEnable)
         {
-            items.Add(rq);
+            items.Add(NoTone);
         }
         if (listCTCS != null)
         {
@@ -61,9 +61,9 @@ public abstract class TextHelper
     }
 
     /// <summary>
-    /// The typed text in its listed form; text that is no tone of this model gives rq.
+    /// The typed text in its listed form; text that is no tone of this model gives NoTone.
     /// </summary>
-    public string rr(string text)
+    public string NormalizeTone(string text)
     {
         string tone = ctcs(text);
         string[] list = listCTCS;
@@ -73,12 +73,12 @@ public abstract class TextHelper
             list = listDCS;
             if (tone != null && tone.EndsWith("I") && !InvertEnable)
             {
-                return rq;
+                return NoTone;
             }
         }
         if (tone == null || (!CustomizeEnable && (list == null || System.Array.IndexOf(list, tone) < 0)))
         {
-            return rq;
+            return NoTone;
         }
         return tone;
     }

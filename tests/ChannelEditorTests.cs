@@ -75,7 +75,7 @@ public class ChannelEditorTests
     // A model whose analog channels have tones but not the switch beside the second tone.
     private sealed class ToneRules : FeatureFlagsBase
     {
-        public override bool __n62f932923a5e16c49f340081() { return true; }
+        public override bool HasTones() { return true; }
         public override TextHelper GetTextHelper() { return new EnabledCustomizer(); }
     }
 
@@ -107,9 +107,9 @@ public class ChannelEditorTests
         {
             SignalConfigPanel panel = Open(document, entry, host);
             Set(panel, "analogRules", new ToneRules());
-            Get<ComboBox>(panel, "comboBox23").SelectedIndex = 2;
+            Get<ComboBox>(panel, "secondToneTypeComboBox").SelectedIndex = 2;
             Call(panel, "saveAnalogSettings");
-            Assert.Equal(2, entry.__n69d7f5c518c0bab398babc65());
+            Assert.Equal(2, entry.GetSecondToneType());
         }
     }
 
@@ -118,12 +118,12 @@ public class ChannelEditorTests
     {
         ConfigDocument document = NewDocument();
         ChannelEntry entry = NewChannel(document, SignalTypes.DigitalCompAnalog);
-        entry.SetText08("67.0");
+        entry.SetFirstTone("67.0");
         using (Form host = new Form())
         {
             Open(document, entry, host);
-            Assert.Equal("67.0", entry.GetText08());
-            Assert.NotEqual(TextHelper.rq, entry.GetText02());
+            Assert.Equal("67.0", entry.GetFirstTone());
+            Assert.NotEqual(TextHelper.NoTone, entry.GetSecondTone());
         }
     }
 
@@ -135,12 +135,12 @@ public class ChannelEditorTests
         using (Form host = new Form())
         {
             SignalConfigPanel panel = Open(document, entry, host);
-            ComboBox firstTone = Get<ComboBox>(panel, "comboBox13");
+            ComboBox firstTone = Get<ComboBox>(panel, "firstToneComboBox");
             firstTone.Text = "d23n";
             Call(panel, "toneComboBox_Validating", firstTone, new CancelEventArgs());
             Assert.Equal("D023N", firstTone.Text);
             Call(panel, "applyOffsetButton_Click", null, EventArgs.Empty);
-            Assert.Equal("D023N", Get<ComboBox>(panel, "comboBox15").Text);
+            Assert.Equal("D023N", Get<ComboBox>(panel, "secondToneComboBox").Text);
         }
     }
 }

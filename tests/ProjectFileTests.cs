@@ -22,7 +22,7 @@ public class ProjectFileTests
         saved.Project().ShortMessages().des().Add(new ShortMessageEntry { ID = 1, Text = "On my way" });
         ChannelEntry channel = saved.Project().Zones().First().GetEntries()[2];
         channel.SetFirstFrequency(438.125m);
-        channel.SetText08("67.0");
+        channel.SetFirstTone("67.0");
         byte[] file;
         Assert.True(ProjectFile.TryExportProject(saved, out file));
 
