@@ -260,7 +260,7 @@ internal sealed partial class ProjectFile
             // Prepare runs after the fields read above it and before every SupportsField03 to
             // SupportsField13 check below it. Keep reads on the correct side of this call, because
             // the later checks are evaluated only after Prepare.
-            rules.__nc0e8405ec075a097d000721e();
+            rules.HasFrequencyOffset();
 
             if (rules.__nb3c32c1f61fba29c99ed44b8())
             {
@@ -280,13 +280,13 @@ internal sealed partial class ProjectFile
                 entry.SetFlag09(Convert.ToBoolean(text));
             }
 
-            if (rules.__n9096f1cf09046ce518fe2525())
+            if (rules.HasFirstFrequency())
             {
                 text = GetChildText(root, ResourceStringLoader.LookupString(-833904590));
                 // Convert.ToDecimal(string) uses the current culture's decimal separator. The same
                 // file can therefore parse differently, or fail, on a machine with other regional
                 // settings.
-                entry.SetAmount04(Convert.ToDecimal(text));
+                entry.SetFirstFrequency(Convert.ToDecimal(text));
             }
 
             if (rules.__n37592a7f3cd8cad0d8f9a681())
@@ -323,10 +323,10 @@ internal sealed partial class ProjectFile
                 entry.SetValue11(Convert.ToInt32(text));
             }
 
-            if (rules.__n33e3fe46d31e16ef11be2777())
+            if (rules.HasSecondFrequency())
             {
                 text = GetChildText(root, ResourceStringLoader.LookupString(-833904449));
-                entry.SetAmount08(Convert.ToDecimal(text));
+                entry.SetSecondFrequency(Convert.ToDecimal(text));
             }
 
             if (rules.__naced42c1323370cc26bd96cc())
@@ -382,16 +382,16 @@ internal sealed partial class ProjectFile
                 entry.SetFlag16(Convert.ToBoolean(text));
             }
 
-            if (features.__n62f932923a5e16c49f340081())
+            if (features.HasTones())
             {
                 // These two texts are stored without parsing, so they cannot fail. The two numbers
                 // read after them can fail, in which case the texts are already set.
-                entry.SetText08(GetChildText(root, ResourceStringLoader.LookupString(-833903826)));
-                entry.SetText02(GetChildText(root, ResourceStringLoader.LookupString(-833903811)));
+                entry.SetFirstTone(GetChildText(root, ResourceStringLoader.LookupString(-833903826)));
+                entry.SetSecondTone(GetChildText(root, ResourceStringLoader.LookupString(-833903811)));
                 text = GetChildText(root, ResourceStringLoader.LookupString(-833903864));
-                entry.__n2a680809140c3cdcb5a365b8(Convert.ToInt32(text));
+                entry.SetFirstToneType(Convert.ToInt32(text));
                 text = GetChildText(root, ResourceStringLoader.LookupString(-833903846));
-                entry.__n69d7f5c518c0bab398babc65(Convert.ToInt32(text));
+                entry.SetSecondToneType(Convert.ToInt32(text));
             }
 
             if (features.__n5ccd0bfafd89aecea4c07e06())
@@ -618,14 +618,14 @@ internal sealed partial class ProjectFile
                 entry.SetFlag16(Convert.ToBoolean(text));
             }
 
-            if (rules.__n85f1daf23f0aa59174738a13())
+            if (rules.HasTones())
             {
-                entry.SetText08(GetChildText(root, ResourceStringLoader.LookupString(-833903826)));
-                entry.SetText02(GetChildText(root, ResourceStringLoader.LookupString(-833903811)));
+                entry.SetFirstTone(GetChildText(root, ResourceStringLoader.LookupString(-833903826)));
+                entry.SetSecondTone(GetChildText(root, ResourceStringLoader.LookupString(-833903811)));
                 text = GetChildText(root, ResourceStringLoader.LookupString(-833903864));
-                entry.__n2a680809140c3cdcb5a365b8(Convert.ToInt32(text));
+                entry.SetFirstToneType(Convert.ToInt32(text));
                 text = GetChildText(root, ResourceStringLoader.LookupString(-833903846));
-                entry.__n69d7f5c518c0bab398babc65(Convert.ToInt32(text));
+                entry.SetSecondToneType(Convert.ToInt32(text));
             }
 
             if (rules.__n1ebef03fb72f381cceb2cd67())

@@ -133,15 +133,15 @@ internal sealed partial class ProjectFile
             WriteAttribute(w, ResourceStringLoader.LookupString(-833904253), entry.GetFlag05().ToString());
             WriteAttribute(w, ResourceStringLoader.LookupString(-833904238), entry.GetFlag06().ToString());
             WriteAttribute(w, ResourceStringLoader.LookupString(-833904134), entry.GetFlag07().ToString());
-            rules.__nc0e8405ec075a097d000721e();
+            rules.HasFrequencyOffset();
             if (rules.__nb3c32c1f61fba29c99ed44b8())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904189), entry.GetFlag08().ToString());
             if (rules.__ne7824179b14939196c124cfb())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904173), entry.GetValue07().ToString());
             if (rules.__nd3a4b1373d0397a7ad17ad7b())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904608), entry.GetFlag09().ToString());
-            if (rules.__n9096f1cf09046ce518fe2525())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904590), entry.GetAmount04().ToString());
+            if (rules.HasFirstFrequency())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904590), entry.GetFirstFrequency().ToString());
             if (rules.__n37592a7f3cd8cad0d8f9a681())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904636), entry.GetValue06().ToString());
             if (rules.__n4b76ec15c44481c13424d158())
@@ -155,8 +155,8 @@ internal sealed partial class ProjectFile
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904559), entry.GetValue10().ToString());
             if (rules.__n6c51524eebb2fdf0cc74b612())
             WriteAttribute(w, ResourceStringLoader.LookupString(-833904469), entry.GetValue11().ToString());
-            if (rules.__n33e3fe46d31e16ef11be2777())
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833904449), entry.GetAmount08().ToString());
+            if (rules.HasSecondFrequency())
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833904449), entry.GetSecondFrequency().ToString());
             if (rules.__naced42c1323370cc26bd96cc())
             WriteAttribute(w, ResourceStringLoader.LookupString(-833904511), entry.GetValue05().ToString());
             return true;
@@ -186,14 +186,14 @@ internal sealed partial class ProjectFile
             if (features.__n6c000e32633b94945f5940e5()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904445), entry.GetFlag15().ToString());
             if (features.__nfa8842d87b2233096cd48166()) WriteAttribute(w, ResourceStringLoader.LookupString(-833904429), entry.GetFlag16().ToString());
             // Four values hang on one flag and appear together or not at all.
-            if (features.__n62f932923a5e16c49f340081())
+            if (features.HasTones())
             {
                 // These two go in without ToString, so a WriteAttribute overload for their type
                 // does the formatting.
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903826), entry.GetText08());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903811), entry.GetText02());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903864), entry.__n2a680809140c3cdcb5a365b8().ToString());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903846), entry.__n69d7f5c518c0bab398babc65().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903826), entry.GetFirstTone());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903811), entry.GetSecondTone());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903864), entry.GetFirstToneType().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903846), entry.GetSecondToneType().ToString());
             }
             if (features.__n5ccd0bfafd89aecea4c07e06())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903768), entry.__n115888384d3b4288b9fbbaee().ToString());
@@ -298,12 +298,12 @@ internal sealed partial class ProjectFile
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904445), entry.GetFlag15().ToString());
             if (rules.__n952617645d2a0c8a69aa5bd2())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904429), entry.GetFlag16().ToString());
-            if (rules.__n85f1daf23f0aa59174738a13())
+            if (rules.HasTones())
             {
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903826), entry.GetText08());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903811), entry.GetText02());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903864), entry.__n2a680809140c3cdcb5a365b8().ToString());
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903846), entry.__n69d7f5c518c0bab398babc65().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903826), entry.GetFirstTone());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903811), entry.GetSecondTone());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903864), entry.GetFirstToneType().ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903846), entry.GetSecondToneType().ToString());
             }
             if (rules.__n1ebef03fb72f381cceb2cd67())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903768), entry.__n115888384d3b4288b9fbbaee().ToString());
