@@ -15,9 +15,8 @@ internal sealed partial class ProjectFile
 			WriteAttribute(writer, ResourceStringLoader.LookupString(-833885310), entry.Text);
 			return true;
 		}
-		catch (Exception ex)
+		catch (Exception)
 		{
-			ex.ToString();
 		}
 		return false;
 	}

@@ -175,10 +175,9 @@ internal sealed partial class ProjectFile
             }
             return true;
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            // The exception text is produced and discarded; callers see only the false result.
-            ex.ToString();
+            // Callers see only the false result.
         }
         return false;
     }
@@ -207,9 +206,8 @@ internal sealed partial class ProjectFile
             }
             return true;
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            ex.ToString();
         }
         return false;
     }
@@ -382,9 +380,8 @@ internal sealed partial class ProjectFile
             }
             return true;
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            ex.ToString();
         }
         return false;
     }
@@ -424,9 +421,8 @@ internal sealed partial class ProjectFile
             settings.SetDefaultLevel(Convert.ToInt32(text));
             return true;
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            ex.ToString();
         }
         return false;
     }
@@ -464,9 +460,8 @@ internal sealed partial class ProjectFile
             }
             return true;
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            ex.ToString();
         }
         return false;
     }
@@ -540,7 +535,6 @@ internal sealed partial class ProjectFile
                     text = GetChildText(itemNode, ResourceStringLoader.LookupString(-833903064));
                     item.SetGroup(Convert.ToInt32(text));
                 }
-                flags.IsFeature18();
                 if (flags.IsFeature07())
                 {
                     text = GetChildText(itemNode, ResourceStringLoader.LookupString(-833903066));
@@ -585,9 +579,8 @@ internal sealed partial class ProjectFile
             }
             return true;
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            ex.ToString();
         }
         return false;
     }
@@ -632,8 +625,6 @@ internal sealed partial class ProjectFile
                     // these fields.
                     entry.SetPriority(Convert.ToInt32(text));
                 }
-                reader.HasLabel();
-                reader.HasIcon();
                 if (reader.HasCapacity())
                 {
                     text = GetChildText(entryNode, ResourceStringLoader.LookupString(-833902959));
@@ -662,9 +653,8 @@ internal sealed partial class ProjectFile
             }
             return true;
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            ex.ToString();
         }
         return false;
     }
