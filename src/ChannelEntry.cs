@@ -21,7 +21,7 @@ public sealed class ChannelEntry
     private bool flag25;
     private bool flag29;
     private int value01;
-    private int value02;
+    private int scanListId;
     private int value03;
     private int value05;
     private int value06;
@@ -29,7 +29,7 @@ public sealed class ChannelEntry
     private int value09;
     private int value10;
     private int value11;
-    private int value25;
+    private int receiveGroupId;
     private int value26;
     private int value29;
     private int value31;
@@ -43,13 +43,13 @@ public sealed class ChannelEntry
     private int firstToneType;
     private int secondToneType;
     private int n11588838;
-    private int n3243bf22;
+    private int mdcId;
     private int n45ef375b;
     private int n3d6f2648;
-    private int ne9106b8b;
-    private int n8d5a0d91;
+    private int secondMdcId;
+    private int digitalAddressId;
     private int n6334d259;
-    private int n80e91c05;
+    private int redAlertId;
     private int nd8285bd5;
     private int neabbe5fd;
     private int n78dd0c01;
@@ -92,7 +92,7 @@ public sealed class ChannelEntry
         flag25 = false;
         flag29 = false;
         value01 = 0;
-        value02 = 0;
+        scanListId = 0;
         value03 = 0;
         value05 = 0;
         value06 = 0;
@@ -100,7 +100,7 @@ public sealed class ChannelEntry
         value09 = 0;
         value10 = 15;
         value11 = 30;
-        value25 = 0;
+        receiveGroupId = 0;
         value26 = 0;
         value29 = 0;
         value31 = 0;
@@ -114,13 +114,13 @@ public sealed class ChannelEntry
         firstToneType = 0;
         secondToneType = 0;
         n11588838 = 0;
-        n3243bf22 = 0;
+        mdcId = 0;
         n45ef375b = 0;
         n3d6f2648 = 0;
-        ne9106b8b = 0;
-        n8d5a0d91 = 0;
+        secondMdcId = 0;
+        digitalAddressId = 0;
         n6334d259 = 0;
-        n80e91c05 = 0;
+        redAlertId = 0;
         nd8285bd5 = 0;
         neabbe5fd = 0;
         n78dd0c01 = 0;
@@ -303,14 +303,14 @@ public sealed class ChannelEntry
         value01 = value;
     }
 
-    internal int GetValue02()
+    internal int GetScanListId()
     {
-        return value02;
+        return scanListId;
     }
 
-    internal void SetValue02(int value)
+    internal void SetScanListId(int value)
     {
-        value02 = value;
+        scanListId = value;
     }
 
     internal int GetValue03()
@@ -383,14 +383,14 @@ public sealed class ChannelEntry
         value11 = value;
     }
 
-    internal int GetValue25()
+    internal int GetReceiveGroupId()
     {
-        return value25;
+        return receiveGroupId;
     }
 
-    internal void SetValue25(int value)
+    internal void SetReceiveGroupId(int value)
     {
-        value25 = value;
+        receiveGroupId = value;
     }
 
     internal int GetValue26()
@@ -523,14 +523,14 @@ public sealed class ChannelEntry
         n11588838 = value;
     }
 
-    internal int __n3243bf22ad980937e2ba83a6()
+    internal int GetMdcId()
     {
-        return n3243bf22;
+        return mdcId;
     }
 
-    internal void __n3243bf22ad980937e2ba83a6(int value)
+    internal void SetMdcId(int value)
     {
-        n3243bf22 = value;
+        mdcId = value;
     }
 
     internal int __n45ef375b5f65a7e1bc18766d()
@@ -553,24 +553,24 @@ public sealed class ChannelEntry
         n3d6f2648 = value;
     }
 
-    internal int __ne9106b8badfd955f03a3a6e3()
+    internal int GetSecondMdcId()
     {
-        return ne9106b8b;
+        return secondMdcId;
     }
 
-    internal void __ne9106b8badfd955f03a3a6e3(int value)
+    internal void SetSecondMdcId(int value)
     {
-        ne9106b8b = value;
+        secondMdcId = value;
     }
 
-    internal int __n8d5a0d91b885640b03c6b4ce()
+    internal int GetDigitalAddressId()
     {
-        return n8d5a0d91;
+        return digitalAddressId;
     }
 
-    internal void __n8d5a0d91b885640b03c6b4ce(int value)
+    internal void SetDigitalAddressId(int value)
     {
-        n8d5a0d91 = value;
+        digitalAddressId = value;
     }
 
     internal int __n6334d2596e3ad8b621b6a0b8()
@@ -583,14 +583,14 @@ public sealed class ChannelEntry
         n6334d259 = value;
     }
 
-    internal int __n80e91c056b9071ca81b45e38()
+    internal int GetRedAlertId()
     {
-        return n80e91c05;
+        return redAlertId;
     }
 
-    internal void __n80e91c056b9071ca81b45e38(int value)
+    internal void SetRedAlertId(int value)
     {
-        n80e91c05 = value;
+        redAlertId = value;
     }
 
     internal int __nd8285bd560dc6250523daf80()

@@ -48,7 +48,7 @@ public class DefaultFeatures : FieldRules
     {
         return false;
     }
-    public virtual bool IsFeature12Enabled()
+    public virtual bool HasReceiveGroup()
     {
         return false;
     }
@@ -64,11 +64,11 @@ public class DefaultFeatures : FieldRules
     {
         return false;
     }
-    public virtual bool __n9fefd639bc7c733e0c49a456()
+    public virtual bool HasDigitalAddress()
     {
         return false;
     }
-    public virtual bool IsFeature17Enabled()
+    public virtual bool HasRedAlert()
     {
         return false;
     }

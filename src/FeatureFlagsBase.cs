@@ -31,7 +31,7 @@ public class FeatureFlagsBase : FieldRules
     {
         return false;
     }
-    public virtual bool __n91a64c79af0900a18dfd7284()
+    public virtual bool HasMdc()
     {
         return false;
     }
@@ -47,7 +47,7 @@ public class FeatureFlagsBase : FieldRules
     {
         return false;
     }
-    public virtual bool __n56f6744fa41eeca95759cf1d()
+    public virtual bool HasSecondMdc()
     {
         return false;
     }

@@ -1,11 +1,11 @@
 /// <summary>
 /// The fields every channel has, whatever its mode: each answers true, so the editor and the files
-/// carry them. The profile list binds by hidden member names and stays off, as does the third
+/// carry them. The scan list binds by hidden member names and stays off, as does the third
 /// entry of the list that offers it.
 /// </summary>
 public class FieldRules
 {
-    public virtual bool __nd6aee206a06e9664b44292fa()
+    public virtual bool HasMode()
     {
         return true;
     }
@@ -61,7 +61,7 @@ public class FieldRules
     {
         return true;
     }
-    public virtual bool __n4b76ec15c44481c13424d158()
+    public virtual bool HasScanList()
     {
         return false;
     }

@@ -2,8 +2,8 @@
 /// The rules of the two mixed modes, where a channel carries both its digital and its analog
 /// fields: each answers true, and the tones are edited through a helper that takes any code.
 /// The lists that bind by hidden member names stay off, with the two switches that reset or
-/// refill them (the lists of curves, analog addresses, named entries, options, codes and
-/// catalog items).
+/// refill them (the lists of receive groups, digital addresses, red alert entries, options, codes and
+/// MDC items).
 /// </summary>
 public class MixedRules : FieldRules
 {
@@ -103,15 +103,15 @@ public class MixedRules : FieldRules
     {
         return true;
     }
-    public virtual bool __nab8925d37371cd617de6f298()
+    public virtual bool HasReceiveGroup()
     {
         return false;
     }
-    public virtual bool __n4dc9b69c26976e9bc80304b6()
+    public virtual bool HasDigitalAddress()
     {
         return false;
     }
-    public virtual bool __n5be0d3a2dc29cb251bea8fa1()
+    public virtual bool HasRedAlert()
     {
         return false;
     }
@@ -123,11 +123,11 @@ public class MixedRules : FieldRules
     {
         return false;
     }
-    public virtual bool __ne4d652ebf4e418c06201836f()
+    public virtual bool HasMdc()
     {
         return false;
     }
-    public virtual bool __na997f7e66e840c1b2defce4b()
+    public virtual bool HasSecondMdc()
     {
         return false;
     }

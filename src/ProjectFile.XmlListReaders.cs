@@ -295,10 +295,10 @@ internal sealed partial class ProjectFile
                 entry.SetValue06(Convert.ToInt32(str));
             }
 
-            if (rules.__n4b76ec15c44481c13424d158())
+            if (rules.HasScanList())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904533));
-                entry.SetValue02(Convert.ToInt32(str));
+                entry.SetScanListId(Convert.ToInt32(str));
             }
 
             if (rules.__n391dbf44a8c62c62666d545d())
@@ -400,10 +400,10 @@ internal sealed partial class ProjectFile
                 entry.__n115888384d3b4288b9fbbaee(Convert.ToInt32(str));
             }
 
-            if (features.__n91a64c79af0900a18dfd7284())
+            if (features.HasMdc())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903752));
-                entry.__n3243bf22ad980937e2ba83a6(Convert.ToInt32(str));
+                entry.SetMdcId(Convert.ToInt32(str));
             }
 
             // Both values in this pair are read together under one feature. Dropping either read
@@ -427,10 +427,10 @@ internal sealed partial class ProjectFile
                 entry.__n3d6f2648bc88ee715bc1ee7d(Convert.ToInt32(str));
             }
 
-            if (features.__n56f6744fa41eeca95759cf1d())
+            if (features.HasSecondMdc())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903737));
-                entry.__ne9106b8badfd955f03a3a6e3(Convert.ToInt32(str));
+                entry.SetSecondMdcId(Convert.ToInt32(str));
             }
 
             if (features.__nf360efffc57781722a305e9e())
@@ -471,10 +471,10 @@ internal sealed partial class ProjectFile
                 entry.SetValue26(Convert.ToInt32(str));
             }
 
-            if (features.__n9fefd639bc7c733e0c49a456())
+            if (features.HasDigitalAddress())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903666));
-                entry.__n8d5a0d91b885640b03c6b4ce(Convert.ToInt32(str));
+                entry.SetDigitalAddressId(Convert.ToInt32(str));
             }
 
             if (features.__n694e6c0ccae81a70246ece0b())
@@ -495,10 +495,10 @@ internal sealed partial class ProjectFile
                 entry.SetFlag29(Convert.ToBoolean(str));
             }
 
-            if (features.IsFeature17Enabled())
+            if (features.HasRedAlert())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904120));
-                entry.__n80e91c056b9071ca81b45e38(Convert.ToInt32(str));
+                entry.SetRedAlertId(Convert.ToInt32(str));
             }
 
             if (features.IsFeature02Enabled())
@@ -507,10 +507,10 @@ internal sealed partial class ProjectFile
                 entry.SetValue29(Convert.ToInt32(str));
             }
 
-            if (features.IsFeature12Enabled())
+            if (features.HasReceiveGroup())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904032));
-                entry.SetValue25(Convert.ToInt32(str));
+                entry.SetReceiveGroupId(Convert.ToInt32(str));
             }
 
             return true;
@@ -546,10 +546,10 @@ internal sealed partial class ProjectFile
                 entry.SetValue26(Convert.ToInt32(str));
             }
 
-            if (rules.__n4dc9b69c26976e9bc80304b6())
+            if (rules.HasDigitalAddress())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903666));
-                entry.__n8d5a0d91b885640b03c6b4ce(Convert.ToInt32(str));
+                entry.SetDigitalAddressId(Convert.ToInt32(str));
             }
 
             if (rules.__n3ade7c8932162f16f061a94f())
@@ -570,10 +570,10 @@ internal sealed partial class ProjectFile
                 entry.SetFlag29(Convert.ToBoolean(str));
             }
 
-            if (rules.__n5be0d3a2dc29cb251bea8fa1())
+            if (rules.HasRedAlert())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904120));
-                entry.__n80e91c056b9071ca81b45e38(Convert.ToInt32(str));
+                entry.SetRedAlertId(Convert.ToInt32(str));
             }
 
             if (rules.__n93ccdebcab3578f7796c1231())
@@ -582,10 +582,10 @@ internal sealed partial class ProjectFile
                 entry.SetValue29(Convert.ToInt32(str));
             }
 
-            if (rules.__nab8925d37371cd617de6f298())
+            if (rules.HasReceiveGroup())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904032));
-                entry.SetValue25(Convert.ToInt32(str));
+                entry.SetReceiveGroupId(Convert.ToInt32(str));
             }
 
             if (rules.__n2d8b99d4bcab429eeabeff47())
@@ -634,10 +634,10 @@ internal sealed partial class ProjectFile
                 entry.__n115888384d3b4288b9fbbaee(Convert.ToInt32(str));
             }
 
-            if (rules.__ne4d652ebf4e418c06201836f())
+            if (rules.HasMdc())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903752));
-                entry.__n3243bf22ad980937e2ba83a6(Convert.ToInt32(str));
+                entry.SetMdcId(Convert.ToInt32(str));
             }
 
             if (rules.__nd3930a56f824bd59fe4c363f())
@@ -659,10 +659,10 @@ internal sealed partial class ProjectFile
                 entry.__n3d6f2648bc88ee715bc1ee7d(Convert.ToInt32(str));
             }
 
-            if (rules.__na997f7e66e840c1b2defce4b())
+            if (rules.HasSecondMdc())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833903737));
-                entry.__ne9106b8badfd955f03a3a6e3(Convert.ToInt32(str));
+                entry.SetSecondMdcId(Convert.ToInt32(str));
             }
 
             if (rules.__n29eb9b7c409d9235b3b6a782())

@@ -144,8 +144,8 @@ internal sealed partial class ProjectFile
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904590), v.GetFirstFrequency().ToString());
             if (a.__n37592a7f3cd8cad0d8f9a681())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904636), v.GetValue06().ToString());
-            if (a.__n4b76ec15c44481c13424d158())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904533), v.GetValue02().ToString());
+            if (a.HasScanList())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904533), v.GetScanListId().ToString());
             if (a.__n391dbf44a8c62c62666d545d())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904520), v.GetValue09().ToString());
             // This is written whatever the flags say, in the middle of the gated run, so its
@@ -197,8 +197,8 @@ internal sealed partial class ProjectFile
             }
             if (a.__n5ccd0bfafd89aecea4c07e06())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903768), v.__n115888384d3b4288b9fbbaee().ToString());
-            if (a.__n91a64c79af0900a18dfd7284())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903752), v.__n3243bf22ad980937e2ba83a6().ToString());
+            if (a.HasMdc())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903752), v.GetMdcId().ToString());
             if (a.__n6576021d2b93c2d5f868176c())
             {
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903808), v.GetFlag21().ToString());
@@ -208,8 +208,8 @@ internal sealed partial class ProjectFile
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903683), v.__nd577a70d137ff9c4bfb5d955().ToString());
             if (a.__n0776d2ad9d16bd79f0bbb75c())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903735), v.__n3d6f2648bc88ee715bc1ee7d().ToString());
-            if (a.__n56f6744fa41eeca95759cf1d())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903737), v.__ne9106b8badfd955f03a3a6e3().ToString());
+            if (a.HasSecondMdc())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903737), v.GetSecondMdcId().ToString());
             if (a.__nf360efffc57781722a305e9e())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903633), v.GetFlag25().ToString());
             return true;
@@ -235,20 +235,20 @@ internal sealed partial class ProjectFile
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833880997), v.GetFlag01().ToString());
             if (a.__ncced557b51192c1c91857fb9())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903618), v.GetValue26().ToString());
-            if (a.__n9fefd639bc7c733e0c49a456())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903666), v.__n8d5a0d91b885640b03c6b4ce().ToString());
+            if (a.HasDigitalAddress())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903666), v.GetDigitalAddressId().ToString());
             if (a.__n694e6c0ccae81a70246ece0b())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833889793), v.GetFlag10().ToString());
             if (a.IsFeature18Enabled())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903659), v.__n6334d2596e3ad8b621b6a0b8().ToString());
             if (a.__n23fd8ccad8007a563f50bce9())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904091), v.GetFlag29().ToString());
-            if (a.IsFeature17Enabled())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904120), v.__n80e91c056b9071ca81b45e38().ToString());
+            if (a.HasRedAlert())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904120), v.GetRedAlertId().ToString());
             if (a.IsFeature02Enabled())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904097), v.GetValue29().ToString());
-            if (a.IsFeature12Enabled())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904032), v.GetValue25().ToString());
+            if (a.HasReceiveGroup())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904032), v.GetReceiveGroupId().ToString());
             return true;
         }
         catch (Exception)
@@ -274,20 +274,20 @@ internal sealed partial class ProjectFile
             // short writer's ToString would throw and make it return false.
             if (a.__n36a0de0a94a854165e58aea8())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903618), ""+v.GetValue26());
-            if (a.__n4dc9b69c26976e9bc80304b6())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903666), ""+v.__n8d5a0d91b885640b03c6b4ce());
+            if (a.HasDigitalAddress())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903666), ""+v.GetDigitalAddressId());
             if (a.__n3ade7c8932162f16f061a94f())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833889793), v.GetFlag10().ToString());
             if (a.__n7d490061d587f25460d5ba50())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903659), v.__n6334d2596e3ad8b621b6a0b8().ToString());
             if (a.__nd1bf43011f4b54f3afa84d5b())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904091), v.GetFlag29().ToString());
-            if (a.__n5be0d3a2dc29cb251bea8fa1())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904120), v.__n80e91c056b9071ca81b45e38().ToString());
+            if (a.HasRedAlert())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904120), v.GetRedAlertId().ToString());
             if (a.__n93ccdebcab3578f7796c1231())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904097), v.GetValue29().ToString());
-            if (a.__nab8925d37371cd617de6f298())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904032), v.GetValue25().ToString());
+            if (a.HasReceiveGroup())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904032), v.GetReceiveGroupId().ToString());
             if (a.__n2d8b99d4bcab429eeabeff47())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904492), ""+v.__n37e128280f666bfb59bef52b());
             if (a.AllowsSetting11())
@@ -307,8 +307,8 @@ internal sealed partial class ProjectFile
             }
             if (a.__n1ebef03fb72f381cceb2cd67())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903768), v.__n115888384d3b4288b9fbbaee().ToString());
-            if (a.__ne4d652ebf4e418c06201836f())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903752), v.__n3243bf22ad980937e2ba83a6().ToString());
+            if (a.HasMdc())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903752), v.GetMdcId().ToString());
             if (a.__nd3930a56f824bd59fe4c363f())
             {
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903808), v.GetFlag21().ToString());
@@ -318,8 +318,8 @@ internal sealed partial class ProjectFile
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903683), v.__nd577a70d137ff9c4bfb5d955().ToString());
             if (a.__n3d98223863d4870b9adac71d())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903735), v.__n3d6f2648bc88ee715bc1ee7d().ToString());
-            if (a.__na997f7e66e840c1b2defce4b())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833903737), v.__ne9106b8badfd955f03a3a6e3().ToString());
+            if (a.HasSecondMdc())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833903737), v.GetSecondMdcId().ToString());
             if (a.__n29eb9b7c409d9235b3b6a782())
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833903633), v.GetFlag25().ToString());
             return true;

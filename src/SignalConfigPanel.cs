@@ -18,17 +18,17 @@ public sealed class SignalConfigPanel : UserControl
     private FeatureFlagsBase analogRules;
     private MixedRules mixedRules;
     private ChannelEntry settings;
-    private DeviceProfile noneProfile;
-    private CurveItem noneCurve;
-    private AnalogAddressEntry noneAnalogAddress;
-    private CatalogItem noneCatalogItem;
-    private NamedEntry noneNamedEntry;
-    private List<DeviceProfile> profiles;
-    private List<CurveItem> curves;
-    private List<AnalogAddressEntry> analogAddresses;
-    private List<CatalogItem> catalogItems;
-    private List<CatalogItem> secondCatalogItems;
-    private List<NamedEntry> namedEntries;
+    private DeviceProfile noneScanList;
+    private CurveItem noneReceiveGroup;
+    private AnalogAddressEntry noneDigitalAddress;
+    private CatalogItem noneMdcItem;
+    private NamedEntry noneRedAlert;
+    private List<DeviceProfile> scanLists;
+    private List<CurveItem> receiveGroups;
+    private List<AnalogAddressEntry> digitalAddresses;
+    private List<CatalogItem> mdcItems;
+    private List<CatalogItem> secondMdcItems;
+    private List<NamedEntry> redAlerts;
     private List<OptionItem> options;
     private decimal firstFrequency;
     private decimal secondFrequency;
@@ -37,7 +37,7 @@ public sealed class SignalConfigPanel : UserControl
     private IContainer components;
     private TableLayoutPanel tableLayoutPanel1;
     private Label titleLabel;
-    private Label label1;
+    private Label scanListLabel;
     private Label label2;
     private Label label3;
     private Label label4;
@@ -46,25 +46,25 @@ public sealed class SignalConfigPanel : UserControl
     private Label firstFrequencyLabel;
     private Label secondFrequencyLabel;
     private Label label8;
-    private Label label9;
+    private Label receiveGroupLabel;
     private Label label10;
-    private Label label11;
-    private Label label12;
+    private Label digitalAddressLabel;
+    private Label redAlertLabel;
     private Label label13;
     private Label label14;
     private Label label15;
     private Label label16;
     private ComboBox comboBox1;
-    private ComboBox comboBox2;
+    private ComboBox receiveGroupComboBox;
     private CheckBox checkBox1;
     private CheckBox checkBox2;
     private CheckBox checkBox3;
     private ComboBox comboBox3;
-    private ComboBox comboBox4;
-    private ComboBox comboBox5;
+    private ComboBox digitalAddressComboBox;
+    private ComboBox redAlertComboBox;
     private ComboBox comboBox6;
     private ComboBox comboBox7;
-    private ComboBox comboBox8;
+    private ComboBox scanListComboBox;
     private ComboBox comboBox9;
     private CheckBox checkBox4;
     private CheckBox checkBox5;
@@ -86,12 +86,12 @@ public sealed class SignalConfigPanel : UserControl
     private ComboBox comboBox12;
     private Label firstToneLabel;
     private ComboBox firstToneComboBox;
-    private Label label22;
-    private ComboBox comboBox14;
+    private Label mdcLabel;
+    private ComboBox mdcComboBox;
     private Label secondToneLabel;
     private ComboBox secondToneComboBox;
-    private Label label24;
-    private ComboBox comboBox16;
+    private Label secondMdcLabel;
+    private ComboBox secondMdcComboBox;
     private Label label25;
     private ComboBox comboBox17;
     private CheckBox checkBox9;
@@ -107,8 +107,8 @@ public sealed class SignalConfigPanel : UserControl
     private ComboBox comboBox19;
     private Label label28;
     private ComboBox comboBox20;
-    private Label label29;
-    private ComboBox comboBox21;
+    private Label modeLabel;
+    private ComboBox modeComboBox;
     private Label firstToneTypeLabel;
     private Label secondToneTypeLabel;
     private ComboBox firstToneTypeComboBox;
@@ -129,12 +129,12 @@ public sealed class SignalConfigPanel : UserControl
     // Methods
     internal SignalConfigPanel(SignalTypes kind, ref ConfigDocument document)
     {
-        profiles = new List<DeviceProfile>();
-        curves = new List<CurveItem>();
-        analogAddresses = new List<AnalogAddressEntry>();
-        catalogItems = new List<CatalogItem>();
-        secondCatalogItems = new List<CatalogItem>();
-        namedEntries = new List<NamedEntry>();
+        scanLists = new List<DeviceProfile>();
+        receiveGroups = new List<CurveItem>();
+        digitalAddresses = new List<AnalogAddressEntry>();
+        mdcItems = new List<CatalogItem>();
+        secondMdcItems = new List<CatalogItem>();
+        redAlerts = new List<NamedEntry>();
         options = new List<OptionItem>();
         codeEntries = new List<KeyValueEntry>();
         configDocument = document;
@@ -262,9 +262,9 @@ public sealed class SignalConfigPanel : UserControl
             SuspendLayout();
             offsetLabel.Text = DeviceFinder.cdy(3598);
             applyOffsetButton.Text = DeviceFinder.cdy(3599);
-            label29.Text = DeviceFinder.cdy(3663);
+            modeLabel.Text = DeviceFinder.cdy(3663);
             label18.Text = DeviceFinder.cdy(3618);
-            label1.Text = DeviceFinder.cdy(3584);
+            scanListLabel.Text = DeviceFinder.cdy(3584);
             checkBox6.Text = DeviceFinder.cdy(3585);
             label2.Text = DeviceFinder.cdy(3587);
             label3.Text = DeviceFinder.cdy(3588);
@@ -321,9 +321,9 @@ public sealed class SignalConfigPanel : UserControl
             label4.Text = DeviceFinder.cdy(3591);
             firstFrequencyLabel.Text = DeviceFinder.cdy(3592);
             firstToneLabel.Text = DeviceFinder.cdy(3640);
-            label22.Text = DeviceFinder.cdy(3645);
+            mdcLabel.Text = DeviceFinder.cdy(3645);
             label8.Text = DeviceFinder.cdy(3593);
-            label9.Text = DeviceFinder.cdy(3594);
+            receiveGroupLabel.Text = DeviceFinder.cdy(3594);
             label25.Text = DeviceFinder.cdy(3646);
             checkBox1.Text = DeviceFinder.cdy(3595);
             checkBox2.Text = DeviceFinder.cdy(3596);
@@ -332,10 +332,10 @@ public sealed class SignalConfigPanel : UserControl
             label5.Text = DeviceFinder.cdy(3600);
             secondFrequencyLabel.Text = DeviceFinder.cdy(3601);
             secondToneLabel.Text = DeviceFinder.cdy(3641);
-            label24.Text = DeviceFinder.cdy(3645);
+            secondMdcLabel.Text = DeviceFinder.cdy(3645);
             label10.Text = DeviceFinder.cdy(3602);
-            label11.Text = DeviceFinder.cdy(3603);
-            label12.Text = DeviceFinder.cdy(3604);
+            digitalAddressLabel.Text = DeviceFinder.cdy(3603);
+            redAlertLabel.Text = DeviceFinder.cdy(3604);
             label13.Text = DeviceFinder.cdy(3605);
             label14.Text = DeviceFinder.cdy(3606);
             label15.Text = DeviceFinder.cdy(3607);
@@ -346,7 +346,7 @@ public sealed class SignalConfigPanel : UserControl
             displayMember = ResourceStringLoader.LookupString(-833885970);
             valueMember = ResourceStringLoader.LookupString(-833885957);
             // SRC devices get only the first two signal modes. The index-to-enum cast in
-            // comboBox21_SelectedIndexChanged therefore never reaches the mixed kinds on them.
+            // modeComboBox_SelectedIndexChanged therefore never reaches the mixed kinds on them.
             if (isSRCDevice)
             {
                 items = new object[]
@@ -365,7 +365,7 @@ public sealed class SignalConfigPanel : UserControl
                 DeviceFinder.cdy(1325)
                 };
             }
-            comboBox21.Items.AddRange(items);
+            modeComboBox.Items.AddRange(items);
             items = new object[]
             {
             DeviceFinder.cdy(3619),
@@ -375,11 +375,11 @@ public sealed class SignalConfigPanel : UserControl
             // Placeholder none entries carry a sentinel ID taken from each type. They are added at
             // the top of each bound list, and the save methods write the same sentinel when
             // nothing valid is selected.
-            noneProfile = new DeviceProfile();
-            noneProfile.ID = DeviceProfile.DefaultMaxCode();
-            noneProfile.Name = noneName;
-            comboBox8.DisplayMember = displayMember;
-            comboBox8.ValueMember = valueMember;
+            noneScanList = new DeviceProfile();
+            noneScanList.ID = DeviceProfile.DefaultMaxCode();
+            noneScanList.Name = noneName;
+            scanListComboBox.DisplayMember = displayMember;
+            scanListComboBox.ValueMember = valueMember;
             // comboBox12 gets digits 0 to 9 when the second feature is on, and otherwise two text
             // entries. Its index is stored as the value in either case.
             if (analogRules.__n0776d2ad9d16bd79f0bbb75c() || analogRules.__n391dbf44a8c62c62666d545d())
@@ -404,13 +404,13 @@ public sealed class SignalConfigPanel : UserControl
             DeviceFinder.cdy(3639)
             };
             comboBox11.Items.AddRange(items);
-            noneCatalogItem = new CatalogItem();
-            noneCatalogItem.ID = CatalogItem.bpl();
-            noneCatalogItem.Name = noneName;
-            comboBox14.DisplayMember = displayMember;
-            comboBox14.ValueMember = valueMember;
-            comboBox16.DisplayMember = displayMember;
-            comboBox16.ValueMember = valueMember;
+            noneMdcItem = new CatalogItem();
+            noneMdcItem.ID = CatalogItem.bpl();
+            noneMdcItem.Name = noneName;
+            mdcComboBox.DisplayMember = displayMember;
+            mdcComboBox.ValueMember = valueMember;
+            secondMdcComboBox.DisplayMember = displayMember;
+            secondMdcComboBox.ValueMember = valueMember;
             items = new object[]
             {
             DeviceFinder.cdy(3610),
@@ -419,11 +419,11 @@ public sealed class SignalConfigPanel : UserControl
             };
             comboBox1.Items.AddRange(items);
             comboBox3.Items.AddRange(items);
-            noneCurve = new CurveItem();
-            noneCurve.ID = CurveItem.cdv();
-            noneCurve.Name = noneName;
-            comboBox2.DisplayMember = displayMember;
-            comboBox2.ValueMember = valueMember;
+            noneReceiveGroup = new CurveItem();
+            noneReceiveGroup.ID = CurveItem.cdv();
+            noneReceiveGroup.Name = noneName;
+            receiveGroupComboBox.DisplayMember = displayMember;
+            receiveGroupComboBox.ValueMember = valueMember;
             items = new object[]
             {
             DeviceFinder.cdy(3647),
@@ -431,18 +431,18 @@ public sealed class SignalConfigPanel : UserControl
             DeviceFinder.cdy(3649)
             };
             comboBox17.Items.AddRange(items);
-            // The none analog entry is built through the document factory, unlike the other
+            // The none digital address is built through the document factory, unlike the other
             // placeholders, and then has its ID and name overwritten.
-            noneAnalogAddress = configDocument.Project().Signals().NewEntry(SignalTypes.Digital, CallTypes.None);
-            noneAnalogAddress.ID = AnalogAddressEntry.tc();
-            noneAnalogAddress.Name = noneName;
-            comboBox4.DisplayMember = displayMember;
-            comboBox4.ValueMember = valueMember;
-            noneNamedEntry = new NamedEntry();
-            noneNamedEntry.ID = NamedEntry.GetMaxValue();
-            noneNamedEntry.Name = noneName;
-            comboBox5.DisplayMember = displayMember;
-            comboBox5.ValueMember = valueMember;
+            noneDigitalAddress = configDocument.Project().Signals().NewEntry(SignalTypes.Digital, CallTypes.None);
+            noneDigitalAddress.ID = AnalogAddressEntry.tc();
+            noneDigitalAddress.Name = noneName;
+            digitalAddressComboBox.DisplayMember = displayMember;
+            digitalAddressComboBox.ValueMember = valueMember;
+            noneRedAlert = new NamedEntry();
+            noneRedAlert.ID = NamedEntry.GetMaxValue();
+            noneRedAlert.Name = noneName;
+            redAlertComboBox.DisplayMember = displayMember;
+            redAlertComboBox.ValueMember = valueMember;
             // comboBox6 has three entries or two depending on the flag. The stored value is the
             // index, so the same index means different items in the two layouts.
             if (activeRules.__na3254bf56f855ef06613cbf4())
@@ -515,8 +515,8 @@ public sealed class SignalConfigPanel : UserControl
 
     private void updateCommonVisibility()
     {
-        label29.Visible = comboBox21.Visible = activeRules.__nd6aee206a06e9664b44292fa();
-        label1.Visible = comboBox8.Visible = activeRules.__n4b76ec15c44481c13424d158();
+        modeLabel.Visible = modeComboBox.Visible = activeRules.HasMode();
+        scanListLabel.Visible = scanListComboBox.Visible = activeRules.HasScanList();
         checkBox6.Visible = activeRules.__n45fe78d4a7396ee433e4cca1();
         checkBox7.Visible = activeRules.__nb3c32c1f61fba29c99ed44b8();
         checkBox5.Visible = activeRules.__nd3a4b1373d0397a7ad17ad7b();
@@ -583,12 +583,12 @@ public sealed class SignalConfigPanel : UserControl
         label33.Visible = comboBox25.Visible = digitalRules.IsFeature09Enabled() & isDigital;
         label34.Visible = comboBox26.Visible = digitalRules.IsFeature10Enabled() & isDigital;
         label35.Visible = comboBox27.Visible = digitalRules.IsFeature11Enabled() & isDigital;
-        label9.Visible = comboBox2.Visible = digitalRules.IsFeature12Enabled() & isDigital;
+        receiveGroupLabel.Visible = receiveGroupComboBox.Visible = digitalRules.HasReceiveGroup() & isDigital;
         checkBox1.Visible = digitalRules.IsFeature13Enabled() & isDigital;
         checkBox2.Visible = digitalRules.IsFeature14Enabled() & isDigital;
         checkBox3.Visible = digitalRules.__n098e46eb4c63b5dabb0aaf20() & isDigital;
-        label11.Visible = comboBox4.Visible = digitalRules.__n9fefd639bc7c733e0c49a456() & isDigital;
-        label12.Visible = comboBox5.Visible = digitalRules.IsFeature17Enabled() & isDigital;
+        digitalAddressLabel.Visible = digitalAddressComboBox.Visible = digitalRules.HasDigitalAddress() & isDigital;
+        redAlertLabel.Visible = redAlertComboBox.Visible = digitalRules.HasRedAlert() & isDigital;
         label26.Visible = comboBox18.Visible = digitalRules.IsFeature18Enabled() & isDigital;
         checkBox13.Visible = digitalRules.__n23fd8ccad8007a563f50bce9() & isDigital;
         label16.Visible = comboBox7.Visible = digitalRules.IsFeature20Enabled() & isDigital;
@@ -604,12 +604,12 @@ public sealed class SignalConfigPanel : UserControl
         checkBox17.Visible = analogRules.__n5a314cd7369e6c866eaff94a() & isAnalog;
         label28.Visible = comboBox20.Visible = analogRules.__ne9419825fe6ac68a50ad1b77() & isAnalog;
         firstToneLabel.Visible = firstToneComboBox.Visible = analogRules.HasTones() & isAnalog;
-        label22.Visible = comboBox14.Visible = analogRules.__n91a64c79af0900a18dfd7284() & isAnalog;
+        mdcLabel.Visible = mdcComboBox.Visible = analogRules.HasMdc() & isAnalog;
         label25.Visible = comboBox17.Visible = analogRules.__n5ccd0bfafd89aecea4c07e06() & isAnalog;
         checkBox9.Visible = analogRules.__nfa8842d87b2233096cd48166() & isAnalog;
         firstToneTypeLabel.Visible = firstToneTypeComboBox.Visible = analogRules.HasTones() & isAnalog;
         secondToneLabel.Visible = secondToneComboBox.Visible = analogRules.HasTones() & isAnalog;
-        label24.Visible = comboBox16.Visible = analogRules.__n56f6744fa41eeca95759cf1d() & isAnalog;
+        secondMdcLabel.Visible = secondMdcComboBox.Visible = analogRules.HasSecondMdc() & isAnalog;
         checkBox10.Visible = analogRules.__nf360efffc57781722a305e9e() & isAnalog;
         secondToneTypeLabel.Visible = secondToneTypeComboBox.Visible = analogRules.HasTones() & isAnalog;
         // Both tone combos are refilled from the rules' item list on every update. Customizable
@@ -647,12 +647,12 @@ public sealed class SignalConfigPanel : UserControl
         label33.Visible = comboBox25.Visible = mixedRules.__nc03a02aa228b8118bea4ccc7();
         label34.Visible = comboBox26.Visible = mixedRules.__nd531c25f2e5e576d49d36ec5();
         label35.Visible = comboBox27.Visible = mixedRules.__nacc3a84d2f295ebbac808216();
-        label9.Visible = comboBox2.Visible = mixedRules.__nab8925d37371cd617de6f298();
+        receiveGroupLabel.Visible = receiveGroupComboBox.Visible = mixedRules.HasReceiveGroup();
         checkBox1.Visible = mixedRules.__naac7ad46af787daa06032d61();
         checkBox2.Visible = mixedRules.__nad62cc58751db1bf3a8f49f7();
         checkBox3.Visible = mixedRules.__nec9abb86575af9fb41569c45();
-        label11.Visible = comboBox4.Visible = mixedRules.__n4dc9b69c26976e9bc80304b6();
-        label12.Visible = comboBox5.Visible = mixedRules.__n5be0d3a2dc29cb251bea8fa1();
+        digitalAddressLabel.Visible = digitalAddressComboBox.Visible = mixedRules.HasDigitalAddress();
+        redAlertLabel.Visible = redAlertComboBox.Visible = mixedRules.HasRedAlert();
         label26.Visible = comboBox18.Visible = mixedRules.__n7d490061d587f25460d5ba50();
         checkBox13.Visible = mixedRules.__nd1bf43011f4b54f3afa84d5b();
         label16.Visible = comboBox7.Visible = mixedRules.__nd350942135b21d579f579236();
@@ -663,12 +663,12 @@ public sealed class SignalConfigPanel : UserControl
         checkBox17.Visible = mixedRules.__ne917a6269819213879baaa33();
         label28.Visible = comboBox20.Visible = mixedRules.__n229573225629e1ed9d104a56();
         firstToneLabel.Visible = firstToneComboBox.Visible = mixedRules.HasTones();
-        label22.Visible = comboBox14.Visible = mixedRules.__ne4d652ebf4e418c06201836f();
+        mdcLabel.Visible = mdcComboBox.Visible = mixedRules.HasMdc();
         label25.Visible = comboBox17.Visible = mixedRules.__n1ebef03fb72f381cceb2cd67();
         checkBox9.Visible = mixedRules.__n952617645d2a0c8a69aa5bd2();
         firstToneTypeLabel.Visible = firstToneTypeComboBox.Visible = mixedRules.HasTones();
         secondToneLabel.Visible = secondToneComboBox.Visible = mixedRules.HasTones();
-        label24.Visible = comboBox16.Visible = mixedRules.__na997f7e66e840c1b2defce4b();
+        secondMdcLabel.Visible = secondMdcComboBox.Visible = mixedRules.HasSecondMdc();
         checkBox10.Visible = mixedRules.__n29eb9b7c409d9235b3b6a782();
         secondToneTypeLabel.Visible = secondToneTypeComboBox.Visible = mixedRules.HasTones();
         if (mixedRules.HasTones())
@@ -755,25 +755,25 @@ public sealed class SignalConfigPanel : UserControl
     private void displayCommonSettings()
     {
         titleLabel.Text = settings.Tag;
-        if (activeRules.__n4b76ec15c44481c13424d158())
+        if (activeRules.HasScanList())
         {
-            profiles.Clear();
-            profiles.Add(noneProfile);
-            profiles.AddRange(configDocument.Project().ScanLists().dby());
-            comboBox8.DataSource = profiles;
-            ((CurrencyManager)comboBox8.BindingContext[comboBox8.DataSource]).Refresh();
-            comboBox8.SelectedValue = settings.GetValue02();
-            if (comboBox8.SelectedValue == null && comboBox8.Items.Count > 0)
+            scanLists.Clear();
+            scanLists.Add(noneScanList);
+            scanLists.AddRange(configDocument.Project().ScanLists().dby());
+            scanListComboBox.DataSource = scanLists;
+            ((CurrencyManager)scanListComboBox.BindingContext[scanListComboBox.DataSource]).Refresh();
+            scanListComboBox.SelectedValue = settings.GetScanListId();
+            if (scanListComboBox.SelectedValue == null && scanListComboBox.Items.Count > 0)
             {
-                comboBox8.SelectedIndex = 0;
+                scanListComboBox.SelectedIndex = 0;
             }
-            updateProfileCheck();
+            updateScanListCheck();
         }
-        if (activeRules.__nd6aee206a06e9664b44292fa())
+        if (activeRules.HasMode())
         {
-            // The mode is loaded into comboBox21 by index. Setting it raises SelectedIndexChanged,
+            // The mode is loaded into modeComboBox by index. Setting it raises SelectedIndexChanged,
             // which refreshes the view and notifies listeners.
-            comboBox21.SelectedIndex = Convert.ToInt32(settings.Type);
+            modeComboBox.SelectedIndex = Convert.ToInt32(settings.Type);
         }
         if (activeRules.__n45fe78d4a7396ee433e4cca1())
         {
@@ -854,43 +854,43 @@ public sealed class SignalConfigPanel : UserControl
 
     private void displayDigitalSettings()
     {
-        if (digitalRules.IsFeature12Enabled())
+        if (digitalRules.HasReceiveGroup())
         {
-            curves.Clear();
-            curves.Add(noneCurve);
-            curves.AddRange(configDocument.Project().RxGroups().cxv());
-            comboBox2.DataSource = curves;
-            ((CurrencyManager)comboBox2.BindingContext[comboBox2.DataSource]).Refresh();
-            comboBox2.SelectedValue = settings.GetValue25();
-            if (comboBox2.SelectedValue == null && comboBox2.Items.Count > 0)
+            receiveGroups.Clear();
+            receiveGroups.Add(noneReceiveGroup);
+            receiveGroups.AddRange(configDocument.Project().RxGroups().cxv());
+            receiveGroupComboBox.DataSource = receiveGroups;
+            ((CurrencyManager)receiveGroupComboBox.BindingContext[receiveGroupComboBox.DataSource]).Refresh();
+            receiveGroupComboBox.SelectedValue = settings.GetReceiveGroupId();
+            if (receiveGroupComboBox.SelectedValue == null && receiveGroupComboBox.Items.Count > 0)
             {
-                comboBox2.SelectedIndex = 0;
+                receiveGroupComboBox.SelectedIndex = 0;
             }
         }
-        if (digitalRules.__n9fefd639bc7c733e0c49a456())
+        if (digitalRules.HasDigitalAddress())
         {
-            analogAddresses.Clear();
-            analogAddresses.Add(noneAnalogAddress);
-            analogAddresses.AddRange(configDocument.Project().Signals().dbp());
-            comboBox4.DataSource = analogAddresses;
-            ((CurrencyManager)comboBox4.BindingContext[comboBox4.DataSource]).Refresh();
-            comboBox4.SelectedValue = settings.__n8d5a0d91b885640b03c6b4ce();
-            if (comboBox4.SelectedValue == null && comboBox4.Items.Count > 0)
+            digitalAddresses.Clear();
+            digitalAddresses.Add(noneDigitalAddress);
+            digitalAddresses.AddRange(configDocument.Project().Signals().dbp());
+            digitalAddressComboBox.DataSource = digitalAddresses;
+            ((CurrencyManager)digitalAddressComboBox.BindingContext[digitalAddressComboBox.DataSource]).Refresh();
+            digitalAddressComboBox.SelectedValue = settings.GetDigitalAddressId();
+            if (digitalAddressComboBox.SelectedValue == null && digitalAddressComboBox.Items.Count > 0)
             {
-                comboBox4.SelectedIndex = 0;
+                digitalAddressComboBox.SelectedIndex = 0;
             }
         }
-        if (digitalRules.IsFeature17Enabled())
+        if (digitalRules.HasRedAlert())
         {
-            namedEntries.Clear();
-            namedEntries.Add(noneNamedEntry);
-            namedEntries.AddRange(configDocument.Project().SignalingSystem().dgk());
-            comboBox5.DataSource = namedEntries;
-            ((CurrencyManager)comboBox5.BindingContext[comboBox5.DataSource]).Refresh();
-            comboBox5.SelectedValue = settings.__n80e91c056b9071ca81b45e38();
-            if (comboBox5.SelectedValue == null && comboBox5.Items.Count > 0)
+            redAlerts.Clear();
+            redAlerts.Add(noneRedAlert);
+            redAlerts.AddRange(configDocument.Project().SignalingSystem().dgk());
+            redAlertComboBox.DataSource = redAlerts;
+            ((CurrencyManager)redAlertComboBox.BindingContext[redAlertComboBox.DataSource]).Refresh();
+            redAlertComboBox.SelectedValue = settings.GetRedAlertId();
+            if (redAlertComboBox.SelectedValue == null && redAlertComboBox.Items.Count > 0)
             {
-                comboBox5.SelectedIndex = 0;
+                redAlertComboBox.SelectedIndex = 0;
             }
         }
         if (digitalRules.IsFeature18Enabled())
@@ -1013,33 +1013,33 @@ public sealed class SignalConfigPanel : UserControl
 
     private void displayAnalogSettings()
     {
-        if (analogRules.__n91a64c79af0900a18dfd7284())
+        if (analogRules.HasMdc())
         {
-            catalogItems.Clear();
-            catalogItems.Add(noneCatalogItem);
-            catalogItems.AddRange(configDocument.Project().SignalingSystem().dgi());
-            comboBox14.DataSource = catalogItems;
-            ((CurrencyManager)comboBox14.BindingContext[comboBox14.DataSource]).Refresh();
-            comboBox14.SelectedValue = settings.__n3243bf22ad980937e2ba83a6();
-            if (comboBox14.SelectedValue == null && comboBox14.Items.Count > 0)
+            mdcItems.Clear();
+            mdcItems.Add(noneMdcItem);
+            mdcItems.AddRange(configDocument.Project().SignalingSystem().dgi());
+            mdcComboBox.DataSource = mdcItems;
+            ((CurrencyManager)mdcComboBox.BindingContext[mdcComboBox.DataSource]).Refresh();
+            mdcComboBox.SelectedValue = settings.GetMdcId();
+            if (mdcComboBox.SelectedValue == null && mdcComboBox.Items.Count > 0)
             {
-                comboBox14.SelectedIndex = 0;
+                mdcComboBox.SelectedIndex = 0;
             }
             // The handler is called directly so that checkBox9's enabled state reflects the loaded
-            // catalog item.
-            comboBox14_SelectedValueChanged(comboBox14, null);
+            // MDC item.
+            mdcComboBox_SelectedValueChanged(mdcComboBox, null);
         }
-        if (analogRules.__n56f6744fa41eeca95759cf1d())
+        if (analogRules.HasSecondMdc())
         {
-            secondCatalogItems.Clear();
-            secondCatalogItems.Add(noneCatalogItem);
-            secondCatalogItems.AddRange(configDocument.Project().SignalingSystem().dgi());
-            comboBox16.DataSource = secondCatalogItems;
-            ((CurrencyManager)comboBox16.BindingContext[comboBox16.DataSource]).Refresh();
-            comboBox16.SelectedValue = settings.__ne9106b8badfd955f03a3a6e3();
-            if (comboBox16.SelectedValue == null && comboBox16.Items.Count > 0)
+            secondMdcItems.Clear();
+            secondMdcItems.Add(noneMdcItem);
+            secondMdcItems.AddRange(configDocument.Project().SignalingSystem().dgi());
+            secondMdcComboBox.DataSource = secondMdcItems;
+            ((CurrencyManager)secondMdcComboBox.BindingContext[secondMdcComboBox.DataSource]).Refresh();
+            secondMdcComboBox.SelectedValue = settings.GetSecondMdcId();
+            if (secondMdcComboBox.SelectedValue == null && secondMdcComboBox.Items.Count > 0)
             {
-                comboBox16.SelectedIndex = 0;
+                secondMdcComboBox.SelectedIndex = 0;
             }
         }
         if (analogRules.HasFeature02())
@@ -1132,43 +1132,43 @@ public sealed class SignalConfigPanel : UserControl
 
     private void displayMixedSettings()
     {
-        if (mixedRules.__nab8925d37371cd617de6f298())
+        if (mixedRules.HasReceiveGroup())
         {
-            curves.Clear();
-            curves.Add(noneCurve);
-            curves.AddRange(configDocument.Project().RxGroups().cxv());
-            comboBox2.DataSource = curves;
-            ((CurrencyManager)comboBox2.BindingContext[comboBox2.DataSource]).Refresh();
-            comboBox2.SelectedValue = settings.GetValue25();
-            if (comboBox2.SelectedValue == null && comboBox2.Items.Count > 0)
+            receiveGroups.Clear();
+            receiveGroups.Add(noneReceiveGroup);
+            receiveGroups.AddRange(configDocument.Project().RxGroups().cxv());
+            receiveGroupComboBox.DataSource = receiveGroups;
+            ((CurrencyManager)receiveGroupComboBox.BindingContext[receiveGroupComboBox.DataSource]).Refresh();
+            receiveGroupComboBox.SelectedValue = settings.GetReceiveGroupId();
+            if (receiveGroupComboBox.SelectedValue == null && receiveGroupComboBox.Items.Count > 0)
             {
-                comboBox2.SelectedIndex = 0;
+                receiveGroupComboBox.SelectedIndex = 0;
             }
         }
-        if (mixedRules.__n4dc9b69c26976e9bc80304b6())
+        if (mixedRules.HasDigitalAddress())
         {
-            analogAddresses.Clear();
-            analogAddresses.Add(noneAnalogAddress);
-            analogAddresses.AddRange(configDocument.Project().Signals().dbp());
-            comboBox4.DataSource = analogAddresses;
-            ((CurrencyManager)comboBox4.BindingContext[comboBox4.DataSource]).Refresh();
-            comboBox4.SelectedValue = settings.__n8d5a0d91b885640b03c6b4ce();
-            if (comboBox4.SelectedValue == null && comboBox4.Items.Count > 0)
+            digitalAddresses.Clear();
+            digitalAddresses.Add(noneDigitalAddress);
+            digitalAddresses.AddRange(configDocument.Project().Signals().dbp());
+            digitalAddressComboBox.DataSource = digitalAddresses;
+            ((CurrencyManager)digitalAddressComboBox.BindingContext[digitalAddressComboBox.DataSource]).Refresh();
+            digitalAddressComboBox.SelectedValue = settings.GetDigitalAddressId();
+            if (digitalAddressComboBox.SelectedValue == null && digitalAddressComboBox.Items.Count > 0)
             {
-                comboBox4.SelectedIndex = 0;
+                digitalAddressComboBox.SelectedIndex = 0;
             }
         }
-        if (mixedRules.__n5be0d3a2dc29cb251bea8fa1())
+        if (mixedRules.HasRedAlert())
         {
-            namedEntries.Clear();
-            namedEntries.Add(noneNamedEntry);
-            namedEntries.AddRange(configDocument.Project().SignalingSystem().dgk());
-            comboBox5.DataSource = namedEntries;
-            ((CurrencyManager)comboBox5.BindingContext[comboBox5.DataSource]).Refresh();
-            comboBox5.SelectedValue = settings.__n80e91c056b9071ca81b45e38();
-            if (comboBox5.SelectedValue == null && comboBox5.Items.Count > 0)
+            redAlerts.Clear();
+            redAlerts.Add(noneRedAlert);
+            redAlerts.AddRange(configDocument.Project().SignalingSystem().dgk());
+            redAlertComboBox.DataSource = redAlerts;
+            ((CurrencyManager)redAlertComboBox.BindingContext[redAlertComboBox.DataSource]).Refresh();
+            redAlertComboBox.SelectedValue = settings.GetRedAlertId();
+            if (redAlertComboBox.SelectedValue == null && redAlertComboBox.Items.Count > 0)
             {
-                comboBox5.SelectedIndex = 0;
+                redAlertComboBox.SelectedIndex = 0;
             }
         }
         if (mixedRules.__n7d490061d587f25460d5ba50())
@@ -1277,31 +1277,31 @@ public sealed class SignalConfigPanel : UserControl
         {
             fillCodeEntries(settings.GetValue01());
         }
-        if (mixedRules.__ne4d652ebf4e418c06201836f())
+        if (mixedRules.HasMdc())
         {
-            catalogItems.Clear();
-            catalogItems.Add(noneCatalogItem);
-            catalogItems.AddRange(configDocument.Project().SignalingSystem().dgi());
-            comboBox14.DataSource = catalogItems;
-            ((CurrencyManager)comboBox14.BindingContext[comboBox14.DataSource]).Refresh();
-            comboBox14.SelectedValue = settings.__n3243bf22ad980937e2ba83a6();
-            if (comboBox14.SelectedValue == null && comboBox14.Items.Count > 0)
+            mdcItems.Clear();
+            mdcItems.Add(noneMdcItem);
+            mdcItems.AddRange(configDocument.Project().SignalingSystem().dgi());
+            mdcComboBox.DataSource = mdcItems;
+            ((CurrencyManager)mdcComboBox.BindingContext[mdcComboBox.DataSource]).Refresh();
+            mdcComboBox.SelectedValue = settings.GetMdcId();
+            if (mdcComboBox.SelectedValue == null && mdcComboBox.Items.Count > 0)
             {
-                comboBox14.SelectedIndex = 0;
+                mdcComboBox.SelectedIndex = 0;
             }
-            comboBox14_SelectedValueChanged(comboBox14, null);
+            mdcComboBox_SelectedValueChanged(mdcComboBox, null);
         }
-        if (mixedRules.__na997f7e66e840c1b2defce4b())
+        if (mixedRules.HasSecondMdc())
         {
-            secondCatalogItems.Clear();
-            secondCatalogItems.Add(noneCatalogItem);
-            secondCatalogItems.AddRange(configDocument.Project().SignalingSystem().dgi());
-            comboBox16.DataSource = secondCatalogItems;
-            ((CurrencyManager)comboBox16.BindingContext[comboBox16.DataSource]).Refresh();
-            comboBox16.SelectedValue = settings.__ne9106b8badfd955f03a3a6e3();
-            if (comboBox16.SelectedValue == null && comboBox16.Items.Count > 0)
+            secondMdcItems.Clear();
+            secondMdcItems.Add(noneMdcItem);
+            secondMdcItems.AddRange(configDocument.Project().SignalingSystem().dgi());
+            secondMdcComboBox.DataSource = secondMdcItems;
+            ((CurrencyManager)secondMdcComboBox.BindingContext[secondMdcComboBox.DataSource]).Refresh();
+            secondMdcComboBox.SelectedValue = settings.GetSecondMdcId();
+            if (secondMdcComboBox.SelectedValue == null && secondMdcComboBox.Items.Count > 0)
             {
-                comboBox16.SelectedIndex = 0;
+                secondMdcComboBox.SelectedIndex = 0;
             }
         }
         if (mixedRules.AllowsSetting11())
@@ -1415,22 +1415,22 @@ public sealed class SignalConfigPanel : UserControl
 
     private void saveCommonSettings()
     {
-        if (activeRules.__n4b76ec15c44481c13424d158())
+        if (activeRules.HasScanList())
         {
             // SelectedValue is not an int when nothing is bound or selected. The none sentinel is
             // stored in that case.
-            if (comboBox8.SelectedValue is int)
+            if (scanListComboBox.SelectedValue is int)
             {
-                settings.SetValue02((int)comboBox8.SelectedValue);
+                settings.SetScanListId((int)scanListComboBox.SelectedValue);
             }
             else
             {
-                settings.SetValue02(DeviceProfile.DefaultMaxCode());
+                settings.SetScanListId(DeviceProfile.DefaultMaxCode());
             }
         }
-        if (activeRules.__nd6aee206a06e9664b44292fa())
+        if (activeRules.HasMode())
         {
-            settings.Type = (SignalTypes)comboBox21.SelectedIndex;
+            settings.Type = (SignalTypes)modeComboBox.SelectedIndex;
         }
         if (activeRules.__n45fe78d4a7396ee433e4cca1())
         {
@@ -1506,37 +1506,37 @@ public sealed class SignalConfigPanel : UserControl
 
     private void saveDigitalSettings()
     {
-        if (digitalRules.IsFeature12Enabled())
+        if (digitalRules.HasReceiveGroup())
         {
-            if (comboBox2.SelectedValue is int)
+            if (receiveGroupComboBox.SelectedValue is int)
             {
-                settings.SetValue25((int)comboBox2.SelectedValue);
+                settings.SetReceiveGroupId((int)receiveGroupComboBox.SelectedValue);
             }
             else
             {
-                settings.SetValue25(CurveItem.cdv());
+                settings.SetReceiveGroupId(CurveItem.cdv());
             }
         }
-        if (digitalRules.__n9fefd639bc7c733e0c49a456())
+        if (digitalRules.HasDigitalAddress())
         {
-            if (comboBox4.SelectedValue is int)
+            if (digitalAddressComboBox.SelectedValue is int)
             {
-                settings.__n8d5a0d91b885640b03c6b4ce((int)comboBox4.SelectedValue);
+                settings.SetDigitalAddressId((int)digitalAddressComboBox.SelectedValue);
             }
             else
             {
-                settings.__n8d5a0d91b885640b03c6b4ce(AnalogAddressEntry.tc());
+                settings.SetDigitalAddressId(AnalogAddressEntry.tc());
             }
         }
-        if (digitalRules.IsFeature17Enabled())
+        if (digitalRules.HasRedAlert())
         {
-            if (comboBox5.SelectedValue is int)
+            if (redAlertComboBox.SelectedValue is int)
             {
-                settings.__n80e91c056b9071ca81b45e38((int)comboBox5.SelectedValue);
+                settings.SetRedAlertId((int)redAlertComboBox.SelectedValue);
             }
             else
             {
-                settings.__n80e91c056b9071ca81b45e38(NamedEntry.GetMaxValue());
+                settings.SetRedAlertId(NamedEntry.GetMaxValue());
             }
         }
         if (digitalRules.IsFeature18Enabled())
@@ -1627,26 +1627,26 @@ public sealed class SignalConfigPanel : UserControl
 
     private void saveAnalogSettings()
     {
-        if (analogRules.__n91a64c79af0900a18dfd7284())
+        if (analogRules.HasMdc())
         {
-            if (comboBox14.SelectedValue is int)
+            if (mdcComboBox.SelectedValue is int)
             {
-                settings.__n3243bf22ad980937e2ba83a6((int)comboBox14.SelectedValue);
+                settings.SetMdcId((int)mdcComboBox.SelectedValue);
             }
             else
             {
-                settings.__n3243bf22ad980937e2ba83a6(CatalogItem.bpl());
+                settings.SetMdcId(CatalogItem.bpl());
             }
         }
-        if (analogRules.__n56f6744fa41eeca95759cf1d())
+        if (analogRules.HasSecondMdc())
         {
-            if (comboBox16.SelectedValue is int)
+            if (secondMdcComboBox.SelectedValue is int)
             {
-                settings.__ne9106b8badfd955f03a3a6e3((int)comboBox16.SelectedValue);
+                settings.SetSecondMdcId((int)secondMdcComboBox.SelectedValue);
             }
             else
             {
-                settings.__ne9106b8badfd955f03a3a6e3(CatalogItem.bpl());
+                settings.SetSecondMdcId(CatalogItem.bpl());
             }
         }
         if (analogRules.HasFeature02())
@@ -1717,37 +1717,37 @@ public sealed class SignalConfigPanel : UserControl
 
     private void saveMixedSettings()
     {
-        if (mixedRules.__nab8925d37371cd617de6f298())
+        if (mixedRules.HasReceiveGroup())
         {
-            if (comboBox2.SelectedValue is int)
+            if (receiveGroupComboBox.SelectedValue is int)
             {
-                settings.SetValue25((int)comboBox2.SelectedValue);
+                settings.SetReceiveGroupId((int)receiveGroupComboBox.SelectedValue);
             }
             else
             {
-                settings.SetValue25(CurveItem.cdv());
+                settings.SetReceiveGroupId(CurveItem.cdv());
             }
         }
-        if (mixedRules.__n4dc9b69c26976e9bc80304b6())
+        if (mixedRules.HasDigitalAddress())
         {
-            if (comboBox4.SelectedValue is int)
+            if (digitalAddressComboBox.SelectedValue is int)
             {
-                settings.__n8d5a0d91b885640b03c6b4ce((int)comboBox4.SelectedValue);
+                settings.SetDigitalAddressId((int)digitalAddressComboBox.SelectedValue);
             }
             else
             {
-                settings.__n8d5a0d91b885640b03c6b4ce(AnalogAddressEntry.tc());
+                settings.SetDigitalAddressId(AnalogAddressEntry.tc());
             }
         }
-        if (mixedRules.__n5be0d3a2dc29cb251bea8fa1())
+        if (mixedRules.HasRedAlert())
         {
-            if (comboBox5.SelectedValue is int)
+            if (redAlertComboBox.SelectedValue is int)
             {
-                settings.__n80e91c056b9071ca81b45e38((int)comboBox5.SelectedValue);
+                settings.SetRedAlertId((int)redAlertComboBox.SelectedValue);
             }
             else
             {
-                settings.__n80e91c056b9071ca81b45e38(NamedEntry.GetMaxValue());
+                settings.SetRedAlertId(NamedEntry.GetMaxValue());
             }
         }
         if (mixedRules.__n7d490061d587f25460d5ba50())
@@ -1832,26 +1832,26 @@ public sealed class SignalConfigPanel : UserControl
         {
             settings.SetValue01(comboBox7.SelectedValue is int ? (int)comboBox7.SelectedValue : 0);
         }
-        if (mixedRules.__ne4d652ebf4e418c06201836f())
+        if (mixedRules.HasMdc())
         {
-            if (comboBox14.SelectedValue is int)
+            if (mdcComboBox.SelectedValue is int)
             {
-                settings.__n3243bf22ad980937e2ba83a6((int)comboBox14.SelectedValue);
+                settings.SetMdcId((int)mdcComboBox.SelectedValue);
             }
             else
             {
-                settings.__n3243bf22ad980937e2ba83a6(CatalogItem.bpl());
+                settings.SetMdcId(CatalogItem.bpl());
             }
         }
-        if (mixedRules.__na997f7e66e840c1b2defce4b())
+        if (mixedRules.HasSecondMdc())
         {
-            if (comboBox16.SelectedValue is int)
+            if (secondMdcComboBox.SelectedValue is int)
             {
-                settings.__ne9106b8badfd955f03a3a6e3((int)comboBox16.SelectedValue);
+                settings.SetSecondMdcId((int)secondMdcComboBox.SelectedValue);
             }
             else
             {
-                settings.__ne9106b8badfd955f03a3a6e3(CatalogItem.bpl());
+                settings.SetSecondMdcId(CatalogItem.bpl());
             }
         }
         if (mixedRules.AllowsSetting11())
@@ -1910,16 +1910,16 @@ public sealed class SignalConfigPanel : UserControl
         }
     }
 
-    private void comboBox8_SelectedValueChanged(object sender, EventArgs e)
+    private void scanListComboBox_SelectedValueChanged(object sender, EventArgs e)
     {
-        updateProfileCheck();
+        updateScanListCheck();
     }
 
-    private void updateProfileCheck()
+    private void updateScanListCheck()
     {
-        // The profile-dependent checkbox is disabled while the placeholder none profile is
-        // selected. The comparison is by reference to the shared noneProfile instance.
-        if (comboBox8.SelectedItem == noneProfile)
+        // The scan-list-dependent checkbox is disabled while the placeholder none scan list is
+        // selected. The comparison is by reference to the shared noneScanList instance.
+        if (scanListComboBox.SelectedItem == noneScanList)
         {
             checkBox6.Enabled = false;
             return;
@@ -1965,7 +1965,7 @@ public sealed class SignalConfigPanel : UserControl
         applyOffsetButton.Enabled = enabled;
         secondFrequencyTextBox.Enabled = enabled;
         secondToneComboBox.Enabled = enabled;
-        comboBox16.Enabled = enabled;
+        secondMdcComboBox.Enabled = enabled;
         comboBox3.Enabled = enabled;
         comboBox20.Enabled = enabled;
         checkBox10.Enabled = enabled;
@@ -1974,8 +1974,8 @@ public sealed class SignalConfigPanel : UserControl
         numericUpDown3.Enabled = enabled;
         comboBox7.Enabled = enabled;
         comboBox18.Enabled = enabled;
-        comboBox4.Enabled = enabled;
-        comboBox5.Enabled = enabled;
+        digitalAddressComboBox.Enabled = enabled;
+        redAlertComboBox.Enabled = enabled;
         checkBox13.Enabled = enabled;
         // secondToneTypeComboBox is not simply re-enabled. It returns to the state the second tone text last
         // allowed.
@@ -2026,13 +2026,13 @@ public sealed class SignalConfigPanel : UserControl
         comboBox17.Enabled = !TextHelper.IsNoTone(firstToneComboBox.Text);
     }
 
-    private void comboBox14_SelectedValueChanged(object sender, EventArgs e)
+    private void mdcComboBox_SelectedValueChanged(object sender, EventArgs e)
     {
-        if (comboBox14.SelectedValue is int)
+        if (mdcComboBox.SelectedValue is int)
         {
-            // checkBox9 applies only when a real catalog item is chosen. The none sentinel
+            // checkBox9 applies only when a real MDC item is chosen. The none sentinel
             // disables it, and a non-int selection leaves it as it is.
-            checkBox9.Enabled = (int)comboBox14.SelectedValue != CatalogItem.bpl();
+            checkBox9.Enabled = (int)mdcComboBox.SelectedValue != CatalogItem.bpl();
         }
     }
 
@@ -2361,14 +2361,14 @@ public sealed class SignalConfigPanel : UserControl
         }
     }
 
-    private void comboBox21_SelectedIndexChanged(object sender, EventArgs e)
+    private void modeComboBox_SelectedIndexChanged(object sender, EventArgs e)
     {
         // The combo index is cast directly to SignalTypes. The item order filled in localize must
         // therefore follow the enum order: Digital, Analog, then the two mixed kinds.
-        setSignalType((SignalTypes)comboBox21.SelectedIndex);
+        setSignalType((SignalTypes)modeComboBox.SelectedIndex);
         // The new mode is written into the channel before the display refresh, because the display
         // methods read the mode back from the settings.
-        settings.Type = (SignalTypes)comboBox21.SelectedIndex;
+        settings.Type = (SignalTypes)modeComboBox.SelectedIndex;
         switch (getSignalType())
         {
             case SignalTypes.Digital:
@@ -2501,23 +2501,23 @@ public sealed class SignalConfigPanel : UserControl
     {
         tableLayoutPanel1 = new TableLayoutPanel();
         label25 = new Label();
-        comboBox4 = new ComboBox();
-        label11 = new Label();
-        label12 = new Label();
+        digitalAddressComboBox = new ComboBox();
+        digitalAddressLabel = new Label();
+        redAlertLabel = new Label();
         comboBox3 = new ComboBox();
         label10 = new Label();
-        label9 = new Label();
+        receiveGroupLabel = new Label();
         comboBox17 = new ComboBox();
-        label24 = new Label();
-        comboBox5 = new ComboBox();
+        secondMdcLabel = new Label();
+        redAlertComboBox = new ComboBox();
         label8 = new Label();
-        comboBox2 = new ComboBox();
+        receiveGroupComboBox = new ComboBox();
         secondToneLabel = new Label();
-        comboBox16 = new ComboBox();
+        secondMdcComboBox = new ComboBox();
         comboBox1 = new ComboBox();
-        label1 = new Label();
+        scanListLabel = new Label();
         secondToneComboBox = new ComboBox();
-        comboBox14 = new ComboBox();
+        mdcComboBox = new ComboBox();
         secondFrequencyLabel = new Label();
         firstToneComboBox = new ComboBox();
         secondFrequencyTextBox = new TextBox();
@@ -2527,7 +2527,7 @@ public sealed class SignalConfigPanel : UserControl
         label3 = new Label();
         label4 = new Label();
         label5 = new Label();
-        comboBox8 = new ComboBox();
+        scanListComboBox = new ComboBox();
         comboBox9 = new ComboBox();
         checkBox6 = new CheckBox();
         numericUpDown1 = new ExNumericUpDown();
@@ -2538,7 +2538,7 @@ public sealed class SignalConfigPanel : UserControl
         comboBox11 = new ComboBox();
         comboBox12 = new ComboBox();
         firstToneLabel = new Label();
-        label22 = new Label();
+        mdcLabel = new Label();
         offsetLabel = new Label();
         offsetTextBox = new TextBox();
         applyOffsetButton = new Button();
@@ -2570,8 +2570,8 @@ public sealed class SignalConfigPanel : UserControl
         checkBox3 = new CheckBox();
         checkBox2 = new CheckBox();
         checkBox1 = new CheckBox();
-        label29 = new Label();
-        comboBox21 = new ComboBox();
+        modeLabel = new Label();
+        modeComboBox = new ComboBox();
         firstToneTypeLabel = new Label();
         secondToneTypeLabel = new Label();
         firstToneTypeComboBox = new ComboBox();
@@ -2606,23 +2606,23 @@ public sealed class SignalConfigPanel : UserControl
         tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle());
         tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
         tableLayoutPanel1.Controls.Add(label25, 1, 36);
-        tableLayoutPanel1.Controls.Add(comboBox4, 5, 35);
-        tableLayoutPanel1.Controls.Add(label11, 4, 35);
-        tableLayoutPanel1.Controls.Add(label12, 4, 36);
+        tableLayoutPanel1.Controls.Add(digitalAddressComboBox, 5, 35);
+        tableLayoutPanel1.Controls.Add(digitalAddressLabel, 4, 35);
+        tableLayoutPanel1.Controls.Add(redAlertLabel, 4, 36);
         tableLayoutPanel1.Controls.Add(comboBox3, 5, 34);
         tableLayoutPanel1.Controls.Add(label10, 4, 34);
-        tableLayoutPanel1.Controls.Add(label9, 1, 35);
+        tableLayoutPanel1.Controls.Add(receiveGroupLabel, 1, 35);
         tableLayoutPanel1.Controls.Add(comboBox17, 2, 36);
-        tableLayoutPanel1.Controls.Add(label24, 4, 31);
-        tableLayoutPanel1.Controls.Add(comboBox5, 5, 36);
+        tableLayoutPanel1.Controls.Add(secondMdcLabel, 4, 31);
+        tableLayoutPanel1.Controls.Add(redAlertComboBox, 5, 36);
         tableLayoutPanel1.Controls.Add(label8, 1, 34);
-        tableLayoutPanel1.Controls.Add(comboBox2, 2, 35);
+        tableLayoutPanel1.Controls.Add(receiveGroupComboBox, 2, 35);
         tableLayoutPanel1.Controls.Add(secondToneLabel, 4, 29);
-        tableLayoutPanel1.Controls.Add(comboBox16, 5, 31);
+        tableLayoutPanel1.Controls.Add(secondMdcComboBox, 5, 31);
         tableLayoutPanel1.Controls.Add(comboBox1, 2, 34);
-        tableLayoutPanel1.Controls.Add(label1, 2, 3);
+        tableLayoutPanel1.Controls.Add(scanListLabel, 2, 3);
         tableLayoutPanel1.Controls.Add(secondToneComboBox, 5, 29);
-        tableLayoutPanel1.Controls.Add(comboBox14, 2, 31);
+        tableLayoutPanel1.Controls.Add(mdcComboBox, 2, 31);
         tableLayoutPanel1.Controls.Add(secondFrequencyLabel, 4, 28);
         tableLayoutPanel1.Controls.Add(firstToneComboBox, 2, 29);
         tableLayoutPanel1.Controls.Add(secondFrequencyTextBox, 5, 28);
@@ -2632,7 +2632,7 @@ public sealed class SignalConfigPanel : UserControl
         tableLayoutPanel1.Controls.Add(label3, 2, 6);
         tableLayoutPanel1.Controls.Add(label4, 1, 27);
         tableLayoutPanel1.Controls.Add(label5, 4, 27);
-        tableLayoutPanel1.Controls.Add(comboBox8, 4, 3);
+        tableLayoutPanel1.Controls.Add(scanListComboBox, 4, 3);
         tableLayoutPanel1.Controls.Add(comboBox9, 4, 6);
         tableLayoutPanel1.Controls.Add(checkBox6, 2, 4);
         tableLayoutPanel1.Controls.Add(numericUpDown1, 4, 5);
@@ -2643,7 +2643,7 @@ public sealed class SignalConfigPanel : UserControl
         tableLayoutPanel1.Controls.Add(comboBox11, 4, 8);
         tableLayoutPanel1.Controls.Add(comboBox12, 4, 7);
         tableLayoutPanel1.Controls.Add(firstToneLabel, 1, 29);
-        tableLayoutPanel1.Controls.Add(label22, 1, 31);
+        tableLayoutPanel1.Controls.Add(mdcLabel, 1, 31);
         tableLayoutPanel1.Controls.Add(offsetLabel, 3, 27);
         tableLayoutPanel1.Controls.Add(offsetTextBox, 3, 28);
         tableLayoutPanel1.Controls.Add(applyOffsetButton, 3, 29);
@@ -2675,8 +2675,8 @@ public sealed class SignalConfigPanel : UserControl
         tableLayoutPanel1.Controls.Add(checkBox3, 1, 40);
         tableLayoutPanel1.Controls.Add(checkBox2, 1, 39);
         tableLayoutPanel1.Controls.Add(checkBox1, 1, 38);
-        tableLayoutPanel1.Controls.Add(label29, 3, 1);
-        tableLayoutPanel1.Controls.Add(comboBox21, 4, 1);
+        tableLayoutPanel1.Controls.Add(modeLabel, 3, 1);
+        tableLayoutPanel1.Controls.Add(modeComboBox, 4, 1);
         tableLayoutPanel1.Controls.Add(firstToneTypeLabel, 1, 30);
         tableLayoutPanel1.Controls.Add(secondToneTypeLabel, 4, 30);
         tableLayoutPanel1.Controls.Add(firstToneTypeComboBox, 2, 30);
@@ -2753,26 +2753,26 @@ public sealed class SignalConfigPanel : UserControl
         label25.Size = new Size(53, 12);
         label25.TabIndex = 73;
         label25.Text = ResourceStringLoader.LookupString(-833882598);
-        comboBox4.DropDownStyle = ComboBoxStyle.DropDownList;
-        comboBox4.FormattingEnabled = true;
-        comboBox4.Location = new Point(636, 733);
-        comboBox4.Name = ResourceStringLoader.LookupString(-833882517);
-        comboBox4.Size = new Size(150, 20);
-        comboBox4.TabIndex = 1;
-        label11.Anchor = AnchorStyles.Right;
-        label11.AutoSize = true;
-        label11.Location = new Point(553, 737);
-        label11.Name = ResourceStringLoader.LookupString(-833882509);
-        label11.Size = new Size(77, 12);
-        label11.TabIndex = 21;
-        label11.Text = ResourceStringLoader.LookupString(-833882533);
-        label12.Anchor = AnchorStyles.Right;
-        label12.AutoSize = true;
-        label12.Location = new Point(577, 763);
-        label12.Name = ResourceStringLoader.LookupString(-833882452);
-        label12.Size = new Size(53, 12);
-        label12.TabIndex = 22;
-        label12.Text = ResourceStringLoader.LookupString(-833882444);
+        digitalAddressComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+        digitalAddressComboBox.FormattingEnabled = true;
+        digitalAddressComboBox.Location = new Point(636, 733);
+        digitalAddressComboBox.Name = ResourceStringLoader.LookupString(-833882517);
+        digitalAddressComboBox.Size = new Size(150, 20);
+        digitalAddressComboBox.TabIndex = 1;
+        digitalAddressLabel.Anchor = AnchorStyles.Right;
+        digitalAddressLabel.AutoSize = true;
+        digitalAddressLabel.Location = new Point(553, 737);
+        digitalAddressLabel.Name = ResourceStringLoader.LookupString(-833882509);
+        digitalAddressLabel.Size = new Size(77, 12);
+        digitalAddressLabel.TabIndex = 21;
+        digitalAddressLabel.Text = ResourceStringLoader.LookupString(-833882533);
+        redAlertLabel.Anchor = AnchorStyles.Right;
+        redAlertLabel.AutoSize = true;
+        redAlertLabel.Location = new Point(577, 763);
+        redAlertLabel.Name = ResourceStringLoader.LookupString(-833882452);
+        redAlertLabel.Size = new Size(53, 12);
+        redAlertLabel.TabIndex = 22;
+        redAlertLabel.Text = ResourceStringLoader.LookupString(-833882444);
         comboBox3.DropDownStyle = ComboBoxStyle.DropDownList;
         comboBox3.FormattingEnabled = true;
         comboBox3.Location = new Point(636, 707);
@@ -2786,13 +2786,13 @@ public sealed class SignalConfigPanel : UserControl
         label10.Size = new Size(83, 12);
         label10.TabIndex = 20;
         label10.Text = ResourceStringLoader.LookupString(-833882379);
-        label9.Anchor = AnchorStyles.Right;
-        label9.AutoSize = true;
-        label9.Location = new Point(171, 737);
-        label9.Name = ResourceStringLoader.LookupString(-833882404);
-        label9.Size = new Size(65, 12);
-        label9.TabIndex = 16;
-        label9.Text = ResourceStringLoader.LookupString(-833883869);
+        receiveGroupLabel.Anchor = AnchorStyles.Right;
+        receiveGroupLabel.AutoSize = true;
+        receiveGroupLabel.Location = new Point(171, 737);
+        receiveGroupLabel.Name = ResourceStringLoader.LookupString(-833882404);
+        receiveGroupLabel.Size = new Size(65, 12);
+        receiveGroupLabel.TabIndex = 16;
+        receiveGroupLabel.Text = ResourceStringLoader.LookupString(-833883869);
         tableLayoutPanel1.SetColumnSpan(comboBox17, 2);
         comboBox17.DropDownStyle = ComboBoxStyle.DropDownList;
         comboBox17.FormattingEnabled = true;
@@ -2800,19 +2800,19 @@ public sealed class SignalConfigPanel : UserControl
         comboBox17.Name = ResourceStringLoader.LookupString(-833883854);
         comboBox17.Size = new Size(200, 20);
         comboBox17.TabIndex = 2;
-        label24.Anchor = AnchorStyles.Right;
-        label24.AutoSize = true;
-        label24.Location = new Point(577, 685);
-        label24.Name = ResourceStringLoader.LookupString(-833883897);
-        label24.Size = new Size(53, 12);
-        label24.TabIndex = 76;
-        label24.Text = ResourceStringLoader.LookupString(-833883808);
-        comboBox5.DropDownStyle = ComboBoxStyle.DropDownList;
-        comboBox5.FormattingEnabled = true;
-        comboBox5.Location = new Point(636, 759);
-        comboBox5.Name = ResourceStringLoader.LookupString(-833883791);
-        comboBox5.Size = new Size(150, 20);
-        comboBox5.TabIndex = 2;
+        secondMdcLabel.Anchor = AnchorStyles.Right;
+        secondMdcLabel.AutoSize = true;
+        secondMdcLabel.Location = new Point(577, 685);
+        secondMdcLabel.Name = ResourceStringLoader.LookupString(-833883897);
+        secondMdcLabel.Size = new Size(53, 12);
+        secondMdcLabel.TabIndex = 76;
+        secondMdcLabel.Text = ResourceStringLoader.LookupString(-833883808);
+        redAlertComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+        redAlertComboBox.FormattingEnabled = true;
+        redAlertComboBox.Location = new Point(636, 759);
+        redAlertComboBox.Name = ResourceStringLoader.LookupString(-833883791);
+        redAlertComboBox.Size = new Size(150, 20);
+        redAlertComboBox.TabIndex = 2;
         label8.Anchor = AnchorStyles.Right;
         label8.AutoSize = true;
         label8.Location = new Point(183, 711);
@@ -2820,12 +2820,12 @@ public sealed class SignalConfigPanel : UserControl
         label8.Size = new Size(53, 12);
         label8.TabIndex = 15;
         label8.Text = ResourceStringLoader.LookupString(-833883743);
-        comboBox2.DropDownStyle = ComboBoxStyle.DropDownList;
-        comboBox2.FormattingEnabled = true;
-        comboBox2.Location = new Point(242, 733);
-        comboBox2.Name = ResourceStringLoader.LookupString(-833883714);
-        comboBox2.Size = new Size(100, 20);
-        comboBox2.TabIndex = 1;
+        receiveGroupComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+        receiveGroupComboBox.FormattingEnabled = true;
+        receiveGroupComboBox.Location = new Point(242, 733);
+        receiveGroupComboBox.Name = ResourceStringLoader.LookupString(-833883714);
+        receiveGroupComboBox.Size = new Size(100, 20);
+        receiveGroupComboBox.TabIndex = 1;
         secondToneLabel.Anchor = AnchorStyles.Right;
         secondToneLabel.AutoSize = true;
         secondToneLabel.Location = new Point(601, 633);
@@ -2833,26 +2833,26 @@ public sealed class SignalConfigPanel : UserControl
         secondToneLabel.Size = new Size(29, 12);
         secondToneLabel.TabIndex = 72;
         secondToneLabel.Text = ResourceStringLoader.LookupString(-833883755);
-        comboBox16.DropDownStyle = ComboBoxStyle.DropDownList;
-        comboBox16.FormattingEnabled = true;
-        comboBox16.Location = new Point(636, 681);
-        comboBox16.Name = ResourceStringLoader.LookupString(-833883666);
-        comboBox16.Size = new Size(150, 20);
-        comboBox16.TabIndex = 6;
+        secondMdcComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+        secondMdcComboBox.FormattingEnabled = true;
+        secondMdcComboBox.Location = new Point(636, 681);
+        secondMdcComboBox.Name = ResourceStringLoader.LookupString(-833883666);
+        secondMdcComboBox.Size = new Size(150, 20);
+        secondMdcComboBox.TabIndex = 6;
         comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
         comboBox1.FormattingEnabled = true;
         comboBox1.Location = new Point(242, 707);
         comboBox1.Name = ResourceStringLoader.LookupString(-833883701);
         comboBox1.Size = new Size(100, 20);
         comboBox1.TabIndex = 0;
-        label1.Anchor = AnchorStyles.Right;
-        label1.AutoSize = true;
-        tableLayoutPanel1.SetColumnSpan(label1, 2);
-        label1.Location = new Point(446, 79);
-        label1.Name = ResourceStringLoader.LookupString(-833883693);
-        label1.Size = new Size(53, 12);
-        label1.TabIndex = 0;
-        label1.Text = ResourceStringLoader.LookupString(-833884123);
+        scanListLabel.Anchor = AnchorStyles.Right;
+        scanListLabel.AutoSize = true;
+        tableLayoutPanel1.SetColumnSpan(scanListLabel, 2);
+        scanListLabel.Location = new Point(446, 79);
+        scanListLabel.Name = ResourceStringLoader.LookupString(-833883693);
+        scanListLabel.Size = new Size(53, 12);
+        scanListLabel.TabIndex = 0;
+        scanListLabel.Text = ResourceStringLoader.LookupString(-833884123);
         secondToneComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
         secondToneComboBox.Location = new Point(636, 629);
         secondToneComboBox.MaxLength = 5;
@@ -2862,13 +2862,13 @@ public sealed class SignalConfigPanel : UserControl
         secondToneComboBox.SelectedIndexChanged += new EventHandler(secondToneComboBox_TextChanged);
         secondToneComboBox.TextChanged += new EventHandler(secondToneComboBox_TextChanged);
         secondToneComboBox.Validating += new CancelEventHandler(toneComboBox_Validating);
-        comboBox14.DropDownStyle = ComboBoxStyle.DropDownList;
-        comboBox14.FormattingEnabled = true;
-        comboBox14.Location = new Point(242, 681);
-        comboBox14.Name = ResourceStringLoader.LookupString(-833884158);
-        comboBox14.Size = new Size(150, 20);
-        comboBox14.TabIndex = 6;
-        comboBox14.SelectedValueChanged += new EventHandler(comboBox14_SelectedValueChanged);
+        mdcComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+        mdcComboBox.FormattingEnabled = true;
+        mdcComboBox.Location = new Point(242, 681);
+        mdcComboBox.Name = ResourceStringLoader.LookupString(-833884158);
+        mdcComboBox.Size = new Size(150, 20);
+        mdcComboBox.TabIndex = 6;
+        mdcComboBox.SelectedValueChanged += new EventHandler(mdcComboBox_SelectedValueChanged);
         secondFrequencyLabel.Anchor = AnchorStyles.Right;
         secondFrequencyLabel.AutoSize = true;
         secondFrequencyLabel.Font = new Font(ResourceStringLoader.LookupString(-833885330), 10.5F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
@@ -2950,14 +2950,14 @@ public sealed class SignalConfigPanel : UserControl
         label5.TabIndex = 7;
         label5.Text = ResourceStringLoader.LookupString(-833883271);
         label5.TextAlign = ContentAlignment.MiddleCenter;
-        tableLayoutPanel1.SetColumnSpan(comboBox8, 2);
-        comboBox8.DropDownStyle = ComboBoxStyle.DropDownList;
-        comboBox8.FormattingEnabled = true;
-        comboBox8.Location = new Point(505, 75);
-        comboBox8.Name = ResourceStringLoader.LookupString(-833883278);
-        comboBox8.Size = new Size(150, 20);
-        comboBox8.TabIndex = 1;
-        comboBox8.SelectedValueChanged += new EventHandler(comboBox8_SelectedValueChanged);
+        tableLayoutPanel1.SetColumnSpan(scanListComboBox, 2);
+        scanListComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+        scanListComboBox.FormattingEnabled = true;
+        scanListComboBox.Location = new Point(505, 75);
+        scanListComboBox.Name = ResourceStringLoader.LookupString(-833883278);
+        scanListComboBox.Size = new Size(150, 20);
+        scanListComboBox.TabIndex = 1;
+        scanListComboBox.SelectedValueChanged += new EventHandler(scanListComboBox_SelectedValueChanged);
         tableLayoutPanel1.SetColumnSpan(comboBox9, 2);
         comboBox9.DropDownStyle = ComboBoxStyle.DropDownList;
         comboBox9.FormattingEnabled = true;
@@ -3041,13 +3041,13 @@ public sealed class SignalConfigPanel : UserControl
         firstToneLabel.Size = new Size(29, 12);
         firstToneLabel.TabIndex = 72;
         firstToneLabel.Text = ResourceStringLoader.LookupString(-833883531);
-        label22.Anchor = AnchorStyles.Right;
-        label22.AutoSize = true;
-        label22.Location = new Point(183, 685);
-        label22.Name = ResourceStringLoader.LookupString(-833883570);
-        label22.Size = new Size(53, 12);
-        label22.TabIndex = 76;
-        label22.Text = ResourceStringLoader.LookupString(-833883808);
+        mdcLabel.Anchor = AnchorStyles.Right;
+        mdcLabel.AutoSize = true;
+        mdcLabel.Location = new Point(183, 685);
+        mdcLabel.Name = ResourceStringLoader.LookupString(-833883570);
+        mdcLabel.Size = new Size(53, 12);
+        mdcLabel.TabIndex = 76;
+        mdcLabel.Text = ResourceStringLoader.LookupString(-833883808);
         offsetLabel.Anchor = AnchorStyles.Bottom;
         offsetLabel.AutoSize = true;
         offsetLabel.Location = new Point(419, 587);
@@ -3310,21 +3310,21 @@ public sealed class SignalConfigPanel : UserControl
         checkBox1.Text = ResourceStringLoader.LookupString(-833880556);
         checkBox1.UseVisualStyleBackColor = true;
         checkBox1.CheckedChanged += new EventHandler(checkBox1_CheckedChanged);
-        label29.Anchor = AnchorStyles.Right;
-        label29.AutoSize = true;
-        label29.Location = new Point(446, 27);
-        label29.Name = ResourceStringLoader.LookupString(-833880455);
-        label29.Size = new Size(53, 12);
-        label29.TabIndex = 81;
-        label29.Text = ResourceStringLoader.LookupString(-833880500);
-        tableLayoutPanel1.SetColumnSpan(comboBox21, 2);
-        comboBox21.DropDownStyle = ComboBoxStyle.DropDownList;
-        comboBox21.FormattingEnabled = true;
-        comboBox21.Location = new Point(505, 23);
-        comboBox21.Name = ResourceStringLoader.LookupString(-833880483);
-        comboBox21.Size = new Size(150, 20);
-        comboBox21.TabIndex = 82;
-        comboBox21.SelectedIndexChanged += new EventHandler(comboBox21_SelectedIndexChanged);
+        modeLabel.Anchor = AnchorStyles.Right;
+        modeLabel.AutoSize = true;
+        modeLabel.Location = new Point(446, 27);
+        modeLabel.Name = ResourceStringLoader.LookupString(-833880455);
+        modeLabel.Size = new Size(53, 12);
+        modeLabel.TabIndex = 81;
+        modeLabel.Text = ResourceStringLoader.LookupString(-833880500);
+        tableLayoutPanel1.SetColumnSpan(modeComboBox, 2);
+        modeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+        modeComboBox.FormattingEnabled = true;
+        modeComboBox.Location = new Point(505, 23);
+        modeComboBox.Name = ResourceStringLoader.LookupString(-833880483);
+        modeComboBox.Size = new Size(150, 20);
+        modeComboBox.TabIndex = 82;
+        modeComboBox.SelectedIndexChanged += new EventHandler(modeComboBox_SelectedIndexChanged);
         firstToneTypeLabel.Anchor = AnchorStyles.Right;
         firstToneTypeLabel.AutoSize = true;
         firstToneTypeLabel.Location = new Point(183, 659);
