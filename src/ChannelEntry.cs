@@ -27,7 +27,7 @@ public sealed class ChannelEntry
     private int value06;
     private int value07;
     private int value09;
-    private int value10;
+    private int timeout;
     private int value11;
     private int receiveGroupId;
     private int value26;
@@ -98,7 +98,7 @@ public sealed class ChannelEntry
         value06 = 0;
         value07 = 0;
         value09 = 0;
-        value10 = 15;
+        timeout = 15;
         value11 = 30;
         receiveGroupId = 0;
         value26 = 0;
@@ -363,14 +363,14 @@ public sealed class ChannelEntry
         value09 = value;
     }
 
-    internal int GetValue10()
+    internal int GetTimeout()
     {
-        return value10;
+        return timeout;
     }
 
-    internal void SetValue10(int value)
+    internal void SetTimeout(int value)
     {
-        value10 = value;
+        timeout = value;
     }
 
     internal int GetValue11()

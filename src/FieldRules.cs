@@ -41,7 +41,7 @@ public class FieldRules
     {
         return true;
     }
-    public virtual bool __nd7d4e310d49103f7568d9205()
+    public virtual bool HasTimeout()
     {
         return true;
     }

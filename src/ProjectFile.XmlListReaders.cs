@@ -311,10 +311,10 @@ internal sealed partial class ProjectFile
             str = GetChildText(root, ResourceStringLoader.LookupString(-833904566));
             entry.SetValue03(Convert.ToInt32(str));
 
-            if (rules.__nd7d4e310d49103f7568d9205())
+            if (rules.HasTimeout())
             {
                 str = GetChildText(root, ResourceStringLoader.LookupString(-833904559));
-                entry.SetValue10(Convert.ToInt32(str));
+                entry.SetTimeout(Convert.ToInt32(str));
             }
 
             if (rules.__n6c51524eebb2fdf0cc74b612())

@@ -151,8 +151,8 @@ internal sealed partial class ProjectFile
             // This is written whatever the flags say, in the middle of the gated run, so its
             // position in the output depends on which flags before it are set.
             WriteAttribute(w, ResourceStringLoader.LookupString(-833904566), v.GetValue03().ToString());
-            if (a.__nd7d4e310d49103f7568d9205())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904559), v.GetValue10().ToString());
+            if (a.HasTimeout())
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904559), v.GetTimeout().ToString());
             if (a.__n6c51524eebb2fdf0cc74b612())
             WriteAttribute(w, ResourceStringLoader.LookupString(-833904469), v.GetValue11().ToString());
             if (a.HasSecondFrequency())

@@ -51,7 +51,7 @@ public sealed class SignalConfigPanel : UserControl
     private Label digitalAddressLabel;
     private Label redAlertLabel;
     private Label label13;
-    private Label label14;
+    private Label timeoutLabel;
     private Label label15;
     private Label label16;
     private ComboBox comboBox1;
@@ -73,7 +73,7 @@ public sealed class SignalConfigPanel : UserControl
     private TextBox firstFrequencyTextBox;
     private TextBox secondFrequencyTextBox;
     private ExNumericUpDown numericUpDown1;
-    private ExNumericUpDown numericUpDown2;
+    private ExNumericUpDown timeoutUpDown;
     private ExNumericUpDown numericUpDown3;
     private Label label18;
     private ComboBox comboBox10;
@@ -337,7 +337,7 @@ public sealed class SignalConfigPanel : UserControl
             digitalAddressLabel.Text = DeviceFinder.cdy(3603);
             redAlertLabel.Text = DeviceFinder.cdy(3604);
             label13.Text = DeviceFinder.cdy(3605);
-            label14.Text = DeviceFinder.cdy(3606);
+            timeoutLabel.Text = DeviceFinder.cdy(3606);
             label15.Text = DeviceFinder.cdy(3607);
             label16.Text = DeviceFinder.cdy(3608);
             label26.Text = DeviceFinder.cdy(3634);
@@ -536,29 +536,29 @@ public sealed class SignalConfigPanel : UserControl
         label8.Visible = comboBox1.Visible = activeRules.__n37592a7f3cd8cad0d8f9a681();
         secondFrequencyLabel.Visible = secondFrequencyTextBox.Visible = activeRules.HasSecondFrequency();
         label10.Visible = comboBox3.Visible = activeRules.__naced42c1323370cc26bd96cc();
-        label14.Visible = numericUpDown2.Visible = activeRules.__nd7d4e310d49103f7568d9205();
+        timeoutLabel.Visible = timeoutUpDown.Visible = activeRules.HasTimeout();
         label15.Visible = numericUpDown3.Visible = activeRules.__n6c51524eebb2fdf0cc74b612();
         if (getSignalType() == SignalTypes.Digital)
         {
-            numericUpDown2.MaximumText = string.Empty;
-            // Digital mode caps numericUpDown2 at 495 with no custom text. Non-SRC analog allows
-            // 510 and labels the top value, the value that numericUpDown2_ValueChanged treats as
+            timeoutUpDown.MaximumText = string.Empty;
+            // Digital mode caps timeoutUpDown at 495 with no custom text. Non-SRC analog allows
+            // 510 and labels the top value, the value that timeoutUpDown_ValueChanged treats as
             // the maximum.
-            numericUpDown2.Maximum = 495M;
+            timeoutUpDown.Maximum = 495M;
             numericUpDown3.Minimum = 0M;
         }
         else if (isSRCDevice)
         {
-            // SRC analog fixes numericUpDown2 at 15 and hides it, and raises numericUpDown3's
+            // SRC analog fixes timeoutUpDown at 15 and hides it, and raises numericUpDown3's
             // floor to 30.
-            numericUpDown2.Value = 15M;
-            label14.Visible = numericUpDown2.Visible = false;
+            timeoutUpDown.Value = 15M;
+            timeoutLabel.Visible = timeoutUpDown.Visible = false;
             numericUpDown3.Minimum = 30M;
         }
         else
         {
-            numericUpDown2.MaximumText = DeviceFinder.cdy(3655);
-            numericUpDown2.Maximum = 510M;
+            timeoutUpDown.MaximumText = DeviceFinder.cdy(3655);
+            timeoutUpDown.Maximum = 510M;
             numericUpDown3.Minimum = 0M;
         }
         comboBox7.DisplayMember = ResourceStringLoader.LookupString(-833882151);
@@ -824,14 +824,14 @@ public sealed class SignalConfigPanel : UserControl
             // than left as stored.
             settings.SetValue07(0);
         }
-        if (activeRules.__nd7d4e310d49103f7568d9205())
+        if (activeRules.HasTimeout())
         {
-            numericUpDown2.Value = (decimal)settings.GetValue10();
+            timeoutUpDown.Value = (decimal)settings.GetTimeout();
             // SRC analog channels always show 15 here, matching the fixed value set in
             // updateCommonVisibility.
             if (isSRCDevice && settings.Type == SignalTypes.Analog)
             {
-                numericUpDown2.Value = 15M;
+                timeoutUpDown.Value = 15M;
             }
         }
         if (activeRules.__n6c51524eebb2fdf0cc74b612())
@@ -1480,12 +1480,12 @@ public sealed class SignalConfigPanel : UserControl
         {
             settings.SetValue07(comboBox6.SelectedIndex);
         }
-        if (activeRules.__nd7d4e310d49103f7568d9205())
+        if (activeRules.HasTimeout())
         {
             // The decimal value is truncated to int. The control's increment keeps it whole in
             // practice.
-            int value = (int)numericUpDown2.Value;
-            settings.SetValue10(value);
+            int value = (int)timeoutUpDown.Value;
+            settings.SetTimeout(value);
         }
         if (activeRules.__n6c51524eebb2fdf0cc74b612())
         {
@@ -1970,7 +1970,7 @@ public sealed class SignalConfigPanel : UserControl
         comboBox20.Enabled = enabled;
         checkBox10.Enabled = enabled;
         comboBox6.Enabled = enabled;
-        numericUpDown2.Enabled = enabled;
+        timeoutUpDown.Enabled = enabled;
         numericUpDown3.Enabled = enabled;
         comboBox7.Enabled = enabled;
         comboBox18.Enabled = enabled;
@@ -2183,16 +2183,16 @@ public sealed class SignalConfigPanel : UserControl
         updateCheckBox16(false);
     }
 
-    private void numericUpDown2_ValueChanged(object sender, EventArgs e)
+    private void timeoutUpDown_ValueChanged(object sender, EventArgs e)
     {
         bool enabled = !checkBox5.Checked;
         if (enabled)
         {
             if (settings.Type == SignalTypes.Analog)
             {
-                // In analog mode, numericUpDown3 is disabled while numericUpDown2 sits at its
+                // In analog mode, numericUpDown3 is disabled while timeoutUpDown sits at its
                 // maximum. That maximum is 510 for non-SRC devices and 495 in digital mode.
-                numericUpDown3.Enabled = numericUpDown2.Value != numericUpDown2.Maximum;
+                numericUpDown3.Enabled = timeoutUpDown.Value != timeoutUpDown.Maximum;
                 return;
             }
             numericUpDown3.Enabled = true;
@@ -2544,12 +2544,12 @@ public sealed class SignalConfigPanel : UserControl
         applyOffsetButton = new Button();
         comboBox6 = new ComboBox();
         checkBox14 = new CheckBox();
-        numericUpDown2 = new ExNumericUpDown();
+        timeoutUpDown = new ExNumericUpDown();
         numericUpDown3 = new ExNumericUpDown();
         comboBox7 = new ComboBox();
         comboBox18 = new ComboBox();
         label13 = new Label();
-        label14 = new Label();
+        timeoutLabel = new Label();
         label15 = new Label();
         label16 = new Label();
         label26 = new Label();
@@ -2590,7 +2590,7 @@ public sealed class SignalConfigPanel : UserControl
         titleLabel = new Label();
         tableLayoutPanel1.SuspendLayout();
         ((ISupportInitialize)numericUpDown1).BeginInit();
-        ((ISupportInitialize)numericUpDown2).BeginInit();
+        ((ISupportInitialize)timeoutUpDown).BeginInit();
         ((ISupportInitialize)numericUpDown3).BeginInit();
         ((ISupportInitialize)numericUpDown4).BeginInit();
         SuspendLayout();
@@ -2649,12 +2649,12 @@ public sealed class SignalConfigPanel : UserControl
         tableLayoutPanel1.Controls.Add(applyOffsetButton, 3, 29);
         tableLayoutPanel1.Controls.Add(comboBox6, 5, 37);
         tableLayoutPanel1.Controls.Add(checkBox14, 3, 13);
-        tableLayoutPanel1.Controls.Add(numericUpDown2, 5, 38);
+        tableLayoutPanel1.Controls.Add(timeoutUpDown, 5, 38);
         tableLayoutPanel1.Controls.Add(numericUpDown3, 5, 39);
         tableLayoutPanel1.Controls.Add(comboBox7, 5, 40);
         tableLayoutPanel1.Controls.Add(comboBox18, 5, 41);
         tableLayoutPanel1.Controls.Add(label13, 4, 37);
-        tableLayoutPanel1.Controls.Add(label14, 4, 38);
+        tableLayoutPanel1.Controls.Add(timeoutLabel, 4, 38);
         tableLayoutPanel1.Controls.Add(label15, 4, 39);
         tableLayoutPanel1.Controls.Add(label16, 4, 40);
         tableLayoutPanel1.Controls.Add(label26, 4, 41);
@@ -3090,18 +3090,18 @@ public sealed class SignalConfigPanel : UserControl
         checkBox14.Text = ResourceStringLoader.LookupString(-833880800);
         checkBox14.UseVisualStyleBackColor = true;
         checkBox14.CheckedChanged += new EventHandler(checkBox14_CheckedChanged);
-        numericUpDown2.Arithmetic = true;
-        numericUpDown2.Increment = 15M;
-        numericUpDown2.Location = new Point(636, 811);
-        numericUpDown2.Maximum = 495M;
-        numericUpDown2.MaximumText = null;
-        numericUpDown2.Minimum = 15M;
-        numericUpDown2.MinimumText = null;
-        numericUpDown2.Name = ResourceStringLoader.LookupString(-833880783);
-        numericUpDown2.Size = new Size(100, 21);
-        numericUpDown2.TabIndex = 6;
-        numericUpDown2.Value = 15M;
-        numericUpDown2.ValueChanged += new EventHandler(numericUpDown2_ValueChanged);
+        timeoutUpDown.Arithmetic = true;
+        timeoutUpDown.Increment = 15M;
+        timeoutUpDown.Location = new Point(636, 811);
+        timeoutUpDown.Maximum = 495M;
+        timeoutUpDown.MaximumText = null;
+        timeoutUpDown.Minimum = 15M;
+        timeoutUpDown.MinimumText = null;
+        timeoutUpDown.Name = ResourceStringLoader.LookupString(-833880783);
+        timeoutUpDown.Size = new Size(100, 21);
+        timeoutUpDown.TabIndex = 6;
+        timeoutUpDown.Value = 15M;
+        timeoutUpDown.ValueChanged += new EventHandler(timeoutUpDown_ValueChanged);
         numericUpDown3.Arithmetic = false;
         numericUpDown3.Location = new Point(636, 838);
         numericUpDown3.Maximum = 255M;
@@ -3129,13 +3129,13 @@ public sealed class SignalConfigPanel : UserControl
         label13.Size = new Size(53, 12);
         label13.TabIndex = 23;
         label13.Text = ResourceStringLoader.LookupString(-833880751);
-        label14.Anchor = AnchorStyles.Right;
-        label14.AutoSize = true;
-        label14.Location = new Point(541, 815);
-        label14.Name = ResourceStringLoader.LookupString(-833880658);
-        label14.Size = new Size(89, 12);
-        label14.TabIndex = 24;
-        label14.Text = ResourceStringLoader.LookupString(-833880643);
+        timeoutLabel.Anchor = AnchorStyles.Right;
+        timeoutLabel.AutoSize = true;
+        timeoutLabel.Location = new Point(541, 815);
+        timeoutLabel.Name = ResourceStringLoader.LookupString(-833880658);
+        timeoutLabel.Size = new Size(89, 12);
+        timeoutLabel.TabIndex = 24;
+        timeoutLabel.Text = ResourceStringLoader.LookupString(-833880643);
         label15.Anchor = AnchorStyles.Right;
         label15.AutoSize = true;
         label15.Location = new Point(505, 842);
@@ -3451,7 +3451,7 @@ public sealed class SignalConfigPanel : UserControl
         tableLayoutPanel1.ResumeLayout(false);
         tableLayoutPanel1.PerformLayout();
         ((ISupportInitialize)numericUpDown1).EndInit();
-        ((ISupportInitialize)numericUpDown2).EndInit();
+        ((ISupportInitialize)timeoutUpDown).EndInit();
         ((ISupportInitialize)numericUpDown3).EndInit();
         ((ISupportInitialize)numericUpDown4).EndInit();
         ResumeLayout(false);
