@@ -1,6 +1,6 @@
 /// <summary>
 /// One channel of a zone: its id, name and mode, and the values the channel editor, the record
-/// codec and the XML files read and write. Values no other file names keep their hashed names.
+/// codec and the XML files read and write.
 /// </summary>
 public sealed class ChannelEntry
 {
@@ -66,7 +66,7 @@ public sealed class ChannelEntry
     /// <summary>
     /// The code a new scan list starts with.
     /// </summary>
-    public static int cwq()
+    public static int InitialScanListCode()
     {
         return 0;
     }

@@ -34,7 +34,7 @@ public sealed class DeviceProfile : IComparable
         this.SetLimit(0x7d0);
         this.codes = new List<int>();
         // The list always starts with one entry, which counts towards the dbx() bound.
-        this.codes.Add(ChannelEntry.cwq());
+        this.codes.Add(ChannelEntry.InitialScanListCode());
     }
 
     internal static int DefaultMaxCode()

@@ -826,7 +826,7 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (activeRules.HasTimeout())
         {
-            timeoutUpDown.Value = (decimal)settings.GetTimeout();
+            timeoutUpDown.Value = settings.GetTimeout();
             // SRC analog channels always show 15 here, matching the fixed value set in
             // updateCommonVisibility.
             if (isSRCDevice && settings.Type == SignalTypes.Analog)
@@ -836,7 +836,7 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (activeRules.__n6c51524eebb2fdf0cc74b612())
         {
-            numericUpDown3.Value = (decimal)settings.GetValue11();
+            numericUpDown3.Value = settings.GetValue11();
         }
         if (activeRules.HasFrequencyOffset())
         {
@@ -915,7 +915,7 @@ public sealed class SignalConfigPanel : UserControl
         }
         else if (digitalRules.__ncced557b51192c1c91857fb9())
         {
-            numericUpDown1.Value = (decimal)settings.GetValue26();
+            numericUpDown1.Value = settings.GetValue26();
         }
         if (digitalRules.IsFeature02Enabled())
         {
@@ -1057,7 +1057,7 @@ public sealed class SignalConfigPanel : UserControl
         if (analogRules.__n6576021d2b93c2d5f868176c())
         {
             checkBox12.Checked = settings.GetFlag21();
-            numericUpDown4.Value = (decimal)settings.__n45ef375b5f65a7e1bc18766d();
+            numericUpDown4.Value = settings.__n45ef375b5f65a7e1bc18766d();
             applyCheckBox12();
         }
         if (analogRules.__n6c000e32633b94945f5940e5())
@@ -1191,7 +1191,7 @@ public sealed class SignalConfigPanel : UserControl
         }
         else if (mixedRules.__n36a0de0a94a854165e58aea8())
         {
-            numericUpDown1.Value = (decimal)settings.GetValue26();
+            numericUpDown1.Value = settings.GetValue26();
         }
         if (mixedRules.__n93ccdebcab3578f7796c1231())
         {
@@ -1319,7 +1319,7 @@ public sealed class SignalConfigPanel : UserControl
         if (mixedRules.__nd3930a56f824bd59fe4c363f())
         {
             checkBox12.Checked = settings.GetFlag21();
-            numericUpDown4.Value = (decimal)settings.__n45ef375b5f65a7e1bc18766d();
+            numericUpDown4.Value = settings.__n45ef375b5f65a7e1bc18766d();
             applyCheckBox12();
         }
         if (mixedRules.__ndaf42ee6eb21637e1eaffe37())
@@ -1484,8 +1484,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             // The decimal value is truncated to int. The control's increment keeps it whole in
             // practice.
-            int value = (int)timeoutUpDown.Value;
-            settings.SetTimeout(value);
+            settings.SetTimeout((int)timeoutUpDown.Value);
         }
         if (activeRules.__n6c51524eebb2fdf0cc74b612())
         {
@@ -2069,13 +2068,13 @@ public sealed class SignalConfigPanel : UserControl
             // The offset is clamped so that first frequency plus offset stays within the device's
             // frequency range. For example, with a range of 400 to 480 and a first frequency of
             // 470, an offset of 15 becomes 10.
-            if (firstFrequency + offset < (decimal)getDimensions().czt())
+            if (firstFrequency + offset < getDimensions().czt())
             {
-                offset = (decimal)getDimensions().czt() - firstFrequency;
+                offset = getDimensions().czt() - firstFrequency;
             }
-            else if (firstFrequency + offset > (decimal)getDimensions().uh())
+            else if (firstFrequency + offset > getDimensions().uh())
             {
-                offset = (decimal)getDimensions().uh() - firstFrequency;
+                offset = getDimensions().uh() - firstFrequency;
             }
         }
         // This rewrite also runs when parsing fails, so unreadable text is replaced by a formatted
@@ -2132,17 +2131,17 @@ public sealed class SignalConfigPanel : UserControl
         // clamped like other values. An empty frequency box therefore never saves 0.
         if (value == 0M)
         {
-            return (decimal)getDimensions().czt();
+            return getDimensions().czt();
         }
         // Values above the upper limit are clamped down and values below the lower limit are
         // clamped up. Values inside the range pass through unchanged.
-        if (value > (decimal)getDimensions().uh())
+        if (value > getDimensions().uh())
         {
-            value = (decimal)getDimensions().uh();
+            value = getDimensions().uh();
         }
-        else if (value < (decimal)getDimensions().czt())
+        else if (value < getDimensions().czt())
         {
-            value = (decimal)getDimensions().czt();
+            value = getDimensions().czt();
         }
         return value;
     }
@@ -2461,7 +2460,7 @@ public sealed class SignalConfigPanel : UserControl
         checkBox16.Enabled = false;
         checkBox16.Checked = false;
         numericUpDown1.Maximum = 15M;
-        numericUpDown1.Value = (decimal)settings.GetValue26();
+        numericUpDown1.Value = settings.GetValue26();
     }
 
     private void updateNumericUpDown1Maximum(bool resetValue)
@@ -2480,7 +2479,7 @@ public sealed class SignalConfigPanel : UserControl
         // updateDigitalVisibility may not have yet.
         if (resetValue)
         {
-            numericUpDown1.Value = (decimal)settings.GetValue26();
+            numericUpDown1.Value = settings.GetValue26();
         }
     }
 
