@@ -29,7 +29,7 @@ partial class ProgressForm
     {
         this.progressBar = new System.Windows.Forms.ProgressBar();
         this.backgroundWorker = new System.ComponentModel.BackgroundWorker();
-        this.buttonStop = new System.Windows.Forms.Button();
+        this.buttonCheck = new System.Windows.Forms.Button();
         this.SuspendLayout();
         // 
         // progressBar
@@ -46,22 +46,22 @@ partial class ProgressForm
         this.backgroundWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.backgroundWorker_ProgressChanged);
         this.backgroundWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorker_RunWorkerCompleted);
         // 
-        // buttonStop
+        // buttonCheck
         // 
-        this.buttonStop.Location = new System.Drawing.Point(12, 12);
-        this.buttonStop.Name = "buttonStop";
-        this.buttonStop.Size = new System.Drawing.Size(75, 23);
-        this.buttonStop.TabIndex = 1;
-        this.buttonStop.Text = "button1";
-        this.buttonStop.UseVisualStyleBackColor = true;
-        this.buttonStop.Click += new System.EventHandler(this.buttonStop_Click);
+        this.buttonCheck.Location = new System.Drawing.Point(12, 12);
+        this.buttonCheck.Name = "buttonCheck";
+        this.buttonCheck.Size = new System.Drawing.Size(75, 23);
+        this.buttonCheck.TabIndex = 1;
+        this.buttonCheck.Text = "button1";
+        this.buttonCheck.UseVisualStyleBackColor = true;
+        this.buttonCheck.Click += new System.EventHandler(this.buttonCheck_Click);
         // 
         // WaitForSelfTestForm
         // 
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.ClientSize = new System.Drawing.Size(468, 45);
-        this.Controls.Add(this.buttonStop);
+        this.Controls.Add(this.buttonCheck);
         this.Controls.Add(this.progressBar);
         this.MaximizeBox = false;
         this.MinimizeBox = false;
@@ -77,5 +77,5 @@ partial class ProgressForm
 
     private System.Windows.Forms.ProgressBar progressBar;
     private System.ComponentModel.BackgroundWorker backgroundWorker;
-    private System.Windows.Forms.Button buttonStop;
+    private System.Windows.Forms.Button buttonCheck;
 }

@@ -16,7 +16,7 @@ public partial class ProgressForm : Form
     {
         // Overwrites the designer placeholder texts with localised strings at load time.
         this.Text = DeviceFinder.cdy(1822);
-        this.buttonStop.Text = DeviceFinder.cdy(1822);
+        this.buttonCheck.Text = DeviceFinder.cdy(1822);
     }
 
     /// <summary>
@@ -90,7 +90,7 @@ public partial class ProgressForm : Form
     /// </summary>
     private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
-        this.buttonStop.Enabled = true;
+        this.buttonCheck.Enabled = true;
         this.progressBar.Style = ProgressBarStyle.Blocks;
         // Closes the link that DoWork opened; there is none when the port could not be set up.
         if (this.link != null && this.link.Open())
@@ -99,7 +99,7 @@ public partial class ProgressForm : Form
         }
     }
 
-    private void buttonStop_Click(object sender, EventArgs e)
+    private void buttonCheck_Click(object sender, EventArgs e)
     {
         if (LicenseValidator.CheckLicense())
         {
@@ -111,7 +111,7 @@ public partial class ProgressForm : Form
                 {
                     // The button stays disabled until RunWorkerCompleted, keeping one check at a
                     // time.
-                    this.buttonStop.Enabled = false;
+                    this.buttonCheck.Enabled = false;
                     this.progressBar.Style = ProgressBarStyle.Marquee;
                     this.backgroundWorker.RunWorkerAsync();
                 }
