@@ -30,8 +30,7 @@ public sealed class DeviceIdentity
 
 	public ModelDescriptor GetBackend()
 	{
-		DeviceIdentity self = this;
-		return self.backend;
+		return this.backend;
 	}
 
 	private void SetBackend(ModelDescriptor backend)
@@ -41,8 +40,7 @@ public sealed class DeviceIdentity
 
 	public Dimensions GetPolicy()
 	{
-		DeviceIdentity self = this;
-		return self.policy;
+		return this.policy;
 	}
 
 	public void SetPolicy(Dimensions value)
@@ -52,8 +50,7 @@ public sealed class DeviceIdentity
 
 	public Dimensions GetFallbackPolicy()
 	{
-		DeviceIdentity self = this;
-		return self.fallbackPolicy;
+		return this.fallbackPolicy;
 	}
 
 	public void SetFallbackPolicy(Dimensions value)
@@ -63,8 +60,7 @@ public sealed class DeviceIdentity
 
 	public string GetName()
 	{
-		DeviceIdentity self = this;
-		return self.name;
+		return this.name;
 	}
 
 	public void SetName(string value)
@@ -74,8 +70,7 @@ public sealed class DeviceIdentity
 
 	public Version GetVersion()
 	{
-		DeviceIdentity self = this;
-		return self.version;
+		return this.version;
 	}
 
 	public void SetVersion(Version value)
@@ -85,8 +80,7 @@ public sealed class DeviceIdentity
 
 	public string GetTitle()
 	{
-		DeviceIdentity self = this;
-		return self.title;
+		return this.title;
 	}
 
 	public void SetTitle(string value)
@@ -96,8 +90,7 @@ public sealed class DeviceIdentity
 
 	public string GetDescription()
 	{
-		DeviceIdentity self = this;
-		return self.description;
+		return this.description;
 	}
 
 	public void SetDescription(string value)
