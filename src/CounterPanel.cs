@@ -194,8 +194,7 @@ public sealed class CounterPanel : UserControl
 				openFileDialog.Multiselect = false;
 				if (DialogResult.OK == openFileDialog.ShowDialog())
 				{
-					string fileName = openFileDialog.FileName;
-					fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
+					fileStream = new FileStream(openFileDialog.FileName, FileMode.Open, FileAccess.Read);
 					streamReader = new System.IO.StreamReader(fileStream);
 					string item = streamReader.ReadLine();
 					// Blank lines are skipped; the last line is added after the loop because the

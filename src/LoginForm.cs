@@ -85,8 +85,7 @@ public sealed class LoginForm : Form
     {
         try
         {
-            List<string> _cmdList = new List<string>();
-            this.m_CommandList = _cmdList;
+            this.m_CommandList = new List<string>();
 
             ApplyFont();
             // Mode must be set before the form loads, because the title, panel visibility and
@@ -162,7 +161,6 @@ public sealed class LoginForm : Form
             Close();
             return;
         }
-        m_Document.GetDocument().Project().Identity();
         m_CounterPanel.Bind(m_Document.GetDocument());
     }
 
@@ -200,8 +198,7 @@ public sealed class LoginForm : Form
         // May be called from any thread; it re-runs itself on the UI thread.
         if (InvokeRequired)
         {
-            MethodInvoker _dlg = new MethodInvoker(UiReInit);
-            Invoke(_dlg);
+            Invoke(new MethodInvoker(UiReInit));
             return;
         }
 
@@ -343,10 +340,9 @@ public sealed class LoginForm : Form
             {
                 if (LicenseValidator.CheckFormAccess(this, m_Link))
                 {
-                    string _password = m_Password;
                     // The key must be set before the session check, since the check exchanges data
                     // with the radio.
-                    CodeplugProtocol.SetEncryptionKey(_password);
+                    CodeplugProtocol.SetEncryptionKey(m_Password);
 
                     // PASSWORD mode uses session check B and SETPASSWORD uses check A.
                     if ((Mode == ConnectionMode.PASSWORD && CodeplugProtocol.CheckSessionB(m_Link))
@@ -528,8 +524,7 @@ public sealed class LoginForm : Form
                 m_bInitialized = true;
                 if (LicenseValidator.CheckFormAccess(this, m_Link))
                 {
-                    string _password = PasswordTextBox.Text;
-                    CodeplugProtocol.SetEncryptionKey(_password);
+                    CodeplugProtocol.SetEncryptionKey(PasswordTextBox.Text);
                     if (CodeplugProtocol.CheckSessionA(m_Link))
                     {
                         _identity = CodeplugProtocol.ReadIdentityA(m_Link);

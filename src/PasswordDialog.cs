@@ -95,8 +95,7 @@ public sealed class PasswordDialog : Form
         // through Invoke.
         if ( this.InvokeRequired )
         {
-            System.Windows.Forms.MethodInvoker mi = new MethodInvoker( this.Localize );
-            this.Invoke( mi );
+            this.Invoke( new MethodInvoker( this.Localize ) );
         }
         else
         {
@@ -214,7 +213,7 @@ public sealed class PasswordDialog : Form
         this.passwordBox.ShortcutsEnabled = false;
         this.passwordBox.Size = new System.Drawing.Size(100, 21);
         this.passwordBox.TabIndex = 3;
-        ((TextBox)( this.passwordBox )).UseSystemPasswordChar = true;
+        this.passwordBox.UseSystemPasswordChar = true;
         // 
         // mainLayout
         // 

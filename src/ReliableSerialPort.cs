@@ -31,7 +31,7 @@ internal sealed class ReliableSerialPort : SerialPort, IRadioLink
             {
                 // Time for about 500 characters at ten bits each, rounded up; at 9600 baud 5000 /
                 // 960 gives 6 ms.
-                pollInterval = (int)Math.Ceiling(5000.0 / ((double)base.BaudRate / 10.0));
+                pollInterval = (int)Math.Ceiling(5000.0 / (base.BaudRate / 10.0));
             }
 
             // pollInterval must be set before any read, since WaitForBytes divides by it.
