@@ -14,22 +14,22 @@ internal static class CodeplugProtocol
     /// <summary>
     /// 短命令。
     /// </summary>
-    private static readonly byte[] ShortCommand1 = new byte[] { FieldTags.Ack() };
+    private static readonly byte[] ContinueCommand = new byte[] { FieldTags.Ack() };
 
     /// <summary>
     /// 短命令。
     /// </summary>
-    private static readonly byte[] ShortCommand2 = new byte[] { FieldTags.Nak() };
+    private static readonly byte[] AbortCommand = new byte[] { FieldTags.Nak() };
 
     /// <summary>
     /// 短命令。
     /// </summary>
-    private static readonly byte[] ShortCommand3 = new byte[] { FieldTags.EndOfData() };
+    private static readonly byte[] EndCommand = new byte[] { FieldTags.EndOfData() };
 
     /// <summary>
     /// 短命令。
     /// </summary>
-    private static readonly byte[] ShortCommand4 = new byte[] { FieldTags.Ready() };
+    private static readonly byte[] ReadyCommand = new byte[] { FieldTags.Ready() };
     #region 加密解密 Encryption And Decryption
     /// <summary>
     /// 恒等的IV。
@@ -168,12 +168,12 @@ internal static class CodeplugProtocol
     /// </summary>
     /// <param name="port">[端口]。</param>
     /// <returns>是否发送成功。</returns>
-    internal static bool SendPingCommand(IRadioLink port)
+    internal static bool SendEndCommand(IRadioLink port)
     {
         bool hs;
         try
         {
-            if (port.Send(ShortCommand3))
+            if (port.Send(EndCommand))
             {
                 hs = true;
                 return hs;
@@ -196,7 +196,7 @@ internal static class CodeplugProtocol
         bool hs;
         try
         {
-            if (port.Send(ShortCommand4) && ReadAck(port))
+            if (port.Send(ReadyCommand) && ReadAck(port))
             {
                 hs = true;
                 return hs;
@@ -352,7 +352,7 @@ internal static class CodeplugProtocol
         bool hs;
         try
         {
-            if (IsPortNameSet() && port.Send(ShortCommand2))
+            if (IsPortNameSet() && port.Send(AbortCommand))
             {
                 hs = true;
                 return hs;
@@ -375,7 +375,7 @@ internal static class CodeplugProtocol
         bool hs;
         try
         {
-            if (IsPortNameSet() && port.Send(ShortCommand1))
+            if (IsPortNameSet() && port.Send(ContinueCommand))
             {
                 hs = true;
                 return hs;
@@ -897,7 +897,7 @@ internal static class CodeplugProtocol
                     }
                     else if (rst == 2)
                     {
-                        SendPingCommand(port);
+                        SendEndCommand(port);
                         return true;
                     }
                     else
@@ -1977,7 +1977,7 @@ internal static class CodeplugProtocol
             ConsoleLog.bft();
             return false;
         }
-        if (SendPingCommand(port))
+        if (SendEndCommand(port))
         {
             ConsoleLog.bfq();
             ErrorReporter.arg(form, DeviceFinder.cdy(5632));
@@ -2031,7 +2031,7 @@ internal static class CodeplugProtocol
                     return false;
                 }
             }
-            SendPingCommand(port);
+            SendEndCommand(port);
             ErrorReporter.arg(form, DeviceFinder.cdy(5632));
             return true;
         }
@@ -2130,7 +2130,7 @@ internal static class CodeplugProtocol
                 }
                 else
                 {
-                    SendPingCommand(port);
+                    SendEndCommand(port);
                     return false;
                 }
             }
@@ -2150,7 +2150,7 @@ internal static class CodeplugProtocol
 
         if (r && ReadNak(port))
         {
-            SendPingCommand(port);
+            SendEndCommand(port);
             return false;
         }
 
