@@ -96,7 +96,7 @@ internal static class CodeplugProtocol
     /// </summary>
     /// <param name="port">[端口]。</param>
     /// <returns>是否是成功反馈。</returns>
-    internal static bool CheckSessionA(IRadioLink port)
+    internal static bool CheckReadSession(IRadioLink port)
     {
         string note = ResourceStringLoader.LookupString(-833901768);
         return SendNote(note, port);
@@ -107,7 +107,7 @@ internal static class CodeplugProtocol
     /// </summary>
     /// <param name="port">[端口]。</param>
     /// <returns>是否是成功反馈。</returns>
-    internal static bool CheckSessionB(IRadioLink port)
+    internal static bool CheckWriteSession(IRadioLink port)
     {
         string note = ResourceStringLoader.LookupString(-833901776);
         return SendNote(note, port);
@@ -699,7 +699,7 @@ internal static class CodeplugProtocol
     /// </summary>
     /// <param name="port">[端口]。</param>
     /// <returns>设备类型信息；未读取时为null。</returns>
-    internal static DeviceIdentity ReadIdentityA(IRadioLink port)
+    internal static DeviceIdentity ReadIdentity(IRadioLink port)
     {
         byte[] pusd;
         try
@@ -735,7 +735,7 @@ internal static class CodeplugProtocol
     /// </summary>
     /// <param name="port">[端口]。</param>
     /// <returns>设备类型信息；未读取时为null。</returns>
-    internal static DeviceIdentity ReadIdentityB(IRadioLink port)
+    internal static DeviceIdentity ReadIdentityOrCreate(IRadioLink port)
     {
         byte[] pusd;
         try
@@ -793,7 +793,7 @@ internal static class CodeplugProtocol
     /// <param name="options">保存选项。</param>
     /// <param name="port">[端口]。</param>
     /// <returns>是否成功。</returns>
-    public static bool WriteDeviceSettings(Form form, ConfigDocument env, SaveOptions options, IRadioLink port)
+    public static bool ReadDeviceSettings(Form form, ConfigDocument env, SaveOptions options, IRadioLink port)
     {
         if (SendReadRequest(port))
         {
@@ -853,7 +853,7 @@ internal static class CodeplugProtocol
     /// <param name="options">保存选项。</param>
     /// <param name="port">[端口]。</param>
     /// <returns>是否成功。</returns>
-    public static bool WriteDeviceSettingsOnce(Form form, ConfigDocument env, SaveOptions options, IRadioLink port)
+    public static bool ReadDeviceSettingsOnce(Form form, ConfigDocument env, SaveOptions options, IRadioLink port)
     {
         if (SendReadRequest(port))
         {

@@ -344,11 +344,11 @@ public sealed class LoginForm : Form
                     // with the radio.
                     CodeplugProtocol.SetEncryptionKey(m_Password);
 
-                    // PASSWORD mode uses session check B and SETPASSWORD uses check A.
-                    if ((Mode == ConnectionMode.PASSWORD && CodeplugProtocol.CheckSessionB(m_Link))
-                        || (Mode == ConnectionMode.SETPASSWORD && CodeplugProtocol.CheckSessionA(m_Link)))
+                    // PASSWORD mode uses the write session check and SETPASSWORD the read session check.
+                    if ((Mode == ConnectionMode.PASSWORD && CodeplugProtocol.CheckWriteSession(m_Link))
+                        || (Mode == ConnectionMode.SETPASSWORD && CodeplugProtocol.CheckReadSession(m_Link)))
                     {
-                        _identity = CodeplugProtocol.ReadIdentityA(m_Link);
+                        _identity = CodeplugProtocol.ReadIdentity(m_Link);
                         if (_identity == null)
                         {
                             ErrorReporter.arg(this, DeviceFinder.cdy(5638));
@@ -499,7 +499,7 @@ public sealed class LoginForm : Form
             if (CodeplugProtocol.TryReadSerialNumber(m_Link, out _serial, true))
             {
                 _options.__n7bd91ee1bc6c22f0eba1c52e().SetSerial(_serial);
-                return CodeplugProtocol.WriteDeviceSettings(this, m_Config, _options, m_Link);
+                return CodeplugProtocol.ReadDeviceSettings(this, m_Config, _options, m_Link);
             }
             ErrorReporter.arg(this, DeviceFinder.cdy(5667));
         }
@@ -525,9 +525,9 @@ public sealed class LoginForm : Form
                 if (LicenseValidator.CheckFormAccess(this, m_Link))
                 {
                     CodeplugProtocol.SetEncryptionKey(PasswordTextBox.Text);
-                    if (CodeplugProtocol.CheckSessionA(m_Link))
+                    if (CodeplugProtocol.CheckReadSession(m_Link))
                     {
-                        _identity = CodeplugProtocol.ReadIdentityA(m_Link);
+                        _identity = CodeplugProtocol.ReadIdentity(m_Link);
                         // Here the identity is used without a null check, unlike the worker path;
                         // a null identity ends in the catch below.
                         ModelDescriptor _model = ModelCatalog.FindByCode(_identity.GetBackend().ModelCode);
@@ -537,7 +537,7 @@ public sealed class LoginForm : Form
                         if (CodeplugProtocol.TryReadSerialNumber(m_Link, out _serial, true))
                         {
                             _options.__n7bd91ee1bc6c22f0eba1c52e().SetSerial(_serial);
-                            if (CodeplugProtocol.WriteDeviceSettingsOnce(this, m_Config, _options, m_Link))
+                            if (CodeplugProtocol.ReadDeviceSettingsOnce(this, m_Config, _options, m_Link))
                             {
                                 m_CounterPanel.SetValueText(_options.__n7bd91ee1bc6c22f0eba1c52e().GetDescription());
                             }

@@ -144,7 +144,7 @@ internal sealed class StandInRadio : IRadioLink
 
     private bool IsSessionText(string text)
     {
-        // The write session (CheckSessionB) starts a new set of records.
+        // The write session (CheckWriteSession) starts a new set of records.
         if (text == ResourceStringLoader.LookupString(-833901776))
         {
             newWrite = true;

@@ -62,13 +62,13 @@ public class RadioTests
         return type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
     }
 
-    // The write worker after the check: session B, the radio's identity, then VerifyAndWrite.
+    // The write worker after the check: the write session, the radio's identity, then VerifyAndWrite.
     private static bool Write(LoginForm login, ChildDocument window, StandInRadio radio)
     {
         Field(typeof(LoginForm), "m_Document").SetValue(login, window);
         Field(typeof(LoginForm), "m_Link").SetValue(login, radio);
-        Assert.True(CodeplugProtocol.CheckSessionB(radio));
-        DeviceIdentity identity = CodeplugProtocol.ReadIdentityA(radio);
+        Assert.True(CodeplugProtocol.CheckWriteSession(radio));
+        DeviceIdentity identity = CodeplugProtocol.ReadIdentity(radio);
         bool written = false;
         WithMessagesClosed(() => written = (bool)Call(login, "VerifyAndWrite", identity));
         return written;
@@ -90,8 +90,8 @@ public class RadioTests
         {
             Field(typeof(LoginForm), "m_Link").SetValue(login, radio);
             Field(typeof(LoginForm), "m_Password").SetValue(login, Password);
-            Assert.True(CodeplugProtocol.CheckSessionA(radio));
-            DeviceIdentity identity = CodeplugProtocol.ReadIdentityA(radio);
+            Assert.True(CodeplugProtocol.CheckReadSession(radio));
+            DeviceIdentity identity = CodeplugProtocol.ReadIdentity(radio);
             Assert.True(ModelCatalog.ContainsCode(identity.GetBackend().ModelCode));
             bool read = false;
             WithMessagesClosed(() => read = (bool)Call(login, "CreateSession", identity));
