@@ -85,8 +85,7 @@ public sealed class LoginForm : Form
     {
         try
         {
-            List<string> _cmdList = new List<string>();
-            this.m_CommandList = _cmdList;
+            this.m_CommandList = new List<string>();
 
             ApplyFont();
             // Mode must be set before the form loads, because the title, panel visibility and
@@ -162,7 +161,6 @@ public sealed class LoginForm : Form
             Close();
             return;
         }
-        m_Document.GetDocument().Project().Identity();
         m_CounterPanel.Bind(m_Document.GetDocument());
     }
 
@@ -200,8 +198,7 @@ public sealed class LoginForm : Form
         // May be called from any thread; it re-runs itself on the UI thread.
         if (InvokeRequired)
         {
-            MethodInvoker _dlg = new MethodInvoker(UiReInit);
-            Invoke(_dlg);
+            Invoke(new MethodInvoker(UiReInit));
             return;
         }
 
@@ -343,16 +340,15 @@ public sealed class LoginForm : Form
             {
                 if (LicenseValidator.CheckFormAccess(this, m_Link))
                 {
-                    string _password = m_Password;
                     // The key must be set before the session check, since the check exchanges data
                     // with the radio.
-                    CodeplugProtocol.SetEncryptionKey(_password);
+                    CodeplugProtocol.SetEncryptionKey(m_Password);
 
-                    // PASSWORD mode uses session check B and SETPASSWORD uses check A.
-                    if ((Mode == ConnectionMode.PASSWORD && CodeplugProtocol.CheckSessionB(m_Link))
-                        || (Mode == ConnectionMode.SETPASSWORD && CodeplugProtocol.CheckSessionA(m_Link)))
+                    // PASSWORD mode uses the write session check and SETPASSWORD the read session check.
+                    if ((Mode == ConnectionMode.PASSWORD && CodeplugProtocol.CheckWriteSession(m_Link))
+                        || (Mode == ConnectionMode.SETPASSWORD && CodeplugProtocol.CheckReadSession(m_Link)))
                     {
-                        _identity = CodeplugProtocol.ReadIdentityA(m_Link);
+                        _identity = CodeplugProtocol.ReadIdentity(m_Link);
                         if (_identity == null)
                         {
                             ErrorReporter.arg(this, DeviceFinder.cdy(5638));
@@ -503,7 +499,7 @@ public sealed class LoginForm : Form
             if (CodeplugProtocol.TryReadSerialNumber(m_Link, out _serial, true))
             {
                 _options.__n7bd91ee1bc6c22f0eba1c52e().SetSerial(_serial);
-                return CodeplugProtocol.WriteDeviceSettings(this, m_Config, _options, m_Link);
+                return CodeplugProtocol.ReadDeviceSettings(this, m_Config, _options, m_Link);
             }
             ErrorReporter.arg(this, DeviceFinder.cdy(5667));
         }
@@ -528,11 +524,10 @@ public sealed class LoginForm : Form
                 m_bInitialized = true;
                 if (LicenseValidator.CheckFormAccess(this, m_Link))
                 {
-                    string _password = PasswordTextBox.Text;
-                    CodeplugProtocol.SetEncryptionKey(_password);
-                    if (CodeplugProtocol.CheckSessionA(m_Link))
+                    CodeplugProtocol.SetEncryptionKey(PasswordTextBox.Text);
+                    if (CodeplugProtocol.CheckReadSession(m_Link))
                     {
-                        _identity = CodeplugProtocol.ReadIdentityA(m_Link);
+                        _identity = CodeplugProtocol.ReadIdentity(m_Link);
                         // Here the identity is used without a null check, unlike the worker path;
                         // a null identity ends in the catch below.
                         ModelDescriptor _model = ModelCatalog.FindByCode(_identity.GetBackend().ModelCode);
@@ -542,7 +537,7 @@ public sealed class LoginForm : Form
                         if (CodeplugProtocol.TryReadSerialNumber(m_Link, out _serial, true))
                         {
                             _options.__n7bd91ee1bc6c22f0eba1c52e().SetSerial(_serial);
-                            if (CodeplugProtocol.WriteDeviceSettingsOnce(this, m_Config, _options, m_Link))
+                            if (CodeplugProtocol.ReadDeviceSettingsOnce(this, m_Config, _options, m_Link))
                             {
                                 m_CounterPanel.SetValueText(_options.__n7bd91ee1bc6c22f0eba1c52e().GetDescription());
                             }
