@@ -39,5 +39,5 @@ internal static class FieldTags
     public static byte Ready() { return 0x05; }
 
     /// <summary>The radio's reply to the self-test greeting.</summary>
-    public static byte ProgramFileGene() { return 0x47; }
+    public static byte GreetingReply() { return 0x47; }
 }

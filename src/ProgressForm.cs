@@ -51,7 +51,7 @@ public partial class ProgressForm : Form
                     // check.
                     if (recv.Length == 1)
                     {
-                        if (recv[0] == FieldTags.ProgramFileGene())
+                        if (recv[0] == FieldTags.GreetingReply())
                         {
                             e.Result = true;
                             ErrorReporter.arg(this, DeviceFinder.cdy(5455));

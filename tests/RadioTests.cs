@@ -25,7 +25,7 @@ public class RadioTests
     {
         if (!CodeplugProtocol.IsPortNameSet())
             Settings.Default.PortName = "stand-in";
-        StandInRadio radio = new StandInRadio(model.Project().Identity(), Serial, Password, FieldTags.ProgramFileGene());
+        StandInRadio radio = new StandInRadio(model.Project().Identity(), Serial, Password, FieldTags.GreetingReply());
         radio.Close();
         CodeplugProtocol.SetEncryptionKey(Password);
         return radio;
@@ -198,7 +198,7 @@ public class RadioTests
         Assert.True(CodeplugProtocol.SendAsciiHello(radio));
         byte[] answer;
         Assert.True(radio.Receive(out answer, 0, false));
-        Assert.Equal(new[] { FieldTags.ProgramFileGene() }, answer);
+        Assert.Equal(new[] { FieldTags.GreetingReply() }, answer);
     }
 
     [Fact]
