@@ -1,9 +1,9 @@
 /// <summary>
 /// The rules of the two mixed modes, where a channel carries both its digital and its analog
-/// fields: each answers true, and the tones are edited through a helper that takes any code.
-/// The lists that bind by hidden member names stay off, with the two switches that reset or
-/// refill them (the lists of receive groups, digital addresses, red alert entries, options, codes and
-/// MDC items).
+/// fields: each answers true, and the tones are edited through a helper that takes any code. The
+/// lists that bind by hidden member names stay off, with the two switches that reset or refill them
+/// (the lists of receive groups, digital addresses, red alert entries, options, codes and MDC
+/// items).
 /// </summary>
 public class MixedRules : FieldRules
 {

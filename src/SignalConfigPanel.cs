@@ -771,8 +771,8 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (activeRules.HasMode())
         {
-            // The mode is loaded into modeComboBox by index. Setting it raises SelectedIndexChanged,
-            // which refreshes the view and notifies listeners.
+            // The mode is loaded into modeComboBox by index. Setting it raises
+            // SelectedIndexChanged, which refreshes the view and notifies listeners.
             modeComboBox.SelectedIndex = Convert.ToInt32(settings.Type);
         }
         if (activeRules.__n45fe78d4a7396ee433e4cca1())
@@ -1976,8 +1976,8 @@ public sealed class SignalConfigPanel : UserControl
         digitalAddressComboBox.Enabled = enabled;
         redAlertComboBox.Enabled = enabled;
         checkBox13.Enabled = enabled;
-        // secondToneTypeComboBox is not simply re-enabled. It returns to the state the second tone text last
-        // allowed.
+        // secondToneTypeComboBox is not simply re-enabled. It returns to the state the second tone
+        // text last allowed.
         if (enabled)
         {
             secondToneTypeComboBox.Enabled = secondToneTypeEnabled;
@@ -2000,8 +2000,8 @@ public sealed class SignalConfigPanel : UserControl
 
     private void secondToneComboBox_TextChanged(object sender, EventArgs e)
     {
-        // While checkBox5 is checked, the second type combo stays disabled. secondToneTypeEnabled is
-        // left as it is, so the earlier state returns when the box is unchecked.
+        // While checkBox5 is checked, the second type combo stays disabled. secondToneTypeEnabled
+        // is left as it is, so the earlier state returns when the box is unchecked.
         if (checkBox5.Checked)
         {
             secondToneTypeComboBox.Enabled = false;
@@ -2011,7 +2011,8 @@ public sealed class SignalConfigPanel : UserControl
         {
             secondToneTypeComboBox.Enabled = true;
             // secondToneTypeEnabled remembers whether the second tone text allows a type, so that
-            // applyCheckBox5 can restore secondToneTypeComboBox correctly when checkBox5 is cleared.
+            // applyCheckBox5 can restore secondToneTypeComboBox correctly when checkBox5 is
+            // cleared.
             secondToneTypeEnabled = true;
             return;
         }
@@ -2155,8 +2156,8 @@ public sealed class SignalConfigPanel : UserControl
         }
         decimal value = clampFrequency(textBox.Text);
         textBox.Text = value.ToString(ResourceStringLoader.LookupString(-833882577));
-        // The same handler serves both frequency boxes. Any sender other than firstFrequencyTextBox is taken to
-        // be the second frequency.
+        // The same handler serves both frequency boxes. Any sender other than firstFrequencyTextBox
+        // is taken to be the second frequency.
         if (textBox == firstFrequencyTextBox)
         {
             firstFrequency = value;
@@ -2211,8 +2212,8 @@ public sealed class SignalConfigPanel : UserControl
         }
         if (comboBox.Visible)
         {
-            // The typed tone text is normalised through the rules' NormalizeTone conversion on leaving the
-            // box. Hidden boxes are skipped so they keep their stored text.
+            // The typed tone text is normalised through the rules' NormalizeTone conversion on
+            // leaving the box. Hidden boxes are skipped so they keep their stored text.
             comboBox.Text = (getSignalType() == SignalTypes.Analog ? analogRules.GetTextHelper() : mixedRules.GetTextHelper()).NormalizeTone(comboBox.Text);
         }
     }

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.Globalization;
 
 /// <summary>
-/// A model's sub-audio tones: CTCSS frequencies (as "67.0") and DCS codes (as "D023N", or
-/// "D023I" inverted). The tone boxes of the channel editor list ToneItems() and pass typed text through
+/// A model's sub-audio tones: CTCSS frequencies (as "67.0") and DCS codes (as "D023N", or "D023I"
+/// inverted). The tone boxes of the channel editor list ToneItems() and pass typed text through
 /// NormalizeTone(string); NoTone stands for no tone.
 /// </summary>
 public abstract class TextHelper
