@@ -175,8 +175,7 @@ public sealed class SignalConfigPanel : UserControl
         do
         {
             handler = eventHandler;
-            EventHandler<SettingsChangedArgs> handler2 = (EventHandler<SettingsChangedArgs>)Delegate.Combine(handler, value);
-            eventHandler = System.Threading.Interlocked.CompareExchange(ref settingsChanged, handler2, handler);
+            eventHandler = System.Threading.Interlocked.CompareExchange(ref settingsChanged, (EventHandler<SettingsChangedArgs>)Delegate.Combine(handler, value), handler);
         } while (eventHandler != handler);
     }
 
@@ -189,8 +188,7 @@ public sealed class SignalConfigPanel : UserControl
         do
         {
             handler = eventHandler;
-            EventHandler<SettingsChangedArgs> handler2 = (EventHandler<SettingsChangedArgs>)Delegate.Remove(handler, value);
-            eventHandler = System.Threading.Interlocked.CompareExchange(ref settingsChanged, handler2, handler);
+            eventHandler = System.Threading.Interlocked.CompareExchange(ref settingsChanged, (EventHandler<SettingsChangedArgs>)Delegate.Remove(handler, value), handler);
         } while (eventHandler != handler);
     }
 
