@@ -98,8 +98,7 @@ internal static class CodeplugProtocol
     /// <returns>是否是成功反馈。</returns>
     internal static bool CheckReadSession(IRadioLink port)
     {
-        string note = ResourceStringLoader.LookupString(-833901768);
-        return SendNote(note, port);
+        return SendNote(ResourceStringLoader.LookupString(-833901768), port);
     }
 
     /// <summary>
@@ -109,8 +108,7 @@ internal static class CodeplugProtocol
     /// <returns>是否是成功反馈。</returns>
     internal static bool CheckWriteSession(IRadioLink port)
     {
-        string note = ResourceStringLoader.LookupString(-833901776);
-        return SendNote(note, port);
+        return SendNote(ResourceStringLoader.LookupString(-833901776), port);
     }
 
     /// <summary>
@@ -120,8 +118,7 @@ internal static class CodeplugProtocol
     /// <returns>是否是成功反馈。</returns>
     internal static bool CheckSessionC(IRadioLink port)
     {
-        string note = ResourceStringLoader.LookupString(-833901816);
-        return SendNote(note, port);
+        return SendNote(ResourceStringLoader.LookupString(-833901816), port);
     }
 
     /// <summary>
@@ -131,16 +128,14 @@ internal static class CodeplugProtocol
     /// <returns>是否发送成功。</returns>
     internal static bool SendAsciiHello(IRadioLink port)
     {
-        string note = ResourceStringLoader.LookupString(-833901824);
-        byte[] note2 = Encoding.ASCII.GetBytes(note);
-        byte[] cmd = new byte[note2.Length + 11];
-        note2.CopyTo(cmd, 0);
+        byte[] greeting = Encoding.ASCII.GetBytes(ResourceStringLoader.LookupString(-833901824));
+        byte[] cmd = new byte[greeting.Length + 11];
+        greeting.CopyTo(cmd, 0);
         return SendBytes(port, cmd);
     }
 
     private static bool SendNote(string note, IRadioLink port)
     {
-        bool hs;
         try
         {
             string str = ResourceStringLoader.LookupString(-833901796) + note;
@@ -150,8 +145,7 @@ internal static class CodeplugProtocol
                 if (ReadAck(port))
                 {
                     ConsoleLog.bfm(false);
-                    hs = true;
-                    return hs;
+                    return true;
                 }
             }
         }
@@ -159,8 +153,7 @@ internal static class CodeplugProtocol
         {
         }
         ConsoleLog.bft();
-        hs = false;
-        return hs;
+        return false;
     }
 
     /// <summary>
@@ -170,20 +163,17 @@ internal static class CodeplugProtocol
     /// <returns>是否发送成功。</returns>
     internal static bool SendEndCommand(IRadioLink port)
     {
-        bool hs;
         try
         {
             if (port.Send(EndCommand))
             {
-                hs = true;
-                return hs;
+                return true;
             }
         }
         catch
         {
         }
-        hs = false;
-        return hs;
+        return false;
     }
 
     /// <summary>
@@ -193,20 +183,17 @@ internal static class CodeplugProtocol
     /// <returns>是否是成功反馈。</returns>
     internal static bool SendReadyCommand(IRadioLink port)
     {
-        bool hs;
         try
         {
             if (port.Send(ReadyCommand) && ReadAck(port))
             {
-                hs = true;
-                return hs;
+                return true;
             }
         }
         catch
         {
         }
-        hs = false;
-        return hs;
+        return false;
     }
 
     /// <summary>
@@ -217,20 +204,17 @@ internal static class CodeplugProtocol
     private static bool ReadAck(IRadioLink port)
     {
         byte[] back;
-        bool hs;
         try
         {
             if (IsPortNameSet() && port.Receive(out back, 1, false))
             {
-                hs = back[0] == FieldTags.Ack();
-                return hs;
+                return back[0] == FieldTags.Ack();
             }
         }
         catch
         {
         }
-        hs = false;
-        return hs;
+        return false;
     }
 
     /// <summary>
@@ -241,7 +225,6 @@ internal static class CodeplugProtocol
     private static int ReadWriteResult(IRadioLink port)
     {
         byte[] back;
-        int r;
         try
         {
             if (IsPortNameSet())
@@ -252,13 +235,11 @@ internal static class CodeplugProtocol
                     {
                         string fmt = ResourceStringLoader.LookupString(-833901717);
                         ConsoleLog.bfl(fmt, ConsoleColor.White);
-                        r = FieldTags.Resend();
-                        return r;
+                        return FieldTags.Resend();
                     }
                     else
                     {
-                        r = back[0] == FieldTags.Ack() ? FieldTags.Ack() : 0;
-                        return r;
+                        return back[0] == FieldTags.Ack() ? FieldTags.Ack() : 0;
                     }
                 }
             }
@@ -266,8 +247,7 @@ internal static class CodeplugProtocol
         catch
         { }
 
-        r = FieldTags.Nak();
-        return r;
+        return FieldTags.Nak();
     }
 
     /// <summary>
@@ -279,7 +259,6 @@ internal static class CodeplugProtocol
     /// <returns>是否是成功反馈。</returns>
     private static bool WaitForAck(IRadioLink port, int seconds, BackgroundWorker bw)
     {
-        bool hs;
         try
         {
             seconds *= 2;
@@ -293,20 +272,17 @@ internal static class CodeplugProtocol
                     {
                         if (back[0] == FieldTags.Ack())
                         {
-                            hs = true;
-                            return hs;
+                            return true;
                         }
                         else
                         {
-                            hs = false;
-                            return hs;
+                            return false;
                         }
                     }
                 }
                 else
                 {
-                    hs = false;
-                    return hs;
+                    return false;
                 }
                 Thread.Sleep(500);
             } while (seconds-- > 1);
@@ -314,8 +290,7 @@ internal static class CodeplugProtocol
         catch
         {
         }
-        hs = false;
-        return hs;
+        return false;
     }
 
     /// <summary>
@@ -326,20 +301,17 @@ internal static class CodeplugProtocol
     private static bool ReadNak(IRadioLink port)
     {
         byte[] back;
-        bool hs;
         try
         {
             if (IsPortNameSet() && port.Receive(out back, 1, false))
             {
-                hs = back[0] == FieldTags.Nak();
-                return hs;
+                return back[0] == FieldTags.Nak();
             }
         }
         catch
         {
         }
-        hs = false;
-        return hs;
+        return false;
     }
 
     /// <summary>
@@ -349,20 +321,17 @@ internal static class CodeplugProtocol
     /// <returns>是否发送成功。</returns>
     public static bool SendAbortCommand(IRadioLink port)
     {
-        bool hs;
         try
         {
             if (IsPortNameSet() && port.Send(AbortCommand))
             {
-                hs = true;
-                return hs;
+                return true;
             }
         }
         catch
         {
         }
-        hs = false;
-        return hs;
+        return false;
     }
 
     /// <summary>
@@ -372,20 +341,17 @@ internal static class CodeplugProtocol
     /// <returns>是否发送成功。</returns>
     private static bool SendContinueCommand(IRadioLink port)
     {
-        bool hs;
         try
         {
             if (IsPortNameSet() && port.Send(ContinueCommand))
             {
-                hs = true;
-                return hs;
+                return true;
             }
         }
         catch
         {
         }
-        hs = false;
-        return hs;
+        return false;
     }
 
     /// <summary>
@@ -396,7 +362,6 @@ internal static class CodeplugProtocol
     internal static byte ComputeChecksum(byte[] rec)
     {
         int cr = 0;
-        byte bt = 0;
         int a = rec.Length - 1;
         int s = 0;
         for (; s < a; s++)
@@ -411,8 +376,7 @@ internal static class CodeplugProtocol
         {
             cr += rec[s];
         }
-        bt = Convert.ToByte(cr % 256);
-        return bt;
+        return Convert.ToByte(cr % 256);
     }
 
     /// <summary>
@@ -924,8 +888,7 @@ internal static class CodeplugProtocol
         {
             if (SendBytes(port, test, true))
             {
-                bool hs = true;
-                return hs;
+                return true;
             }
         }
         catch
