@@ -583,10 +583,10 @@ internal static class CodeplugProtocol
     /// 读取设备序列号。
     /// </summary>
     /// <param name="port">[端口]。</param>
-    /// <param name="cnote">序列号。</param>
+    /// <param name="serialNumber">序列号。</param>
     /// <param name="validate">是否校验序列号。</param>
     /// <returns>是否读取成功。</returns>
-    internal static bool TryReadSerialNumber(IRadioLink port, out string cnote, bool validate)
+    internal static bool TryReadSerialNumber(IRadioLink port, out string serialNumber, bool validate)
     {
         byte[] controlCode = new byte[2];
         controlCode[0] = 2;
@@ -600,18 +600,18 @@ internal static class CodeplugProtocol
                 byte[] plain = new byte[16];
                 Array.Copy(rec, 8, plain, 0, plain.Length);
 
-                cnote = ByteConverter.Convert(plain);
+                serialNumber = ByteConverter.Convert(plain);
                 if (validate)
                 {
-                    if (KeyValidator.IsValid(cnote))
+                    if (KeyValidator.IsValid(serialNumber))
                     {
                         return true;
                     }
                     else
                     {
-                        if (IsBlankKey(cnote))
+                        if (IsBlankKey(serialNumber))
                         {
-                            cnote = string.Empty;
+                            serialNumber = string.Empty;
                             return true;
                         }
                     }
@@ -622,7 +622,7 @@ internal static class CodeplugProtocol
                 }
             }
         }
-        cnote = string.Empty;
+        serialNumber = string.Empty;
         SendAbortCommand(port);
         return false;
     }
@@ -665,14 +665,14 @@ internal static class CodeplugProtocol
     /// <returns>设备类型信息；未读取时为null。</returns>
     internal static DeviceIdentity ReadIdentity(IRadioLink port)
     {
-        byte[] pusd;
+        byte[] request;
         try
         {
-            pusd = new byte[2];
-            pusd[0] = 1;
-            pusd = BlockEncoder.Pack(FieldTags.ReadTag(), pusd);
+            request = new byte[2];
+            request[0] = 1;
+            request = BlockEncoder.Pack(FieldTags.ReadTag(), request);
             ConsoleLog.bfl(ResourceStringLoader.LookupString(-833901736), ConsoleColor.White);
-            if (SendBytes(port, pusd, true))
+            if (SendBytes(port, request, true))
             {
                 byte[] buffer;
                 if (ReceivePacket(port, true, out buffer))
@@ -680,10 +680,10 @@ internal static class CodeplugProtocol
                     ConsoleLog.bfm(false);
                     byte[] info = new byte[16];
                     Array.Copy(buffer, 8, info, 0, info.Length);
-                    DeviceIdentity ei;
-                    if (KeyStore.Decode(info, out ei))
+                    DeviceIdentity identity;
+                    if (KeyStore.Decode(info, out identity))
                     {
-                        return ei;
+                        return identity;
                     }
                 }
             }
@@ -701,14 +701,14 @@ internal static class CodeplugProtocol
     /// <returns>设备类型信息；未读取时为null。</returns>
     internal static DeviceIdentity ReadIdentityOrCreate(IRadioLink port)
     {
-        byte[] pusd;
+        byte[] request;
         try
         {
-            pusd = new byte[2];
-            pusd[0] = 1;
-            pusd = BlockEncoder.Pack(FieldTags.ReadTag(), pusd);
+            request = new byte[2];
+            request[0] = 1;
+            request = BlockEncoder.Pack(FieldTags.ReadTag(), request);
             ConsoleLog.bfl(ResourceStringLoader.LookupString(-833901736), ConsoleColor.White);
-            if (SendBytes(port, pusd, true))
+            if (SendBytes(port, request, true))
             {
                 byte[] buffer;
                 if (ReceivePacket(port, true, out buffer))
@@ -716,16 +716,16 @@ internal static class CodeplugProtocol
                     ConsoleLog.bfm(false);
                     byte[] info = new byte[16];
                     Array.Copy(buffer, 8, info, 0, info.Length);
-                    DeviceIdentity ei;
-                    if (KeyStore.Decode(info, out ei))
+                    DeviceIdentity identity;
+                    if (KeyStore.Decode(info, out identity))
                     {
-                        return ei;
+                        return identity;
                     }
                     else
                     {
                         string serialNumber = Encoding.ASCII.GetString(info, 0, 8);
                         string txt = ResourceStringLoader.LookupString(-833901651);
-                        ModelDescriptor exMode = new ModelDescriptor(txt, serialNumber, ResourceStringLoader.LookupString(-833901651),
+                        ModelDescriptor model = new ModelDescriptor(txt, serialNumber, ResourceStringLoader.LookupString(-833901651),
                             new Dimensions[]
                             {
                                 ProductKinds.akg(),
@@ -736,9 +736,9 @@ internal static class CodeplugProtocol
 
                         int addr1 = ByteConverter.Convert(info, 8);
                         int addr2 = ByteConverter.Convert(info, 10);
-                        ei = new DeviceIdentity(exMode);
-                        ei.SetPolicy(new Dimensions(addr1, addr2));
-                        return ei;
+                        identity = new DeviceIdentity(model);
+                        identity.SetPolicy(new Dimensions(addr1, addr2));
+                        return identity;
                     }
                 }
             }
@@ -1180,12 +1180,12 @@ internal static class CodeplugProtocol
     /// 基本设置。
     /// </summary>
     /// <param name="env">组态文件。</param>
-    /// <param name="tgs">基本设置。</param>
+    /// <param name="generalSettings">基本设置。</param>
     /// <param name="port">[端口]。</param>
     /// <returns>是否写入成功。</returns>
-    private static bool WriteSection(ConfigDocument env, ChannelSettingsWriter tgs, IRadioLink port)
+    private static bool WriteSection(ConfigDocument env, ChannelSettingsWriter generalSettings, IRadioLink port)
     {
-        byte[] t1 = Serializer.Serialize(env.Project().GeneralSettingsAddress(), tgs);
+        byte[] t1 = Serializer.Serialize(env.Project().GeneralSettingsAddress(), generalSettings);
         byte[] t0 = BlockEncoder.Pack(ConfigSection.GeneralSettings, env.Project().GeneralSettingsAddress(), t1, 1);
         return SendFrame(t0, port);
     }
@@ -1196,12 +1196,12 @@ internal static class CodeplugProtocol
     /// 按键设置。
     /// </summary>
     /// <param name="env">组态文件。</param>
-    /// <param name="pbs">按键设置。</param>
+    /// <param name="buttonSettings">按键设置。</param>
     /// <param name="port">[端口]。</param>
     /// <returns>是否写入成功。</returns>
-    private static bool WriteSection(ConfigDocument env, DeviceSettings pbs, IRadioLink port)
+    private static bool WriteSection(ConfigDocument env, DeviceSettings buttonSettings, IRadioLink port)
     {
-        byte[] t1 = Serializer.Serialize(env.Project().ButtonSettingsAddress(), pbs, env);
+        byte[] t1 = Serializer.Serialize(env.Project().ButtonSettingsAddress(), buttonSettings, env);
         byte[] t0 = BlockEncoder.Pack(ConfigSection.ButtonSettings, env.Project().ButtonSettingsAddress(), t1, 1);
         return SendFrame(t0, port);
     }
@@ -1212,19 +1212,19 @@ internal static class CodeplugProtocol
     /// 短信息。
     /// </summary>
     /// <param name="env">组态文件。</param>
-    /// <param name="dtb">短信息列表。</param>
+    /// <param name="shortMessages">短信息列表。</param>
     /// <param name="port">[端口]。</param>
     /// <returns>是否写入成功。</returns>
-    private static bool WriteSection(ConfigDocument env, TextCatalog dtb, IRadioLink port)
+    private static bool WriteSection(ConfigDocument env, TextCatalog shortMessages, IRadioLink port)
     {
-        List<ShortMessageEntry> lst = dtb.des();
+        List<ShortMessageEntry> lst = shortMessages.des();
         bool eb = lst.Count > 0;
         byte[] t1; byte[] t0;
         if (eb)
         {
-            foreach (ShortMessageEntry dmg in lst)
+            foreach (ShortMessageEntry message in lst)
             {
-                t1 = Serializer.Serialize(env.Project().ShortMessageAddress(), dmg);
+                t1 = Serializer.Serialize(env.Project().ShortMessageAddress(), message);
                 t0 = BlockEncoder.Pack(ConfigSection.ShortMessage, env.Project().ShortMessageAddress(), t1, 1);
                 if (!SendFrame(t0, port))
                 {
@@ -1249,12 +1249,12 @@ internal static class CodeplugProtocol
     /// 菜单设置。
     /// </summary>
     /// <param name="env">组态文件。</param>
-    /// <param name="vms">菜单设置。</param>
+    /// <param name="menuSettings">菜单设置。</param>
     /// <param name="port">[端口]。</param>
     /// <returns>是否写入成功。</returns>
-    private static bool WriteSection(ConfigDocument env, ToggleSettings vms, IRadioLink port)
+    private static bool WriteSection(ConfigDocument env, ToggleSettings menuSettings, IRadioLink port)
     {
-        byte[] t1 = Serializer.Serialize(env.Project().MenuSettingsAddress(), vms);
+        byte[] t1 = Serializer.Serialize(env.Project().MenuSettingsAddress(), menuSettings);
         byte[] t0 = BlockEncoder.Pack(ConfigSection.MenuSettings, env.Project().MenuSettingsAddress(), t1, 1);
         return SendFrame(t0, port);
     }
@@ -1265,12 +1265,12 @@ internal static class CodeplugProtocol
     /// GPS设置。
     /// </summary>
     /// <param name="env">组态文件。</param>
-    /// <param name="gts">GPS设置。</param>
+    /// <param name="gpsSettings">GPS设置。</param>
     /// <param name="port">[端口]。</param>
     /// <returns>是否写入成功。</returns>
-    private static bool WriteSection(ConfigDocument env, SpeedSettings gts, IRadioLink port)
+    private static bool WriteSection(ConfigDocument env, SpeedSettings gpsSettings, IRadioLink port)
     {
-        byte[] t1 = Serializer.Serialize(env.Project().GpsSettingsAddress(), gts);
+        byte[] t1 = Serializer.Serialize(env.Project().GpsSettingsAddress(), gpsSettings);
         byte[] t0 = BlockEncoder.Pack(ConfigSection.GPSSettings, env.Project().GpsSettingsAddress(), t1, 1);
         return SendFrame(t0, port);
     }
@@ -1281,18 +1281,18 @@ internal static class CodeplugProtocol
     /// 信令系统，以及MDC和数字紧急告警。
     /// </summary>
     /// <param name="env">组态文件。</param>
-    /// <param name="bsbs">信令系统。</param>
+    /// <param name="signalingSystem">信令系统。</param>
     /// <param name="port">[端口]。</param>
     /// <returns>是否写入成功。</returns>
-    private static bool WriteSection(ConfigDocument env, ItemCatalog bsbs, IRadioLink port)
+    private static bool WriteSection(ConfigDocument env, ItemCatalog signalingSystem, IRadioLink port)
     {
-        byte[] t1 = Serializer.Serialize(env.Project().SignalingSystemAddress(), bsbs);
+        byte[] t1 = Serializer.Serialize(env.Project().SignalingSystemAddress(), signalingSystem);
         byte[] t0 = BlockEncoder.Pack(ConfigSection.SignalingSystem, env.Project().SignalingSystemAddress(), t1, 1);
         if (SendFrame(t0, port))
         {
             if (env.Project().Features().MdcEnabled())
             {
-                List<CatalogItem> mdcList = bsbs.dgi();
+                List<CatalogItem> mdcList = signalingSystem.dgi();
                 foreach (CatalogItem mdc in mdcList)
                 {
                     t1 = Serializer.Serialize(env.Project().MdcAddress(), mdc);
@@ -1309,11 +1309,11 @@ internal static class CodeplugProtocol
                 int cnt = 0;
                 ConfigSection section = ConfigSection.DigitalRedAlert;
                 byte digA = env.Project().DigitalRedAlertAddress();
-                List<NamedEntry> lst = bsbs.dgk();
+                List<NamedEntry> lst = signalingSystem.dgk();
 
-                foreach (NamedEntry dar in lst)
+                foreach (NamedEntry redAlert in lst)
                 {
-                    t1 = Serializer.Serialize(digA, dar);
+                    t1 = Serializer.Serialize(digA, redAlert);
                     if (BlockMode.Batched)
                     {
                         if (rd == null)
@@ -1367,20 +1367,20 @@ internal static class CodeplugProtocol
     /// 模拟地址和数字地址。
     /// </summary>
     /// <param name="env">组态文件。</param>
-    /// <param name="bas">地址列表。</param>
+    /// <param name="addresses">地址列表。</param>
     /// <param name="port">[端口]。</param>
     /// <returns>是否写入成功。</returns>
-    private static bool WriteSection(ConfigDocument env, SignalRepository bas, IRadioLink port)
+    private static bool WriteSection(ConfigDocument env, SignalRepository addresses, IRadioLink port)
     {
         byte[] t1;
         byte[] t0;
 
         if (env.Project().Features().AnalogAddressEnabled())
         {
-            List<AnalogAddressEntry> lst = bas.dbn();
-            foreach (AnalogAddressEntry lir in lst)
+            List<AnalogAddressEntry> lst = addresses.dbn();
+            foreach (AnalogAddressEntry address in lst)
             {
-                t1 = Serializer.Serialize(env.Project().AnalogAddressAddress(), lir);
+                t1 = Serializer.Serialize(env.Project().AnalogAddressAddress(), address);
                 t0 = BlockEncoder.Pack(ConfigSection.AnalogAddress, env.Project().AnalogAddressAddress(), t1, 1);
                 if (!SendFrame(t0, port))
                 {
@@ -1394,11 +1394,11 @@ internal static class CodeplugProtocol
             int cnt = 0;
             ConfigSection section = ConfigSection.DigitalAddress;
             byte addr = env.Project().DigitalAddressAddress();
-            List<AnalogAddressEntry> lst = bas.dbp();
+            List<AnalogAddressEntry> lst = addresses.dbp();
 
-            foreach (AnalogAddressEntry lir in lst)
+            foreach (AnalogAddressEntry address in lst)
             {
-                t1 = Serializer.Serialize(addr, lir);
+                t1 = Serializer.Serialize(addr, address);
                 if (BlockMode.Batched)
                 {
                     if (bl == null)
@@ -1451,10 +1451,10 @@ internal static class CodeplugProtocol
     /// 接收组。
     /// </summary>
     /// <param name="env">组态文件。</param>
-    /// <param name="das">接收组列表。</param>
+    /// <param name="rxGroups">接收组列表。</param>
     /// <param name="port">[端口]。</param>
     /// <returns>是否写入成功。</returns>
-    private static bool WriteSection(ConfigDocument env, ModuleCollection das, IRadioLink port)
+    private static bool WriteSection(ConfigDocument env, ModuleCollection rxGroups, IRadioLink port)
     {
         int cnt = 0;
         byte[] b0;
@@ -1463,10 +1463,10 @@ internal static class CodeplugProtocol
         ConfigSection section = ConfigSection.RxGroup;
         byte addr = env.Project().RxGroupAddress();
 
-        List<CurveItem> lst = das.cxv();
-        foreach (CurveItem drt in lst)
+        List<CurveItem> lst = rxGroups.cxv();
+        foreach (CurveItem rxGroup in lst)
         {
-            bf = Serializer.Serialize(env.Project().RxGroupAddress(), drt);
+            bf = Serializer.Serialize(env.Project().RxGroupAddress(), rxGroup);
             if (BlockMode.Batched)
             {
                 if (bl == null)
@@ -1530,9 +1530,9 @@ internal static class CodeplugProtocol
         ConfigSection section = ConfigSection.Zone;
         byte addr = env.Project().ZoneAddress();
 
-        foreach (Channel zc in zones)
+        foreach (Channel zone in zones)
         {
-            bf = Serializer.Serialize(addr, zc, env);
+            bf = Serializer.Serialize(addr, zone, env);
             if (BlockMode.Batched)
             {
                 if (bl == null)
@@ -1586,11 +1586,11 @@ internal static class CodeplugProtocol
         section = ConfigSection.Channel;
         addr = env.Project().ChannelAddress();
 
-        foreach (Channel zc in zones)
+        foreach (Channel zone in zones)
         {
-            foreach (ChannelEntry ac in zc.GetEntries())
+            foreach (ChannelEntry channel in zone.GetEntries())
             {
-                bf = Serializer.Serialize(addr, ac);
+                bf = Serializer.Serialize(addr, channel);
                 if (BlockMode.Batched)
                 {
                     if (bl == null)
@@ -1643,12 +1643,12 @@ internal static class CodeplugProtocol
     /// 扫描设置。
     /// </summary>
     /// <param name="env">组态文件。</param>
-    /// <param name="hss">扫描设置。</param>
+    /// <param name="scanSettings">扫描设置。</param>
     /// <param name="port">[端口]。</param>
     /// <returns>是否写入成功。</returns>
-    private static bool WriteSection(ConfigDocument env, ItemRegistry hss, IRadioLink port)
+    private static bool WriteSection(ConfigDocument env, ItemRegistry scanSettings, IRadioLink port)
     {
-        byte[] t1 = Serializer.Serialize(env.Project().ScanSettingsAddress(), hss);
+        byte[] t1 = Serializer.Serialize(env.Project().ScanSettingsAddress(), scanSettings);
         byte[] t0 = BlockEncoder.Pack(ConfigSection.ScanSettings, env.Project().ScanSettingsAddress(), t1, 1);
         return SendFrame(t0, port);
     }
@@ -1659,10 +1659,10 @@ internal static class CodeplugProtocol
     /// 扫描组列表。
     /// </summary>
     /// <param name="env">组态文件。</param>
-    /// <param name="tas">扫描组列表。</param>
+    /// <param name="scanLists">扫描组列表。</param>
     /// <param name="port">[端口]。</param>
     /// <returns>是否写入成功。</returns>
-    private static bool WriteSection(ConfigDocument env, ci tas, IRadioLink port)
+    private static bool WriteSection(ConfigDocument env, ci scanLists, IRadioLink port)
     {
         List<byte> bl = null;
         byte[] b0, bf;
@@ -1671,10 +1671,10 @@ internal static class CodeplugProtocol
         ConfigSection section = ConfigSection.Scan;
         byte addr = env.Project().ScanAddress();
 
-        List<DeviceProfile> lst = tas.dby();
-        foreach (DeviceProfile lty in lst)
+        List<DeviceProfile> lst = scanLists.dby();
+        foreach (DeviceProfile scanList in lst)
         {
-            bf = Serializer.Serialize(addr, lty);
+            bf = Serializer.Serialize(addr, scanList);
 
             if (BlockMode.Batched)
             {
@@ -2014,8 +2014,8 @@ internal static class CodeplugProtocol
     /// <returns>是否写入成功。</returns>
     internal static bool UploadBlocks(byte[] bytes, int index, IRadioLink port, BackgroundWorker bgw, long prevSize, long fileSize, bool isFirst)
     {
-        const int release3 = 1008;
-        bool cs = true;
+        const int maxBlockLength = 1008;
+        bool firstBlock = true;
         int timex = bytes.Length / 4096 * 30;
         int cnt = 0;
         if (isFirst)
@@ -2047,13 +2047,13 @@ internal static class CodeplugProtocol
             {
                 bool end = false;
                 int len;
-                if (bytes.Length - pos < release3)
+                if (bytes.Length - pos < maxBlockLength)
                 {
                     len = bytes.Length - pos;
                 }
                 else
                 {
-                    len = release3;
+                    len = maxBlockLength;
                 }
                 lenBytes = new byte[len + 2];
                 bLength = ByteConverter.Convert((short)len);
@@ -2063,9 +2063,9 @@ internal static class CodeplugProtocol
                 r = SendBytes(port, lenBytes, true);
                 if (r)
                 {
-                    if (cs)
+                    if (firstBlock)
                     {
-                        cs = false;
+                        firstBlock = false;
                         bgw.ReportProgress(255, ResourceStringLoader.LookupString(-833901722));
                         end = WaitForAck(port, cnt, bgw);
                     }
