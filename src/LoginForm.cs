@@ -41,7 +41,7 @@ public sealed class LoginForm : Form
     /// Stays zero throughout this class, so the restore step on closing never runs unless something
     /// else assigns it.
     /// </summary>
-    private int m_PrompTimeOutBackup;
+    private int m_CounterBackup;
     private ConnectionMode m_ProgramType;
     private bool m_bForceNewSession;
 
@@ -52,7 +52,7 @@ public sealed class LoginForm : Form
         m_CounterPanel = new CounterPanel();
         // The counter panel is not part of the designer layout and is placed in cell column 1, row
         // 2 here.
-        this.tableLayoutPanel1.Controls.Add(m_CounterPanel, 1, 2);
+        this.tableLayoutPanel.Controls.Add(m_CounterPanel, 1, 2);
     }
 
     public ConnectionMode Mode
@@ -91,7 +91,7 @@ public sealed class LoginForm : Form
             // Mode must be set before the form loads, because the title, panel visibility and
             // early close all depend on it.
             UiReInit();
-            Create_DB_Instance();
+            BindActiveDocument();
 
             // 生成 BackgroundWorker 类的新实例.
             m_BackgroundWorker = new BackgroundWorker();
@@ -137,7 +137,7 @@ public sealed class LoginForm : Form
     /// Closes the dialog when it has no MainForm owner, so it must be shown with an owner. PASSWORD
     /// mode also needs an active ChildDocument.
     /// </summary>
-    private void Create_DB_Instance()
+    private void BindActiveDocument()
     {
         // 取得父窗体
         MainForm _parent = this.Owner as MainForm;
@@ -179,9 +179,9 @@ public sealed class LoginForm : Form
             e.Cancel = true;
         }
 
-        if (this.Mode == ConnectionMode.PASSWORD && m_PrompTimeOutBackup != 0)
+        if (this.Mode == ConnectionMode.PASSWORD && m_CounterBackup != 0)
         {
-            this.m_Document.GetDocument().Project().Identity().SetCounter(m_PrompTimeOutBackup);
+            this.m_Document.GetDocument().Project().Identity().SetCounter(m_CounterBackup);
         }
 
         // Releases the link held since ReadCounterFromDevice and clears the flag, so the next
@@ -243,7 +243,7 @@ public sealed class LoginForm : Form
     /// In PASSWORD mode the counter value is pushed into the document before the link is opened. An
     /// empty counter triggers one more device read first.
     /// </summary>
-    private void m_OK_Click(object sender, System.EventArgs e)
+    private void OkButton_Click(object sender, System.EventArgs e)
     {
         if (Mode == ConnectionMode.PASSWORD)
         {
@@ -295,7 +295,7 @@ public sealed class LoginForm : Form
                         PasswordTextBox.Enabled = false;
                         CancelBtn.Enabled = false;
                         OkButton.Enabled = false;
-                        this.ProgressBar1.Style = ProgressBarStyle.Marquee;
+                        this.ProgressBar.Style = ProgressBarStyle.Marquee;
                         // The password is copied on the UI thread because the worker must not
                         // touch the text box.
                         m_Password = PasswordTextBox.Text;
@@ -318,7 +318,7 @@ public sealed class LoginForm : Form
         }
     }
 
-    private void m_Cancel_Click(object sender, System.EventArgs e)
+    private void CancelBtn_Click(object sender, System.EventArgs e)
     {
         // 窗口关闭
         Close();
@@ -405,8 +405,8 @@ public sealed class LoginForm : Form
     }
 
     /// <summary>
-    /// Writes every section only when the value from bzn() in the document equals the radio's; on a
-    /// mismatch it sends abort and returns false.
+    /// Writes every section only when the value from GetFallbackPolicy() in the document equals the
+    /// radio's; on a mismatch it sends abort and returns false.
     /// </summary>
     private bool VerifyAndWrite(DeviceIdentity _identity)
     {
@@ -567,7 +567,7 @@ public sealed class LoginForm : Form
         CancelBtn.Enabled = true;
         OkButton.Enabled = true;
         Cursor = Cursors.Default;
-        this.ProgressBar1.Style = ProgressBarStyle.Blocks;
+        this.ProgressBar.Style = ProgressBarStyle.Blocks;
 
         if (Mode == ConnectionMode.PASSWORD)
         {
@@ -609,60 +609,60 @@ public sealed class LoginForm : Form
     }
 
     private System.ComponentModel.IContainer components = null;
-    private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
+    private System.Windows.Forms.TableLayoutPanel tableLayoutPanel;
     private System.Windows.Forms.Label PasswordLabel;
     private PasswordBox PasswordTextBox;
     private System.Windows.Forms.Button OkButton;
     private System.Windows.Forms.Button CancelBtn;
-    private System.Windows.Forms.ProgressBar ProgressBar1;
+    private System.Windows.Forms.ProgressBar ProgressBar;
 
 	private void InitializeComponent()
 	{
-		tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-		ProgressBar1 = new System.Windows.Forms.ProgressBar();
+		tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
+		ProgressBar = new System.Windows.Forms.ProgressBar();
 		PasswordTextBox = new PasswordBox();
 		PasswordLabel = new System.Windows.Forms.Label();
 		OkButton = new System.Windows.Forms.Button();
 		CancelBtn = new System.Windows.Forms.Button();
-		tableLayoutPanel1.SuspendLayout();
+		tableLayoutPanel.SuspendLayout();
 		SuspendLayout();
 		// 
-		// tableLayoutPanel1
+		// tableLayoutPanel
 		// 
-		this.tableLayoutPanel1.AutoSize = true;
-		this.tableLayoutPanel1.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-		this.tableLayoutPanel1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-		this.tableLayoutPanel1.ColumnCount = 5;
-		this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 20F));
-		this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-		this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-		this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
-		this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 20F));
-		this.tableLayoutPanel1.Controls.Add(this.ProgressBar1, 0, 3);
-		this.tableLayoutPanel1.Controls.Add(this.PasswordTextBox, 3, 1);
-		this.tableLayoutPanel1.Controls.Add(this.PasswordLabel, 2, 1);
-		this.tableLayoutPanel1.Controls.Add(this.OkButton, 2, 2);
-		this.tableLayoutPanel1.Controls.Add(this.CancelBtn, 3, 2);
-		this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
-		this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
-		this.tableLayoutPanel1.Name = "tableLayoutPanel1";
-		this.tableLayoutPanel1.RowCount = 4;
-		this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
-		this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
-		this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
-		this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
-		this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
-		this.tableLayoutPanel1.Size = new System.Drawing.Size(519, 191);
-		this.tableLayoutPanel1.TabIndex = 0;
+		this.tableLayoutPanel.AutoSize = true;
+		this.tableLayoutPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+		this.tableLayoutPanel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+		this.tableLayoutPanel.ColumnCount = 5;
+		this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+		this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+		this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+		this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+		this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+		this.tableLayoutPanel.Controls.Add(this.ProgressBar, 0, 3);
+		this.tableLayoutPanel.Controls.Add(this.PasswordTextBox, 3, 1);
+		this.tableLayoutPanel.Controls.Add(this.PasswordLabel, 2, 1);
+		this.tableLayoutPanel.Controls.Add(this.OkButton, 2, 2);
+		this.tableLayoutPanel.Controls.Add(this.CancelBtn, 3, 2);
+		this.tableLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+		this.tableLayoutPanel.Location = new System.Drawing.Point(0, 0);
+		this.tableLayoutPanel.Name = "tableLayoutPanel";
+		this.tableLayoutPanel.RowCount = 4;
+		this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+		this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+		this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+		this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+		this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+		this.tableLayoutPanel.Size = new System.Drawing.Size(519, 191);
+		this.tableLayoutPanel.TabIndex = 0;
 		// 
-		// ProgressBar1
+		// ProgressBar
 		// 
-		this.tableLayoutPanel1.SetColumnSpan(this.ProgressBar1, 5);
-		this.ProgressBar1.Dock = System.Windows.Forms.DockStyle.Bottom;
-		this.ProgressBar1.Location = new System.Drawing.Point(3, 165);
-		this.ProgressBar1.Name = "ProgressBar1";
-		this.ProgressBar1.Size = new System.Drawing.Size(513, 23);
-		this.ProgressBar1.TabIndex = 1;
+		this.tableLayoutPanel.SetColumnSpan(this.ProgressBar, 5);
+		this.ProgressBar.Dock = System.Windows.Forms.DockStyle.Bottom;
+		this.ProgressBar.Location = new System.Drawing.Point(3, 165);
+		this.ProgressBar.Name = "ProgressBar";
+		this.ProgressBar.Size = new System.Drawing.Size(513, 23);
+		this.ProgressBar.TabIndex = 1;
 		// 
 		// PasswordTextBox
 		// 
@@ -696,7 +696,7 @@ public sealed class LoginForm : Form
 		this.OkButton.TabIndex = 1;
 		this.OkButton.Text = "OK";
 		this.OkButton.UseVisualStyleBackColor = true;
-		this.OkButton.Click += new System.EventHandler(this.m_OK_Click);
+		this.OkButton.Click += new System.EventHandler(this.OkButton_Click);
 		// 
 		// CancelBtn
 		// 
@@ -708,7 +708,7 @@ public sealed class LoginForm : Form
 		this.CancelBtn.TabIndex = 2;
 		this.CancelBtn.Text = "Cancel";
 		this.CancelBtn.UseVisualStyleBackColor = true;
-		this.CancelBtn.Click += new System.EventHandler(this.m_Cancel_Click);
+		this.CancelBtn.Click += new System.EventHandler(this.CancelBtn_Click);
 		// 
 		// LoginForm
 		// 
@@ -719,7 +719,7 @@ public sealed class LoginForm : Form
 		this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 		this.CancelButton = this.CancelBtn;
 		this.ClientSize = new System.Drawing.Size(519, 191);
-		this.Controls.Add(this.tableLayoutPanel1);
+		this.Controls.Add(this.tableLayoutPanel);
 		this.MaximizeBox = false;
 		this.MinimizeBox = false;
 		this.Name = "PasswordDlg";
@@ -730,8 +730,8 @@ public sealed class LoginForm : Form
 		this.Text = "ConfigDlg";
 		this.Load += new System.EventHandler(this.PasswordDlgLoad);
 		this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.PasswordDlgFormClosing);
-		tableLayoutPanel1.ResumeLayout(false);
-		tableLayoutPanel1.PerformLayout();
+		tableLayoutPanel.ResumeLayout(false);
+		tableLayoutPanel.PerformLayout();
 		ResumeLayout(false);
 		PerformLayout();
 	}
