@@ -58,10 +58,10 @@ internal sealed partial class ProjectFile
 					// section below is read only if that model's features enable it.
 					if (ReadProjectInfo(ref doc, ref model, ref dimensions))
 					{
-						ModelSelectionForm xmlConfig = new ModelSelectionForm(model, dimensions);
-						if (xmlConfig.ShowDialog(activeWindow) == DialogResult.OK)
+						ModelSelectionForm modelSelection = new ModelSelectionForm(model, dimensions);
+						if (modelSelection.ShowDialog(activeWindow) == DialogResult.OK)
 						{
-							ConfigDocument newUnit = ConfigDocument.Create(xmlConfig.GetModel(), xmlConfig.GetRange(), true);
+							ConfigDocument newUnit = ConfigDocument.Create(modelSelection.GetModel(), modelSelection.GetRange(), true);
 							if (new ChannelCapabilities().ProductPasswordSupported)
 							{
 								// Set before the channel settings are read, so a ProductPassword
@@ -242,7 +242,7 @@ internal sealed partial class ProjectFile
 							}
 							// The window name is derived from the chosen model's product name and
 							// made unique among the open windows.
-							string newFileName = GenerateUniqueFileName(activeWindow, xmlConfig.GetModel().ProductName);
+							string newFileName = GenerateUniqueFileName(activeWindow, modelSelection.GetModel().ProductName);
 							// The project window opens only when this check passes. Otherwise the
 							// import returns false after all sections have been read.
 							if (newUnit.Project().TryApply(null))
