@@ -228,8 +228,8 @@ internal sealed partial class ProjectFile
             section = root.SelectSingleNode(ResourceStringLoader.LookupString(-833903250));
             if (section == null) return true;
             XmlElement versionElement = section[ResourceStringLoader.LookupString(-833888328)];
-            String info = versionElement.InnerText;
-            if (version.ToString() != info) return true;
+            String versionText = versionElement.InnerText;
+            if (version.ToString() != versionText) return true;
             if (features.HasModeValue())
             {
                 text = GetChildText(section, ResourceStringLoader.LookupString(-833903245));
@@ -401,8 +401,8 @@ internal sealed partial class ProjectFile
             section = root.SelectSingleNode(ResourceStringLoader.LookupString(-833903461));
             if (section == null) return true;
             XmlElement versionElement = section[ResourceStringLoader.LookupString(-833888328)];
-            String info = versionElement.InnerText;
-            if (version.ToString() != info) return true;
+            String versionText = versionElement.InnerText;
+            if (version.ToString() != versionText) return true;
             // This child name is the same one read as the offset of catalog items and entries.
             text = GetChildText(section, ResourceStringLoader.LookupString(-833903379));
             settings.SetLevel(Convert.ToInt32(text));
@@ -475,7 +475,7 @@ internal sealed partial class ProjectFile
     {
         XmlNode section;
         XmlElement versionElement;
-        String info, text;
+        String versionText, text;
         CatalogItem item;
 
         try
@@ -485,8 +485,8 @@ internal sealed partial class ProjectFile
             // throws and the method returns false instead of skipping.
             section = node.SelectSingleNode(ResourceStringLoader.LookupString(-833902675));
             versionElement = section[ResourceStringLoader.LookupString(-833888328)];
-            info = versionElement.InnerText;
-            if (version.ToString() != info) return true;
+            versionText = versionElement.InnerText;
+            if (version.ToString() != versionText) return true;
             foreach (XmlNode itemNode in section.SelectNodes(ResourceStringLoader.LookupString(-833894361)))
             {
                 text = GetChildText(itemNode, ResourceStringLoader.LookupString(-833885957));
@@ -593,7 +593,7 @@ internal sealed partial class ProjectFile
     {
         XmlNode section;
         XmlElement versionElement;
-        String info, text;
+        String versionText, text;
 
         try
         {
@@ -601,8 +601,8 @@ internal sealed partial class ProjectFile
             // The section must exist; a missing one ends the method with false.
             section = node.SelectSingleNode(ResourceStringLoader.LookupString(-833902941));
             versionElement = section[ResourceStringLoader.LookupString(-833888328)];
-            info = versionElement.InnerText;
-            if (version.ToString() != info) return true;
+            versionText = versionElement.InnerText;
+            if (version.ToString() != versionText) return true;
             XmlNodeList entryNodes = section.SelectNodes(ResourceStringLoader.LookupString(-833902965));
             foreach (XmlNode entryNode in entryNodes)
             {
