@@ -737,7 +737,7 @@ internal static class CodeplugProtocol
                         int addr1 = ByteConverter.Convert(info, 8);
                         int addr2 = ByteConverter.Convert(info, 10);
                         identity = new DeviceIdentity(model);
-                        identity.SetPolicy(new Dimensions(addr1, addr2));
+                        identity.SetRange(new Dimensions(addr1, addr2));
                         return identity;
                     }
                 }

@@ -18,8 +18,8 @@ public sealed class ConfigDocument
     public static ConfigDocument Create(ModelDescriptor model, Dimensions range, bool isNew)
     {
         DeviceIdentity identity = new DeviceIdentity(model);
-        identity.SetPolicy(range);
-        identity.SetFallbackPolicy(range);
+        identity.SetRange(range);
+        identity.SetFallbackRange(range);
         return new ConfigDocument(new ProjectData(identity, isNew));
     }
 

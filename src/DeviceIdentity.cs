@@ -7,8 +7,8 @@ using System;
 public sealed class DeviceIdentity
 {
 	private ModelDescriptor backend;
-	private Dimensions policy;
-	private Dimensions fallbackPolicy;
+	private Dimensions range;
+	private Dimensions fallbackRange;
 	private string name;
 	private Version version;
 	private string title;
@@ -38,24 +38,24 @@ public sealed class DeviceIdentity
 		this.backend = backend;
 	}
 
-	public Dimensions GetPolicy()
+	public Dimensions GetRange()
 	{
-		return this.policy;
+		return this.range;
 	}
 
-	public void SetPolicy(Dimensions value)
+	public void SetRange(Dimensions value)
 	{
-		this.policy = value;
+		this.range = value;
 	}
 
-	public Dimensions GetFallbackPolicy()
+	public Dimensions GetFallbackRange()
 	{
-		return this.fallbackPolicy;
+		return this.fallbackRange;
 	}
 
-	public void SetFallbackPolicy(Dimensions value)
+	public void SetFallbackRange(Dimensions value)
 	{
-		this.fallbackPolicy = value;
+		this.fallbackRange = value;
 	}
 
 	public string GetName()

@@ -52,8 +52,8 @@ internal static class KeyStore
             return false;
         }
         identity = new DeviceIdentity(model);
-        identity.SetPolicy(band);
-        identity.SetFallbackPolicy(band);
+        identity.SetRange(band);
+        identity.SetFallbackRange(band);
         return true;
     }
 

@@ -405,14 +405,14 @@ public sealed class LoginForm : Form
     }
 
     /// <summary>
-    /// Writes every section only when the value from GetFallbackPolicy() in the document equals the
+    /// Writes every section only when the value from GetFallbackRange() in the document equals the
     /// radio's; on a mismatch it sends abort and returns false.
     /// </summary>
     private bool VerifyAndWrite(DeviceIdentity _identity)
     {
         try
         {
-            if (m_Document.GetDocument().Project().Identity().GetFallbackPolicy().Equals(_identity.GetFallbackPolicy()))
+            if (m_Document.GetDocument().Project().Identity().GetFallbackRange().Equals(_identity.GetFallbackRange()))
             {
                 if (!CodeplugProtocol.WriteAllSections(this, m_Document.GetDocument(), _identity, m_Link, false))
                 {
@@ -445,7 +445,7 @@ public sealed class LoginForm : Form
         try
         {
             ModelDescriptor _model = _identity.GetBackend();
-            if (!_model.cxt(_identity.GetPolicy().czt(), _identity.GetPolicy().uh()))
+            if (!_model.cxt(_identity.GetRange().czt(), _identity.GetRange().uh()))
             {
                 CodeplugProtocol.SendAbortCommand(m_Link);
                 ErrorReporter.arg(this, DeviceFinder.cdy(5665));
@@ -464,34 +464,34 @@ public sealed class LoginForm : Form
                 ForceNewSession = false;
             }
 
-            m_Config = ConfigDocument.Create(_model, _identity.GetPolicy(), true);
-            SaveOptions _options = m_Config.Project().CreateSaveOptions(_identity.GetPolicy());
+            m_Config = ConfigDocument.Create(_model, _identity.GetRange(), true);
+            SaveOptions _options = m_Config.Project().CreateSaveOptions(_identity.GetRange());
             // The three product kinds replace the identity with the matching catalogue group and
             // write the kind back. Other kinds keep the identity read from the radio.
-            if (m_Config.Project().Identity().GetPolicy().Equals(ProductKinds.akg()))
+            if (m_Config.Project().Identity().GetRange().Equals(ProductKinds.akg()))
             {
                 _options.__n7bd91ee1bc6c22f0eba1c52e().SetName(ModelCatalog.GetFirstGroup().ProductName);
                 _options.__n7bd91ee1bc6c22f0eba1c52e(new DeviceIdentity(ModelCatalog.GetFirstGroup()));
-                _options.__n7bd91ee1bc6c22f0eba1c52e().SetPolicy(ProductKinds.akg());
+                _options.__n7bd91ee1bc6c22f0eba1c52e().SetRange(ProductKinds.akg());
             }
-            else if (m_Config.Project().Identity().GetPolicy().Equals(ProductKinds.akk()))
+            else if (m_Config.Project().Identity().GetRange().Equals(ProductKinds.akk()))
             {
                 _options.__n7bd91ee1bc6c22f0eba1c52e().SetName(ModelCatalog.GetSecondGroup().ProductName);
                 _options.__n7bd91ee1bc6c22f0eba1c52e(new DeviceIdentity(ModelCatalog.GetSecondGroup()));
-                _options.__n7bd91ee1bc6c22f0eba1c52e().SetPolicy(ProductKinds.akk());
+                _options.__n7bd91ee1bc6c22f0eba1c52e().SetRange(ProductKinds.akk());
             }
-            else if (m_Config.Project().Identity().GetPolicy().Equals(ProductKinds.akj()))
+            else if (m_Config.Project().Identity().GetRange().Equals(ProductKinds.akj()))
             {
                 _options.__n7bd91ee1bc6c22f0eba1c52e().SetName(ModelCatalog.GetThirdGroup().ProductName);
                 _options.__n7bd91ee1bc6c22f0eba1c52e(new DeviceIdentity(ModelCatalog.GetThirdGroup()));
-                _options.__n7bd91ee1bc6c22f0eba1c52e().SetPolicy(ProductKinds.akj());
+                _options.__n7bd91ee1bc6c22f0eba1c52e().SetRange(ProductKinds.akj());
             }
 
             // These run after the group swap, so the radio's own values and password override the
             // catalogue defaults.
-            _options.__n7bd91ee1bc6c22f0eba1c52e().SetFallbackPolicy(_identity.GetFallbackPolicy());
+            _options.__n7bd91ee1bc6c22f0eba1c52e().SetFallbackRange(_identity.GetFallbackRange());
             _options.__n7bd91ee1bc6c22f0eba1c52e().SetPassword(m_Password);
-            _options.__n7bd91ee1bc6c22f0eba1c52e().SetPolicy(_identity.GetPolicy());
+            _options.__n7bd91ee1bc6c22f0eba1c52e().SetRange(_identity.GetRange());
 
             string _serial;
             // Settings are written only after the serial number reads back; otherwise an error is
@@ -531,8 +531,8 @@ public sealed class LoginForm : Form
                         // Here the identity is used without a null check, unlike the worker path;
                         // a null identity ends in the catch below.
                         ModelDescriptor _model = ModelCatalog.FindByCode(_identity.GetBackend().ModelCode);
-                        m_Config = ConfigDocument.Create(_model, _identity.GetPolicy(), true);
-                        SaveOptions _options = m_Config.Project().CreateSaveOptions(_identity.GetPolicy());
+                        m_Config = ConfigDocument.Create(_model, _identity.GetRange(), true);
+                        SaveOptions _options = m_Config.Project().CreateSaveOptions(_identity.GetRange());
                         string _serial;
                         if (CodeplugProtocol.TryReadSerialNumber(m_Link, out _serial, true))
                         {

@@ -605,8 +605,8 @@ internal sealed partial class ProjectFile
 			WriteAttribute(w, ResourceStringLoader.LookupString(-833890035), project.Identity().GetBackend().ModelCode);
 			w.WriteEndElement();
 			w.WriteStartElement(ResourceStringLoader.LookupString(-833890019));
-			WriteAttribute(w, ResourceStringLoader.LookupString(-833889952), project.Identity().GetPolicy().czt().ToString());
-			WriteAttribute(w, ResourceStringLoader.LookupString(-833889922), project.Identity().GetPolicy().uh().ToString());
+			WriteAttribute(w, ResourceStringLoader.LookupString(-833889952), project.Identity().GetRange().czt().ToString());
+			WriteAttribute(w, ResourceStringLoader.LookupString(-833889922), project.Identity().GetRange().uh().ToString());
 			w.WriteEndElement();
 			w.WriteEndElement();
 			bool done = WriteElement(w, project.GeneralSettings(), new ChannelCapabilities(), project.GeneralSettingsAddress())

@@ -150,7 +150,7 @@ internal sealed partial class ProjectFile
 					if (KeyStore.Decode(_identityKey, out DeviceIdentity _identity))
 					{
 						//	Create the target object
-						Target = ConfigDocument.Create(_identity.GetBackend(), _identity.GetPolicy(), false);
+						Target = ConfigDocument.Create(_identity.GetBackend(), _identity.GetRange(), false);
 						Target.Project().SetIdentity(_identity);
 						//	Unpack the whole data
 						_records = new byte[Source.Length - 48];

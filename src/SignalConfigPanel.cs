@@ -202,7 +202,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             return Dimensions.ug();
         }
-        return configDocument.Project().Identity().GetFallbackPolicy();
+        return configDocument.Project().Identity().GetFallbackRange();
     }
 
     internal ChannelEntry GetSettings()

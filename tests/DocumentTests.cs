@@ -14,7 +14,7 @@ public class DocumentTests
 
         DeviceIdentity identity = document.Project().Identity();
         Assert.Same(model, identity.GetBackend());
-        Assert.Equal(range, identity.GetPolicy());
+        Assert.Equal(range, identity.GetRange());
         Channel zone = document.Project().Zones().Single();
         Assert.Equal(document.Project().ChannelCount(), zone.GetEntries().Count);
         Assert.Empty(ConfigDocument.Create(model, range, false).Project().Zones());
@@ -42,7 +42,7 @@ public class DocumentTests
         Assert.True(document.Project().Commit(options));
         Assert.Equal(2, document.Project().Zones().Single().ID);
         Assert.Equal("12345678", document.Project().Identity().GetSerial());
-        Assert.Equal(ProductKinds.akk(), document.Project().Identity().GetPolicy());
+        Assert.Equal(ProductKinds.akk(), document.Project().Identity().GetRange());
     }
 
     [Fact]

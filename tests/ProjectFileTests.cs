@@ -30,8 +30,8 @@ public class ProjectFileTests
         Assert.True(ProjectFile.TryOpenProject(null, "1234", file, out opened));
         DeviceIdentity a = saved.Project().Identity(), b = opened.Project().Identity();
         Assert.Same(a.GetBackend(), b.GetBackend());
-        Assert.Equal(a.GetPolicy(), b.GetPolicy());
-        Assert.Equal(a.GetFallbackPolicy(), b.GetFallbackPolicy());
+        Assert.Equal(a.GetRange(), b.GetRange());
+        Assert.Equal(a.GetFallbackRange(), b.GetFallbackRange());
         Assert.Equal("1234", b.GetPassword());
         Assert.Equal(a.GetSerial(), b.GetSerial());
         Assert.Equal(438.125m, opened.Project().Zones().First().GetEntries()[2].GetFirstFrequency());

@@ -108,7 +108,7 @@ public class XmlProjectTests
 
         ProjectData q = imported.Project();
         Assert.Equal(model.ModelCode, q.Identity().GetBackend().ModelCode);
-        Assert.Equal(range, q.Identity().GetPolicy());
+        Assert.Equal(range, q.Identity().GetRange());
         Assert.Equal("secret", q.GeneralSettings().ProductPassword);
         Assert.Equal("Base", q.GeneralSettings().DeviceName);
         Assert.Equal(5060, q.GeneralSettings().ServerPort);
