@@ -724,8 +724,7 @@ internal static class CodeplugProtocol
                     else
                     {
                         string serialNumber = Encoding.ASCII.GetString(info, 0, 8);
-                        string txt = ResourceStringLoader.LookupString(-833901651);
-                        ModelDescriptor model = new ModelDescriptor(txt, serialNumber, ResourceStringLoader.LookupString(-833901651),
+                        ModelDescriptor model = new ModelDescriptor(ResourceStringLoader.LookupString(-833901651), serialNumber, ResourceStringLoader.LookupString(-833901651),
                             new Dimensions[]
                             {
                                 ProductKinds.akg(),
@@ -734,10 +733,10 @@ internal static class CodeplugProtocol
                                 ProductKinds.akl()
                             });
 
-                        int addr1 = ByteConverter.Convert(info, 8);
-                        int addr2 = ByteConverter.Convert(info, 10);
+                        int lower = ByteConverter.Convert(info, 8);
+                        int upper = ByteConverter.Convert(info, 10);
                         identity = new DeviceIdentity(model);
-                        identity.SetRange(new Dimensions(addr1, addr2));
+                        identity.SetRange(new Dimensions(lower, upper));
                         return identity;
                     }
                 }
@@ -959,12 +958,12 @@ internal static class CodeplugProtocol
                     case ConfigSection.IdentityInfo:
                         byte[] info = new byte[16];
                         Array.Copy(data, 8, info, 0, 16);
-                        string str = ByteConverter.Convert(info);
-                        if (!KeyValidator.IsValid(str))
+                        string serial = ByteConverter.Convert(info);
+                        if (!KeyValidator.IsValid(serial))
                         {
-                            str = string.Empty;
+                            serial = string.Empty;
                         }
-                        options.__n7bd91ee1bc6c22f0eba1c52e().SetSerial(str);
+                        options.__n7bd91ee1bc6c22f0eba1c52e().SetSerial(serial);
                         return true;
                     case ConfigSection.GeneralSettings:
                         if (KeyStore.Decode(project.GeneralSettingsAddress(), pac, options.Document()))
@@ -1144,12 +1143,12 @@ internal static class CodeplugProtocol
                     case ConfigSection.IdentityInfo:
                         byte[] info = new byte[16];
                         Array.Copy(data, 8, info, 0, 16);
-                        string str = ByteConverter.Convert(info);
-                        if (!KeyValidator.IsValid(str))
+                        string serial = ByteConverter.Convert(info);
+                        if (!KeyValidator.IsValid(serial))
                         {
-                            str = string.Empty;
+                            serial = string.Empty;
                         }
-                        options.__n7bd91ee1bc6c22f0eba1c52e().SetSerial(str);
+                        options.__n7bd91ee1bc6c22f0eba1c52e().SetSerial(serial);
                         return 1;
                     case ConfigSection.GeneralSettings:
                         if (KeyStore.Decode(project.GeneralSettingsAddress(), pac, options.Document()))
