@@ -28,7 +28,7 @@ public sealed class ChildDocument : Form
         this.Controls.Add(this.editorPanel);
         this.Controls.Add(this.channelTree);
         this.Controls.Add(this.banner);
-        FontHelper.cww(this.Controls);
+        FontHelper.ApplyDefaultFont(this.Controls);
         this.Width = 640;
         this.Height = 480;
     }

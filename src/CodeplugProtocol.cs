@@ -139,12 +139,12 @@ internal static class CodeplugProtocol
         try
         {
             string str = ResourceStringLoader.LookupString(-833901796) + note;
-            ConsoleLog.bfl(str, ConsoleColor.White);
+            ConsoleLog.Write(str, ConsoleColor.White);
             if (SendText(port, note, true))
             {
                 if (ReadAck(port))
                 {
-                    ConsoleLog.bfm(false);
+                    ConsoleLog.WriteSuccess(false);
                     return true;
                 }
             }
@@ -152,7 +152,7 @@ internal static class CodeplugProtocol
         catch
         {
         }
-        ConsoleLog.bft();
+        ConsoleLog.WriteFailed();
         return false;
     }
 
@@ -234,7 +234,7 @@ internal static class CodeplugProtocol
                     if (back[0] == FieldTags.Resend())
                     {
                         string fmt = ResourceStringLoader.LookupString(-833901717);
-                        ConsoleLog.bfl(fmt, ConsoleColor.White);
+                        ConsoleLog.Write(fmt, ConsoleColor.White);
                         return FieldTags.Resend();
                     }
                     else
@@ -471,7 +471,7 @@ internal static class CodeplugProtocol
         {
             buffer = PasswordAESsvr.Encrypt(buffer);
         }
-        ConsoleLog.bfl(string.Format(ResourceStringLoader.LookupString(-833901709), buffer.Length), ConsoleColor.White);
+        ConsoleLog.Write(string.Format(ResourceStringLoader.LookupString(-833901709), buffer.Length), ConsoleColor.White);
         return port.Send(buffer);
     }
 
@@ -671,13 +671,13 @@ internal static class CodeplugProtocol
             request = new byte[2];
             request[0] = 1;
             request = BlockEncoder.Pack(FieldTags.ReadTag(), request);
-            ConsoleLog.bfl(ResourceStringLoader.LookupString(-833901736), ConsoleColor.White);
+            ConsoleLog.Write(ResourceStringLoader.LookupString(-833901736), ConsoleColor.White);
             if (SendBytes(port, request, true))
             {
                 byte[] buffer;
                 if (ReceivePacket(port, true, out buffer))
                 {
-                    ConsoleLog.bfm(false);
+                    ConsoleLog.WriteSuccess(false);
                     byte[] info = new byte[16];
                     Array.Copy(buffer, 8, info, 0, info.Length);
                     DeviceIdentity identity;
@@ -707,13 +707,13 @@ internal static class CodeplugProtocol
             request = new byte[2];
             request[0] = 1;
             request = BlockEncoder.Pack(FieldTags.ReadTag(), request);
-            ConsoleLog.bfl(ResourceStringLoader.LookupString(-833901736), ConsoleColor.White);
+            ConsoleLog.Write(ResourceStringLoader.LookupString(-833901736), ConsoleColor.White);
             if (SendBytes(port, request, true))
             {
                 byte[] buffer;
                 if (ReceivePacket(port, true, out buffer))
                 {
-                    ConsoleLog.bfm(false);
+                    ConsoleLog.WriteSuccess(false);
                     byte[] info = new byte[16];
                     Array.Copy(buffer, 8, info, 0, info.Length);
                     DeviceIdentity identity;
@@ -727,10 +727,10 @@ internal static class CodeplugProtocol
                         ModelDescriptor model = new ModelDescriptor(ResourceStringLoader.LookupString(-833901651), serialNumber, ResourceStringLoader.LookupString(-833901651),
                             new Dimensions[]
                             {
-                                ProductKinds.akg(),
-                                ProductKinds.aki(),
-                                ProductKinds.akk(),
-                                ProductKinds.akl()
+                                ProductKinds.Band400To480(),
+                                ProductKinds.Band136To174(),
+                                ProductKinds.Band450To520(),
+                                ProductKinds.Band300To350()
                             });
 
                         int lower = ByteConverter.Convert(info, 8);
@@ -765,20 +765,20 @@ internal static class CodeplugProtocol
                 byte[] buf;
                 if (!ReceivePacket(port, true, out buf))
                 {
-                    ErrorReporter.arg(form, DeviceFinder.cdy(5640));
+                    ErrorReporter.ShowMessage(form, DeviceFinder.GetText(5640));
                     return false;
                 }
                 if (buf.Length == 1 && buf[0] == FieldTags.EndOfData())
                 {
-                    ConsoleLog.bfq();
+                    ConsoleLog.WriteDone();
                     if (env.Project().Commit(options))
                     {
-                        ErrorReporter.arg(form, DeviceFinder.cdy(5634));
+                        ErrorReporter.ShowMessage(form, DeviceFinder.GetText(5634));
                         return true;
                     }
                     else
                     {
-                        ErrorReporter.arg(form, DeviceFinder.cdy(5650), DeviceFinder.cdy(5654));
+                        ErrorReporter.ShowMessage(form, DeviceFinder.GetText(5650), DeviceFinder.GetText(5654));
                         return false;
                     }
                 }
@@ -792,7 +792,7 @@ internal static class CodeplugProtocol
                         }
                         else
                         {
-                            ErrorReporter.arg(form, DeviceFinder.cdy(5640));
+                            ErrorReporter.ShowMessage(form, DeviceFinder.GetText(5640));
                             return false;
                         }
                     }
@@ -803,7 +803,7 @@ internal static class CodeplugProtocol
                 }
             } while (true);
             SendAbortCommand(port);
-            ErrorReporter.arg(form, DeviceFinder.cdy(5654));
+            ErrorReporter.ShowMessage(form, DeviceFinder.GetText(5654));
         }
         return false;
     }
@@ -826,20 +826,20 @@ internal static class CodeplugProtocol
             {
                 if (!ReceivePacket(port, true, out buff))
                 {
-                    ErrorReporter.arg(form, DeviceFinder.cdy(5640));
+                    ErrorReporter.ShowMessage(form, DeviceFinder.GetText(5640));
                     return false;
                 }
                 if (buff.Length == 1 && buff[0] == FieldTags.EndOfData())
                 {
-                    ConsoleLog.bfq();
+                    ConsoleLog.WriteDone();
                     if (env.Project().Commit(options))
                     {
-                        ErrorReporter.arg(form, DeviceFinder.cdy(5634));
+                        ErrorReporter.ShowMessage(form, DeviceFinder.GetText(5634));
                         return true;
                     }
                     else
                     {
-                        ErrorReporter.arg(form, DeviceFinder.cdy(5650), DeviceFinder.cdy(5654));
+                        ErrorReporter.ShowMessage(form, DeviceFinder.GetText(5650), DeviceFinder.GetText(5654));
                         return false;
                     }
                 }
@@ -854,7 +854,7 @@ internal static class CodeplugProtocol
                         }
                         else
                         {
-                            ErrorReporter.arg(form, DeviceFinder.cdy(5640));
+                            ErrorReporter.ShowMessage(form, DeviceFinder.GetText(5640));
                             return false;
                         }
                     }
@@ -870,7 +870,7 @@ internal static class CodeplugProtocol
                 }
             } while (true);
             SendAbortCommand(port);
-            ErrorReporter.arg(form, DeviceFinder.cdy(5654));
+            ErrorReporter.ShowMessage(form, DeviceFinder.GetText(5654));
         }
         return false;
     }
@@ -909,8 +909,8 @@ internal static class CodeplugProtocol
     {
         if (data.Length < 6)
         {
-            ConsoleLog.bfl(string.Format(ResourceStringLoader.LookupString(-833901659), data.Length), ConsoleColor.Red);
-            ConsoleLog.bfl(data);
+            ConsoleLog.Write(string.Format(ResourceStringLoader.LookupString(-833901659), data.Length), ConsoleColor.Red);
+            ConsoleLog.Write(data);
             return false;
         }
         else if (data[0] == FieldTags.RecordStart() && data[1] == FieldTags.DataTag() && data[data.Length - 1] == FieldTags.RecordEnd())
@@ -920,7 +920,7 @@ internal static class CodeplugProtocol
             {
                 if (length == 0)
                 {
-                    ConsoleLog.bfl(string.Format(ResourceStringLoader.LookupString(-833901590), data.Length), ConsoleColor.DarkYellow);
+                    ConsoleLog.Write(string.Format(ResourceStringLoader.LookupString(-833901590), data.Length), ConsoleColor.DarkYellow);
                     return true;
                 }
             }
@@ -932,21 +932,21 @@ internal static class CodeplugProtocol
             int number = ByteConverter.Convert(data, 6);//数据项数。
             if (number == 0)
             {
-                ConsoleLog.bfl(string.Format(ResourceStringLoader.LookupString(-833902039), data.Length), ConsoleColor.DarkYellow);
+                ConsoleLog.Write(string.Format(ResourceStringLoader.LookupString(-833902039), data.Length), ConsoleColor.DarkYellow);
                 return true;
             }
             else
             {
                 if ((length - 4) % number != 0)// 数据域长度减去4字节后应能被项数等分。
                 {
-                    ConsoleLog.bfl(string.Format(ResourceStringLoader.LookupString(-833901976), data.Length), ConsoleColor.Red);
+                    ConsoleLog.Write(string.Format(ResourceStringLoader.LookupString(-833901976), data.Length), ConsoleColor.Red);
                     return false;
                 }
             }
 
             ProjectData project = options.Document().Project();
             ConfigSection type = (ConfigSection)data[4];
-            ConsoleLog.bfl(string.Format(ResourceStringLoader.LookupString(-833901917), data.Length, type.ToString(), data[5]), ConsoleColor.DarkYellow);
+            ConsoleLog.Write(string.Format(ResourceStringLoader.LookupString(-833901917), data.Length, type.ToString(), data[5]), ConsoleColor.DarkYellow);
 
             int pacLen = (length - 4) / number;
             byte[] pac = new byte[pacLen];
@@ -963,7 +963,7 @@ internal static class CodeplugProtocol
                         {
                             serial = string.Empty;
                         }
-                        options.__n7bd91ee1bc6c22f0eba1c52e().SetSerial(serial);
+                        options.Identity().SetSerial(serial);
                         return true;
                     case ConfigSection.GeneralSettings:
                         if (KeyStore.Decode(project.GeneralSettingsAddress(), pac, options.Document()))
@@ -1079,7 +1079,7 @@ internal static class CodeplugProtocol
         }
         else
         {
-            ConsoleLog.bfm(ResourceStringLoader.LookupString(-833901923));
+            ConsoleLog.WriteSuccess(ResourceStringLoader.LookupString(-833901923));
             return false;
         }
     }
@@ -1094,8 +1094,8 @@ internal static class CodeplugProtocol
     {
         if (data.Length < 6)
         {
-            ConsoleLog.bfl(string.Format(ResourceStringLoader.LookupString(-833901659), data.Length), ConsoleColor.Red);
-            ConsoleLog.bfl(data);
+            ConsoleLog.Write(string.Format(ResourceStringLoader.LookupString(-833901659), data.Length), ConsoleColor.Red);
+            ConsoleLog.Write(data);
             return 0;
         }
         else if (data[0] == FieldTags.RecordStart() && data[1] == FieldTags.DataTag() && data[data.Length - 1] == FieldTags.RecordEnd())
@@ -1105,7 +1105,7 @@ internal static class CodeplugProtocol
             {
                 if (length == 0)
                 {
-                    ConsoleLog.bfl(string.Format(ResourceStringLoader.LookupString(-833901590), data.Length), ConsoleColor.DarkYellow);
+                    ConsoleLog.Write(string.Format(ResourceStringLoader.LookupString(-833901590), data.Length), ConsoleColor.DarkYellow);
                     return 1;
                 }
             }
@@ -1117,21 +1117,21 @@ internal static class CodeplugProtocol
             int number = ByteConverter.Convert(data, 6);//数据项数。
             if (number == 0)
             {
-                ConsoleLog.bfl(string.Format(ResourceStringLoader.LookupString(-833902039), data.Length), ConsoleColor.DarkYellow);
+                ConsoleLog.Write(string.Format(ResourceStringLoader.LookupString(-833902039), data.Length), ConsoleColor.DarkYellow);
                 return 1;
             }
             else
             {
                 if ((length - 4) % number != 0)// 数据域长度减去4字节后应能被项数等分。
                 {
-                    ConsoleLog.bfl(string.Format(ResourceStringLoader.LookupString(-833901976), data.Length), ConsoleColor.Red);
+                    ConsoleLog.Write(string.Format(ResourceStringLoader.LookupString(-833901976), data.Length), ConsoleColor.Red);
                     return 0;
                 }
             }
 
             ProjectData project = options.Document().Project();
             ConfigSection type = (ConfigSection)data[4];
-            ConsoleLog.bfl(string.Format(ResourceStringLoader.LookupString(-833901917), data.Length, type.ToString(), data[5]), ConsoleColor.DarkYellow);
+            ConsoleLog.Write(string.Format(ResourceStringLoader.LookupString(-833901917), data.Length, type.ToString(), data[5]), ConsoleColor.DarkYellow);
 
             int pacLen = (length - 4) / number;
             byte[] pac = new byte[pacLen];
@@ -1148,7 +1148,7 @@ internal static class CodeplugProtocol
                         {
                             serial = string.Empty;
                         }
-                        options.__n7bd91ee1bc6c22f0eba1c52e().SetSerial(serial);
+                        options.Identity().SetSerial(serial);
                         return 1;
                     case ConfigSection.GeneralSettings:
                         if (KeyStore.Decode(project.GeneralSettingsAddress(), pac, options.Document()))
@@ -1165,7 +1165,7 @@ internal static class CodeplugProtocol
         }
         else
         {
-            ConsoleLog.bfm(ResourceStringLoader.LookupString(-833901923));
+            ConsoleLog.WriteSuccess(ResourceStringLoader.LookupString(-833901923));
             return 0;
         }
     }
@@ -1216,7 +1216,7 @@ internal static class CodeplugProtocol
     /// <returns>是否写入成功。</returns>
     private static bool WriteSection(ConfigDocument env, TextCatalog shortMessages, IRadioLink port)
     {
-        List<ShortMessageEntry> lst = shortMessages.des();
+        List<ShortMessageEntry> lst = shortMessages.Entries();
         bool eb = lst.Count > 0;
         byte[] t1; byte[] t0;
         if (eb)
@@ -1291,7 +1291,7 @@ internal static class CodeplugProtocol
         {
             if (env.Project().Features().MdcEnabled())
             {
-                List<CatalogItem> mdcList = signalingSystem.dgi();
+                List<CatalogItem> mdcList = signalingSystem.MdcItems();
                 foreach (CatalogItem mdc in mdcList)
                 {
                     t1 = Serializer.Serialize(env.Project().MdcAddress(), mdc);
@@ -1308,7 +1308,7 @@ internal static class CodeplugProtocol
                 int cnt = 0;
                 ConfigSection section = ConfigSection.DigitalRedAlert;
                 byte digA = env.Project().DigitalRedAlertAddress();
-                List<NamedEntry> lst = signalingSystem.dgk();
+                List<NamedEntry> lst = signalingSystem.RedAlerts();
 
                 foreach (NamedEntry redAlert in lst)
                 {
@@ -1376,7 +1376,7 @@ internal static class CodeplugProtocol
 
         if (env.Project().Features().AnalogAddressEnabled())
         {
-            List<AnalogAddressEntry> lst = addresses.dbn();
+            List<AnalogAddressEntry> lst = addresses.AnalogAddresses();
             foreach (AnalogAddressEntry address in lst)
             {
                 t1 = Serializer.Serialize(env.Project().AnalogAddressAddress(), address);
@@ -1393,7 +1393,7 @@ internal static class CodeplugProtocol
             int cnt = 0;
             ConfigSection section = ConfigSection.DigitalAddress;
             byte addr = env.Project().DigitalAddressAddress();
-            List<AnalogAddressEntry> lst = addresses.dbp();
+            List<AnalogAddressEntry> lst = addresses.DigitalAddresses();
 
             foreach (AnalogAddressEntry address in lst)
             {
@@ -1462,7 +1462,7 @@ internal static class CodeplugProtocol
         ConfigSection section = ConfigSection.RxGroup;
         byte addr = env.Project().RxGroupAddress();
 
-        List<CurveItem> lst = rxGroups.cxv();
+        List<CurveItem> lst = rxGroups.Items();
         foreach (CurveItem rxGroup in lst)
         {
             bf = Serializer.Serialize(env.Project().RxGroupAddress(), rxGroup);
@@ -1575,7 +1575,7 @@ internal static class CodeplugProtocol
             cnt = 0;
         }
 
-        ConsoleLog.bfl(ResourceStringLoader.LookupString(-833901842), ConsoleColor.White);
+        ConsoleLog.Write(ResourceStringLoader.LookupString(-833901842), ConsoleColor.White);
 
         if (BlockMode.Batched && bl != null)
         {
@@ -1661,7 +1661,7 @@ internal static class CodeplugProtocol
     /// <param name="scanLists">扫描组列表。</param>
     /// <param name="port">[端口]。</param>
     /// <returns>是否写入成功。</returns>
-    private static bool WriteSection(ConfigDocument env, ci scanLists, IRadioLink port)
+    private static bool WriteSection(ConfigDocument env, ScanListCollection scanLists, IRadioLink port)
     {
         List<byte> bl = null;
         byte[] b0, bf;
@@ -1670,7 +1670,7 @@ internal static class CodeplugProtocol
         ConfigSection section = ConfigSection.Scan;
         byte addr = env.Project().ScanAddress();
 
-        List<DeviceProfile> lst = scanLists.dby();
+        List<DeviceProfile> lst = scanLists.Lists();
         foreach (DeviceProfile scanList in lst)
         {
             bf = Serializer.Serialize(addr, scanList);
@@ -1805,144 +1805,144 @@ internal static class CodeplugProtocol
     /// <returns>成功：true。失败：false。</returns>
     public static bool WriteAllSections(Form form, ConfigDocument env, DeviceIdentity identity, IRadioLink port, bool skip)
     {
-        ConsoleLog.bfl(ResourceStringLoader.LookupString(-833901867), ConsoleColor.White);
+        ConsoleLog.Write(ResourceStringLoader.LookupString(-833901867), ConsoleColor.White);
 
         if (WriteSection(env, env.Project().GeneralSettings(), port))
         {
-            ConsoleLog.bfm(false);
+            ConsoleLog.WriteSuccess(false);
         }
         else
         {
-            ConsoleLog.bft();
+            ConsoleLog.WriteFailed();
             return false;
         }
-        ConsoleLog.bfl(ResourceStringLoader.LookupString(-833899260), ConsoleColor.White);
+        ConsoleLog.Write(ResourceStringLoader.LookupString(-833899260), ConsoleColor.White);
         if (skip || WriteSection(env, env.Project().ButtonSettings(), port))
         {
-            ConsoleLog.bfm(skip);
+            ConsoleLog.WriteSuccess(skip);
         }
         else
         {
-            ConsoleLog.bft();
+            ConsoleLog.WriteFailed();
             return false;
         }
-        ConsoleLog.bfl(ResourceStringLoader.LookupString(-833899147), ConsoleColor.White);
+        ConsoleLog.Write(ResourceStringLoader.LookupString(-833899147), ConsoleColor.White);
         if (skip || WriteSection(env, env.Project().ShortMessages(), port))
         {
-            ConsoleLog.bfm(skip);
+            ConsoleLog.WriteSuccess(skip);
         }
         else
         {
-            ConsoleLog.bft();
+            ConsoleLog.WriteFailed();
             return false;
         }
         if (env.Project().Features().MenuEnabled())
         {
-            ConsoleLog.bfl(ResourceStringLoader.LookupString(-833899086), ConsoleColor.White);
+            ConsoleLog.Write(ResourceStringLoader.LookupString(-833899086), ConsoleColor.White);
             if (skip || WriteSection(env, env.Project().MenuSettings(), port))
             {
-                ConsoleLog.bfm(skip);
+                ConsoleLog.WriteSuccess(skip);
             }
             else
             {
-                ConsoleLog.bft();
+                ConsoleLog.WriteFailed();
                 return false;
             }
         }
-        ConsoleLog.bfl(ResourceStringLoader.LookupString(-833899025), ConsoleColor.White);
+        ConsoleLog.Write(ResourceStringLoader.LookupString(-833899025), ConsoleColor.White);
         if (env.Project().Features().GpsEnabled())
         {
             if (skip || WriteSection(env, env.Project().GpsSettings(), port))
             {
-                ConsoleLog.bfm(skip);
+                ConsoleLog.WriteSuccess(skip);
             }
             else
             {
-                ConsoleLog.bft();
+                ConsoleLog.WriteFailed();
                 return false;
             }
         }
 
-        ConsoleLog.bfl(ResourceStringLoader.LookupString(-833899066), ConsoleColor.White);
+        ConsoleLog.Write(ResourceStringLoader.LookupString(-833899066), ConsoleColor.White);
         if (skip || WriteSection(env, env.Project().SignalingSystem(), port))
         {
-            ConsoleLog.bfm(skip);
+            ConsoleLog.WriteSuccess(skip);
         }
         else
         {
-            ConsoleLog.bft();
+            ConsoleLog.WriteFailed();
             return false;
         }
 
-        ConsoleLog.bfl(ResourceStringLoader.LookupString(-833899511), ConsoleColor.White);
+        ConsoleLog.Write(ResourceStringLoader.LookupString(-833899511), ConsoleColor.White);
         if (skip || WriteSection(env, env.Project().Signals(), port))
         {
-            ConsoleLog.bfm(skip);
+            ConsoleLog.WriteSuccess(skip);
         }
         else
         {
-            ConsoleLog.bft();
+            ConsoleLog.WriteFailed();
             return false;
         }
 
-        ConsoleLog.bfl(ResourceStringLoader.LookupString(-833899396), ConsoleColor.White);
+        ConsoleLog.Write(ResourceStringLoader.LookupString(-833899396), ConsoleColor.White);
         if (skip || WriteSection(env, env.Project().RxGroups(), port))
         {
-            ConsoleLog.bfm(skip);
+            ConsoleLog.WriteSuccess(skip);
         }
         else
         {
-            ConsoleLog.bft();
+            ConsoleLog.WriteFailed();
             return false;
         }
 
-        ConsoleLog.bfl(ResourceStringLoader.LookupString(-833899357), ConsoleColor.White);
+        ConsoleLog.Write(ResourceStringLoader.LookupString(-833899357), ConsoleColor.White);
         if (skip || WriteSection(env, env.Project().Zones(), port))
         {
-            ConsoleLog.bfm(skip);
+            ConsoleLog.WriteSuccess(skip);
         }
         else
         {
-            ConsoleLog.bft();
+            ConsoleLog.WriteFailed();
             return false;
         }
 
-        ConsoleLog.bfl(ResourceStringLoader.LookupString(-833899376), ConsoleColor.White);
+        ConsoleLog.Write(ResourceStringLoader.LookupString(-833899376), ConsoleColor.White);
         if (skip || WriteSection(env, env.Project().ScanSettings(), port))
         {
-            ConsoleLog.bfm(skip);
+            ConsoleLog.WriteSuccess(skip);
         }
         else
         {
-            ConsoleLog.bft();
+            ConsoleLog.WriteFailed();
             return false;
         }
 
-        ConsoleLog.bfl(ResourceStringLoader.LookupString(-833899315), ConsoleColor.White);
+        ConsoleLog.Write(ResourceStringLoader.LookupString(-833899315), ConsoleColor.White);
         if (skip || WriteSection(env, env.Project().ScanLists(), port))
         {
-            ConsoleLog.bfm(skip);
+            ConsoleLog.WriteSuccess(skip);
         }
         else
         {
-            ConsoleLog.bft();
+            ConsoleLog.WriteFailed();
             return false;
         }
 
-        ConsoleLog.bfl(ResourceStringLoader.LookupString(-833898694), ConsoleColor.White);
+        ConsoleLog.Write(ResourceStringLoader.LookupString(-833898694), ConsoleColor.White);
         if (skip || WritePassword(env.Project().Identity().GetPassword(), port))
         {
-            ConsoleLog.bfm(skip);
+            ConsoleLog.WriteSuccess(skip);
         }
         else
         {
-            ConsoleLog.bft();
+            ConsoleLog.WriteFailed();
             return false;
         }
         if (SendEndCommand(port))
         {
-            ConsoleLog.bfq();
-            ErrorReporter.arg(form, DeviceFinder.cdy(5632));
+            ConsoleLog.WriteDone();
+            ErrorReporter.ShowMessage(form, DeviceFinder.GetText(5632));
             return true;
         }
         return false;
@@ -1994,7 +1994,7 @@ internal static class CodeplugProtocol
                 }
             }
             SendEndCommand(port);
-            ErrorReporter.arg(form, DeviceFinder.cdy(5632));
+            ErrorReporter.ShowMessage(form, DeviceFinder.GetText(5632));
             return true;
         }
         return false;

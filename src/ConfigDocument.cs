@@ -48,12 +48,12 @@ public sealed class SaveOptions
         return this.document;
     }
 
-    public DeviceIdentity __n7bd91ee1bc6c22f0eba1c52e()
+    public DeviceIdentity Identity()
     {
         return this.identity;
     }
 
-    public void __n7bd91ee1bc6c22f0eba1c52e(DeviceIdentity value)
+    public void SetIdentity(DeviceIdentity value)
     {
         this.identity = value;
     }

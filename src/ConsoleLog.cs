@@ -6,7 +6,7 @@ internal static class ConsoleLog
     private static readonly object sync = new object();
 
     /// <summary>Writes a step or a message.</summary>
-    public static void bfl(string text, ConsoleColor color = ConsoleColor.White)
+    public static void Write(string text, ConsoleColor color = ConsoleColor.White)
     {
         lock (sync)
         {
@@ -18,43 +18,43 @@ internal static class ConsoleLog
     }
 
     /// <summary>Writes bytes as hex.</summary>
-    public static void bfl(byte[] data)
+    public static void Write(byte[] data)
     {
-        bfl(data == null ? string.Empty : BitConverter.ToString(data), ConsoleColor.Gray);
+        Write(data == null ? string.Empty : BitConverter.ToString(data), ConsoleColor.Gray);
     }
 
     /// <summary>Reports the last step done, or skipped.</summary>
-    public static void bfm(bool skipped)
+    public static void WriteSuccess(bool skipped)
     {
-        bfm(skipped ? "skipped" : "ok");
+        WriteSuccess(skipped ? "skipped" : "ok");
     }
 
-    public static void bfm(string text)
+    public static void WriteSuccess(string text)
     {
-        bfl(text, ConsoleColor.Green);
+        Write(text, ConsoleColor.Green);
     }
 
     /// <summary>Reports the last step failed.</summary>
-    public static void bft()
+    public static void WriteFailed()
     {
-        bfl("failed", ConsoleColor.Red);
+        Write("failed", ConsoleColor.Red);
     }
 
     /// <summary>Reports the session done.</summary>
-    public static void bfq()
+    public static void WriteDone()
     {
-        bfl("done", ConsoleColor.Green);
+        Write("done", ConsoleColor.Green);
     }
 
     /// <summary>Starts a new session's log.</summary>
-    public static void bfr()
+    public static void WriteSeparator()
     {
-        bfl(new string('-', 40), ConsoleColor.Gray);
+        Write(new string('-', 40), ConsoleColor.Gray);
     }
 
     /// <summary>Stamps the session's start.</summary>
-    public static void bfp()
+    public static void WriteTime()
     {
-        bfl(DateTime.Now.ToString("u"), ConsoleColor.Gray);
+        Write(DateTime.Now.ToString("u"), ConsoleColor.Gray);
     }
 }

@@ -117,12 +117,12 @@ public sealed class CounterPanel : UserControl
 		}
 		// A new list is created on every Load, so values read earlier are dropped.
 		this.valueList = new System.Collections.Generic.List<string>();
-		this.groupBox.Text = DeviceFinder.cdy(4869);
-		this.amountLabel.Text = DeviceFinder.cdy(1538);
-		this.autoNumberCheckBox.Text = DeviceFinder.cdy(4870);
-		this.nextPrefix = DeviceFinder.cdy(4871);
-		this.resetButton.Text = DeviceFinder.cdy(4872);
-		this.fileModeCheckBox.Text = DeviceFinder.cdy(4878);
+		this.groupBox.Text = DeviceFinder.GetText(4869);
+		this.amountLabel.Text = DeviceFinder.GetText(1538);
+		this.autoNumberCheckBox.Text = DeviceFinder.GetText(4870);
+		this.nextPrefix = DeviceFinder.GetText(4871);
+		this.resetButton.Text = DeviceFinder.GetText(4872);
+		this.fileModeCheckBox.Text = DeviceFinder.GetText(4878);
 		this.nextNumberLabel.Text = string.Empty;
 		// Called directly so control states match the checkbox even when the Checked setter raised
 		// no event.

@@ -10,7 +10,7 @@ internal static class DeviceFinder
 {
     private static Dictionary<int, string> texts;
 
-    public static string cdy(int id)
+    public static string GetText(int id)
     {
         if (texts == null)
         {
@@ -32,7 +32,7 @@ internal static class DeviceFinder
         return texts.TryGetValue(id, out text) ? text : id.ToString();
     }
 
-    public static void cdy(Label label, string text)
+    public static void SetText(Label label, string text)
     {
         label.Text = text;
     }

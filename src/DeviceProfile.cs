@@ -3,15 +3,15 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
 /// <summary>
-/// Profile with settings and a list of codes; when a ci profile is attached, its dbx() bounds the
-/// code count.
+/// A scan list: its settings and a list of codes; when the project's scan lists are attached,
+/// their MaxCodes() bounds the code count.
 /// </summary>
 public sealed class DeviceProfile : IComparable
 {
     private List<int> codes;
     private int id;
     private string name;
-    private ci profile;
+    private ScanListCollection scanLists;
     private bool enabled;
     private bool locked;
     private int scanDelay;
@@ -27,13 +27,13 @@ public sealed class DeviceProfile : IComparable
         this.SetEnabled(true);
         // New profiles start enabled and locked, with a limit of 2000.
         this.SetLocked(true);
-        this.SetScanDelay(OptionItem.aph().ID);
-        this.SetRepeatCount(OptionItem.aph().ID);
+        this.SetScanDelay(OptionItem.None().ID);
+        this.SetRepeatCount(OptionItem.None().ID);
         this.SetPauseMs(0);
-        this.SetMaxTotal(OptionItem.api().ID);
+        this.SetMaxTotal(OptionItem.Selected().ID);
         this.SetLimit(0x7d0);
         this.codes = new List<int>();
-        // The list always starts with one entry, which counts towards the dbx() bound.
+        // The list always starts with one entry, which counts towards the MaxCodes() bound.
         this.codes.Add(ChannelEntry.InitialScanListCode());
     }
 
@@ -44,8 +44,8 @@ public sealed class DeviceProfile : IComparable
 
     internal bool CanAddCode()
     {
-        // With no attached profile the list has no bound.
-        if (this.GetProfile() == null)
+        // With no scan lists attached the list has no bound.
+        if (this.GetScanLists() == null)
         {
             return true;
         }
@@ -55,9 +55,9 @@ public sealed class DeviceProfile : IComparable
             return false;
         }
 
-        // Adding is refused once the count reaches dbx(); a bound of zero or less refuses every
-        // add.
-        if (this.codes.Count >= this.GetProfile().dbx())
+        // Adding is refused once the count reaches MaxCodes(); a bound of zero or less refuses
+        // every add.
+        if (this.codes.Count >= this.GetScanLists().MaxCodes())
         {
             return false;
         }
@@ -89,14 +89,14 @@ public sealed class DeviceProfile : IComparable
         }
     }
 
-    internal ci GetProfile()
+    internal ScanListCollection GetScanLists()
     {
-        return this.profile;
+        return this.scanLists;
     }
 
-    internal void SetProfile(ci value)
+    internal void SetScanLists(ScanListCollection value)
     {
-        this.profile = value;
+        this.scanLists = value;
     }
 
     internal bool IsEnabled()
@@ -223,14 +223,14 @@ public sealed class DeviceProfile : IComparable
 
     public bool TrySetName(string name)
     {
-        if (GetProfile() == null)
+        if (GetScanLists() == null)
         {
             this.Name = name;
             return true;
         }
 
-        // The name is refused when akw returns true for it; the current name is kept.
-        if (GetProfile().akw(name))
+        // The name is refused when HasName returns true for it; the current name is kept.
+        if (GetScanLists().HasName(name))
         {
             return false;
         }
@@ -239,10 +239,10 @@ public sealed class DeviceProfile : IComparable
         return true;
     }
 
-    public bool RemoveCode(int profile_id)
+    public bool RemoveCode(int code)
     {
         // Removes only the first matching entry, including the initial default one.
-        return codes.Remove(profile_id);
+        return codes.Remove(code);
     }
 
     public void ClearCodes()
@@ -255,11 +255,11 @@ public sealed class DeviceProfile : IComparable
         DeviceProfile other = obj as DeviceProfile;
         if (other == null)
         {
-            // Non-profiles sort before profiles.
+            // Anything that is not a scan list sorts before scan lists.
             return 1;
         }
 
-        // A profile with no name, as a new one starts, sorts first.
+        // A scan list with no name, as a new one starts, sorts first.
         return string.Compare(Name, other.Name);
     }
 }

@@ -32,38 +32,38 @@ public sealed class CatalogItem
     /// <summary>
     /// The ID that stands for no item.
     /// </summary>
-    public static int bpl()
+    public static int NoneId()
     {
         return 0;
     }
 
-    public int Feature13() { return this.priority; }
+    public int GetPriority() { return this.priority; }
     public void SetPriority(int value) { this.priority = value; }
-    public int FeatureExtra1() { return this.slot; }
+    public int GetSlot() { return this.slot; }
     public void SetSlot(int value) { this.slot = value; }
-    public int Feature10() { return this.type; }
+    public int GetItemType() { return this.type; }
     public void SetType(int value) { this.type = value; }
-    public int Feature09() { return this.color; }
+    public int GetColor() { return this.color; }
     public void SetColor(int value) { this.color = value; }
-    public decimal Feature12() { return this.amount; }
+    public decimal GetAmount() { return this.amount; }
     public void SetAmount(decimal value) { this.amount = value; }
-    public int FeatureExtra2() { return this.group; }
+    public int GetGroup() { return this.group; }
     public void SetGroup(int value) { this.group = value; }
-    public int FeatureExtra3() { return this.retries; }
+    public int GetRetries() { return this.retries; }
     public void SetRetries(int value) { this.retries = value; }
-    public int Feature04() { return this.count; }
-    public void SetAmount(int value) { this.count = value; }
-    public int Feature14() { return this.offset; }
+    public int GetCount() { return this.count; }
+    public void SetCount(int value) { this.count = value; }
+    public int GetOffset() { return this.offset; }
     public void SetOffset(int value) { this.offset = value; }
-    public int Feature17() { return this.threshold; }
+    public int GetThreshold() { return this.threshold; }
     public void SetThreshold(int value) { this.threshold = value; }
-    public int Feature08() { return this.channel; }
+    public int GetChannel() { return this.channel; }
     public void SetChannel(int value) { this.channel = value; }
-    public int Feature05() { return this.mode; }
+    public int GetMode() { return this.mode; }
     public void SetMode(int value) { this.mode = value; }
-    public int Feature06() { return this.level; }
+    public int GetLevel() { return this.level; }
     public void SetLevel(int value) { this.level = value; }
-    public int Feature15() { return this.timeout; }
+    public int GetTimeout() { return this.timeout; }
     public void SetTimeout(int value) { this.timeout = value; }
 }
 
@@ -85,7 +85,7 @@ public sealed class NamedEntry
     /// <summary>
     /// The ID that stands for no entry.
     /// </summary>
-    public static int GetMaxValue()
+    public static int NoneId()
     {
         return 0;
     }
@@ -121,20 +121,20 @@ public sealed class AnalogAddressEntry
     /// <summary>
     /// The ID that stands for no address.
     /// </summary>
-    public static int tc()
+    public static int NoneId()
     {
         return 0;
     }
 
     public SignalTypes GetSignalType() { return this.signalType; }
     public void SetType(SignalTypes value) { this.signalType = value; }
-    public int __n0aabb5dedd27e045c09d86f1() { return this.dataUnit; }
+    public int GetDataUnit() { return this.dataUnit; }
     public void SetDataUnit(int value) { this.dataUnit = value; }
-    public int __ncea283901578039daa81f248() { return this.dataType; }
+    public int GetDataType() { return this.dataType; }
     public void SetDataType(int value) { this.dataType = value; }
-    public CallTypes czh() { return this.callType; }
+    public CallTypes GetCallType() { return this.callType; }
     public void SetCallType(CallTypes value) { this.callType = value; }
-    public int te() { return this.msduType; }
+    public int GetMsduType() { return this.msduType; }
     public void SetMsduType(int value) { this.msduType = value; }
 }
 
@@ -151,13 +151,13 @@ public sealed class CurveItem
     /// <summary>
     /// The ID that stands for no group.
     /// </summary>
-    public static int cdv()
+    public static int NoneId()
     {
         return 0;
     }
 
     public void AddValue(int value) { this.values.Add(value); }
-    public int dgc() { return this.values.Count; }
+    public int Count() { return this.values.Count; }
     public int this[int index] { get { return this.values[index]; } }
 }
 
@@ -178,7 +178,7 @@ public sealed class OptionItem
     /// <summary>
     /// The choice of none.
     /// </summary>
-    public static OptionItem aph()
+    public static OptionItem None()
     {
         return new OptionItem(0, "0");
     }
@@ -186,7 +186,7 @@ public sealed class OptionItem
     /// <summary>
     /// The choice of the selected one.
     /// </summary>
-    public static OptionItem api()
+    public static OptionItem Selected()
     {
         return new OptionItem(1, "1");
     }

@@ -56,12 +56,12 @@ public sealed class LevelEntry
     private int callNumber;
     private OneTouchCallTypes callType;
 
-    public int are() { return this.call; }
+    public int Call() { return this.call; }
     public void SetCall(int value) { this.call = value; }
-    public int arf() { return this.callNumber; }
+    public int CallNumber() { return this.callNumber; }
     public void SetCallNumber(int value) { this.callNumber = value; }
-    public OneTouchCallTypes dct() { return this.callType; }
-    public void SetCall(OneTouchCallTypes value) { this.callType = value; }
+    public OneTouchCallTypes CallType() { return this.callType; }
+    public void SetCallType(OneTouchCallTypes value) { this.callType = value; }
 }
 
 /// <summary>
@@ -107,7 +107,7 @@ public sealed class TextCatalog
 {
     private List<ShortMessageEntry> entries = new List<ShortMessageEntry>();
 
-    public List<ShortMessageEntry> des() { return this.entries; }
+    public List<ShortMessageEntry> Entries() { return this.entries; }
 
     public ShortMessageEntry GetEntry(int id)
     {
@@ -127,17 +127,17 @@ public sealed class SpeedSettings
     private int highLevel;
     private int defaultLevel;
 
-    public int Value1() { return this.level; }
+    public int Level() { return this.level; }
     public void SetLevel(int value) { this.level = value; }
-    public int Value2() { return this.step; }
+    public int Step() { return this.step; }
     public void SetStep(int value) { this.step = value; }
     public string Text() { return this.text; }
-    public void SetLevel(string value) { this.text = value; }
-    public int Value3() { return this.lowLevel; }
+    public void SetText(string value) { this.text = value; }
+    public int LowLevel() { return this.lowLevel; }
     public void SetLowLevel(int value) { this.lowLevel = value; }
-    public int Value4() { return this.highLevel; }
+    public int HighLevel() { return this.highLevel; }
     public void SetHighLevel(int value) { this.highLevel = value; }
-    public int Value5() { return this.defaultLevel; }
+    public int DefaultLevel() { return this.defaultLevel; }
     public void SetDefaultLevel(int value) { this.defaultLevel = value; }
 }
 
@@ -153,17 +153,17 @@ public sealed class ItemCatalog
     private List<CatalogItem> items = new List<CatalogItem>();
     private List<NamedEntry> entries = new List<NamedEntry>();
 
-    public bool Flag1() { return this.readOnly; }
+    public bool IsReadOnly() { return this.readOnly; }
     public void SetReadOnly(bool value) { this.readOnly = value; }
-    public bool Flag2() { return this.disposed; }
+    public bool IsDisposed() { return this.disposed; }
     public void SetDisposed(bool value) { this.disposed = value; }
-    public bool Flag3() { return this.lockState; }
+    public bool LockState() { return this.lockState; }
     public void SetLockState(bool value) { this.lockState = value; }
     public int LockLevel() { return this.lockLevel; }
-    public void SetLockState(int value) { this.lockLevel = value; }
+    public void SetLockLevel(int value) { this.lockLevel = value; }
 
-    public List<CatalogItem> dgi() { return this.items; }
-    public List<NamedEntry> dgk() { return this.entries; }
+    public List<CatalogItem> MdcItems() { return this.items; }
+    public List<NamedEntry> RedAlerts() { return this.entries; }
 
     public CatalogItem FindItem(int id) { return this.items.Find(e => e.ID == id); }
     public void Add(CatalogItem item) { this.items.Add(item); }
@@ -179,8 +179,8 @@ public sealed class SignalRepository
     private List<AnalogAddressEntry> analog = new List<AnalogAddressEntry>();
     private List<AnalogAddressEntry> digital = new List<AnalogAddressEntry>();
 
-    public List<AnalogAddressEntry> dbn() { return this.analog; }
-    public List<AnalogAddressEntry> dbp() { return this.digital; }
+    public List<AnalogAddressEntry> AnalogAddresses() { return this.analog; }
+    public List<AnalogAddressEntry> DigitalAddresses() { return this.digital; }
 
     private List<AnalogAddressEntry> ListOf(SignalTypes type)
     {
@@ -216,7 +216,7 @@ public sealed class ModuleCollection
 {
     private List<CurveItem> items = new List<CurveItem>();
 
-    public List<CurveItem> cxv() { return this.items; }
+    public List<CurveItem> Items() { return this.items; }
     public CurveItem Find(int id) { return this.items.Find(e => e.ID == id); }
     public void Add(CurveItem item) { this.items.Add(item); }
 }
@@ -266,25 +266,25 @@ public sealed class ItemRegistry
     private int limit;
     private bool enabled;
 
-    public int bhm() { return this.limit; }
+    public int Limit() { return this.limit; }
     public void SetLimit(int value) { this.limit = value; }
-    public bool ddn() { return this.enabled; }
+    public bool Enabled() { return this.enabled; }
     public void SetEnabled(bool value) { this.enabled = value; }
 }
 
 /// <summary>
 /// The scan lists.
 /// </summary>
-public sealed class ci
+public sealed class ScanListCollection
 {
     private List<DeviceProfile> lists = new List<DeviceProfile>();
 
-    public List<DeviceProfile> dby() { return this.lists; }
+    public List<DeviceProfile> Lists() { return this.lists; }
 
     /// <summary>
     /// The number of codes a scan list may hold.
     /// </summary>
-    public int dbx()
+    public int MaxCodes()
     {
         return 16;
     }
@@ -292,7 +292,7 @@ public sealed class ci
     /// <summary>
     /// Whether a scan list already has the name.
     /// </summary>
-    public bool akw(string name)
+    public bool HasName(string name)
     {
         return this.lists.Exists(e => e.Name == name);
     }

@@ -15,59 +15,59 @@ public sealed class FeatureFlags {
         return false;
     }
 
-    public bool IsFeature04() {
+    public bool HasCount() {
         return false;
     }
 
-    public bool IsFeature05() {
+    public bool HasMode() {
         return false;
     }
 
-    public bool IsFeature06() {
+    public bool HasLevel() {
         return false;
     }
 
-    public bool IsFeature07() {
+    public bool HasRetries() {
         return false;
     }
 
-    public bool IsFeature08() {
+    public bool HasChannel() {
         return false;
     }
 
-    public bool IsFeature09() {
+    public bool HasColor() {
         return false;
     }
 
-    public bool IsFeature10() {
+    public bool HasType() {
         return false;
     }
 
-    public bool IsFeature11() {
+    public bool HasSlot() {
         return false;
     }
 
-    public bool IsFeature12() {
+    public bool HasAmount() {
         return false;
     }
 
-    public bool IsFeature13() {
+    public bool HasPriority() {
         return false;
     }
 
-    public bool IsFeature14() {
+    public bool HasOffset() {
         return false;
     }
 
-    public bool IsFeature15() {
+    public bool HasTimeout() {
         return false;
     }
 
-    public bool IsFeature16() {
+    public bool HasGroup() {
         return false;
     }
 
-    public bool IsFeature17() {
+    public bool HasThreshold() {
         return false;
     }
 

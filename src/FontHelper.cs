@@ -6,18 +6,18 @@ internal static class FontHelper
 {
     private static Font font;
 
-    public static Font cww()
+    public static Font DefaultFont()
     {
         return font ?? (font = SystemFonts.MessageBoxFont ?? Control.DefaultFont);
     }
 
     /// <summary>Sets the default font on the controls and all they hold.</summary>
-    public static void cww(Control.ControlCollection controls)
+    public static void ApplyDefaultFont(Control.ControlCollection controls)
     {
         foreach (Control control in controls)
         {
-            control.Font = cww();
-            cww(control.Controls);
+            control.Font = DefaultFont();
+            ApplyDefaultFont(control.Controls);
         }
     }
 }

@@ -74,7 +74,7 @@ internal static class KeyStore
             {
                 ShortMessageEntry read = Fill(new ShortMessageEntry(), data);
                 ShortMessageEntry item = p.ShortMessages().GetEntry(read.ID);
-                if (item == null) p.ShortMessages().des().Add(read); else Fill(item, data);
+                if (item == null) p.ShortMessages().Entries().Add(read); else Fill(item, data);
             }
             else if (address == p.RxGroupAddress())
             {
@@ -91,8 +91,8 @@ internal static class KeyStore
             else if (address == p.ScanAddress())
             {
                 DeviceProfile read = Fill(new DeviceProfile(), data);
-                read.SetProfile(p.ScanLists());
-                p.ScanLists().dby().Add(read);
+                read.SetScanLists(p.ScanLists());
+                p.ScanLists().Lists().Add(read);
             }
             else return false;
             return true;

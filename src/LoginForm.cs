@@ -122,10 +122,10 @@ public sealed class LoginForm : Form
         {
             // Controls are refreshed only when the helper's font differs from the form's; any
             // failure leaves the designer font in place.
-            Font _font = FontHelper.cww();
+            Font _font = FontHelper.DefaultFont();
             if (_font != this.Font)
             {
-                FontHelper.cww(this.Controls);
+                FontHelper.ApplyDefaultFont(this.Controls);
             }
         }
         catch
@@ -157,7 +157,7 @@ public sealed class LoginForm : Form
         }
         if (m_Document == null)
         {
-            ErrorReporter.arg(this, DeviceFinder.cdy(5648));
+            ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5648));
             Close();
             return;
         }
@@ -210,11 +210,11 @@ public sealed class LoginForm : Form
             switch (Mode)
             {
                 case ConnectionMode.PASSWORD:
-                    Text = DeviceFinder.cdy(4864);
+                    Text = DeviceFinder.GetText(4864);
                     m_CounterPanel.SetVisibility(false);
                     break;
                 case ConnectionMode.SETPASSWORD:
-                    Text = DeviceFinder.cdy(4865);
+                    Text = DeviceFinder.GetText(4865);
                     m_CounterPanel.Visible = false;
                     break;
                 // An unsupported mode shuts the dialog at once.
@@ -225,14 +225,14 @@ public sealed class LoginForm : Form
 
             if (Settings.Default.Compatible)
             {
-                Text += String.Format(" - [{0}]", DeviceFinder.cdy(542));
+                Text += String.Format(" - [{0}]", DeviceFinder.GetText(542));
             }
 
-            PasswordLabel.Text = DeviceFinder.cdy(4866);
-            m_StatusText = DeviceFinder.cdy(4867);
-            m_PasswordPrompt = DeviceFinder.cdy(4868);
-            OkButton.Text = DeviceFinder.cdy(5120);
-            CancelBtn.Text = DeviceFinder.cdy(5121);
+            PasswordLabel.Text = DeviceFinder.GetText(4866);
+            m_StatusText = DeviceFinder.GetText(4867);
+            m_PasswordPrompt = DeviceFinder.GetText(4868);
+            OkButton.Text = DeviceFinder.GetText(5120);
+            CancelBtn.Text = DeviceFinder.GetText(5121);
 
             ResumeLayout(false);
             PerformLayout();
@@ -259,7 +259,7 @@ public sealed class LoginForm : Form
                 {
                     if (string.IsNullOrEmpty(m_CounterPanel.GetSelectedValue()))
                     {
-                        ErrorReporter.arg(this, DeviceFinder.cdy(5710));
+                        ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5710));
                         return;
                     }
                     m_Document.GetDocument().Project().Identity().SetDescription(m_CounterPanel.GetSelectedValue());
@@ -268,7 +268,7 @@ public sealed class LoginForm : Form
                 {
                     if (string.IsNullOrEmpty(m_CounterPanel.GetValueText()))
                     {
-                        ErrorReporter.arg(this, DeviceFinder.cdy(5710));
+                        ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5710));
                         return;
                     }
                     m_Document.GetDocument().Project().Identity().SetDescription(m_CounterPanel.GetValueText());
@@ -289,8 +289,8 @@ public sealed class LoginForm : Form
                 {
                     if (m_BackgroundWorker != null && !m_BackgroundWorker.IsBusy)
                     {
-                        ConsoleLog.bfr();
-                        ConsoleLog.bfp();
+                        ConsoleLog.WriteSeparator();
+                        ConsoleLog.WriteTime();
                         Cursor = Cursors.WaitCursor;
                         PasswordTextBox.Enabled = false;
                         CancelBtn.Enabled = false;
@@ -302,17 +302,17 @@ public sealed class LoginForm : Form
                         m_BackgroundWorker.RunWorkerAsync();
                         return;
                     }
-                    ErrorReporter.arg(this, DeviceFinder.cdy(5657));
+                    ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5657));
                     CancelBtn.Enabled = true;
                     OkButton.Enabled = true;
                     return;
                 }
-                ErrorReporter.arg(this, DeviceFinder.cdy(5659));
+                ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5659));
                 CancelBtn.Enabled = true;
                 OkButton.Enabled = true;
                 return;
             }
-            ErrorReporter.arg(this, DeviceFinder.cdy(5662));
+            ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5662));
             CancelBtn.Enabled = true;
             OkButton.Enabled = true;
         }
@@ -351,12 +351,12 @@ public sealed class LoginForm : Form
                         _identity = CodeplugProtocol.ReadIdentity(m_Link);
                         if (_identity == null)
                         {
-                            ErrorReporter.arg(this, DeviceFinder.cdy(5638));
+                            ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5638));
                         }
                         else if (!ModelCatalog.ContainsCode(_identity.GetBackend().ModelCode))
                         {
                             CodeplugProtocol.SendAbortCommand(m_Link);
-                            ErrorReporter.arg(this, DeviceFinder.cdy(5668));
+                            ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5668));
                             return;
                         }
                         else if (Mode == ConnectionMode.SETPASSWORD)
@@ -374,24 +374,24 @@ public sealed class LoginForm : Form
                             else
                             {
                                 CodeplugProtocol.SendAbortCommand(m_Link);
-                                ErrorReporter.arg(this, DeviceFinder.cdy(5668));
+                                ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5668));
                             }
                         }
                     }
                     else
                     {
-                        ErrorReporter.arg(this, DeviceFinder.cdy(5637));
+                        ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5637));
                     }
                 }
             }
             else
             {
-                ErrorReporter.arg(this, DeviceFinder.cdy(5659));
+                ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5659));
             }
         }
         catch
         {
-            ErrorReporter.arg(this, DeviceFinder.cdy(5673), DeviceFinder.cdy(5674));
+            ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5673), DeviceFinder.GetText(5674));
         }
         finally
         {
@@ -416,7 +416,7 @@ public sealed class LoginForm : Form
             {
                 if (!CodeplugProtocol.WriteAllSections(this, m_Document.GetDocument(), _identity, m_Link, false))
                 {
-                    ErrorReporter.arg(this, DeviceFinder.cdy(5633));
+                    ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5633));
                 }
                 else
                 {
@@ -426,12 +426,12 @@ public sealed class LoginForm : Form
             else
             {
                 CodeplugProtocol.SendAbortCommand(m_Link);
-                ErrorReporter.arg(this, DeviceFinder.cdy(5665));
+                ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5665));
             }
         }
         catch (Exception _x)
         {
-            ErrorReporter.arg(this, string.Concat(_x.ToString(), DeviceFinder.cdy(5673)), DeviceFinder.cdy(5675));
+            ErrorReporter.ShowMessage(this, string.Concat(_x.ToString(), DeviceFinder.GetText(5673)), DeviceFinder.GetText(5675));
         }
         return false;
     }
@@ -445,10 +445,10 @@ public sealed class LoginForm : Form
         try
         {
             ModelDescriptor _model = _identity.GetBackend();
-            if (!_model.cxt(_identity.GetRange().czt(), _identity.GetRange().uh()))
+            if (!_model.HasBand(_identity.GetRange().Lower(), _identity.GetRange().Upper()))
             {
                 CodeplugProtocol.SendAbortCommand(m_Link);
-                ErrorReporter.arg(this, DeviceFinder.cdy(5665));
+                ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5665));
                 return false;
             }
 
@@ -468,44 +468,44 @@ public sealed class LoginForm : Form
             SaveOptions _options = m_Config.Project().CreateSaveOptions(_identity.GetRange());
             // The three product kinds replace the identity with the matching catalogue group and
             // write the kind back. Other kinds keep the identity read from the radio.
-            if (m_Config.Project().Identity().GetRange().Equals(ProductKinds.akg()))
+            if (m_Config.Project().Identity().GetRange().Equals(ProductKinds.Band400To480()))
             {
-                _options.__n7bd91ee1bc6c22f0eba1c52e().SetName(ModelCatalog.GetFirstGroup().ProductName);
-                _options.__n7bd91ee1bc6c22f0eba1c52e(new DeviceIdentity(ModelCatalog.GetFirstGroup()));
-                _options.__n7bd91ee1bc6c22f0eba1c52e().SetRange(ProductKinds.akg());
+                _options.Identity().SetName(ModelCatalog.GetFirstGroup().ProductName);
+                _options.SetIdentity(new DeviceIdentity(ModelCatalog.GetFirstGroup()));
+                _options.Identity().SetRange(ProductKinds.Band400To480());
             }
-            else if (m_Config.Project().Identity().GetRange().Equals(ProductKinds.akk()))
+            else if (m_Config.Project().Identity().GetRange().Equals(ProductKinds.Band450To520()))
             {
-                _options.__n7bd91ee1bc6c22f0eba1c52e().SetName(ModelCatalog.GetSecondGroup().ProductName);
-                _options.__n7bd91ee1bc6c22f0eba1c52e(new DeviceIdentity(ModelCatalog.GetSecondGroup()));
-                _options.__n7bd91ee1bc6c22f0eba1c52e().SetRange(ProductKinds.akk());
+                _options.Identity().SetName(ModelCatalog.GetSecondGroup().ProductName);
+                _options.SetIdentity(new DeviceIdentity(ModelCatalog.GetSecondGroup()));
+                _options.Identity().SetRange(ProductKinds.Band450To520());
             }
-            else if (m_Config.Project().Identity().GetRange().Equals(ProductKinds.akj()))
+            else if (m_Config.Project().Identity().GetRange().Equals(ProductKinds.Band350To400()))
             {
-                _options.__n7bd91ee1bc6c22f0eba1c52e().SetName(ModelCatalog.GetThirdGroup().ProductName);
-                _options.__n7bd91ee1bc6c22f0eba1c52e(new DeviceIdentity(ModelCatalog.GetThirdGroup()));
-                _options.__n7bd91ee1bc6c22f0eba1c52e().SetRange(ProductKinds.akj());
+                _options.Identity().SetName(ModelCatalog.GetThirdGroup().ProductName);
+                _options.SetIdentity(new DeviceIdentity(ModelCatalog.GetThirdGroup()));
+                _options.Identity().SetRange(ProductKinds.Band350To400());
             }
 
             // These run after the group swap, so the radio's own values and password override the
             // catalogue defaults.
-            _options.__n7bd91ee1bc6c22f0eba1c52e().SetFallbackRange(_identity.GetFallbackRange());
-            _options.__n7bd91ee1bc6c22f0eba1c52e().SetPassword(m_Password);
-            _options.__n7bd91ee1bc6c22f0eba1c52e().SetRange(_identity.GetRange());
+            _options.Identity().SetFallbackRange(_identity.GetFallbackRange());
+            _options.Identity().SetPassword(m_Password);
+            _options.Identity().SetRange(_identity.GetRange());
 
             string _serial;
             // Settings are written only after the serial number reads back; otherwise an error is
             // reported and false returned.
             if (CodeplugProtocol.TryReadSerialNumber(m_Link, out _serial, true))
             {
-                _options.__n7bd91ee1bc6c22f0eba1c52e().SetSerial(_serial);
+                _options.Identity().SetSerial(_serial);
                 return CodeplugProtocol.ReadDeviceSettings(this, m_Config, _options, m_Link);
             }
-            ErrorReporter.arg(this, DeviceFinder.cdy(5667));
+            ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5667));
         }
         catch
         {
-            ErrorReporter.arg(this, DeviceFinder.cdy(5673), DeviceFinder.cdy(5676));
+            ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5673), DeviceFinder.GetText(5676));
         }
         return false;
     }
@@ -536,15 +536,15 @@ public sealed class LoginForm : Form
                         string _serial;
                         if (CodeplugProtocol.TryReadSerialNumber(m_Link, out _serial, true))
                         {
-                            _options.__n7bd91ee1bc6c22f0eba1c52e().SetSerial(_serial);
+                            _options.Identity().SetSerial(_serial);
                             if (CodeplugProtocol.ReadDeviceSettingsOnce(this, m_Config, _options, m_Link))
                             {
-                                m_CounterPanel.SetValueText(_options.__n7bd91ee1bc6c22f0eba1c52e().GetDescription());
+                                m_CounterPanel.SetValueText(_options.Identity().GetDescription());
                             }
                         }
                         else
                         {
-                            ErrorReporter.arg(this, DeviceFinder.cdy(5667));
+                            ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5667));
                         }
                     }
                 }
@@ -552,7 +552,7 @@ public sealed class LoginForm : Form
         }
         catch
         {
-            ErrorReporter.arg(this, DeviceFinder.cdy(5673), DeviceFinder.cdy(5676));
+            ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5673), DeviceFinder.GetText(5676));
         }
         return false;
     }

@@ -26,7 +26,7 @@ public sealed class MainForm : Form
         {
             string message;
             if (!ProjectFile.ImportProjectFile(this, out message))
-                ErrorReporter.arg(this, message);
+                ErrorReporter.ShowMessage(this, message);
         });
         fileMenu.DropDownItems.Add("&Export...", null, (s, e) => ProjectFile.ExportActiveMdiChild(this));
         fileMenu.DropDownItems.Add(new ToolStripSeparator());
@@ -71,7 +71,7 @@ public sealed class MainForm : Form
                 return;
             if (!LicenseValidator.CheckLicense())
             {
-                ErrorReporter.arg(this, DeviceFinder.cdy(5662));
+                ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5662));
                 return;
             }
             string password;
@@ -83,7 +83,7 @@ public sealed class MainForm : Form
             }
             if (!CodeplugProtocol.OpenSerialPort(out link))
             {
-                ErrorReporter.arg(this, DeviceFinder.cdy(5659));
+                ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5659));
                 return;
             }
             byte[] image = File.ReadAllBytes(dialog.FileName);
@@ -97,7 +97,7 @@ public sealed class MainForm : Form
             {
                 link.IsReady();
                 if (e.Error != null || !(bool)e.Result)
-                    ErrorReporter.arg(this, DeviceFinder.cdy(5673));
+                    ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5673));
             };
             worker.RunWorkerAsync();
         }

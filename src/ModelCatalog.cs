@@ -25,22 +25,22 @@ public static class ModelCatalog
         string defaultText1 = ResourceStringLoader.LookupString(-833884682);
         string defaultText2 = ResourceStringLoader.LookupString(-833884729);
         string defaultText3 = ResourceStringLoader.LookupString(-833884716);
-        // Four kinds in the order akg, aki, akk, akl; the fourth model uses the same set and
-        // order.
+        // Four kinds in the order 400-480, 136-174, 450-520, 300-350 MHz; the fourth model uses
+        // the same set and order.
         Dimensions[] defaultKinds = new Dimensions[4];
-        defaultKinds[0] = ProductKinds.akg();
-        defaultKinds[1] = ProductKinds.aki();
-        defaultKinds[2] = ProductKinds.akk();
-        defaultKinds[3] = ProductKinds.akl();
+        defaultKinds[0] = ProductKinds.Band400To480();
+        defaultKinds[1] = ProductKinds.Band136To174();
+        defaultKinds[2] = ProductKinds.Band450To520();
+        defaultKinds[3] = ProductKinds.Band300To350();
         defaultModel = new ModelDescriptor(defaultText1, defaultText2, defaultText3, defaultKinds);
 
         string altText1 = ResourceStringLoader.LookupString(-833885151);
         string altText2 = ResourceStringLoader.LookupString(-833885122);
         string altText3 = ResourceStringLoader.LookupString(-833885169);
-        // This descriptor lists only two kinds, akg and akk.
+        // This descriptor lists only two kinds, 400-480 and 450-520 MHz.
         Dimensions[] altKinds = new Dimensions[2];
-        altKinds[0] = ProductKinds.akg();
-        altKinds[1] = ProductKinds.akk();
+        altKinds[0] = ProductKinds.Band400To480();
+        altKinds[1] = ProductKinds.Band450To520();
         altModel = new ModelDescriptor(altText1, altText2, altText3, altKinds);
 
         // Same three string keys as the alt model, but with four kinds, so the two descriptors
@@ -48,43 +48,43 @@ public static class ModelCatalog
         string firstText1 = ResourceStringLoader.LookupString(-833885151);
         string firstText2 = ResourceStringLoader.LookupString(-833885122);
         string firstText3 = ResourceStringLoader.LookupString(-833885169);
-        // The three groups all share the order akg, akk, akj, aki; they differ in their first and,
-        // for the fourth model, second text.
+        // The three groups all share the order 400-480, 450-520, 350-400, 136-174 MHz; they differ
+        // in their first and, for the fourth model, second text.
         Dimensions[] firstKinds = new Dimensions[4];
-        firstKinds[0] = ProductKinds.akg();
-        firstKinds[1] = ProductKinds.akk();
-        firstKinds[2] = ProductKinds.akj();
-        firstKinds[3] = ProductKinds.aki();
+        firstKinds[0] = ProductKinds.Band400To480();
+        firstKinds[1] = ProductKinds.Band450To520();
+        firstKinds[2] = ProductKinds.Band350To400();
+        firstKinds[3] = ProductKinds.Band136To174();
         firstGroup = new ModelDescriptor(firstText1, firstText2, firstText3, firstKinds);
 
         string secondText1 = ResourceStringLoader.LookupString(-833885160);
         string secondText2 = ResourceStringLoader.LookupString(-833885122);
         string secondText3 = ResourceStringLoader.LookupString(-833885169);
         Dimensions[] secondKinds = new Dimensions[4];
-        secondKinds[0] = ProductKinds.akg();
-        secondKinds[1] = ProductKinds.akk();
-        secondKinds[2] = ProductKinds.akj();
-        secondKinds[3] = ProductKinds.aki();
+        secondKinds[0] = ProductKinds.Band400To480();
+        secondKinds[1] = ProductKinds.Band450To520();
+        secondKinds[2] = ProductKinds.Band350To400();
+        secondKinds[3] = ProductKinds.Band136To174();
         secondGroup = new ModelDescriptor(secondText1, secondText2, secondText3, secondKinds);
 
         string thirdText1 = ResourceStringLoader.LookupString(-833885079);
         string thirdText2 = ResourceStringLoader.LookupString(-833885122);
         string thirdText3 = ResourceStringLoader.LookupString(-833885169);
         Dimensions[] thirdKinds = new Dimensions[4];
-        thirdKinds[0] = ProductKinds.akg();
-        thirdKinds[1] = ProductKinds.akk();
-        thirdKinds[2] = ProductKinds.akj();
-        thirdKinds[3] = ProductKinds.aki();
+        thirdKinds[0] = ProductKinds.Band400To480();
+        thirdKinds[1] = ProductKinds.Band450To520();
+        thirdKinds[2] = ProductKinds.Band350To400();
+        thirdKinds[3] = ProductKinds.Band136To174();
         thirdGroup = new ModelDescriptor(thirdText1, thirdText2, thirdText3, thirdKinds);
 
         string fourthText1 = ResourceStringLoader.LookupString(-833885082);
         string fourthText2 = ResourceStringLoader.LookupString(-833885066);
         string fourthText3 = ResourceStringLoader.LookupString(-833885169);
         Dimensions[] fourthKinds = new Dimensions[4];
-        fourthKinds[0] = ProductKinds.akg();
-        fourthKinds[1] = ProductKinds.aki();
-        fourthKinds[2] = ProductKinds.akk();
-        fourthKinds[3] = ProductKinds.akl();
+        fourthKinds[0] = ProductKinds.Band400To480();
+        fourthKinds[1] = ProductKinds.Band136To174();
+        fourthKinds[2] = ProductKinds.Band450To520();
+        fourthKinds[3] = ProductKinds.Band300To350();
         fourthModel = new ModelDescriptor(fourthText1, fourthText2, fourthText3, fourthKinds);
 
         // Only the groups go into the searchable array; the default, alt and fourth models stay
@@ -102,7 +102,7 @@ public static class ModelCatalog
     {
         // Sorts the shared static array in place on every call, so callers holding it see the new
         // order; concurrent callers would sort the same array at once.
-        System.Array.Sort(groups, new cf());
+        System.Array.Sort(groups, new ModelNameComparer());
         return groups;
     }
 

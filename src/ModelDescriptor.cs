@@ -28,7 +28,7 @@ public sealed class ModelDescriptor
     /// <summary>
     /// Whether one of the model's bands is the band from lower to upper.
     /// </summary>
-    public bool cxt(int lower, int upper)
+    public bool HasBand(int lower, int upper)
     {
         return Array.IndexOf(this.ranges, new Dimensions(lower, upper)) >= 0;
     }
@@ -56,12 +56,12 @@ public sealed class Dimensions
         this.upper = upper;
     }
 
-    public int czt()
+    public int Lower()
     {
         return this.lower;
     }
 
-    public int uh()
+    public int Upper()
     {
         return this.upper;
     }
@@ -74,9 +74,9 @@ public sealed class Dimensions
     /// <summary>
     /// The band used where a document has none.
     /// </summary>
-    public static Dimensions ug()
+    public static Dimensions Default()
     {
-        return ProductKinds.akg();
+        return ProductKinds.Band400To480();
     }
 
     public override bool Equals(object obj)
@@ -101,27 +101,27 @@ public sealed class Dimensions
 /// </summary>
 public static class ProductKinds
 {
-    public static Dimensions akg()
+    public static Dimensions Band400To480()
     {
         return new Dimensions(400, 480);
     }
 
-    public static Dimensions aki()
+    public static Dimensions Band136To174()
     {
         return new Dimensions(136, 174);
     }
 
-    public static Dimensions akj()
+    public static Dimensions Band350To400()
     {
         return new Dimensions(350, 400);
     }
 
-    public static Dimensions akk()
+    public static Dimensions Band450To520()
     {
         return new Dimensions(450, 520);
     }
 
-    public static Dimensions akl()
+    public static Dimensions Band300To350()
     {
         return new Dimensions(300, 350);
     }
@@ -130,7 +130,7 @@ public static class ProductKinds
 /// <summary>
 /// Orders models by product name.
 /// </summary>
-public sealed class cf : IComparer<ModelDescriptor>
+public sealed class ModelNameComparer : IComparer<ModelDescriptor>
 {
     public int Compare(ModelDescriptor x, ModelDescriptor y)
     {

@@ -62,13 +62,13 @@ public sealed class ModelSelectionForm : System.Windows.Forms.Form {
         try {
             // Nothing to do when the form already uses the default font. Any failure here is
             // swallowed so the dialog still opens.
-            if(this.Font == FontHelper.cww()) {
+            if(this.Font == FontHelper.DefaultFont()) {
                 return;
             }
 
             System.Windows.Forms.Control.ControlCollection c = this.Controls;
 
-            FontHelper.cww(c);
+            FontHelper.ApplyDefaultFont(c);
         } catch { }
     }
 
@@ -89,15 +89,15 @@ public sealed class ModelSelectionForm : System.Windows.Forms.Form {
         this.SuspendLayout();
 
         if(this.isAdding) {
-            this.Text = DeviceFinder.cdy(4608);
+            this.Text = DeviceFinder.GetText(4608);
         } else {
-            this.Text = DeviceFinder.cdy(4611);
+            this.Text = DeviceFinder.GetText(4611);
         }
 
-        this.modelLabel.Text = DeviceFinder.cdy(4609);
-        this.rangeLabel.Text = DeviceFinder.cdy(4610);
-        this.okButton.Text = DeviceFinder.cdy(5120);
-        this.cancelButton.Text = DeviceFinder.cdy(5121);
+        this.modelLabel.Text = DeviceFinder.GetText(4609);
+        this.rangeLabel.Text = DeviceFinder.GetText(4610);
+        this.okButton.Text = DeviceFinder.GetText(5120);
+        this.cancelButton.Text = DeviceFinder.GetText(5121);
 
         this.ResumeLayout(false);
         this.PerformLayout();
@@ -195,7 +195,7 @@ public sealed class ModelSelectionForm : System.Windows.Forms.Form {
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.Close();
         } else {
-            ErrorReporter.arg(this, DeviceFinder.cdy(5656));
+            ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5656));
         }
     }
 

@@ -106,10 +106,10 @@ public sealed class PasswordDialog : Form
                 // Layout is suspended so the four caption changes cause a single relayout instead
                 // of one per change.
                 this.SuspendLayout();
-                this.Text = DeviceFinder.cdy( 5677 );
-                this.passwordLabel.Text = DeviceFinder.cdy( 4866 );
-                this.okBt.Text = DeviceFinder.cdy( 5120 );
-                this.canselBt.Text = DeviceFinder.cdy( 5121 );
+                this.Text = DeviceFinder.GetText( 5677 );
+                this.passwordLabel.Text = DeviceFinder.GetText( 4866 );
+                this.okBt.Text = DeviceFinder.GetText( 5120 );
+                this.canselBt.Text = DeviceFinder.GetText( 5121 );
                 this.ResumeLayout( false );
                 this.PerformLayout();
             }

@@ -15,8 +15,8 @@ public partial class ProgressForm : Form
     private void WaitForSelfTestForm_Load(object sender, EventArgs e)
     {
         // Overwrites the designer placeholder texts with localised strings at load time.
-        this.Text = DeviceFinder.cdy(1822);
-        this.buttonCheck.Text = DeviceFinder.cdy(1822);
+        this.Text = DeviceFinder.GetText(1822);
+        this.buttonCheck.Text = DeviceFinder.GetText(1822);
     }
 
     /// <summary>
@@ -42,7 +42,7 @@ public partial class ProgressForm : Form
                         failureCount++;
                         if (failureCount > 5)
                         {
-                            ErrorReporter.arg(this, DeviceFinder.cdy(5445));
+                            ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5445));
                             return;
                         }
                         Thread.Sleep(1000);
@@ -54,29 +54,29 @@ public partial class ProgressForm : Form
                         if (recv[0] == FieldTags.GreetingReply())
                         {
                             e.Result = true;
-                            ErrorReporter.arg(this, DeviceFinder.cdy(5455));
+                            ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5455));
                         }
                         else
                         {
-                            ErrorReporter.arg(this, DeviceFinder.cdy(5679));
+                            ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5679));
                         }
                     }
                     else
                     {
-                        ErrorReporter.arg(this, DeviceFinder.cdy(5445));
+                        ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5445));
                     }
                 }
             }
             else
             {
-                ErrorReporter.arg(this, DeviceFinder.cdy(5659));
+                ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5659));
             }
         }
         catch
         {
             // Any exception from opening, licence check, greeting or the model check lands here
             // with e.Result left false.
-            ErrorReporter.arg(this, DeviceFinder.cdy(5673), DeviceFinder.cdy(5674));
+            ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5673), DeviceFinder.GetText(5674));
         }
     }
 
@@ -118,12 +118,12 @@ public partial class ProgressForm : Form
             }
             else
             {
-                ErrorReporter.arg(this, DeviceFinder.cdy(5659));
+                ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5659));
             }
         }
         else
         {
-            ErrorReporter.arg(this, DeviceFinder.cdy(5662));
+            ErrorReporter.ShowMessage(this, DeviceFinder.GetText(5662));
         }
     }
 }

@@ -17,7 +17,7 @@ public sealed class ProjectData
     private ModuleCollection rxGroups;
     private ChannelCollection zones;
     private ItemRegistry scanSettings;
-    private ci scanLists;
+    private ScanListCollection scanLists;
     private LegacyFeatureFlags features;
     private DefaultFeatures digitalRules = new DefaultFeatures();
     private FeatureFlagsBase analogRules = new FeatureFlagsBase();
@@ -41,7 +41,7 @@ public sealed class ProjectData
         this.rxGroups = new ModuleCollection();
         this.zones = new ChannelCollection();
         this.scanSettings = new ItemRegistry();
-        this.scanLists = new ci();
+        this.scanLists = new ScanListCollection();
         this.features = new LegacyFeatureFlags();
         if (isNew)
         {
@@ -74,7 +74,7 @@ public sealed class ProjectData
     public FeatureFlagsBase GetAnalogRules() { return this.analogRules; }
     public MixedRules GetMixedRules() { return this.mixedRules; }
     public CapabilityFlags Capabilities() { return this.capabilities; }
-    public List<OptionItem> dat() { return this.options; }
+    public List<OptionItem> Options() { return this.options; }
 
     public ChannelSettingsWriter GeneralSettings() { return this.generalSettings; }
     public DeviceSettings ButtonSettings() { return this.buttonSettings; }
@@ -86,7 +86,7 @@ public sealed class ProjectData
     public ModuleCollection RxGroups() { return this.rxGroups; }
     public ChannelCollection Zones() { return this.zones; }
     public ItemRegistry ScanSettings() { return this.scanSettings; }
-    public ci ScanLists() { return this.scanLists; }
+    public ScanListCollection ScanLists() { return this.scanLists; }
     public LegacyFeatureFlags Features() { return this.features; }
 
     public byte GeneralSettingsAddress() { return (byte)ConfigSection.GeneralSettings; }
@@ -121,7 +121,7 @@ public sealed class ProjectData
     public bool Commit(SaveOptions options)
     {
         this.TryApply(options.Document().Project());
-        this.identity = options.__n7bd91ee1bc6c22f0eba1c52e();
+        this.identity = options.Identity();
         return true;
     }
 

@@ -9,7 +9,7 @@ internal sealed partial class ProjectFile
 	{
 		// message carries text for the caller: message 5680 by default, or 5681 when a section's
 		// version does not match the chosen model.
-		message = DeviceFinder.cdy(5680);
+		message = DeviceFinder.GetText(5680);
 		if (activeWindow != null && activeWindow.IsMdiContainer)
 		{
 			OpenFileDialog dlg = new OpenFileDialog();
@@ -52,7 +52,7 @@ internal sealed partial class ProjectFile
 				{
 					doc.Load(stream);
 					stream.Dispose();
-					ConsoleLog.bfl(ResourceStringLoader.LookupString(-833889087), ConsoleColor.White);
+					ConsoleLog.Write(ResourceStringLoader.LookupString(-833889087), ConsoleColor.White);
 					// Model code and dimensions come from the file, but they only preselect the
 					// dialog. The project is built from what the user confirms there, and each
 					// section below is read only if that model's features enable it.
@@ -70,28 +70,28 @@ internal sealed partial class ProjectFile
 								newUnit.Project().GeneralSettings().ProductPassword = password;
 								if (!ReadChannelSettings(ref doc, newUnit.Project().GeneralSettings(), new ChannelCapabilities(), newUnit.Project().GeneralSettingsAddress()))
 								{
-									ConsoleLog.bfl(ResourceStringLoader.LookupString(-833889068));
+									ConsoleLog.Write(ResourceStringLoader.LookupString(-833889068));
 									return false;
 								}
 							}
 							if (!LoadDeviceSettings(ref doc, newUnit.Project().ButtonSettings(), new ProfileOptions(), new FieldSchema(), newUnit.Project().ButtonSettingsAddress()))
 							{
-								ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888449));
+								ConsoleLog.Write(ResourceStringLoader.LookupString(-833888449));
 								return false;
 							}
 							if (newUnit.Project().Features().GpsEnabled() && !LoadLevelValues(ref doc, newUnit.Project().GpsSettings(), new LevelSettings(), newUnit.Project().GpsSettingsAddress()))
 							{
-								ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888505));
+								ConsoleLog.Write(ResourceStringLoader.LookupString(-833888505));
 								return false;
 							}
 							if (!ReadItems(ref doc, newUnit.Project().ScanSettings(), new ItemSet(), newUnit.Project().ScanSettingsAddress()))
 							{
-								ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888404));
+								ConsoleLog.Write(ResourceStringLoader.LookupString(-833888404));
 								return false;
 							}
 							if (!ApplyNodeTexts(ref doc, newUnit.Project().ShortMessages(), new TextSchema(), newUnit.Project().ShortMessageAddress()))
 							{
-								ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888398));
+								ConsoleLog.Write(ResourceStringLoader.LookupString(-833888398));
 								return false;
 							}
 							{
@@ -107,18 +107,18 @@ internal sealed partial class ProjectFile
 									// section.
 									if (newUnit.Project().SignalingSystemAddress().ToString() != verValue)
 									{
-										message = DeviceFinder.cdy(5681);
+										message = DeviceFinder.GetText(5681);
 										return false;
 									}
 									LoadBoolOptions(signalingNode, newUnit.Project().SignalingSystem(), new BoolOptions());
 									if (newUnit.Project().Features().DigitalRedAlertEnabled() && !LoadItemEntries(signalingNode, newUnit.Project().SignalingSystem(), new EntryReader(), newUnit.Project().DigitalRedAlertAddress()))
 									{
-										ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888334));
+										ConsoleLog.Write(ResourceStringLoader.LookupString(-833888334));
 										return false;
 									}
 									if (newUnit.Project().Features().MdcEnabled() && !LoadItemCatalog(signalingNode, newUnit.Project().SignalingSystem(), new FeatureFlags(), newUnit.Project().MdcAddress()))
 									{
-										ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888380));
+										ConsoleLog.Write(ResourceStringLoader.LookupString(-833888380));
 										return false;
 									}
 								}
@@ -133,7 +133,7 @@ internal sealed partial class ProjectFile
 										XmlNode analogNode = signalNode.SelectSingleNode(ResourceStringLoader.LookupString(-833888266));
 										if (!ReadSignals(analogNode, newUnit.Project().Signals(), new CallTypeRules(), newUnit.Project().AnalogAddressAddress(), false))
 										{
-											ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888294));
+											ConsoleLog.Write(ResourceStringLoader.LookupString(-833888294));
 											return false;
 										}
 									}
@@ -142,7 +142,7 @@ internal sealed partial class ProjectFile
 										XmlNode digitalNode = signalNode.SelectSingleNode(ResourceStringLoader.LookupString(-833888730));
 										if (!ReadSignals(digitalNode, newUnit.Project().Signals(), new CallTypeRules(), newUnit.Project().DigitalAddressAddress(), true))
 										{
-											ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888755));
+											ConsoleLog.Write(ResourceStringLoader.LookupString(-833888755));
 											return false;
 										}
 									}
@@ -150,7 +150,7 @@ internal sealed partial class ProjectFile
 							}
 							if (!ReadModules(ref doc, newUnit.Project().RxGroups(), newUnit.Project().RxGroupAddress()))
 							{
-								ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888664));
+								ConsoleLog.Write(ResourceStringLoader.LookupString(-833888664));
 								return false;
 							}
 							// Channels are read before the flow section. The flow loop looks
@@ -162,7 +162,7 @@ internal sealed partial class ProjectFile
 								XmlNode channelsNode = channelRoot.SelectSingleNode(ResourceStringLoader.LookupString(-833888646));
 								if (channelsNode != null && !ReadChannels(channelsNode, channelCount, newUnit.Project().Zones(), new ChannelContext()))
 								{
-									ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888703));
+									ConsoleLog.Write(ResourceStringLoader.LookupString(-833888703));
 									return false;
 								}
 							}
@@ -201,7 +201,7 @@ internal sealed partial class ProjectFile
 							}
 							if (newUnit.Project().Features().MenuEnabled() && !LoadToggleFlags(ref doc, newUnit.Project().MenuSettings(), new ToggleFeatures(), newUnit.Project().MenuSettingsAddress()))
 							{
-								ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888623));
+								ConsoleLog.Write(ResourceStringLoader.LookupString(-833888623));
 								return false;
 							}
 							{
@@ -215,7 +215,7 @@ internal sealed partial class ProjectFile
 									// section, here checked against ScanAddress().
 									if (newUnit.Project().ScanAddress().ToString() != verValue)
 									{
-										message = DeviceFinder.cdy(5681);
+										message = DeviceFinder.GetText(5681);
 										return false;
 									}
 									string inner = null;
@@ -226,15 +226,15 @@ internal sealed partial class ProjectFile
 										// Scan lists not already in the configuration are
 										// created and added, so the file can extend the list
 										// rather than only update it.
-										DeviceProfile scanList = newUnit.Project().ScanLists().dby().Find(e => e.ID == Convert.ToInt32(inner));
+										DeviceProfile scanList = newUnit.Project().ScanLists().Lists().Find(e => e.ID == Convert.ToInt32(inner));
 										if (scanList == null)
 										{
 											scanList = new DeviceProfile();
-											newUnit.Project().ScanLists().dby().Add(scanList);
+											newUnit.Project().ScanLists().Lists().Add(scanList);
 										}
 										if (!ReadDevice(childNode, scanList, new BaseCapabilities()))
 										{
-											ConsoleLog.bfl(ResourceStringLoader.LookupString(-833888569));
+											ConsoleLog.Write(ResourceStringLoader.LookupString(-833888569));
 											return false;
 										}
 									}
@@ -605,8 +605,8 @@ internal sealed partial class ProjectFile
 			WriteAttribute(w, ResourceStringLoader.LookupString(-833890035), project.Identity().GetBackend().ModelCode);
 			w.WriteEndElement();
 			w.WriteStartElement(ResourceStringLoader.LookupString(-833890019));
-			WriteAttribute(w, ResourceStringLoader.LookupString(-833889952), project.Identity().GetRange().czt().ToString());
-			WriteAttribute(w, ResourceStringLoader.LookupString(-833889922), project.Identity().GetRange().uh().ToString());
+			WriteAttribute(w, ResourceStringLoader.LookupString(-833889952), project.Identity().GetRange().Lower().ToString());
+			WriteAttribute(w, ResourceStringLoader.LookupString(-833889922), project.Identity().GetRange().Upper().ToString());
 			w.WriteEndElement();
 			w.WriteEndElement();
 			bool done = WriteElement(w, project.GeneralSettings(), new ChannelCapabilities(), project.GeneralSettingsAddress())
@@ -623,7 +623,7 @@ internal sealed partial class ProjectFile
 			{
 				w.WriteStartElement(ResourceStringLoader.LookupString(-833902941));
 				WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.DigitalRedAlertAddress().ToString());
-				foreach (NamedEntry entry in project.SignalingSystem().dgk())
+				foreach (NamedEntry entry in project.SignalingSystem().RedAlerts())
 					done = done && WriteRedAlertEntry(w, entry, new EntryReader());
 				w.WriteEndElement();
 			}
@@ -631,7 +631,7 @@ internal sealed partial class ProjectFile
 			{
 				w.WriteStartElement(ResourceStringLoader.LookupString(-833902675));
 				WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.MdcAddress().ToString());
-				foreach (CatalogItem item in project.SignalingSystem().dgi())
+				foreach (CatalogItem item in project.SignalingSystem().MdcItems())
 					done = done && WriteElement(w, item, new FeatureFlags());
 				w.WriteEndElement();
 			}
@@ -641,7 +641,7 @@ internal sealed partial class ProjectFile
 			{
 				w.WriteStartElement(ResourceStringLoader.LookupString(-833888266));
 				WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.AnalogAddressAddress().ToString());
-				foreach (AnalogAddressEntry entry in project.Signals().dbn())
+				foreach (AnalogAddressEntry entry in project.Signals().AnalogAddresses())
 					done = done && WriteAddress(w, entry);
 				w.WriteEndElement();
 			}
@@ -649,14 +649,14 @@ internal sealed partial class ProjectFile
 			{
 				w.WriteStartElement(ResourceStringLoader.LookupString(-833888730));
 				WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.DigitalAddressAddress().ToString());
-				foreach (AnalogAddressEntry entry in project.Signals().dbp())
+				foreach (AnalogAddressEntry entry in project.Signals().DigitalAddresses())
 					done = done && WriteAddress(w, entry);
 				w.WriteEndElement();
 			}
 			w.WriteEndElement();
 			w.WriteStartElement(ResourceStringLoader.LookupString(-833902895));
 			WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.RxGroupAddress().ToString());
-			foreach (CurveItem item in project.RxGroups().cxv())
+			foreach (CurveItem item in project.RxGroups().Items())
 				done = done && WriteRxGroup(w, item);
 			w.WriteEndElement();
 			w.WriteStartElement(ResourceStringLoader.LookupString(-833888646));
@@ -685,7 +685,7 @@ internal sealed partial class ProjectFile
 			w.WriteEndElement();
 			w.WriteStartElement(ResourceStringLoader.LookupString(-833888537));
 			WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.ScanAddress().ToString());
-			foreach (DeviceProfile list in project.ScanLists().dby())
+			foreach (DeviceProfile list in project.ScanLists().Lists())
 				done = done && WriteScanList(w, list, new BaseCapabilities());
 			w.WriteEndElement();
 			w.WriteEndElement();
@@ -725,7 +725,7 @@ internal sealed partial class ProjectFile
 			if (TryExportXml(unit.GetDocument(), out data))
 				SaveProjectFile(owner, data, dlg.FileName);
 			else
-				ErrorReporter.arg(owner, DeviceFinder.cdy(5639));
+				ErrorReporter.ShowMessage(owner, DeviceFinder.GetText(5639));
 		}
 	}
 }

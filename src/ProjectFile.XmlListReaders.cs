@@ -820,7 +820,7 @@ internal sealed partial class ProjectFile
                 if (TryExportProject(mdiChild.GetDocument(), out data))
                     SaveProjectFile(owner, data, mdiChild.GetFileName());
                 else
-                    ErrorReporter.arg(owner, DeviceFinder.cdy(5639));
+                    ErrorReporter.ShowMessage(owner, DeviceFinder.GetText(5639));
             }
         }
     }

@@ -47,13 +47,13 @@ internal sealed partial class ProjectFile
             w.WriteStartElement(ResourceStringLoader.LookupString(-833887570));
             WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), "" + address.ID);
             WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), address.Name.ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833894361), address.__n0aabb5dedd27e045c09d86f1().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833902876), address.__ncea283901578039daa81f248().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833902861), address.czh().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833894361), address.GetDataUnit().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833902876), address.GetDataType().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833902861), address.GetCallType().ToString());
             // The value written two lines above goes out again here, under the key the channel
             // entry writers use for their third value.
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), address.__ncea283901578039daa81f248().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833902912), address.te().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833888626), address.GetDataType().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833902912), address.GetMsduType().ToString());
             w.WriteEndElement(); return true;
         }
         catch (Exception)
@@ -73,10 +73,10 @@ internal sealed partial class ProjectFile
             WriteAttribute(w, ResourceStringLoader.LookupString(-833885957), "" + group.ID);
             WriteAttribute(w, ResourceStringLoader.LookupString(-833885970), group.Name.ToString());
             w.WriteStartElement(ResourceStringLoader.LookupString(-833904329));
-            // dgc() is re-evaluated on every pass. With a count of zero the container element is
+            // Count() is re-evaluated on every pass. With a count of zero the container element is
             // still written, empty. For example, a count of 3 writes group[0], group[1] and group[2] under the
             // same key.
-            for (int i = 0; i < group.dgc(); i++)
+            for (int i = 0; i < group.Count(); i++)
                 WriteAttribute(w, ResourceStringLoader.LookupString(-833904378), group[i].ToString());
             w.WriteEndElement();
             w.WriteEndElement();
@@ -340,9 +340,9 @@ internal sealed partial class ProjectFile
             // A byte formats as 0 to 255 in decimal, so 7 becomes "7".
             WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), version.ToString());
             if (items.HasLimit())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904057), settings.bhm() .ToString());
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904057), settings.Limit() .ToString());
             if (items.HasEnabled())
-                WriteAttribute(w, ResourceStringLoader.LookupString(-833904044), settings.ddn().ToString()) ;
+                WriteAttribute(w, ResourceStringLoader.LookupString(-833904044), settings.Enabled().ToString()) ;
             return true;
         }
         catch (Exception)
@@ -408,9 +408,9 @@ internal sealed partial class ProjectFile
     {
         try
         {
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833889550), level.are().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833903317), level.arf().ToString());
-            WriteAttribute(w, ResourceStringLoader.LookupString(-833889598), level.dct().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833889550), level.Call().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833903317), level.CallNumber().ToString());
+            WriteAttribute(w, ResourceStringLoader.LookupString(-833889598), level.CallType().ToString());
             return true;
         }
         catch(Exception)

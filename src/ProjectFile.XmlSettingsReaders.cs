@@ -169,7 +169,7 @@ internal sealed partial class ProjectFile
                     settings.Levels()[index].SetCall(Convert.ToInt32(GetChildText(memberNodes[index], ResourceStringLoader.LookupString(-833889550))));
                     // Enum.Parse takes the stored text as an enum name or number; text matching
                     // neither throws and ends the load with false.
-                    settings.Levels()[index].SetCall((OneTouchCallTypes)Enum.Parse(typeof(OneTouchCallTypes), GetChildText(memberNodes[index], ResourceStringLoader.LookupString(-833889598))));
+                    settings.Levels()[index].SetCallType((OneTouchCallTypes)Enum.Parse(typeof(OneTouchCallTypes), GetChildText(memberNodes[index], ResourceStringLoader.LookupString(-833889598))));
                     settings.Levels()[index].SetCallNumber(Convert.ToInt32(GetChildText(memberNodes[index], ResourceStringLoader.LookupString(-833903317))));
                 }
             }
@@ -410,7 +410,7 @@ internal sealed partial class ProjectFile
             settings.SetStep(Convert.ToInt32(text));
             // This level is passed as raw text, not converted, and is applied after the numeric
             // level from the first child.
-            settings.SetLevel(GetChildText(section, ResourceStringLoader.LookupString(-833903369)));
+            settings.SetText(GetChildText(section, ResourceStringLoader.LookupString(-833903369)));
             text = GetChildText(section, ResourceStringLoader.LookupString(-833903419));
             settings.SetLowLevel(Convert.ToInt32(text));
             text = GetChildText(section, ResourceStringLoader.LookupString(-833903402));
@@ -449,14 +449,14 @@ internal sealed partial class ProjectFile
             if (options.IsSealed())
             {
                 text = GetChildText(node, ResourceStringLoader.LookupString(-833902745));
-                // The sealed option goes to SetLockState as a boolean, the temporary option below
-                // as a number; when both are enabled the temporary value is applied last.
+                // The sealed option is the lock state, a boolean; the temporary option below is the
+                // lock level, a number.
                 catalog.SetLockState(Convert.ToBoolean(text));
             }
             if (options.IsTemporary())
             {
                 text = GetChildText(node, ResourceStringLoader.LookupString(-833902783));
-                catalog.SetLockState(Convert.ToInt32(text));
+                catalog.SetLockLevel(Convert.ToInt32(text));
             }
             return true;
         }
@@ -502,76 +502,73 @@ internal sealed partial class ProjectFile
                 // The name is set on every item regardless of flags, so each item node needs a
                 // name child.
                 item.Name = GetChildText(itemNode, ResourceStringLoader.LookupString(-833885970));
-                if (flags.IsFeature13())
+                if (flags.HasPriority())
                 {
                     text = GetChildText(itemNode, ResourceStringLoader.LookupString(-833902671));
                     item.SetPriority(Convert.ToInt32(text));
                 }
-                if (flags.IsFeature11())
+                if (flags.HasSlot())
                 {
                     text = GetChildText(itemNode, ResourceStringLoader.LookupString(-833902719));
                     item.SetSlot(Convert.ToInt32(text));
                 }
-                if (flags.IsFeature10())
+                if (flags.HasType())
                 {
                     text = GetChildText(itemNode, ResourceStringLoader.LookupString(-833902698));
                     item.SetType(Convert.ToInt32(text));
                 }
-                if (flags.IsFeature09())
+                if (flags.HasColor())
                 {
                     text = GetChildText(itemNode, ResourceStringLoader.LookupString(-833902595));
                     item.SetColor(Convert.ToInt32(text));
                 }
-                if (flags.IsFeature12())
+                if (flags.HasAmount())
                 {
                     text = GetChildText(itemNode, ResourceStringLoader.LookupString(-833902655));
-                    // The amount may be applied twice: from this child as a decimal, then from
-                    // another child below when that feature is also on, which wins since it runs
-                    // later.
-                    item.SetAmount((Decimal)Convert.ToInt32(text));
+                    item.SetAmount(Convert.ToInt32(text));
                 }
-                if (flags.IsFeature16())
+                if (flags.HasGroup())
                 {
                     text = GetChildText(itemNode, ResourceStringLoader.LookupString(-833903064));
                     item.SetGroup(Convert.ToInt32(text));
                 }
-                if (flags.IsFeature07())
+                if (flags.HasRetries())
                 {
                     text = GetChildText(itemNode, ResourceStringLoader.LookupString(-833903066));
                     item.SetRetries(Convert.ToInt32(text));
                 }
-                if (flags.IsFeature04())
+                if (flags.HasCount())
                 {
                     text = GetChildText(itemNode, ResourceStringLoader.LookupString(-833903092));
-                    item.SetAmount(Convert.ToInt32(text));
+                    item.SetCount(Convert.ToInt32(text));
                 }
-                if (flags.IsFeature14())
+                if (flags.HasOffset())
                 {
                     // This child name is shared with the level section's first value.
                     text = GetChildText(itemNode, ResourceStringLoader.LookupString(-833903379));
                     item.SetOffset(Convert.ToInt32(text));
                 }
-                if (flags.IsFeature17())
+                if (flags.HasThreshold())
                 {
                     text = GetChildText(itemNode, ResourceStringLoader.LookupString(-833903077));
                     item.SetThreshold(Convert.ToInt32(text));
                 }
-                if (flags.IsFeature08())
+                if (flags.HasChannel())
                 {
                     text = GetChildText(itemNode, ResourceStringLoader.LookupString(-833902993));
                     item.SetChannel(Convert.ToInt32(text));
                 }
-                if (flags.IsFeature05())
+                if (flags.HasMode())
                 {
                     text = GetChildText(itemNode, ResourceStringLoader.LookupString(-833902979));
                     item.SetMode(Convert.ToInt32(text));
                 }
-                if (flags.IsFeature06())
+                if (flags.HasLevel())
                 {
                     text = GetChildText(itemNode, ResourceStringLoader.LookupString(-833903027));
                     item.SetLevel(Convert.ToInt32(text));
                 }
-                if (flags.IsFeature15())
+                if (flags.HasTimeout())
                 {
                     text = GetChildText(itemNode, ResourceStringLoader.LookupString(-833903009));
                     item.SetTimeout(Convert.ToInt32(text));

@@ -194,7 +194,7 @@ internal sealed partial class ProjectFile
             // This is the only writer here that logs the exception before reporting failure. The
             // other writers return false silently.
             string error = exc.ToString();
-            ConsoleLog.bfl(error, ConsoleColor.White);
+            ConsoleLog.Write(error, ConsoleColor.White);
             return false;
         }
     }
@@ -377,7 +377,7 @@ internal sealed partial class ProjectFile
         {
             writer.WriteStartElement(ResourceStringLoader.LookupString(-833903298));
             WriteAttribute(writer, ResourceStringLoader.LookupString(-833888328), version.ToString());
-            foreach (ShortMessageEntry entry in catalog.des())
+            foreach (ShortMessageEntry entry in catalog.Entries())
             {
                 writer.WriteStartElement(ResourceStringLoader.LookupString(-833903331));
                 // The attributes of each entry are written by the shared overload, so all entries
@@ -489,15 +489,15 @@ internal sealed partial class ProjectFile
         {
             writer.WriteStartElement(ResourceStringLoader.LookupString(-833903461));
             WriteAttribute(writer, ResourceStringLoader.LookupString(-833888328), version.ToString());
-            WriteAttribute(writer, ResourceStringLoader.LookupString(-833903379), speed.Value1().ToString());
-            WriteAttribute(writer, ResourceStringLoader.LookupString(-833903386), speed.Value2().ToString());
+            WriteAttribute(writer, ResourceStringLoader.LookupString(-833903379), speed.Level().ToString());
+            WriteAttribute(writer, ResourceStringLoader.LookupString(-833903386), speed.Step().ToString());
             // The text value has every occurrence of the looked-up substring stripped before
             // writing, the same way the channel writer treats its text values.
             string text = speed.Text().Replace(ResourceStringLoader.LookupString(-833901453), string.Empty);
             WriteAttribute(writer, ResourceStringLoader.LookupString(-833903369), text);
-            WriteAttribute(writer, ResourceStringLoader.LookupString(-833903419), speed.Value3().ToString());
-            WriteAttribute(writer, ResourceStringLoader.LookupString(-833903402), speed.Value4().ToString());
-            WriteAttribute(writer, ResourceStringLoader.LookupString(-833902809), speed.Value5().ToString());
+            WriteAttribute(writer, ResourceStringLoader.LookupString(-833903419), speed.LowLevel().ToString());
+            WriteAttribute(writer, ResourceStringLoader.LookupString(-833903402), speed.HighLevel().ToString());
+            WriteAttribute(writer, ResourceStringLoader.LookupString(-833902809), speed.DefaultLevel().ToString());
             writer.WriteEndElement();
             return true;
         }
@@ -521,11 +521,11 @@ internal sealed partial class ProjectFile
             // even when none of the four option flags apply.
             WriteAttribute(writer, ResourceStringLoader.LookupString(-833888328), version.ToString());
             if (options.IsReadOnly())
-                WriteAttribute(writer, ResourceStringLoader.LookupString(-833902833), catalog.Flag1().ToString());
+                WriteAttribute(writer, ResourceStringLoader.LookupString(-833902833), catalog.IsReadOnly().ToString());
             if (options.IsDisposed())
-                WriteAttribute(writer, ResourceStringLoader.LookupString(-833902818), catalog.Flag2().ToString());
+                WriteAttribute(writer, ResourceStringLoader.LookupString(-833902818), catalog.IsDisposed().ToString());
             if (options.IsSealed())
-                WriteAttribute(writer, ResourceStringLoader.LookupString(-833902745), catalog.Flag3().ToString());
+                WriteAttribute(writer, ResourceStringLoader.LookupString(-833902745), catalog.LockState().ToString());
             if (options.IsTemporary())
                 WriteAttribute(writer, ResourceStringLoader.LookupString(-833902783), catalog.LockLevel().ToString());
             return true;
@@ -550,34 +550,34 @@ internal sealed partial class ProjectFile
             // When Name is null, calling ToString throws. The method then returns false with the
             // item element still open.
             WriteAttribute(writer, ResourceStringLoader.LookupString(-833885970), item.Name.ToString());
-            if (flags.IsFeature13())
-                WriteAttribute(writer, ResourceStringLoader.LookupString(-833902671), item.Feature13().ToString());
-            if (flags.IsFeature11())
-                WriteAttribute(writer, ResourceStringLoader.LookupString(-833902719), item.FeatureExtra1().ToString());
-            if (flags.IsFeature10())
-                WriteAttribute(writer, ResourceStringLoader.LookupString(-833902698), item.Feature10().ToString());
-            if (flags.IsFeature09())
-                WriteAttribute(writer, ResourceStringLoader.LookupString(-833902595), item.Feature09().ToString());
-            if (flags.IsFeature12())
-                WriteAttribute(writer, ResourceStringLoader.LookupString(-833902655), item.Feature12().ToString());
-            if (flags.IsFeature16())
-                WriteAttribute(writer, ResourceStringLoader.LookupString(-833903064), item.FeatureExtra2().ToString());
-            if (flags.IsFeature07())
-                WriteAttribute(writer, ResourceStringLoader.LookupString(-833903066), item.FeatureExtra3().ToString());
-            if (flags.IsFeature04())
-                WriteAttribute(writer, ResourceStringLoader.LookupString(-833903092), item.Feature04().ToString());
-            if (flags.IsFeature14())
-                WriteAttribute(writer, ResourceStringLoader.LookupString(-833903379), item.Feature14().ToString());
-            if (flags.IsFeature17())
-                WriteAttribute(writer, ResourceStringLoader.LookupString(-833903077), item.Feature17().ToString());
-            if (flags.IsFeature08())
-                WriteAttribute(writer, ResourceStringLoader.LookupString(-833902993), item.Feature08().ToString());
-            if (flags.IsFeature05())
-                WriteAttribute(writer, ResourceStringLoader.LookupString(-833902979), item.Feature05().ToString());
-            if (flags.IsFeature06())
-                WriteAttribute(writer, ResourceStringLoader.LookupString(-833903027), item.Feature06().ToString());
-            if (flags.IsFeature15())
-                WriteAttribute(writer, ResourceStringLoader.LookupString(-833903009), item.Feature15().ToString());
+            if (flags.HasPriority())
+                WriteAttribute(writer, ResourceStringLoader.LookupString(-833902671), item.GetPriority().ToString());
+            if (flags.HasSlot())
+                WriteAttribute(writer, ResourceStringLoader.LookupString(-833902719), item.GetSlot().ToString());
+            if (flags.HasType())
+                WriteAttribute(writer, ResourceStringLoader.LookupString(-833902698), item.GetItemType().ToString());
+            if (flags.HasColor())
+                WriteAttribute(writer, ResourceStringLoader.LookupString(-833902595), item.GetColor().ToString());
+            if (flags.HasAmount())
+                WriteAttribute(writer, ResourceStringLoader.LookupString(-833902655), item.GetAmount().ToString());
+            if (flags.HasGroup())
+                WriteAttribute(writer, ResourceStringLoader.LookupString(-833903064), item.GetGroup().ToString());
+            if (flags.HasRetries())
+                WriteAttribute(writer, ResourceStringLoader.LookupString(-833903066), item.GetRetries().ToString());
+            if (flags.HasCount())
+                WriteAttribute(writer, ResourceStringLoader.LookupString(-833903092), item.GetCount().ToString());
+            if (flags.HasOffset())
+                WriteAttribute(writer, ResourceStringLoader.LookupString(-833903379), item.GetOffset().ToString());
+            if (flags.HasThreshold())
+                WriteAttribute(writer, ResourceStringLoader.LookupString(-833903077), item.GetThreshold().ToString());
+            if (flags.HasChannel())
+                WriteAttribute(writer, ResourceStringLoader.LookupString(-833902993), item.GetChannel().ToString());
+            if (flags.HasMode())
+                WriteAttribute(writer, ResourceStringLoader.LookupString(-833902979), item.GetMode().ToString());
+            if (flags.HasLevel())
+                WriteAttribute(writer, ResourceStringLoader.LookupString(-833903027), item.GetLevel().ToString());
+            if (flags.HasTimeout())
+                WriteAttribute(writer, ResourceStringLoader.LookupString(-833903009), item.GetTimeout().ToString());
             // Closes the item element. A caller writing many items must stop at the first false,
             // because the open element would otherwise swallow the items that follow.
             writer.WriteEndElement();

@@ -134,7 +134,7 @@ internal sealed partial class ProjectFile
 								{
 									//User cancel input
 									Target = null;
-									ConsoleLog.bfl(ResourceStringLoader.LookupString(-833889199));
+									ConsoleLog.Write(ResourceStringLoader.LookupString(-833889199));
 									return false;
 								}
 							}
@@ -273,7 +273,7 @@ internal sealed partial class ProjectFile
 				_records.AddRange(_result);
 
 				//Insert Short Messages
-				foreach (ShortMessageEntry _message in _project.ShortMessages().des())
+				foreach (ShortMessageEntry _message in _project.ShortMessages().Entries())
 				{
 					_result = Serializer.Serialize(_project.ShortMessageAddress(), _message);
 					_result = BlockEncoder.Pack(ConfigSection.ShortMessage, _project.ShortMessageAddress(), _result, 1);
@@ -308,7 +308,7 @@ internal sealed partial class ProjectFile
 				//Insert MDC Information
 				if (Source.Project().Features().MdcEnabled())
 				{
-					foreach (CatalogItem _mdcInfo in _project.SignalingSystem().dgi())
+					foreach (CatalogItem _mdcInfo in _project.SignalingSystem().MdcItems())
 					{
 						_result = Serializer.Serialize(_project.MdcAddress(), _mdcInfo);
 						_result = BlockEncoder.Pack(ConfigSection.MDC, _project.MdcAddress(), _result, 1);
@@ -322,7 +322,7 @@ internal sealed partial class ProjectFile
 				{
 					_section = ConfigSection.DigitalRedAlert;
 					_address = _project.DigitalRedAlertAddress();
-					foreach (NamedEntry _item in _project.SignalingSystem().dgk())
+					foreach (NamedEntry _item in _project.SignalingSystem().RedAlerts())
 					{
 						_result = Serializer.Serialize(_address, _item);
 						// In batch mode, entries are concatenated and written as a single record
@@ -362,7 +362,7 @@ internal sealed partial class ProjectFile
 				//Insert Analog Address
 				if (Source.Project().Features().AnalogAddressEnabled())
 				{
-					foreach (AnalogAddressEntry _item in _project.Signals().dbn())
+					foreach (AnalogAddressEntry _item in _project.Signals().AnalogAddresses())
 					{
 						_result = Serializer.Serialize(_project.AnalogAddressAddress(), _item);
 						_result = BlockEncoder.Pack(ConfigSection.AnalogAddress, _project.AnalogAddressAddress(), _result, 1);
@@ -376,7 +376,7 @@ internal sealed partial class ProjectFile
 				{
 					_section = ConfigSection.DigitalAddress;
 					_address = _project.DigitalAddressAddress();
-					foreach (AnalogAddressEntry _item in _project.Signals().dbp())
+					foreach (AnalogAddressEntry _item in _project.Signals().DigitalAddresses())
 					{
 						_result = Serializer.Serialize(_address, _item);
 						if (BlockMode.Batched)
@@ -411,7 +411,7 @@ internal sealed partial class ProjectFile
 				//Insert Rx Groups
 				_section = ConfigSection.RxGroup;
 				_address = _project.RxGroupAddress();
-				foreach (CurveItem _item in _project.RxGroups().cxv())
+				foreach (CurveItem _item in _project.RxGroups().Items())
 				{
 					_result = Serializer.Serialize(_address, _item);
 					if (BlockMode.Batched)
@@ -526,7 +526,7 @@ internal sealed partial class ProjectFile
 				//Insert Scan
 				_section = ConfigSection.Scan;
 				_address = _project.ScanAddress();
-				foreach (DeviceProfile _item in _project.ScanLists().dby())
+				foreach (DeviceProfile _item in _project.ScanLists().Lists())
 				{
 					_result = Serializer.Serialize(_address, _item);
 					if (BlockMode.Batched)
@@ -775,7 +775,7 @@ internal sealed partial class ProjectFile
 				//if not success 
 				if (!TryActivateOrLoadProject(MainWindow, _data, _filename))
 				{
-					ErrorReporter.arg(MainWindow, DeviceFinder.cdy(5650));
+					ErrorReporter.ShowMessage(MainWindow, DeviceFinder.GetText(5650));
 				}
 			}
 
@@ -828,7 +828,7 @@ internal sealed partial class ProjectFile
 						}
 						else
 						{
-							ConsoleLog.bfl(ResourceStringLoader.LookupString(-833889116));
+							ConsoleLog.Write(ResourceStringLoader.LookupString(-833889116));
 							return false;
 						}
 					}
@@ -842,12 +842,12 @@ internal sealed partial class ProjectFile
 				}
 				else
 				{
-					ConsoleLog.bfl(ResourceStringLoader.LookupString(-833889126));
+					ConsoleLog.Write(ResourceStringLoader.LookupString(-833889126));
 					return false;
 				}
 			}
 		}
-		ConsoleLog.bfl(ResourceStringLoader.LookupString(-833889029));
+		ConsoleLog.Write(ResourceStringLoader.LookupString(-833889029));
 		return false;
 	}
 
@@ -859,7 +859,7 @@ internal sealed partial class ProjectFile
 		}
 		catch
 		{
-			ErrorReporter.arg(MainWindow, DeviceFinder.cdy(5639));
+			ErrorReporter.ShowMessage(MainWindow, DeviceFinder.GetText(5639));
 		}
 	}
 }

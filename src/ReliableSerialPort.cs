@@ -70,7 +70,7 @@ internal sealed class ReliableSerialPort : SerialPort, IRadioLink
         // A size of zero or less reads whatever arrives until a poll shows no growth.
         if (size <= 0)
         {
-            ConsoleLog.bfl(ResourceStringLoader.LookupString(-833898648), ConsoleColor.White);
+            ConsoleLog.Write(ResourceStringLoader.LookupString(-833898648), ConsoleColor.White);
             if (WaitForBytes(1, fixed_size))
             {
                 do
@@ -85,7 +85,7 @@ internal sealed class ReliableSerialPort : SerialPort, IRadioLink
         }
         else
         {
-            ConsoleLog.bfl(string.Format(ResourceStringLoader.LookupString(-833898679), size), ConsoleColor.White);
+            ConsoleLog.Write(string.Format(ResourceStringLoader.LookupString(-833898679), size), ConsoleColor.White);
             if (WaitForBytes(size, fixed_size))
             {
                 count = size;
@@ -100,13 +100,13 @@ internal sealed class ReliableSerialPort : SerialPort, IRadioLink
         {
             data = new byte[count];
             available = Read(data, 0, count);
-            ConsoleLog.bfl(string.Format(ResourceStringLoader.LookupString(-833898667), available, (DateTime.Now - now).TotalMilliseconds), ConsoleColor.White);
+            ConsoleLog.Write(string.Format(ResourceStringLoader.LookupString(-833898667), available, (DateTime.Now - now).TotalMilliseconds), ConsoleColor.White);
             // False when fewer bytes were read than counted, though the buffer is still returned.
             return available == count;
         }
 
         data = null;
-        ConsoleLog.bfl(string.Format(ResourceStringLoader.LookupString(-833898617), (DateTime.Now - now).TotalMilliseconds), ConsoleColor.White);
+        ConsoleLog.Write(string.Format(ResourceStringLoader.LookupString(-833898617), (DateTime.Now - now).TotalMilliseconds), ConsoleColor.White);
         return false;
     }
 
@@ -134,14 +134,14 @@ internal sealed class ReliableSerialPort : SerialPort, IRadioLink
                 tries++;
                 if (tries > maxTries && ReadTimeout != InfiniteTimeout)
                 {
-                    ConsoleLog.bfl(string.Format(ResourceStringLoader.LookupString(-833898509), (DateTime.Now - now).TotalMilliseconds), ConsoleColor.Red);
+                    ConsoleLog.Write(string.Format(ResourceStringLoader.LookupString(-833898509), (DateTime.Now - now).TotalMilliseconds), ConsoleColor.Red);
                     return false;
                 }
 
                 Thread.Sleep(pollInterval);
             }
 
-            ConsoleLog.bfl(string.Format(ResourceStringLoader.LookupString(-833898537), (DateTime.Now - now).TotalMilliseconds, BytesToRead), ConsoleColor.DarkYellow);
+            ConsoleLog.Write(string.Format(ResourceStringLoader.LookupString(-833898537), (DateTime.Now - now).TotalMilliseconds, BytesToRead), ConsoleColor.DarkYellow);
             return true;
         }
     }

@@ -33,8 +33,8 @@ internal static class Serializer
         ModelDescriptor model = identity.GetBackend();
         byte[] code = Encoding.ASCII.GetBytes(model.ModelCode);
         Array.Copy(code, key, Math.Min(8, code.Length));
-        ByteConverter.Convert((short)identity.GetRange().czt()).CopyTo(key, 8);
-        ByteConverter.Convert((short)identity.GetRange().uh()).CopyTo(key, 10);
+        ByteConverter.Convert((short)identity.GetRange().Lower()).CopyTo(key, 8);
+        ByteConverter.Convert((short)identity.GetRange().Upper()).CopyTo(key, 10);
         key[12] = (byte)Array.IndexOf(KeyStore.Models(), model);
         return key;
     }

@@ -194,11 +194,11 @@ public sealed class SignalConfigPanel : UserControl
 
     private Dimensions getDimensions()
     {
-        // With any part of the document chain missing, a default range from Dimensions.ug is used,
+        // With any part of the document chain missing, a default range from Dimensions.Default is used,
         // so the clamping code never dereferences null.
         if (configDocument == null || configDocument.Project() == null || configDocument.Project().Identity() == null)
         {
-            return Dimensions.ug();
+            return Dimensions.Default();
         }
         return configDocument.Project().Identity().GetFallbackRange();
     }
@@ -258,39 +258,39 @@ public sealed class SignalConfigPanel : UserControl
         {
             tableLayoutPanel1.SuspendLayout();
             SuspendLayout();
-            offsetLabel.Text = DeviceFinder.cdy(3598);
-            applyOffsetButton.Text = DeviceFinder.cdy(3599);
-            modeLabel.Text = DeviceFinder.cdy(3663);
-            label18.Text = DeviceFinder.cdy(3618);
-            scanListLabel.Text = DeviceFinder.cdy(3584);
-            checkBox6.Text = DeviceFinder.cdy(3585);
-            label2.Text = DeviceFinder.cdy(3587);
-            label3.Text = DeviceFinder.cdy(3588);
-            label20.Text = DeviceFinder.cdy(3635);
-            label19.Text = DeviceFinder.cdy(3638);
-            checkBox8.Text = DeviceFinder.cdy(3632);
-            checkBox7.Text = DeviceFinder.cdy(3633);
-            checkBox4.Text = DeviceFinder.cdy(3589);
-            checkBox5.Text = DeviceFinder.cdy(3590);
-            checkBox10.Text = DeviceFinder.cdy(3651);
-            checkBox12.Text = DeviceFinder.cdy(3642);
-            checkBox11.Text = DeviceFinder.cdy(3643);
-            checkBox14.Text = DeviceFinder.cdy(3625);
-            label27.Text = DeviceFinder.cdy(3626);
+            offsetLabel.Text = DeviceFinder.GetText(3598);
+            applyOffsetButton.Text = DeviceFinder.GetText(3599);
+            modeLabel.Text = DeviceFinder.GetText(3663);
+            label18.Text = DeviceFinder.GetText(3618);
+            scanListLabel.Text = DeviceFinder.GetText(3584);
+            checkBox6.Text = DeviceFinder.GetText(3585);
+            label2.Text = DeviceFinder.GetText(3587);
+            label3.Text = DeviceFinder.GetText(3588);
+            label20.Text = DeviceFinder.GetText(3635);
+            label19.Text = DeviceFinder.GetText(3638);
+            checkBox8.Text = DeviceFinder.GetText(3632);
+            checkBox7.Text = DeviceFinder.GetText(3633);
+            checkBox4.Text = DeviceFinder.GetText(3589);
+            checkBox5.Text = DeviceFinder.GetText(3590);
+            checkBox10.Text = DeviceFinder.GetText(3651);
+            checkBox12.Text = DeviceFinder.GetText(3642);
+            checkBox11.Text = DeviceFinder.GetText(3643);
+            checkBox14.Text = DeviceFinder.GetText(3625);
+            label27.Text = DeviceFinder.GetText(3626);
             // Items are appended, not replaced. Running localize twice on one instance would
             // duplicate the entries.
-            comboBox19.Items.Add(DeviceFinder.cdy(3627));
-            comboBox19.Items.Add(DeviceFinder.cdy(3628));
-            checkBox17.Text = DeviceFinder.cdy(3657);
-            label28.Text = DeviceFinder.cdy(3660);
-            comboBox20.Items.Add(DeviceFinder.cdy(3659));
-            comboBox20.Items.Add(DeviceFinder.cdy(3661));
-            comboBox20.Items.Add(DeviceFinder.cdy(3656));
-            checkBox15.Text = DeviceFinder.cdy(3670);
-            checkBox16.Text = DeviceFinder.cdy(3671);
-            label32.Text = DeviceFinder.cdy(3672);
-            label33.Text = DeviceFinder.cdy(3673);
-            label34.Text = DeviceFinder.cdy(3674);
+            comboBox19.Items.Add(DeviceFinder.GetText(3627));
+            comboBox19.Items.Add(DeviceFinder.GetText(3628));
+            checkBox17.Text = DeviceFinder.GetText(3657);
+            label28.Text = DeviceFinder.GetText(3660);
+            comboBox20.Items.Add(DeviceFinder.GetText(3659));
+            comboBox20.Items.Add(DeviceFinder.GetText(3661));
+            comboBox20.Items.Add(DeviceFinder.GetText(3656));
+            checkBox15.Text = DeviceFinder.GetText(3670);
+            checkBox16.Text = DeviceFinder.GetText(3671);
+            label32.Text = DeviceFinder.GetText(3672);
+            label33.Text = DeviceFinder.GetText(3673);
+            label34.Text = DeviceFinder.GetText(3674);
             comboBox24.Items.AddRange(new object[]
                 {
                 ResourceStringLoader.LookupString(-833882127),
@@ -298,7 +298,7 @@ public sealed class SignalConfigPanel : UserControl
                 });
             comboBox25.Items.AddRange(new object[]
                 {
-                DeviceFinder.cdy(3629),
+                DeviceFinder.GetText(3629),
                 ResourceStringLoader.LookupString(-833882127),
                 ResourceStringLoader.LookupString(-833882167)
                 });
@@ -309,38 +309,38 @@ public sealed class SignalConfigPanel : UserControl
                 ResourceStringLoader.LookupString(-833882167),
                 ResourceStringLoader.LookupString(-833882175)
                 });
-            label35.Text = DeviceFinder.cdy(3676);
+            label35.Text = DeviceFinder.GetText(3676);
             comboBox27.Items.AddRange(new object[]
                 {
-                DeviceFinder.cdy(3677),
-                DeviceFinder.cdy(3678),
-                DeviceFinder.cdy(3679)
+                DeviceFinder.GetText(3677),
+                DeviceFinder.GetText(3678),
+                DeviceFinder.GetText(3679)
                 });
-            label4.Text = DeviceFinder.cdy(3591);
-            firstFrequencyLabel.Text = DeviceFinder.cdy(3592);
-            firstToneLabel.Text = DeviceFinder.cdy(3640);
-            mdcLabel.Text = DeviceFinder.cdy(3645);
-            label8.Text = DeviceFinder.cdy(3593);
-            receiveGroupLabel.Text = DeviceFinder.cdy(3594);
-            label25.Text = DeviceFinder.cdy(3646);
-            checkBox1.Text = DeviceFinder.cdy(3595);
-            checkBox2.Text = DeviceFinder.cdy(3596);
-            checkBox3.Text = DeviceFinder.cdy(3597);
-            checkBox9.Text = DeviceFinder.cdy(3650);
-            label5.Text = DeviceFinder.cdy(3600);
-            secondFrequencyLabel.Text = DeviceFinder.cdy(3601);
-            secondToneLabel.Text = DeviceFinder.cdy(3641);
-            secondMdcLabel.Text = DeviceFinder.cdy(3645);
-            label10.Text = DeviceFinder.cdy(3602);
-            digitalAddressLabel.Text = DeviceFinder.cdy(3603);
-            redAlertLabel.Text = DeviceFinder.cdy(3604);
-            label13.Text = DeviceFinder.cdy(3605);
-            timeoutLabel.Text = DeviceFinder.cdy(3606);
-            label15.Text = DeviceFinder.cdy(3607);
-            label16.Text = DeviceFinder.cdy(3608);
-            label26.Text = DeviceFinder.cdy(3634);
-            checkBox13.Text = DeviceFinder.cdy(3652);
-            noneName = DeviceFinder.cdy(3609);
+            label4.Text = DeviceFinder.GetText(3591);
+            firstFrequencyLabel.Text = DeviceFinder.GetText(3592);
+            firstToneLabel.Text = DeviceFinder.GetText(3640);
+            mdcLabel.Text = DeviceFinder.GetText(3645);
+            label8.Text = DeviceFinder.GetText(3593);
+            receiveGroupLabel.Text = DeviceFinder.GetText(3594);
+            label25.Text = DeviceFinder.GetText(3646);
+            checkBox1.Text = DeviceFinder.GetText(3595);
+            checkBox2.Text = DeviceFinder.GetText(3596);
+            checkBox3.Text = DeviceFinder.GetText(3597);
+            checkBox9.Text = DeviceFinder.GetText(3650);
+            label5.Text = DeviceFinder.GetText(3600);
+            secondFrequencyLabel.Text = DeviceFinder.GetText(3601);
+            secondToneLabel.Text = DeviceFinder.GetText(3641);
+            secondMdcLabel.Text = DeviceFinder.GetText(3645);
+            label10.Text = DeviceFinder.GetText(3602);
+            digitalAddressLabel.Text = DeviceFinder.GetText(3603);
+            redAlertLabel.Text = DeviceFinder.GetText(3604);
+            label13.Text = DeviceFinder.GetText(3605);
+            timeoutLabel.Text = DeviceFinder.GetText(3606);
+            label15.Text = DeviceFinder.GetText(3607);
+            label16.Text = DeviceFinder.GetText(3608);
+            label26.Text = DeviceFinder.GetText(3634);
+            checkBox13.Text = DeviceFinder.GetText(3652);
+            noneName = DeviceFinder.GetText(3609);
             displayMember = ResourceStringLoader.LookupString(-833885970);
             valueMember = ResourceStringLoader.LookupString(-833885957);
             // SRC devices get only the first two signal modes. The index-to-enum cast in
@@ -349,25 +349,25 @@ public sealed class SignalConfigPanel : UserControl
             {
                 items = new object[]
                 {
-                DeviceFinder.cdy(1322),
-                DeviceFinder.cdy(1323)
+                DeviceFinder.GetText(1322),
+                DeviceFinder.GetText(1323)
                 };
             }
             else
             {
                 items = new object[]
                 {
-                DeviceFinder.cdy(1322),
-                DeviceFinder.cdy(1323),
-                DeviceFinder.cdy(1324),
-                DeviceFinder.cdy(1325)
+                DeviceFinder.GetText(1322),
+                DeviceFinder.GetText(1323),
+                DeviceFinder.GetText(1324),
+                DeviceFinder.GetText(1325)
                 };
             }
             modeComboBox.Items.AddRange(items);
             items = new object[]
             {
-            DeviceFinder.cdy(3619),
-            DeviceFinder.cdy(3620)
+            DeviceFinder.GetText(3619),
+            DeviceFinder.GetText(3620)
             };
             comboBox10.Items.AddRange(items);
             // Placeholder none entries carry a sentinel ID taken from each type. They are added at
@@ -390,20 +390,20 @@ public sealed class SignalConfigPanel : UserControl
                 {
                     items = new object[]
                     {
-                    DeviceFinder.cdy(3636),
-                    DeviceFinder.cdy(3637)
+                    DeviceFinder.GetText(3636),
+                    DeviceFinder.GetText(3637)
                     };
                 }
                 comboBox12.Items.AddRange(items);
             }
             items = new object[]
             {
-            DeviceFinder.cdy(3609),
-            DeviceFinder.cdy(3639)
+            DeviceFinder.GetText(3609),
+            DeviceFinder.GetText(3639)
             };
             comboBox11.Items.AddRange(items);
             noneMdcItem = new CatalogItem();
-            noneMdcItem.ID = CatalogItem.bpl();
+            noneMdcItem.ID = CatalogItem.NoneId();
             noneMdcItem.Name = noneName;
             mdcComboBox.DisplayMember = displayMember;
             mdcComboBox.ValueMember = valueMember;
@@ -411,33 +411,33 @@ public sealed class SignalConfigPanel : UserControl
             secondMdcComboBox.ValueMember = valueMember;
             items = new object[]
             {
-            DeviceFinder.cdy(3610),
-            DeviceFinder.cdy(3611),
-            DeviceFinder.cdy(3612)
+            DeviceFinder.GetText(3610),
+            DeviceFinder.GetText(3611),
+            DeviceFinder.GetText(3612)
             };
             comboBox1.Items.AddRange(items);
             comboBox3.Items.AddRange(items);
             noneReceiveGroup = new CurveItem();
-            noneReceiveGroup.ID = CurveItem.cdv();
+            noneReceiveGroup.ID = CurveItem.NoneId();
             noneReceiveGroup.Name = noneName;
             receiveGroupComboBox.DisplayMember = displayMember;
             receiveGroupComboBox.ValueMember = valueMember;
             items = new object[]
             {
-            DeviceFinder.cdy(3647),
-            DeviceFinder.cdy(3648),
-            DeviceFinder.cdy(3649)
+            DeviceFinder.GetText(3647),
+            DeviceFinder.GetText(3648),
+            DeviceFinder.GetText(3649)
             };
             comboBox17.Items.AddRange(items);
             // The none digital address is built through the document factory, unlike the other
             // placeholders, and then has its ID and name overwritten.
             noneDigitalAddress = configDocument.Project().Signals().NewEntry(SignalTypes.Digital, CallTypes.None);
-            noneDigitalAddress.ID = AnalogAddressEntry.tc();
+            noneDigitalAddress.ID = AnalogAddressEntry.NoneId();
             noneDigitalAddress.Name = noneName;
             digitalAddressComboBox.DisplayMember = displayMember;
             digitalAddressComboBox.ValueMember = valueMember;
             noneRedAlert = new NamedEntry();
-            noneRedAlert.ID = NamedEntry.GetMaxValue();
+            noneRedAlert.ID = NamedEntry.NoneId();
             noneRedAlert.Name = noneName;
             redAlertComboBox.DisplayMember = displayMember;
             redAlertComboBox.ValueMember = valueMember;
@@ -447,36 +447,36 @@ public sealed class SignalConfigPanel : UserControl
             {
                 items = new object[]
                 {
-                DeviceFinder.cdy(3613),
-                DeviceFinder.cdy(3644),
-                DeviceFinder.cdy(3614)
+                DeviceFinder.GetText(3613),
+                DeviceFinder.GetText(3644),
+                DeviceFinder.GetText(3614)
                 };
             }
             else
             {
                 items = new object[]
                 {
-                DeviceFinder.cdy(3613),
-                DeviceFinder.cdy(3614)
+                DeviceFinder.GetText(3613),
+                DeviceFinder.GetText(3614)
                 };
             }
             comboBox6.Items.AddRange(items);
             comboBox18.DisplayMember = displayMember;
             comboBox18.ValueMember = valueMember;
-            firstToneTypeLabel.Text = DeviceFinder.cdy(3664);
+            firstToneTypeLabel.Text = DeviceFinder.GetText(3664);
             items = new object[]
             {
-            DeviceFinder.cdy(3666),
-            DeviceFinder.cdy(3668),
-            DeviceFinder.cdy(3669)
+            DeviceFinder.GetText(3666),
+            DeviceFinder.GetText(3668),
+            DeviceFinder.GetText(3669)
             };
             firstToneTypeComboBox.Items.AddRange(items);
-            secondToneTypeLabel.Text = DeviceFinder.cdy(3665);
+            secondToneTypeLabel.Text = DeviceFinder.GetText(3665);
             items = new object[]
             {
-            DeviceFinder.cdy(3667),
-            DeviceFinder.cdy(3668),
-            DeviceFinder.cdy(3669)
+            DeviceFinder.GetText(3667),
+            DeviceFinder.GetText(3668),
+            DeviceFinder.GetText(3669)
             };
             secondToneTypeComboBox.Items.AddRange(items);
             tableLayoutPanel1.ResumeLayout(false);
@@ -555,7 +555,7 @@ public sealed class SignalConfigPanel : UserControl
         }
         else
         {
-            timeoutUpDown.MaximumText = DeviceFinder.cdy(3655);
+            timeoutUpDown.MaximumText = DeviceFinder.GetText(3655);
             timeoutUpDown.Maximum = 510M;
             numericUpDown3.Minimum = 0M;
         }
@@ -697,21 +697,21 @@ public sealed class SignalConfigPanel : UserControl
             {
                 // In analog mode, key 0 exists only when the tone feature is on. Without it the
                 // list starts at key 1.
-                codeEntries.Add(new KeyValueEntry(0, DeviceFinder.cdy(3656)));
+                codeEntries.Add(new KeyValueEntry(0, DeviceFinder.GetText(3656)));
             }
-            codeEntries.Add(new KeyValueEntry(1, DeviceFinder.cdy(3616)));
-            codeEntries.Add(new KeyValueEntry(2, DeviceFinder.cdy(3617)));
+            codeEntries.Add(new KeyValueEntry(1, DeviceFinder.GetText(3616)));
+            codeEntries.Add(new KeyValueEntry(2, DeviceFinder.GetText(3617)));
         }
         else
         {
-            codeEntries.Add(new KeyValueEntry(0, DeviceFinder.cdy(3615)));
+            codeEntries.Add(new KeyValueEntry(0, DeviceFinder.GetText(3615)));
             // Entry 1 is offered only when checkBox14 is unchecked or its feature is off. Keys 0
             // and 2 stay, so a saved 1 falls back to the first item.
             if (!digitalRules.__n694e6c0ccae81a70246ece0b() || !checkBox14.Checked)
             {
-                codeEntries.Add(new KeyValueEntry(1, DeviceFinder.cdy(3616)));
+                codeEntries.Add(new KeyValueEntry(1, DeviceFinder.GetText(3616)));
             }
-            codeEntries.Add(new KeyValueEntry(2, DeviceFinder.cdy(3617)));
+            codeEntries.Add(new KeyValueEntry(2, DeviceFinder.GetText(3617)));
         }
         // The same list instance is reused as the data source. The CurrencyManager refresh forces
         // the bound combo to pick up the cleared and refilled items.
@@ -757,7 +757,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             scanLists.Clear();
             scanLists.Add(noneScanList);
-            scanLists.AddRange(configDocument.Project().ScanLists().dby());
+            scanLists.AddRange(configDocument.Project().ScanLists().Lists());
             scanListComboBox.DataSource = scanLists;
             ((CurrencyManager)scanListComboBox.BindingContext[scanListComboBox.DataSource]).Refresh();
             scanListComboBox.SelectedValue = settings.GetScanListId();
@@ -856,7 +856,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             receiveGroups.Clear();
             receiveGroups.Add(noneReceiveGroup);
-            receiveGroups.AddRange(configDocument.Project().RxGroups().cxv());
+            receiveGroups.AddRange(configDocument.Project().RxGroups().Items());
             receiveGroupComboBox.DataSource = receiveGroups;
             ((CurrencyManager)receiveGroupComboBox.BindingContext[receiveGroupComboBox.DataSource]).Refresh();
             receiveGroupComboBox.SelectedValue = settings.GetReceiveGroupId();
@@ -869,7 +869,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             digitalAddresses.Clear();
             digitalAddresses.Add(noneDigitalAddress);
-            digitalAddresses.AddRange(configDocument.Project().Signals().dbp());
+            digitalAddresses.AddRange(configDocument.Project().Signals().DigitalAddresses());
             digitalAddressComboBox.DataSource = digitalAddresses;
             ((CurrencyManager)digitalAddressComboBox.BindingContext[digitalAddressComboBox.DataSource]).Refresh();
             digitalAddressComboBox.SelectedValue = settings.GetDigitalAddressId();
@@ -882,7 +882,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             redAlerts.Clear();
             redAlerts.Add(noneRedAlert);
-            redAlerts.AddRange(configDocument.Project().SignalingSystem().dgk());
+            redAlerts.AddRange(configDocument.Project().SignalingSystem().RedAlerts());
             redAlertComboBox.DataSource = redAlerts;
             ((CurrencyManager)redAlertComboBox.BindingContext[redAlertComboBox.DataSource]).Refresh();
             redAlertComboBox.SelectedValue = settings.GetRedAlertId();
@@ -894,9 +894,9 @@ public sealed class SignalConfigPanel : UserControl
         if (digitalRules.IsFeature18Enabled())
         {
             options.Clear();
-            options.Add(OptionItem.aph());
-            options.Add(OptionItem.api());
-            options.AddRange(configDocument.Project().dat());
+            options.Add(OptionItem.None());
+            options.Add(OptionItem.Selected());
+            options.AddRange(configDocument.Project().Options());
             comboBox18.DataSource = options;
             ((CurrencyManager)comboBox18.BindingContext[comboBox18.DataSource]).Refresh();
             comboBox18.SelectedValue = settings.__n6334d2596e3ad8b621b6a0b8();
@@ -1015,7 +1015,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             mdcItems.Clear();
             mdcItems.Add(noneMdcItem);
-            mdcItems.AddRange(configDocument.Project().SignalingSystem().dgi());
+            mdcItems.AddRange(configDocument.Project().SignalingSystem().MdcItems());
             mdcComboBox.DataSource = mdcItems;
             ((CurrencyManager)mdcComboBox.BindingContext[mdcComboBox.DataSource]).Refresh();
             mdcComboBox.SelectedValue = settings.GetMdcId();
@@ -1031,7 +1031,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             secondMdcItems.Clear();
             secondMdcItems.Add(noneMdcItem);
-            secondMdcItems.AddRange(configDocument.Project().SignalingSystem().dgi());
+            secondMdcItems.AddRange(configDocument.Project().SignalingSystem().MdcItems());
             secondMdcComboBox.DataSource = secondMdcItems;
             ((CurrencyManager)secondMdcComboBox.BindingContext[secondMdcComboBox.DataSource]).Refresh();
             secondMdcComboBox.SelectedValue = settings.GetSecondMdcId();
@@ -1134,7 +1134,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             receiveGroups.Clear();
             receiveGroups.Add(noneReceiveGroup);
-            receiveGroups.AddRange(configDocument.Project().RxGroups().cxv());
+            receiveGroups.AddRange(configDocument.Project().RxGroups().Items());
             receiveGroupComboBox.DataSource = receiveGroups;
             ((CurrencyManager)receiveGroupComboBox.BindingContext[receiveGroupComboBox.DataSource]).Refresh();
             receiveGroupComboBox.SelectedValue = settings.GetReceiveGroupId();
@@ -1147,7 +1147,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             digitalAddresses.Clear();
             digitalAddresses.Add(noneDigitalAddress);
-            digitalAddresses.AddRange(configDocument.Project().Signals().dbp());
+            digitalAddresses.AddRange(configDocument.Project().Signals().DigitalAddresses());
             digitalAddressComboBox.DataSource = digitalAddresses;
             ((CurrencyManager)digitalAddressComboBox.BindingContext[digitalAddressComboBox.DataSource]).Refresh();
             digitalAddressComboBox.SelectedValue = settings.GetDigitalAddressId();
@@ -1160,7 +1160,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             redAlerts.Clear();
             redAlerts.Add(noneRedAlert);
-            redAlerts.AddRange(configDocument.Project().SignalingSystem().dgk());
+            redAlerts.AddRange(configDocument.Project().SignalingSystem().RedAlerts());
             redAlertComboBox.DataSource = redAlerts;
             ((CurrencyManager)redAlertComboBox.BindingContext[redAlertComboBox.DataSource]).Refresh();
             redAlertComboBox.SelectedValue = settings.GetRedAlertId();
@@ -1172,9 +1172,9 @@ public sealed class SignalConfigPanel : UserControl
         if (mixedRules.__n7d490061d587f25460d5ba50())
         {
             options.Clear();
-            options.Add(OptionItem.aph());
-            options.Add(OptionItem.api());
-            options.AddRange(configDocument.Project().dat());
+            options.Add(OptionItem.None());
+            options.Add(OptionItem.Selected());
+            options.AddRange(configDocument.Project().Options());
             comboBox18.DataSource = options;
             ((CurrencyManager)comboBox18.BindingContext[comboBox18.DataSource]).Refresh();
             comboBox18.SelectedValue = settings.__n6334d2596e3ad8b621b6a0b8();
@@ -1279,7 +1279,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             mdcItems.Clear();
             mdcItems.Add(noneMdcItem);
-            mdcItems.AddRange(configDocument.Project().SignalingSystem().dgi());
+            mdcItems.AddRange(configDocument.Project().SignalingSystem().MdcItems());
             mdcComboBox.DataSource = mdcItems;
             ((CurrencyManager)mdcComboBox.BindingContext[mdcComboBox.DataSource]).Refresh();
             mdcComboBox.SelectedValue = settings.GetMdcId();
@@ -1293,7 +1293,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             secondMdcItems.Clear();
             secondMdcItems.Add(noneMdcItem);
-            secondMdcItems.AddRange(configDocument.Project().SignalingSystem().dgi());
+            secondMdcItems.AddRange(configDocument.Project().SignalingSystem().MdcItems());
             secondMdcComboBox.DataSource = secondMdcItems;
             ((CurrencyManager)secondMdcComboBox.BindingContext[secondMdcComboBox.DataSource]).Refresh();
             secondMdcComboBox.SelectedValue = settings.GetSecondMdcId();
@@ -1511,7 +1511,7 @@ public sealed class SignalConfigPanel : UserControl
             }
             else
             {
-                settings.SetReceiveGroupId(CurveItem.cdv());
+                settings.SetReceiveGroupId(CurveItem.NoneId());
             }
         }
         if (digitalRules.HasDigitalAddress())
@@ -1522,7 +1522,7 @@ public sealed class SignalConfigPanel : UserControl
             }
             else
             {
-                settings.SetDigitalAddressId(AnalogAddressEntry.tc());
+                settings.SetDigitalAddressId(AnalogAddressEntry.NoneId());
             }
         }
         if (digitalRules.HasRedAlert())
@@ -1533,7 +1533,7 @@ public sealed class SignalConfigPanel : UserControl
             }
             else
             {
-                settings.SetRedAlertId(NamedEntry.GetMaxValue());
+                settings.SetRedAlertId(NamedEntry.NoneId());
             }
         }
         if (digitalRules.IsFeature18Enabled())
@@ -1544,7 +1544,7 @@ public sealed class SignalConfigPanel : UserControl
             }
             else
             {
-                settings.__n6334d2596e3ad8b621b6a0b8(OptionItem.aph().ID);
+                settings.__n6334d2596e3ad8b621b6a0b8(OptionItem.None().ID);
             }
         }
         if (digitalRules.__ncced557b51192c1c91857fb9())
@@ -1632,7 +1632,7 @@ public sealed class SignalConfigPanel : UserControl
             }
             else
             {
-                settings.SetMdcId(CatalogItem.bpl());
+                settings.SetMdcId(CatalogItem.NoneId());
             }
         }
         if (analogRules.HasSecondMdc())
@@ -1643,7 +1643,7 @@ public sealed class SignalConfigPanel : UserControl
             }
             else
             {
-                settings.SetSecondMdcId(CatalogItem.bpl());
+                settings.SetSecondMdcId(CatalogItem.NoneId());
             }
         }
         if (analogRules.HasFeature02())
@@ -1722,7 +1722,7 @@ public sealed class SignalConfigPanel : UserControl
             }
             else
             {
-                settings.SetReceiveGroupId(CurveItem.cdv());
+                settings.SetReceiveGroupId(CurveItem.NoneId());
             }
         }
         if (mixedRules.HasDigitalAddress())
@@ -1733,7 +1733,7 @@ public sealed class SignalConfigPanel : UserControl
             }
             else
             {
-                settings.SetDigitalAddressId(AnalogAddressEntry.tc());
+                settings.SetDigitalAddressId(AnalogAddressEntry.NoneId());
             }
         }
         if (mixedRules.HasRedAlert())
@@ -1744,7 +1744,7 @@ public sealed class SignalConfigPanel : UserControl
             }
             else
             {
-                settings.SetRedAlertId(NamedEntry.GetMaxValue());
+                settings.SetRedAlertId(NamedEntry.NoneId());
             }
         }
         if (mixedRules.__n7d490061d587f25460d5ba50())
@@ -1755,7 +1755,7 @@ public sealed class SignalConfigPanel : UserControl
             }
             else
             {
-                settings.__n6334d2596e3ad8b621b6a0b8(OptionItem.aph().ID);
+                settings.__n6334d2596e3ad8b621b6a0b8(OptionItem.None().ID);
             }
         }
         if (mixedRules.__n36a0de0a94a854165e58aea8())
@@ -1837,7 +1837,7 @@ public sealed class SignalConfigPanel : UserControl
             }
             else
             {
-                settings.SetMdcId(CatalogItem.bpl());
+                settings.SetMdcId(CatalogItem.NoneId());
             }
         }
         if (mixedRules.HasSecondMdc())
@@ -1848,7 +1848,7 @@ public sealed class SignalConfigPanel : UserControl
             }
             else
             {
-                settings.SetSecondMdcId(CatalogItem.bpl());
+                settings.SetSecondMdcId(CatalogItem.NoneId());
             }
         }
         if (mixedRules.AllowsSetting11())
@@ -2030,7 +2030,7 @@ public sealed class SignalConfigPanel : UserControl
         {
             // checkBox9 applies only when a real MDC item is chosen. The none sentinel
             // disables it, and a non-int selection leaves it as it is.
-            checkBox9.Enabled = (int)mdcComboBox.SelectedValue != CatalogItem.bpl();
+            checkBox9.Enabled = (int)mdcComboBox.SelectedValue != CatalogItem.NoneId();
         }
     }
 
@@ -2067,13 +2067,13 @@ public sealed class SignalConfigPanel : UserControl
             // The offset is clamped so that first frequency plus offset stays within the device's
             // frequency range. For example, with a range of 400 to 480 and a first frequency of
             // 470, an offset of 15 becomes 10.
-            if (firstFrequency + offset < getDimensions().czt())
+            if (firstFrequency + offset < getDimensions().Lower())
             {
-                offset = getDimensions().czt() - firstFrequency;
+                offset = getDimensions().Lower() - firstFrequency;
             }
-            else if (firstFrequency + offset > getDimensions().uh())
+            else if (firstFrequency + offset > getDimensions().Upper())
             {
-                offset = getDimensions().uh() - firstFrequency;
+                offset = getDimensions().Upper() - firstFrequency;
             }
         }
         // This rewrite also runs when parsing fails, so unreadable text is replaced by a formatted
@@ -2130,17 +2130,17 @@ public sealed class SignalConfigPanel : UserControl
         // clamped like other values. An empty frequency box therefore never saves 0.
         if (value == 0M)
         {
-            return getDimensions().czt();
+            return getDimensions().Lower();
         }
         // Values above the upper limit are clamped down and values below the lower limit are
         // clamped up. Values inside the range pass through unchanged.
-        if (value > getDimensions().uh())
+        if (value > getDimensions().Upper())
         {
-            value = getDimensions().uh();
+            value = getDimensions().Upper();
         }
-        else if (value < getDimensions().czt())
+        else if (value < getDimensions().Lower())
         {
-            value = getDimensions().czt();
+            value = getDimensions().Lower();
         }
         return value;
     }
@@ -2425,7 +2425,7 @@ public sealed class SignalConfigPanel : UserControl
             // above its maximum.
             if (numericUpDown1.Value == 15M)
             {
-                MessageBox.Show(this, DeviceFinder.cdy(5682));
+                MessageBox.Show(this, DeviceFinder.GetText(5682));
                 numericUpDown1.Value = 0M;
             }
             numericUpDown1.Maximum = 14M;

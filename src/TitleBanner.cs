@@ -47,7 +47,7 @@ public sealed class TitleBanner : UserControl
     /// </summary>
     public void SetCaption( string value )
     {
-        DeviceFinder.cdy( this.sectionLb, value );
+        DeviceFinder.SetText( this.sectionLb, value );
     }
 
     #region Dispose(bool disposing)

@@ -48,7 +48,7 @@ public class ChannelEditorTests
             frequency.Text = "9999";
             Call(panel, "frequencyTextBox_Validating", frequency, new CancelEventArgs());
             Call(panel, "OnValidated", EventArgs.Empty);
-            Assert.Equal((decimal)document.Project().Identity().GetFallbackRange().uh(), entry.GetFirstFrequency());
+            Assert.Equal((decimal)document.Project().Identity().GetFallbackRange().Upper(), entry.GetFirstFrequency());
             Assert.Equal(kind, entry.Type);
         }
     }

@@ -34,15 +34,15 @@ public class DocumentTests
     public void CommitTakesOverWhatWasReadAndItsIdentity()
     {
         ModelDescriptor model = ModelCatalog.GetFirstGroup();
-        ConfigDocument document = ConfigDocument.Create(model, ProductKinds.akg(), true);
-        SaveOptions options = document.Project().CreateSaveOptions(ProductKinds.akk());
+        ConfigDocument document = ConfigDocument.Create(model, ProductKinds.Band400To480(), true);
+        SaveOptions options = document.Project().CreateSaveOptions(ProductKinds.Band450To520());
         options.Document().Project().Zones().Add(Channel.CreateDefault(2, 1));
-        options.__n7bd91ee1bc6c22f0eba1c52e().SetSerial("12345678");
+        options.Identity().SetSerial("12345678");
 
         Assert.True(document.Project().Commit(options));
         Assert.Equal(2, document.Project().Zones().Single().ID);
         Assert.Equal("12345678", document.Project().Identity().GetSerial());
-        Assert.Equal(ProductKinds.akk(), document.Project().Identity().GetRange());
+        Assert.Equal(ProductKinds.Band450To520(), document.Project().Identity().GetRange());
     }
 
     [Fact]

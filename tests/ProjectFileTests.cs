@@ -19,7 +19,7 @@ public class ProjectFileTests
         ConfigDocument saved = NewProject("1234");
         saved.Project().Identity().SetSerial("0123456789ABCDEF0123456789ABCDEF");
         saved.Project().GeneralSettings().DeviceName = "Base";
-        saved.Project().ShortMessages().des().Add(new ShortMessageEntry { ID = 1, Text = "On my way" });
+        saved.Project().ShortMessages().Entries().Add(new ShortMessageEntry { ID = 1, Text = "On my way" });
         ChannelEntry channel = saved.Project().Zones().First().GetEntries()[2];
         channel.SetFirstFrequency(438.125m);
         channel.SetFirstTone("67.0");

@@ -79,7 +79,7 @@ public class RadioTests
     {
         ConfigDocument saved = NewProject(1, 1);
         saved.Project().GeneralSettings().DeviceName = "Base";
-        saved.Project().ShortMessages().des().Add(new ShortMessageEntry { ID = 1, Text = "On my way" });
+        saved.Project().ShortMessages().Entries().Add(new ShortMessageEntry { ID = 1, Text = "On my way" });
         saved.Project().Zones().First().GetEntries()[2].SetFirstFrequency(438.125m);
         StandInRadio radio = Connect(saved);
         using (ChildDocument window = new ChildDocument(saved))

@@ -60,7 +60,7 @@ public class XmlProjectTests
         foreach (XmlNode node in lists.SelectNodes(ResourceStringLoader.LookupString(-833888566)))
         {
             DeviceProfile list = new DeviceProfile();
-            p.ScanLists().dby().Add(list);
+            p.ScanLists().Lists().Add(list);
             Assert.True((bool)Call("ReadDevice", node, list, new BaseCapabilities()));
         }
         return document;
@@ -83,7 +83,7 @@ public class XmlProjectTests
         p.ButtonSettings().AuxLevels()[2].SetSecond(9);
         p.ScanSettings().SetLimit(42);
         p.SignalingSystem().SetLockState(true);
-        p.SignalingSystem().SetLockState(5);
+        p.SignalingSystem().SetLockLevel(5);
         CurveItem group = new CurveItem();
         group.ID = 2;
         group.Name = "Group";
@@ -98,7 +98,7 @@ public class XmlProjectTests
         list.ID = 1;
         list.Name = "Scan";
         list.AddCode(4);
-        p.ScanLists().dby().Add(list);
+        p.ScanLists().Lists().Add(list);
 
         // The file is held open for reading elsewhere, as a viewer may: the import only reads it.
         string file = ExportToFile(document);
@@ -115,10 +115,10 @@ public class XmlProjectTests
         Assert.True(q.GeneralSettings().ServerEnable);
         Assert.Equal(3, q.ButtonSettings().Number());
         Assert.Equal(7, q.ButtonSettings().MainLevel().Primary());
-        Assert.Equal(11, q.ButtonSettings().Levels()[4].are());
+        Assert.Equal(11, q.ButtonSettings().Levels()[4].Call());
         Assert.Equal(9, q.ButtonSettings().AuxLevels()[2].Secondary());
-        Assert.Equal(42, q.ScanSettings().bhm());
-        Assert.True(q.SignalingSystem().Flag3());
+        Assert.Equal(42, q.ScanSettings().Limit());
+        Assert.True(q.SignalingSystem().LockState());
         Assert.Equal(5, q.SignalingSystem().LockLevel());
         CurveItem readGroup = q.RxGroups().Find(2);
         Assert.Equal("Group", readGroup.Name);
@@ -128,7 +128,7 @@ public class XmlProjectTests
         Assert.Equal(SignalTypes.Analog, readChannel.Type);
         Assert.Equal(12, readChannel.GetValue03());
         Assert.True(readChannel.GetFlag05());
-        DeviceProfile readList = q.ScanLists().dby().Single();
+        DeviceProfile readList = q.ScanLists().Lists().Single();
         Assert.Equal("Scan", readList.Name);
         Assert.Equal(4, readList[readList.CodeCount() - 1]);
     }
