@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 /// <summary>
 /// Refers to one element of an array by its index vector.
 /// </summary>
-internal sealed class ArrayValue : ch
+internal sealed class ArrayValue : ElementHolder
 {
     private Array data;
     private int[] indices;
@@ -49,7 +49,7 @@ internal sealed class ArrayValue : ch
         copy.Indices(Indices());
         // Shallow copy: the array and index array are shared with the original.
         copy.aks(aks());
-        copy.kr(kr());
+        copy.Tag(Tag());
         return copy;
     }
 
@@ -61,13 +61,13 @@ internal sealed class ArrayValue : ch
 
     public override ValueHolder2 Merge(ValueHolder2 source)
     {
-        kr(source.kr());
+        Tag(source.Tag());
         ValueKind kind = source.GetKind();
         checked
         {
             if (kind != ValueKind.ArrayElement)
             {
-                // Only array-element values can be copied in; kr is set before this check.
+                // Only array-element values can be copied in; the tag is set before this check.
                 throw new ArgumentOutOfRangeException();
             }
 
@@ -79,11 +79,11 @@ internal sealed class ArrayValue : ch
         }
     }
 
-    public override bool ValueEquals(ch value)
+    public override bool ValueEquals(ElementHolder value)
     {
         ArrayValue other = (ArrayValue)value;
-        // Equal only when both refer to the very same array instance and k.ll holds for their
-        // indices; a value of another type throws on the cast.
-        return (object)Data() == (object)other.Data() && k.ll(Indices(), other.Indices());
+        // Equal only when both refer to the very same array instance and IndexVector.AreEqual
+        // holds for their indices; a value of another type throws on the cast.
+        return (object)Data() == (object)other.Data() && IndexVector.AreEqual(Indices(), other.Indices());
     }
 }

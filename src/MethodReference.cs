@@ -45,9 +45,9 @@ internal sealed class MethodReference : ValueHolder2
 
     public override ValueHolder2 Merge(ValueHolder2 source)
     {
-        // The kr value is taken from the source before the kind check, so it is overwritten even
+        // The tag is taken from the source before the kind check, so it is overwritten even
         // when the merge then throws.
-        kr(source.kr());
+        Tag(source.Tag());
         ValueKind kind = source.GetKind();
         checked
         {
@@ -67,7 +67,7 @@ internal sealed class MethodReference : ValueHolder2
         // Shallow copy: both copies share the same MethodBase instance.
         MethodReference copy = new MethodReference();
         copy.Method(method);
-        copy.kr(kr());
+        copy.Tag(Tag());
         return copy;
     }
 }

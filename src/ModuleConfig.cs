@@ -7,7 +7,7 @@ internal sealed class ModuleConfig
     /// <summary>
     /// 項目リストを取得します。
     /// </summary>
-    public bn[] GetItems()
+    public ModuleConfigItem[] GetItems()
     {
         // The stored array itself is returned, so changes made by the caller are visible through
         // this object.
@@ -17,7 +17,7 @@ internal sealed class ModuleConfig
     /// <summary>
     /// 項目リストを設定します。
     /// </summary>
-    public void SetItems(bn[] value)
+    public void SetItems(ModuleConfigItem[] value)
     {
         this.items = value;
     }
@@ -25,7 +25,7 @@ internal sealed class ModuleConfig
     /// <summary>
     /// エントリ配列を取得します。
     /// </summary>
-    public fx[] GetEntries()
+    public ModuleConfigEntry[] GetEntries()
     {
         return this.entries;
     }
@@ -33,7 +33,7 @@ internal sealed class ModuleConfig
     /// <summary>
     /// エントリ配列を設定します。
     /// </summary>
-    public void SetEntries(fx[] value)
+    public void SetEntries(ModuleConfigEntry[] value)
     {
         this.entries = value;
     }
@@ -106,12 +106,12 @@ internal sealed class ModuleConfig
     /// <summary>
     /// 項目リスト
     /// </summary>
-    private bn[] items;
+    private ModuleConfigItem[] items;
 
     /// <summary>
     /// エントリ配列
     /// </summary>
-    private fx[] entries;
+    private ModuleConfigEntry[] entries;
 
     /// <summary>
     /// 有効かどうかを表す値

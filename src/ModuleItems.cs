@@ -1,13 +1,13 @@
 /// <summary>
 /// An item held by ModuleConfig.
 /// </summary>
-internal sealed class bn
+internal sealed class ModuleConfigItem
 {
 }
 
 /// <summary>
 /// An entry held by ModuleConfig.
 /// </summary>
-internal sealed class fx
+internal sealed class ModuleConfigEntry
 {
 }

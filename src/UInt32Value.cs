@@ -9,8 +9,7 @@ internal sealed class UInt32Value : ValueHolder2
 
 	public uint GetValue()
 	{
-		UInt32Value self = this;
-		return self.value;
+		return this.value;
 	}
 
 	public void SetValue(uint value)
@@ -71,7 +70,7 @@ internal sealed class UInt32Value : ValueHolder2
 	{
 		UInt32Value copy = new UInt32Value();
 		copy.SetValue(this.value);
-		copy.kr(kr());
+		copy.Tag(Tag());
 		return copy;
 	}
 
@@ -88,7 +87,7 @@ internal sealed class UInt32Value : ValueHolder2
 	{
 		// The tag is replaced before conversion, so a case that throws still leaves the new tag in
 		// place.
-		kr(other.kr());
+		Tag(other.Tag());
 		switch (other.GetKind())
 		{
 			case ValueKind.BoolHolder:

@@ -1,7 +1,7 @@
 /// <summary>
 /// Holds a reference to another ValueHolder2; its kind is ValueKind.Holder.
 /// </summary>
-internal sealed class ValueHolder : i
+internal sealed class ValueHolder : HolderReference
 {
     private ValueHolder2 target;
 
@@ -23,13 +23,13 @@ internal sealed class ValueHolder : i
 
     public override ValueHolder2 Merge(ValueHolder2 source)
     {
-        kr(source.kr());
+        Tag(source.Tag());
         ValueKind kind = source.GetKind();
         checked
         {
             if (kind != ValueKind.Holder)
             {
-                // Only holder values can be copied in, but kr has already been taken from the
+                // Only holder values can be copied in, but the tag has already been taken from the
                 // source.
                 throw new System.ArgumentOutOfRangeException();
             }
@@ -44,7 +44,7 @@ internal sealed class ValueHolder : i
         ValueHolder copy = new ValueHolder();
         // The copy points at the same target, not a clone of it.
         copy.Target(Target());
-        copy.kr(kr());
+        copy.Tag(Tag());
         return copy;
     }
 }

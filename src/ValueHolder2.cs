@@ -7,12 +7,12 @@ internal abstract class ValueHolder2
 {
     private object tag;
 
-    public object kr()
+    public object Tag()
     {
         return this.tag;
     }
 
-    public void kr(object value)
+    public void Tag(object value)
     {
         this.tag = value;
     }
@@ -46,7 +46,7 @@ internal abstract class ValueHolder2
 /// <summary>
 /// A holder that refers to an element stored elsewhere.
 /// </summary>
-internal abstract class ch : ValueHolder2
+internal abstract class ElementHolder : ValueHolder2
 {
     private object extra;
 
@@ -64,13 +64,13 @@ internal abstract class ch : ValueHolder2
 
     public abstract void Element(object value);
 
-    public abstract bool ValueEquals(ch value);
+    public abstract bool ValueEquals(ElementHolder value);
 }
 
 /// <summary>
 /// A holder that refers to another holder.
 /// </summary>
-internal abstract class i : ValueHolder2
+internal abstract class HolderReference : ValueHolder2
 {
 }
 
@@ -96,12 +96,12 @@ internal enum ValueKind
     Holder
 }
 
-internal static class k
+internal static class IndexVector
 {
     /// <summary>
     /// True when both index vectors have the same length and the same index at each position.
     /// </summary>
-    public static bool ll(int[] a, int[] b)
+    public static bool AreEqual(int[] a, int[] b)
     {
         if (a.Length != b.Length)
         {

@@ -22,10 +22,10 @@ public class SupportTests
         for (int n = 0; n < sources.Length; n++)
         {
             UInt32Value target = new UInt32Value();
-            sources[n].kr("tag" + n);
+            sources[n].Tag("tag" + n);
             Assert.Same(target, target.Merge(sources[n]));
             Assert.Equal(expected[n], target.GetValue());
-            Assert.Equal("tag" + n, target.kr());
+            Assert.Equal("tag" + n, target.Tag());
         }
     }
 
@@ -35,10 +35,10 @@ public class SupportTests
         UInt32Value target = new UInt32Value();
         target.SetValue(5u);
         MethodReference method = new MethodReference();
-        method.kr("method");
+        method.Tag("method");
         Assert.Throws<ArgumentOutOfRangeException>(() => target.Merge(method));
         Assert.Equal(5u, target.GetValue());
-        Assert.Equal("method", target.kr());
+        Assert.Equal("method", target.Tag());
     }
 
     [Fact]
