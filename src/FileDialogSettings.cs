@@ -9,7 +9,7 @@ using System.IO;
 /// </summary>
 internal sealed class FileDialogSettings
 {
-	private static string csIDPath;
+	private static string csUserPath;
 	private static string csCommonAppDataPath;
 	private static string csLogPath;
 
@@ -18,22 +18,22 @@ internal sealed class FileDialogSettings
 	{
 		// The path is built only while the cache is blank, so later changes to the company or
 		// product name are not picked up.
-		if (String.IsNullOrWhiteSpace(csIDPath))
+		if (String.IsNullOrWhiteSpace(csUserPath))
 		{
-			csIDPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + ResourceStringLoader.LookupString(-833901410);
+			csUserPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + ResourceStringLoader.LookupString(-833901410);
 			// A blank company or product name is skipped, leaving the path one level shorter.
 			if (!String.IsNullOrWhiteSpace(Application.CompanyName))
 			{
-				csIDPath += Application.CompanyName + ResourceStringLoader.LookupString(-833901410);
+				csUserPath += Application.CompanyName + ResourceStringLoader.LookupString(-833901410);
 			}
 			if (!String.IsNullOrWhiteSpace(Application.ProductName))
 			{
-				csIDPath += Application.ProductName + ResourceStringLoader.LookupString(-833901410);
+				csUserPath += Application.ProductName + ResourceStringLoader.LookupString(-833901410);
 			}
 		}
-		if (!Directory.Exists(csIDPath))
-			Directory.CreateDirectory(csIDPath);
-		return csIDPath;
+		if (!Directory.Exists(csUserPath))
+			Directory.CreateDirectory(csUserPath);
+		return csUserPath;
 	}
 	public static string GetInitialDirectory()
 	{

@@ -89,13 +89,12 @@ public static class ModelCatalog
 
         // Only the groups go into the searchable array; the default, alt and fourth models stay
         // reachable only through their getters.
-        ModelDescriptor[] array = new ModelDescriptor[3]
+        groups = new ModelDescriptor[3]
         {
             firstGroup,
             secondGroup,
             thirdGroup
         };
-        groups = array;
     }
 
     public static ModelDescriptor[] SortedGroups()

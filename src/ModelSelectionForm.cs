@@ -66,9 +66,7 @@ public sealed class ModelSelectionForm : System.Windows.Forms.Form {
                 return;
             }
 
-            System.Windows.Forms.Control.ControlCollection c = this.Controls;
-
-            FontHelper.ApplyDefaultFont(c);
+            FontHelper.ApplyDefaultFont(this.Controls);
         } catch { }
     }
 
@@ -76,8 +74,7 @@ public sealed class ModelSelectionForm : System.Windows.Forms.Form {
 
         // Marshals to the UI thread, since control text may only be set there.
         if(this.InvokeRequired) {
-            MethodInvoker del = new MethodInvoker(this.ApplyTexts);
-            this.Invoke(del);
+            this.Invoke(new MethodInvoker(this.ApplyTexts));
             return;
         }
 
@@ -118,10 +115,9 @@ public sealed class ModelSelectionForm : System.Windows.Forms.Form {
             return;
         }
 
-        string productName = this.model.ProductName;
         // FindString matches by prefix and returns -1 when nothing matches, which leaves the
         // default selection in place.
-        int index = this.modelComboBox.FindString(productName);
+        int index = this.modelComboBox.FindString(this.model.ProductName);
 
         if(index != -1) {
             this.modelComboBox.SelectedIndex = index;
@@ -146,30 +142,30 @@ public sealed class ModelSelectionForm : System.Windows.Forms.Form {
         }
 
         if(this.modelComboBox.SelectedItem is ModelDescriptor) {
-            ModelDescriptor mdl = this.modelComboBox.SelectedItem as ModelDescriptor;
+            ModelDescriptor selected = this.modelComboBox.SelectedItem as ModelDescriptor;
 
-            if(mdl == null) {
+            if(selected == null) {
                 this.rangeComboBox.DataSource = null;
                 return;
             }
 
             this.rangeComboBox.DisplayMember = ResourceStringLoader.LookupString(-833912577);
-            this.rangeComboBox.DataSource = mdl.GetRanges();
+            this.rangeComboBox.DataSource = selected.GetRanges();
 
             // The first three catalog groups each default to a range index matching their position
             // (0, 1, 2); any other model defaults to 0. Each index assumes GetRanges returns at
             // least that many entries.
-            if(mdl.ProductName == ModelCatalog.GetFirstGroup().ProductName) {
+            if(selected.ProductName == ModelCatalog.GetFirstGroup().ProductName) {
                 this.rangeComboBox.SelectedIndex = 0;
                 return;
             }
 
-            if(mdl.ProductName == ModelCatalog.GetSecondGroup().ProductName) {
+            if(selected.ProductName == ModelCatalog.GetSecondGroup().ProductName) {
                 this.rangeComboBox.SelectedIndex = 1;
                 return;
             }
 
-            if(mdl.ProductName == ModelCatalog.GetThirdGroup().ProductName) {
+            if(selected.ProductName == ModelCatalog.GetThirdGroup().ProductName) {
                 this.rangeComboBox.SelectedIndex = 2;
                 return;
             }

@@ -99,8 +99,7 @@ public sealed class ToggleSettings
 	/// </summary>
 	public int GetLimit()
 	{
-		ToggleSettings self = this;
-		return self.limit;
+		return this.limit;
 	}
 
 	public void SetLimit(int value)
@@ -110,8 +109,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption01()
 	{
-		ToggleSettings self = this;
-		return self.option01;
+		return this.option01;
 	}
 
 	public void SetOption01(bool value)
@@ -121,8 +119,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption02()
 	{
-		ToggleSettings self = this;
-		return self.option02;
+		return this.option02;
 	}
 
 	public void SetOption02(bool value)
@@ -132,8 +129,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption03()
 	{
-		ToggleSettings self = this;
-		return self.option03;
+		return this.option03;
 	}
 
 	public void SetOption03(bool value)
@@ -143,8 +139,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption04()
 	{
-		ToggleSettings self = this;
-		return self.option04;
+		return this.option04;
 	}
 
 	public void SetOption04(bool value)
@@ -154,8 +149,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption05()
 	{
-		ToggleSettings self = this;
-		return self.option05;
+		return this.option05;
 	}
 
 	public void SetOption05(bool value)
@@ -165,8 +159,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption06()
 	{
-		ToggleSettings self = this;
-		return self.option06;
+		return this.option06;
 	}
 
 	public void SetOption06(bool value)
@@ -176,8 +169,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption07()
 	{
-		ToggleSettings self = this;
-		return self.option07;
+		return this.option07;
 	}
 
 	public void SetOption07(bool value)
@@ -187,8 +179,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption08()
 	{
-		ToggleSettings self = this;
-		return self.option08;
+		return this.option08;
 	}
 
 	public void SetOption08(bool value)
@@ -198,8 +189,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption09()
 	{
-		ToggleSettings self = this;
-		return self.option09;
+		return this.option09;
 	}
 
 	public void SetOption09(bool value)
@@ -209,8 +199,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption10()
 	{
-		ToggleSettings self = this;
-		return self.option10;
+		return this.option10;
 	}
 
 	public void SetOption10(bool value)
@@ -220,8 +209,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption11()
 	{
-		ToggleSettings self = this;
-		return self.option11;
+		return this.option11;
 	}
 
 	public void SetOption11(bool value)
@@ -231,8 +219,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption12()
 	{
-		ToggleSettings self = this;
-		return self.option12;
+		return this.option12;
 	}
 
 	public void SetOption12(bool value)
@@ -242,8 +229,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption13()
 	{
-		ToggleSettings self = this;
-		return self.option13;
+		return this.option13;
 	}
 
 	public void SetOption13(bool value)
@@ -253,8 +239,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption14()
 	{
-		ToggleSettings self = this;
-		return self.option14;
+		return this.option14;
 	}
 
 	public void SetOption14(bool value)
@@ -264,8 +249,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption15()
 	{
-		ToggleSettings self = this;
-		return self.option15;
+		return this.option15;
 	}
 
 	public void SetOption15(bool value)
@@ -275,8 +259,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption16()
 	{
-		ToggleSettings self = this;
-		return self.option16;
+		return this.option16;
 	}
 
 	public void SetOption16(bool value)
@@ -286,8 +269,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption17()
 	{
-		ToggleSettings self = this;
-		return self.option17;
+		return this.option17;
 	}
 
 	public void SetOption17(bool value)
@@ -312,8 +294,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption18()
 	{
-		ToggleSettings self = this;
-		return self.option18;
+		return this.option18;
 	}
 
 	public void SetOption18(bool value)
@@ -323,8 +304,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption19()
 	{
-		ToggleSettings self = this;
-		return self.option19;
+		return this.option19;
 	}
 
 	public void SetOption19(bool value)
@@ -334,8 +314,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption20()
 	{
-		ToggleSettings self = this;
-		return self.option20;
+		return this.option20;
 	}
 
 	public void SetOption20(bool value)
@@ -360,8 +339,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption21()
 	{
-		ToggleSettings self = this;
-		return self.option21;
+		return this.option21;
 	}
 
 	public void SetOption21(bool value)
@@ -371,8 +349,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption22()
 	{
-		ToggleSettings self = this;
-		return self.option22;
+		return this.option22;
 	}
 
 	public void SetOption22(bool value)
@@ -382,8 +359,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption23()
 	{
-		ToggleSettings self = this;
-		return self.option23;
+		return this.option23;
 	}
 
 	public void SetOption23(bool value)
@@ -393,8 +369,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption24()
 	{
-		ToggleSettings self = this;
-		return self.option24;
+		return this.option24;
 	}
 
 	public void SetOption24(bool value)
@@ -404,8 +379,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption25()
 	{
-		ToggleSettings self = this;
-		return self.option25;
+		return this.option25;
 	}
 
 	public void SetOption25(bool value)
@@ -415,8 +389,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption26()
 	{
-		ToggleSettings self = this;
-		return self.option26;
+		return this.option26;
 	}
 
 	public void SetOption26(bool value)
@@ -426,8 +399,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption27()
 	{
-		ToggleSettings self = this;
-		return self.option27;
+		return this.option27;
 	}
 
 	public void SetOption27(bool value)
@@ -437,8 +409,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption28()
 	{
-		ToggleSettings self = this;
-		return self.option28;
+		return this.option28;
 	}
 
 	public void SetOption28(bool value)
@@ -448,8 +419,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption29()
 	{
-		ToggleSettings self = this;
-		return self.option29;
+		return this.option29;
 	}
 
 	public void SetOption29(bool value)
@@ -459,8 +429,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption30()
 	{
-		ToggleSettings self = this;
-		return self.option30;
+		return this.option30;
 	}
 
 	public void SetOption30(bool value)
@@ -470,8 +439,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption31()
 	{
-		ToggleSettings self = this;
-		return self.option31;
+		return this.option31;
 	}
 
 	public void SetOption31(bool value)
@@ -481,8 +449,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption32()
 	{
-		ToggleSettings self = this;
-		return self.option32;
+		return this.option32;
 	}
 
 	public void SetOption32(bool value)
@@ -492,8 +459,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption33()
 	{
-		ToggleSettings self = this;
-		return self.option33;
+		return this.option33;
 	}
 
 	public void SetOption33(bool value)
@@ -503,8 +469,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption34()
 	{
-		ToggleSettings self = this;
-		return self.option34;
+		return this.option34;
 	}
 
 	public void SetOption34(bool value)
@@ -514,8 +479,7 @@ public sealed class ToggleSettings
 
 	public bool GetOption35()
 	{
-		ToggleSettings self = this;
-		return self.option35;
+		return this.option35;
 	}
 
 	public void SetOption35(bool value)
@@ -525,8 +489,7 @@ public sealed class ToggleSettings
 
 	public string GetLabel()
 	{
-		ToggleSettings self = this;
-		return self.label;
+		return this.label;
 	}
 
 	/// <summary>

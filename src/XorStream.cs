@@ -51,7 +51,7 @@ internal sealed class XorStream : Stream {
         // The mask is the low byte of (key OR position), not an XOR. Example: key 0x10, position
         // 0x03 gives mask 0x13. When the key's low byte is 0xFF, every byte is XORed with 0xFF
         // regardless of position.
-        byte mask = (byte)((long)(ulong)(uint)this.key | position);
+        byte mask = (byte)((uint)this.key | position);
         return (byte)(value ^ mask);
     }
 
