@@ -600,13 +600,13 @@ internal sealed partial class ProjectFile
 			XmlWriter w = XmlWriter.Create(stream);
 			w.WriteStartElement(ResourceStringLoader.LookupString(-833888423));
 			w.WriteStartElement(ResourceStringLoader.LookupString(-833890002));
-			WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), "" + project.Identity().GetVersion());
+			WriteChildElement(w, ResourceStringLoader.LookupString(-833888328), "" + project.Identity().GetVersion());
 			w.WriteStartElement(ResourceStringLoader.LookupString(-833889999));
-			WriteAttribute(w, ResourceStringLoader.LookupString(-833890035), project.Identity().GetBackend().ModelCode);
+			WriteChildElement(w, ResourceStringLoader.LookupString(-833890035), project.Identity().GetBackend().ModelCode);
 			w.WriteEndElement();
 			w.WriteStartElement(ResourceStringLoader.LookupString(-833890019));
-			WriteAttribute(w, ResourceStringLoader.LookupString(-833889952), project.Identity().GetRange().Lower().ToString());
-			WriteAttribute(w, ResourceStringLoader.LookupString(-833889922), project.Identity().GetRange().Upper().ToString());
+			WriteChildElement(w, ResourceStringLoader.LookupString(-833889952), project.Identity().GetRange().Lower().ToString());
+			WriteChildElement(w, ResourceStringLoader.LookupString(-833889922), project.Identity().GetRange().Upper().ToString());
 			w.WriteEndElement();
 			w.WriteEndElement();
 			bool done = WriteElement(w, project.GeneralSettings(), new ChannelCapabilities(), project.GeneralSettingsAddress())
@@ -622,7 +622,7 @@ internal sealed partial class ProjectFile
 			if (project.Features().DigitalRedAlertEnabled())
 			{
 				w.WriteStartElement(ResourceStringLoader.LookupString(-833902941));
-				WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.DigitalRedAlertAddress().ToString());
+				WriteChildElement(w, ResourceStringLoader.LookupString(-833888328), project.DigitalRedAlertAddress().ToString());
 				foreach (NamedEntry entry in project.SignalingSystem().RedAlerts())
 					done = done && WriteRedAlertEntry(w, entry, new EntryReader());
 				w.WriteEndElement();
@@ -630,7 +630,7 @@ internal sealed partial class ProjectFile
 			if (project.Features().MdcEnabled())
 			{
 				w.WriteStartElement(ResourceStringLoader.LookupString(-833902675));
-				WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.MdcAddress().ToString());
+				WriteChildElement(w, ResourceStringLoader.LookupString(-833888328), project.MdcAddress().ToString());
 				foreach (CatalogItem item in project.SignalingSystem().MdcItems())
 					done = done && WriteElement(w, item, new FeatureFlags());
 				w.WriteEndElement();
@@ -640,7 +640,7 @@ internal sealed partial class ProjectFile
 			if (project.Features().AnalogAddressEnabled())
 			{
 				w.WriteStartElement(ResourceStringLoader.LookupString(-833888266));
-				WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.AnalogAddressAddress().ToString());
+				WriteChildElement(w, ResourceStringLoader.LookupString(-833888328), project.AnalogAddressAddress().ToString());
 				foreach (AnalogAddressEntry entry in project.Signals().AnalogAddresses())
 					done = done && WriteAddress(w, entry);
 				w.WriteEndElement();
@@ -648,14 +648,14 @@ internal sealed partial class ProjectFile
 			if (project.Features().DigitalAddressEnabled())
 			{
 				w.WriteStartElement(ResourceStringLoader.LookupString(-833888730));
-				WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.DigitalAddressAddress().ToString());
+				WriteChildElement(w, ResourceStringLoader.LookupString(-833888328), project.DigitalAddressAddress().ToString());
 				foreach (AnalogAddressEntry entry in project.Signals().DigitalAddresses())
 					done = done && WriteAddress(w, entry);
 				w.WriteEndElement();
 			}
 			w.WriteEndElement();
 			w.WriteStartElement(ResourceStringLoader.LookupString(-833902895));
-			WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.RxGroupAddress().ToString());
+			WriteChildElement(w, ResourceStringLoader.LookupString(-833888328), project.RxGroupAddress().ToString());
 			foreach (CurveItem item in project.RxGroups().Items())
 				done = done && WriteRxGroup(w, item);
 			w.WriteEndElement();
@@ -684,7 +684,7 @@ internal sealed partial class ProjectFile
 			}
 			w.WriteEndElement();
 			w.WriteStartElement(ResourceStringLoader.LookupString(-833888537));
-			WriteAttribute(w, ResourceStringLoader.LookupString(-833888328), project.ScanAddress().ToString());
+			WriteChildElement(w, ResourceStringLoader.LookupString(-833888328), project.ScanAddress().ToString());
 			foreach (DeviceProfile list in project.ScanLists().Lists())
 				done = done && WriteScanList(w, list, new BaseCapabilities());
 			w.WriteEndElement();

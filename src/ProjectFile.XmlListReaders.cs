@@ -257,11 +257,6 @@ internal sealed partial class ProjectFile
             text = GetChildText(root, ResourceStringLoader.LookupString(-833904134));
             entry.SetFlag07(Convert.ToBoolean(text));
 
-            // Prepare runs after the fields read above it and before every SupportsField03 to
-            // SupportsField13 check below it. Keep reads on the correct side of this call, because
-            // the later checks are evaluated only after Prepare.
-            rules.HasFrequencyOffset();
-
             if (rules.__nb3c32c1f61fba29c99ed44b8())
             {
                 text = GetChildText(root, ResourceStringLoader.LookupString(-833904189));

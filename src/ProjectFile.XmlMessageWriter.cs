@@ -7,12 +7,12 @@ internal sealed partial class ProjectFile
 	/// Writes the entry's ID, then its text, each as its own child element holding the value as
 	/// text.
 	/// </summary>
-	private static bool WriteAttributes(XmlWriter writer, ShortMessageEntry entry)
+	private static bool WriteChildElements(XmlWriter writer, ShortMessageEntry entry)
 	{
 		try
 		{
-			WriteAttribute(writer, ResourceStringLoader.LookupString(-833885957), entry.ID.ToString());
-			WriteAttribute(writer, ResourceStringLoader.LookupString(-833885310), entry.Text);
+			WriteChildElement(writer, ResourceStringLoader.LookupString(-833885957), entry.ID.ToString());
+			WriteChildElement(writer, ResourceStringLoader.LookupString(-833885310), entry.Text);
 			return true;
 		}
 		catch (Exception)
@@ -21,7 +21,7 @@ internal sealed partial class ProjectFile
 		return false;
 	}
 
-	private static void WriteAttribute(XmlWriter writer, string name, string value)
+	private static void WriteChildElement(XmlWriter writer, string name, string value)
 	{
 		writer.WriteStartElement(name);
 		writer.WriteValue(value);
