@@ -52,7 +52,7 @@ public sealed class ChildDocument : Form
     /// <summary>
     /// Shows the document: the model's name as heading and its channels by zone.
     /// </summary>
-    public void SetPresenter()
+    public void ShowDocument()
     {
         ProjectData project = this.document.Project();
         this.banner.SetCaption(project.Identity().GetBackend().ProductName);

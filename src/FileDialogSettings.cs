@@ -71,11 +71,11 @@ internal sealed class FileDialogSettings
 		// that order.
 		return String.Format(ResourceStringLoader.LookupString(-833901313), csLogPath, code, width, height);
 	}
-	public static string GetDataFileName()
+	public static string GetProjectExtension()
 	{
 		return ResourceStringLoader.LookupString(-833901371);
 	}
-	public static string GetConfigFileName()
+	public static string GetXmlExtension()
 	{
 		return ResourceStringLoader.LookupString(-833901346);
 	}
@@ -91,14 +91,14 @@ internal sealed class FileDialogSettings
 
 	public static string FileExtension()
 	{
-		return "." + GetDataFileName();
+		return "." + GetProjectExtension();
 	}
 	public static string OpenFilter()
 	{
 		return "*" + FileExtension() + "|*" + FileExtension() + "|*.*|*.*";
 	}
-	public static string GetFilter()
+	public static string GetXmlFilter()
 	{
-		return "*." + GetConfigFileName() + "|*." + GetConfigFileName() + "|*.*|*.*";
+		return "*." + GetXmlExtension() + "|*." + GetXmlExtension() + "|*.*|*.*";
 	}
 }

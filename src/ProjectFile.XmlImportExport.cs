@@ -14,7 +14,7 @@ internal sealed partial class ProjectFile
 		{
 			OpenFileDialog dlg = new OpenFileDialog();
 			dlg.InitialDirectory = FileDialogSettings.GetInitialDirectory();
-			dlg.Filter = FileDialogSettings.GetFilter();
+			dlg.Filter = FileDialogSettings.GetXmlFilter();
 			dlg.ValidateNames = true;
 			dlg.CheckFileExists = true;
 			dlg.CheckPathExists = true;
@@ -718,7 +718,7 @@ internal sealed partial class ProjectFile
 			return;
 		SaveFileDialog dlg = new SaveFileDialog();
 		dlg.InitialDirectory = FileDialogSettings.GetInitialDirectory();
-		dlg.Filter = FileDialogSettings.GetFilter();
+		dlg.Filter = FileDialogSettings.GetXmlFilter();
 		if (dlg.ShowDialog(owner) == DialogResult.OK)
 		{
 			byte[] data;

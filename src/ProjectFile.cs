@@ -615,7 +615,7 @@ internal sealed partial class ProjectFile
 			string _fileName = GenerateUniqueFileName(MainWindow, DataEditor.GetDocument().Project().Identity().GetBackend().ProductName);
 			DataEditor.MdiParent = MainWindow;
 			DataEditor.SetFileName(_fileName);
-			DataEditor.SetPresenter();
+			DataEditor.ShowDocument();
 			DataEditor.Show();
 			// Passing a null event argument marks this as the opening case, so the window list
 			// menu is refreshed right away.
@@ -686,7 +686,7 @@ internal sealed partial class ProjectFile
 			}
 			_dataForm.MdiParent = MainWindow;
 			_dataForm.SetFileName(fileName);
-			_dataForm.SetPresenter();
+			_dataForm.ShowDocument();
 			_dataForm.Show();
 			OnProjectWindowClosed(_dataForm, null);
 			_dataForm.FormClosed += new FormClosedEventHandler(OnProjectWindowClosed);
@@ -823,7 +823,7 @@ internal sealed partial class ProjectFile
 						{
 							_dataForm.GetDocument().Project().Identity().SetPassword(_document.Project().Identity().GetPassword());
 							_dataForm.Select();
-							_dataForm.SetPresenter();
+							_dataForm.ShowDocument();
 							return true;
 						}
 						else

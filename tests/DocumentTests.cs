@@ -22,7 +22,7 @@ public class DocumentTests
         using (ChildDocument window = new ChildDocument(document))
         {
             window.SetFileName("/tmp/Model-1.dat");
-            window.SetPresenter();
+            window.ShowDocument();
             TreeView list = window.Controls.OfType<TreeView>().Single();
             Assert.Equal("Model-1.dat", window.Text);
             Assert.Equal(zone.GetEntries().Count, list.Nodes[0].Nodes.Count);
