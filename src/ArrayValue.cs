@@ -48,7 +48,7 @@ internal sealed class ArrayValue : ElementHolder
         copy.Data(Data());
         copy.Indices(Indices());
         // Shallow copy: the array and index array are shared with the original.
-        copy.aks(aks());
+        copy.Extra(Extra());
         copy.Tag(Tag());
         return copy;
     }
@@ -74,7 +74,7 @@ internal sealed class ArrayValue : ElementHolder
             ArrayValue other = (ArrayValue)source;
             Data(other.Data());
             Indices(other.Indices());
-            aks(other.aks());
+            Extra(other.Extra());
             return this;
         }
     }

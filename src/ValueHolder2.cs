@@ -50,12 +50,12 @@ internal abstract class ElementHolder : ValueHolder2
 {
     private object extra;
 
-    public object aks()
+    public object Extra()
     {
         return this.extra;
     }
 
-    public void aks(object value)
+    public void Extra(object value)
     {
         this.extra = value;
     }
