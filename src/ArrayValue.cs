@@ -84,6 +84,6 @@ internal sealed class ArrayValue : ElementHolder
         ArrayValue other = (ArrayValue)value;
         // Equal only when both refer to the very same array instance and IndexVector.AreEqual
         // holds for their indices; a value of another type throws on the cast.
-        return (object)Data() == (object)other.Data() && IndexVector.AreEqual(Indices(), other.Indices());
+        return Data() == other.Data() && IndexVector.AreEqual(Indices(), other.Indices());
     }
 }

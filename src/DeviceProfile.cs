@@ -205,13 +205,13 @@ public sealed class DeviceProfile : IComparable
         this.codes.Add(code);
     }
 
-    public bool ContainsCode(int item)
+    public bool ContainsCode(int code)
     {
         checked
         {
-            for (int num = 0; num < codes.Count; num += 1)
+            for (int i = 0; i < codes.Count; i += 1)
             {
-                if (codes[num] == item)
+                if (codes[i] == code)
                 {
                     return true;
                 }

@@ -22,9 +22,9 @@ public static class ModelCatalog
     {
         // The numeric keys select resource strings; several descriptors reuse the same keys, so
         // they share those texts.
-        string defaultText1 = ResourceStringLoader.LookupString(-833884682);
-        string defaultText2 = ResourceStringLoader.LookupString(-833884729);
-        string defaultText3 = ResourceStringLoader.LookupString(-833884716);
+        string defaultName = ResourceStringLoader.LookupString(-833884682);
+        string defaultCode = ResourceStringLoader.LookupString(-833884729);
+        string defaultDescription = ResourceStringLoader.LookupString(-833884716);
         // Four kinds in the order 400-480, 136-174, 450-520, 300-350 MHz; the fourth model uses
         // the same set and order.
         Dimensions[] defaultKinds = new Dimensions[4];
@@ -32,60 +32,60 @@ public static class ModelCatalog
         defaultKinds[1] = ProductKinds.Band136To174();
         defaultKinds[2] = ProductKinds.Band450To520();
         defaultKinds[3] = ProductKinds.Band300To350();
-        defaultModel = new ModelDescriptor(defaultText1, defaultText2, defaultText3, defaultKinds);
+        defaultModel = new ModelDescriptor(defaultName, defaultCode, defaultDescription, defaultKinds);
 
-        string altText1 = ResourceStringLoader.LookupString(-833885151);
-        string altText2 = ResourceStringLoader.LookupString(-833885122);
-        string altText3 = ResourceStringLoader.LookupString(-833885169);
+        string altName = ResourceStringLoader.LookupString(-833885151);
+        string altCode = ResourceStringLoader.LookupString(-833885122);
+        string altDescription = ResourceStringLoader.LookupString(-833885169);
         // This descriptor lists only two kinds, 400-480 and 450-520 MHz.
         Dimensions[] altKinds = new Dimensions[2];
         altKinds[0] = ProductKinds.Band400To480();
         altKinds[1] = ProductKinds.Band450To520();
-        altModel = new ModelDescriptor(altText1, altText2, altText3, altKinds);
+        altModel = new ModelDescriptor(altName, altCode, altDescription, altKinds);
 
         // Same three string keys as the alt model, but with four kinds, so the two descriptors
         // differ only in their kind list.
-        string firstText1 = ResourceStringLoader.LookupString(-833885151);
-        string firstText2 = ResourceStringLoader.LookupString(-833885122);
-        string firstText3 = ResourceStringLoader.LookupString(-833885169);
+        string firstName = ResourceStringLoader.LookupString(-833885151);
+        string firstCode = ResourceStringLoader.LookupString(-833885122);
+        string firstDescription = ResourceStringLoader.LookupString(-833885169);
         // The three groups all share the order 400-480, 450-520, 350-400, 136-174 MHz; they differ
-        // in their first and, for the fourth model, second text.
+        // in their product name and, for the fourth model, model code.
         Dimensions[] firstKinds = new Dimensions[4];
         firstKinds[0] = ProductKinds.Band400To480();
         firstKinds[1] = ProductKinds.Band450To520();
         firstKinds[2] = ProductKinds.Band350To400();
         firstKinds[3] = ProductKinds.Band136To174();
-        firstGroup = new ModelDescriptor(firstText1, firstText2, firstText3, firstKinds);
+        firstGroup = new ModelDescriptor(firstName, firstCode, firstDescription, firstKinds);
 
-        string secondText1 = ResourceStringLoader.LookupString(-833885160);
-        string secondText2 = ResourceStringLoader.LookupString(-833885122);
-        string secondText3 = ResourceStringLoader.LookupString(-833885169);
+        string secondName = ResourceStringLoader.LookupString(-833885160);
+        string secondCode = ResourceStringLoader.LookupString(-833885122);
+        string secondDescription = ResourceStringLoader.LookupString(-833885169);
         Dimensions[] secondKinds = new Dimensions[4];
         secondKinds[0] = ProductKinds.Band400To480();
         secondKinds[1] = ProductKinds.Band450To520();
         secondKinds[2] = ProductKinds.Band350To400();
         secondKinds[3] = ProductKinds.Band136To174();
-        secondGroup = new ModelDescriptor(secondText1, secondText2, secondText3, secondKinds);
+        secondGroup = new ModelDescriptor(secondName, secondCode, secondDescription, secondKinds);
 
-        string thirdText1 = ResourceStringLoader.LookupString(-833885079);
-        string thirdText2 = ResourceStringLoader.LookupString(-833885122);
-        string thirdText3 = ResourceStringLoader.LookupString(-833885169);
+        string thirdName = ResourceStringLoader.LookupString(-833885079);
+        string thirdCode = ResourceStringLoader.LookupString(-833885122);
+        string thirdDescription = ResourceStringLoader.LookupString(-833885169);
         Dimensions[] thirdKinds = new Dimensions[4];
         thirdKinds[0] = ProductKinds.Band400To480();
         thirdKinds[1] = ProductKinds.Band450To520();
         thirdKinds[2] = ProductKinds.Band350To400();
         thirdKinds[3] = ProductKinds.Band136To174();
-        thirdGroup = new ModelDescriptor(thirdText1, thirdText2, thirdText3, thirdKinds);
+        thirdGroup = new ModelDescriptor(thirdName, thirdCode, thirdDescription, thirdKinds);
 
-        string fourthText1 = ResourceStringLoader.LookupString(-833885082);
-        string fourthText2 = ResourceStringLoader.LookupString(-833885066);
-        string fourthText3 = ResourceStringLoader.LookupString(-833885169);
+        string fourthName = ResourceStringLoader.LookupString(-833885082);
+        string fourthCode = ResourceStringLoader.LookupString(-833885066);
+        string fourthDescription = ResourceStringLoader.LookupString(-833885169);
         Dimensions[] fourthKinds = new Dimensions[4];
         fourthKinds[0] = ProductKinds.Band400To480();
         fourthKinds[1] = ProductKinds.Band136To174();
         fourthKinds[2] = ProductKinds.Band450To520();
         fourthKinds[3] = ProductKinds.Band300To350();
-        fourthModel = new ModelDescriptor(fourthText1, fourthText2, fourthText3, fourthKinds);
+        fourthModel = new ModelDescriptor(fourthName, fourthCode, fourthDescription, fourthKinds);
 
         // Only the groups go into the searchable array; the default, alt and fourth models stay
         // reachable only through their getters.
