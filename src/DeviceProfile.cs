@@ -37,7 +37,10 @@ public sealed class DeviceProfile : IComparable
         this.codes.Add(ChannelEntry.InitialScanListCode());
     }
 
-    internal static int DefaultMaxCode()
+    /// <summary>
+    /// The ID that stands for no scan list.
+    /// </summary>
+    internal static int NoneId()
     {
         return 0xff;
     }

@@ -374,7 +374,7 @@ public sealed class SignalConfigPanel : UserControl
             // the top of each bound list, and the save methods write the same sentinel when
             // nothing valid is selected.
             noneScanList = new DeviceProfile();
-            noneScanList.ID = DeviceProfile.DefaultMaxCode();
+            noneScanList.ID = DeviceProfile.NoneId();
             noneScanList.Name = noneName;
             scanListComboBox.DisplayMember = displayMember;
             scanListComboBox.ValueMember = valueMember;
@@ -1423,7 +1423,7 @@ public sealed class SignalConfigPanel : UserControl
             }
             else
             {
-                settings.SetScanListId(DeviceProfile.DefaultMaxCode());
+                settings.SetScanListId(DeviceProfile.NoneId());
             }
         }
         if (activeRules.HasMode())
