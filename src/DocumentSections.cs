@@ -43,13 +43,13 @@ public sealed class ChannelSettingsWriter
 /// </summary>
 public sealed class LevelEntry
 {
-    private int first;
-    private int second;
+    private int primary;
+    private int secondary;
 
-    public int Primary() { return this.first; }
-    public void SetFirst(int value) { this.first = value; }
-    public int Secondary() { return this.second; }
-    public void SetSecond(int value) { this.second = value; }
+    public int Primary() { return this.primary; }
+    public void SetPrimary(int value) { this.primary = value; }
+    public int Secondary() { return this.secondary; }
+    public void SetSecondary(int value) { this.secondary = value; }
 
     // The one-touch call of a button-list item: its call, number and type.
     private int call;

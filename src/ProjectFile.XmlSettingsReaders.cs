@@ -37,11 +37,11 @@ internal sealed partial class ProjectFile
             {
                 groupNode = section.SelectSingleNode(ResourceStringLoader.LookupString(-833889321));
                 text = GetChildText(groupNode, ResourceStringLoader.LookupString(-833889736));
-                settings.MainLevel().SetFirst(Convert.ToInt32(text));
+                settings.MainLevel().SetPrimary(Convert.ToInt32(text));
                 if (schema.MainLevelField().IncludesSecondary())
                 {
                     text = GetChildText(groupNode, ResourceStringLoader.LookupString(-833889781));
-                    settings.MainLevel().SetSecond(Convert.ToInt32(text));
+                    settings.MainLevel().SetSecondary(Convert.ToInt32(text));
                 }
             }
             // This node is looked up unconditionally but only dereferenced inside the enabled
@@ -54,55 +54,55 @@ internal sealed partial class ProjectFile
             {
                 memberNode = groupNode.SelectSingleNode(ResourceStringLoader.LookupString(-833889687));
                 text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889736));
-                settings.Levels()[0].SetFirst(Convert.ToInt32(text));
+                settings.Levels()[0].SetPrimary(Convert.ToInt32(text));
                 if (schema.LevelField0().IncludesSecondary())
                 {
                     text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889781));
-                    settings.Levels()[0].SetSecond(Convert.ToInt32(text));
+                    settings.Levels()[0].SetSecondary(Convert.ToInt32(text));
                 }
             }
             if (schema.LevelField1().IncludesPrimary())
             {
                 memberNode = groupNode.SelectSingleNode(ResourceStringLoader.LookupString(-833889689));
                 text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889736));
-                settings.Levels()[1].SetFirst(Convert.ToInt32(text));
+                settings.Levels()[1].SetPrimary(Convert.ToInt32(text));
                 if (schema.LevelField1().IncludesSecondary())
                 {
                     text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889781));
-                    settings.Levels()[1].SetSecond(Convert.ToInt32(text));
+                    settings.Levels()[1].SetSecondary(Convert.ToInt32(text));
                 }
             }
             if (schema.LevelField2().IncludesPrimary())
             {
                 memberNode = groupNode.SelectSingleNode(ResourceStringLoader.LookupString(-833889675));
                 text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889736));
-                settings.Levels()[2].SetFirst(Convert.ToInt32(text));
+                settings.Levels()[2].SetPrimary(Convert.ToInt32(text));
                 if (schema.LevelField2().IncludesSecondary())
                 {
                     text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889781));
-                    settings.Levels()[2].SetSecond(Convert.ToInt32(text));
+                    settings.Levels()[2].SetSecondary(Convert.ToInt32(text));
                 }
             }
             if (schema.LevelField3().IncludesPrimary())
             {
                 memberNode = groupNode.SelectSingleNode(ResourceStringLoader.LookupString(-833889725));
                 text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889736));
-                settings.Levels()[3].SetFirst(Convert.ToInt32(text));
+                settings.Levels()[3].SetPrimary(Convert.ToInt32(text));
                 if (schema.LevelField3().IncludesSecondary())
                 {
                     text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889781));
-                    settings.Levels()[3].SetSecond(Convert.ToInt32(text));
+                    settings.Levels()[3].SetSecondary(Convert.ToInt32(text));
                 }
             }
             if (schema.LevelField4().IncludesPrimary())
             {
                 memberNode = groupNode.SelectSingleNode(ResourceStringLoader.LookupString(-833889711));
                 text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889736));
-                settings.Levels()[4].SetFirst(Convert.ToInt32(text));
+                settings.Levels()[4].SetPrimary(Convert.ToInt32(text));
                 if (schema.LevelField4().IncludesSecondary())
                 {
                     text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889781));
-                    settings.Levels()[4].SetSecond(Convert.ToInt32(text));
+                    settings.Levels()[4].SetSecondary(Convert.ToInt32(text));
                 }
             }
             // Extra groups are read only when the options allow them; the schema flags alone do
@@ -113,11 +113,11 @@ internal sealed partial class ProjectFile
                 {
                     groupNode = section.SelectSingleNode(ResourceStringLoader.LookupString(-833889617));
                     text = GetChildText(groupNode, ResourceStringLoader.LookupString(-833889736));
-                    settings.AuxLevel().SetFirst(Convert.ToInt32(text));
+                    settings.AuxLevel().SetPrimary(Convert.ToInt32(text));
                     if (schema.AuxLevelField().IncludesSecondary())
                     {
                         text = GetChildText(groupNode, ResourceStringLoader.LookupString(-833889781));
-                        settings.AuxLevel().SetSecond(Convert.ToInt32(text));
+                        settings.AuxLevel().SetSecondary(Convert.ToInt32(text));
                     }
                 }
                 // As above, a missing node throws only once an enabled field dereferences it.
@@ -126,33 +126,33 @@ internal sealed partial class ProjectFile
                 {
                     memberNode = groupNode.SelectSingleNode(ResourceStringLoader.LookupString(-833889687));
                     text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889736));
-                    settings.AuxLevels()[0].SetFirst(Convert.ToInt32(text));
+                    settings.AuxLevels()[0].SetPrimary(Convert.ToInt32(text));
                     if (schema.AuxLevelField0().IncludesSecondary())
                     {
                         text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889781));
-                        settings.AuxLevels()[0].SetSecond(Convert.ToInt32(text));
+                        settings.AuxLevels()[0].SetSecondary(Convert.ToInt32(text));
                     }
                 }
                 if (schema.AuxLevelField1().IncludesPrimary())
                 {
                     memberNode = groupNode.SelectSingleNode(ResourceStringLoader.LookupString(-833889689));
                     text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889736));
-                    settings.AuxLevels()[1].SetFirst(Convert.ToInt32(text));
+                    settings.AuxLevels()[1].SetPrimary(Convert.ToInt32(text));
                     if (schema.AuxLevelField1().IncludesSecondary())
                     {
                         text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889781));
-                        settings.AuxLevels()[1].SetSecond(Convert.ToInt32(text));
+                        settings.AuxLevels()[1].SetSecondary(Convert.ToInt32(text));
                     }
                 }
                 if (schema.AuxLevelField2().IncludesPrimary())
                 {
                     memberNode = groupNode.SelectSingleNode(ResourceStringLoader.LookupString(-833889675));
                     text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889736));
-                    settings.AuxLevels()[2].SetFirst(Convert.ToInt32(text));
+                    settings.AuxLevels()[2].SetPrimary(Convert.ToInt32(text));
                     if (schema.AuxLevelField2().IncludesSecondary())
                     {
                         text = GetChildText(memberNode, ResourceStringLoader.LookupString(-833889781));
-                        settings.AuxLevels()[2].SetSecond(Convert.ToInt32(text));
+                        settings.AuxLevels()[2].SetSecondary(Convert.ToInt32(text));
                     }
                 }
             }

@@ -78,9 +78,9 @@ public class XmlProjectTests
         p.GeneralSettings().ServerPort = 5060;
         p.GeneralSettings().ServerEnable = true;
         p.ButtonSettings().SetNumber(3);
-        p.ButtonSettings().MainLevel().SetFirst(7);
+        p.ButtonSettings().MainLevel().SetPrimary(7);
         p.ButtonSettings().Levels()[4].SetCall(11);
-        p.ButtonSettings().AuxLevels()[2].SetSecond(9);
+        p.ButtonSettings().AuxLevels()[2].SetSecondary(9);
         p.ScanSettings().SetLimit(42);
         p.SignalingSystem().SetLockState(true);
         p.SignalingSystem().SetLockLevel(5);
