@@ -42,7 +42,7 @@ public sealed class CatalogItem
     public int GetSlot() { return this.slot; }
     public void SetSlot(int value) { this.slot = value; }
     public int GetItemType() { return this.type; }
-    public void SetType(int value) { this.type = value; }
+    public void SetItemType(int value) { this.type = value; }
     public int GetColor() { return this.color; }
     public void SetColor(int value) { this.color = value; }
     public decimal GetAmount() { return this.amount; }
@@ -127,7 +127,7 @@ public sealed class AnalogAddressEntry
     }
 
     public SignalTypes GetSignalType() { return this.signalType; }
-    public void SetType(SignalTypes value) { this.signalType = value; }
+    public void SetSignalType(SignalTypes value) { this.signalType = value; }
     public int GetDataUnit() { return this.dataUnit; }
     public void SetDataUnit(int value) { this.dataUnit = value; }
     public int GetDataType() { return this.dataType; }

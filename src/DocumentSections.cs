@@ -193,7 +193,7 @@ public sealed class SignalRepository
     public AnalogAddressEntry NewEntry(SignalTypes type, CallTypes callType)
     {
         AnalogAddressEntry entry = new AnalogAddressEntry();
-        entry.SetType(type);
+        entry.SetSignalType(type);
         entry.SetCallType(callType);
         return entry;
     }

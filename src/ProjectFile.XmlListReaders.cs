@@ -52,7 +52,7 @@ internal sealed partial class ProjectFile
                     repository.Add(entry);
                 }
 
-                entry.SetType(signalType);
+                entry.SetSignalType(signalType);
                 entry.Name = GetChildText(signalNode, ResourceStringLoader.LookupString(-833885970));
 
                 text = GetChildText(signalNode, ResourceStringLoader.LookupString(-833894361));

@@ -515,7 +515,7 @@ internal sealed partial class ProjectFile
                 if (flags.HasType())
                 {
                     text = GetChildText(itemNode, ResourceStringLoader.LookupString(-833902698));
-                    item.SetType(Convert.ToInt32(text));
+                    item.SetItemType(Convert.ToInt32(text));
                 }
                 if (flags.HasColor())
                 {
