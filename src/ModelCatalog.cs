@@ -139,12 +139,12 @@ public static class ModelCatalog
     {
         // The first match in the sorted order wins, so with duplicate codes the comparer decides
         // which descriptor is returned; null when none matches.
-        ModelDescriptor[] array = SortedGroups();
+        ModelDescriptor[] models = SortedGroups();
         checked
         {
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < models.Length; i++)
             {
-                ModelDescriptor model = array[i];
+                ModelDescriptor model = models[i];
                 // String equality is ordinal and case sensitive; a null code matches only a
                 // descriptor whose code is null.
                 if (!(model.ModelCode == code))
@@ -161,12 +161,12 @@ public static class ModelCatalog
 
     internal static bool ContainsCode(string code)
     {
-        ModelDescriptor[] array = SortedGroups();
+        ModelDescriptor[] models = SortedGroups();
         checked
         {
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < models.Length; i++)
             {
-                ModelDescriptor model = array[i];
+                ModelDescriptor model = models[i];
                 if (!(model.ModelCode == code))
                 {
                     continue;
