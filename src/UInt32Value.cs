@@ -91,7 +91,7 @@ internal sealed class UInt32Value : ValueHolder2
 		switch (other.GetKind())
 		{
 			case ValueKind.BoolHolder:
-				SetValue((uint)Convert.ToByte(((BoolHolder)other).GetValue()));
+				SetValue(Convert.ToByte(((BoolHolder)other).GetValue()));
 				break;
 			case ValueKind.Int16:
 				SetValue((uint)((Int16Value)other).GetValue());
